@@ -13,7 +13,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using Principal.Classes.ImpressaoACBR;
+using static Principal.Classes.ImpressaoACBR;
 using MetroFramework;
 using MetroFramework.Forms;
 using MetroFramework.Controls;

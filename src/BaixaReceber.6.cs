@@ -11,7 +11,6 @@ using MetroFramework.Forms;
 using ACBrLib.Core.Boleto;
 using ACBrLib.Core.PosPrinter;
 using static ACBrLib.Core.PosPrinter.PosConst;
-using Principal.Classes.Boleto;
 using Principal.Classes;
 using System.Speech.Synthesis;
 using System.Security.Cryptography.X509Certificates;

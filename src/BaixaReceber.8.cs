@@ -1,4 +1,3 @@
-using Centralizador;
 using System;
 using System.IO.Ports;
 using System.Linq;
@@ -9,15 +8,11 @@ using System.ComponentModel.Design;
 using Principal.Classes;
 using Principal.Aplicacoes;
 using MetroFramework.Forms;
-using Principal.Classes.MarketPlace;
-using Principal.Estrutura.MarketPlace;
 using System.Net.Mail;
-using Principal.Email;
 using System.Drawing.Printing;
 using System.Net.NetworkInformation;
 using Microsoft.SqlServer.Server;
 using System.Data.SqlTypes;
-using Principal.Aplicacoes.Other;
 
 namespace Principal
 {

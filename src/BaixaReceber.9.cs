@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using Principal.Aplicacoes;
-using Principal.Filtros;
 
 namespace Principal {
     public partial class BaixaReceber : Form {

@@ -1,6 +1,5 @@
 using ACBrLib.PosPrinter;
 using Principal.Classes;
-using Principal.Suporte;
 using System;
 using System.Collections.Generic;
 using System.Data;

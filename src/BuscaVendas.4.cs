@@ -1,5 +1,4 @@
 using ACBrLib.Core.NFe;
-using Centralizador;
 using Principal.Aplicacoes;
 using System;
 using System.Data.SqlClient;

@@ -5,8 +5,6 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 using MetroFramework.Forms;
 using Principal.Etiquetas;
-using Principal.Operacoes;
-using Solution1.Funcoes;
 using System;
 using System.Data;
 using System.Data.SqlClient;

@@ -1,10 +1,7 @@
 using ACBrLib.Core.ETQ;
 using ACBrLib.ETQ;
 using Comercial;
-using Comercial.Configuracoes;
-using Comercial.Etiquetas;
 using Principal.Classes;
-using Principal.Document;
 using System;
 using System.Data;
 using System.Data.SqlClient;

@@ -7,7 +7,6 @@ using ACBrLib.Core.MDFe;
 using ACBrLib.Core.NFe;
 using MetroFramework.Controls;
 using Principal.Aplicacoes;
-using Biblioteca;
 using ACBrLib.Core;
 using Principal.Classes;
 using System.Threading.Tasks;
@@ -18,7 +17,6 @@ using ACBrLib.Core.DFe;
 
 using System.Security.Cryptography.X509Certificates;
 using System.Speech.Synthesis;
-using Principal.Classes_TextBox;
 using System.ServiceProcess;
 using System.Windows.Controls;
 

@@ -11,9 +11,7 @@ using System.Net.Mail;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using ACBrLib.Core;
-using MyXmlNamespace;
 using System.Security.Cryptography;
-using minhaNFe.telas.form_cadastro;
 using ACBrLib.Core.Sedex;
 using System.Speech.Synthesis;
 

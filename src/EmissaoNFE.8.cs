@@ -1,5 +1,4 @@
 using ACBrLib.NFe;
-using Centralizador;
 using iTextSharp.text.pdf;
 using MetroFramework.Controls;
 using MetroFramework.Forms;

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using FoxLearn.License;
 using System.Data.SqlClient;
 using Unimake.Security.Platform;
 using Unimake.Business.DFe.Utility;

@@ -1,6 +1,3 @@
-using Centralizador;
-using Centralizador.Administrativo.EntradaMercadoria;
-using Microsoft.Web.WebView2.WinForms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using RestSharp;
@@ -14,9 +11,6 @@ using System.Linq;
 using System.Net.Http;
 using System.Reflection.Emit;
 using System.Windows.Forms;
-using static Principal.ChooseForm;
-using static Principal.Financeiro.ComissaoMetas.Metas;
-using static Principal.ListaVendaSite;
 
 
 namespace Principal

@@ -6,15 +6,12 @@ using System.Globalization;
 using System.Drawing;
 
 using Principal.Classes;
-using Principal.Validacoes;
-using Principal.Formatar;
 using Principal.Aplicacoes;
 using Unimake.Security.Platform;
 using Unimake.Business.DFe.Servicos;
 using Unimake.Business.DFe.Xml.NFe;
 using System.Threading.Tasks;
 using System.Numerics;
-using Principal.Classes_Imposto;
 
 namespace Principal
 {

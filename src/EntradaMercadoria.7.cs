@@ -3,21 +3,11 @@ using System.Data.SqlClient;
 using System.Globalization;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using Centralizador;
-using Centralizador.Banco;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using Principal.Aplicacoes;
 using Principal.Classes;
 using Principal.Classes.Nfe;
-using Principal.Classes.Produto;
-using Principal.Classes.Validadores;
-using Principal.Migracao_de_Dados.DomainClasses;
-using Principal.Migracao_de_Dados.UteisApresentacao;
-using Principal.Nota_Fiscal_de_Consumidor;
-using Principal.Nota_Fiscal_de_Frente_de_Caixa;
-using Principal.Utils;
-using Principal.Visao;
 
 namespace Principal
 {

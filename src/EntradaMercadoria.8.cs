@@ -1,6 +1,4 @@
 using ACBrLib.Core.NFe;
-using Centralizador;
-using Formulario;
 using System.Windows.Forms;
 using Unimake.Business.DFe.Servicos.NFe;
 using Unimake.Business.DFe.Xml.NFe;

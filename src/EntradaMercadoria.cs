@@ -1,12 +1,6 @@
-using Principal.Classes_TextBox;
 using iTextSharp.text.pdf;
 using Principal.Classes;
 using Principal.Classes.Nfe;
-using Principal.Classes.Unimake;
-using Principal.Classes.Sero;
-using MarketPlace;
-using MarketPlace.Helper;
-using ScintillaNET;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -31,9 +25,6 @@ using QRCoder;
 using static parametros;
 using System.Management.Instrumentation;
 using System.Speech.Synthesis;
-using Principal.Uteis;
-using static Principal.BuscaProdutoUnitario;
-using static Principal.FormDetalhesDistribuicao;
 
 
 namespace Principal

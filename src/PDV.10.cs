@@ -6,11 +6,8 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Drawing.Printing;
-using FoxLearn.License;
 using MetroFramework.Controls;
-using Centralizador;
 using ACBrLib.PosPrinter;
-using Principal.Properties;
 using Point = System.Drawing.Point;
 using System.IO.Ports;
 using ACBrLib.ETQ;
@@ -32,7 +29,6 @@ using ACBrLib.BAL;
 using Unimake.Business.DFe.Xml.NFe;
 using System.Speech.Recognition;
 using System.Text.Json;
-using Microsoft.Web.WebView2.WinForms;
 using Newtonsoft.Json.Linq;
 using System.Net.Sockets;
 using System.Xml.Linq;
@@ -45,11 +41,7 @@ using Pix_Payload_Generator.Net;
 using QRCoder;
 using Pix_Payload_Generator.Net.Source;
 using System.Windows.Forms.DataVisualization.Charting;
-using Microsoft.Reporting.WinForms;
 using Principal.Relatorios;
-using Principal.Classes.Utils;
-using ScintillaNET;
-using Principal.Componente;
 
 
 

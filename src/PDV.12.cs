@@ -1,8 +1,6 @@
-using Centralizador;
 using MetroFramework;
 using MetroFramework.Controls;
 using Principal.Classes;
-using Principal.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Data;

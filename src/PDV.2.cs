@@ -1,4 +1,3 @@
-using Centralizador;
 using MetroFramework.Controls;
 using Newtonsoft.Json.Linq;
 using Principal.Aplicacoes;

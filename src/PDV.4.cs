@@ -1,14 +1,9 @@
 using CriptografiaValdir;
-using FoxLearn.License;
-using MercadoPago.Client.Payment;
-using MercadoPago.Core;
 using MetroFramework;
-using Microsoft.Web.WebView2.WinForms;
 using Newtonsoft.Json;
 using Principal;
 using Principal.Aplicacoes;
 using Principal.Classes;
-using Principal.Classes.apis;
 using RestSharp;
 using System;
 using System.Data.SqlClient;

@@ -3,8 +3,6 @@ using ACBrLib.Core;
 using ACBrLib.PosPrinter;
 using Principal.Aplicacoes;
 using Principal.Classes;
-using Principal.Integracoes;
-using Principal.Properties;
 using QRCoder;
 using System;
 using System.Data;

@@ -16,17 +16,12 @@ using Microsoft.Win32;
 using System.Windows.Forms.DataVisualization.Charting;
 using Principal.Classes;
 using System.Drawing.Printing;
-using FoxLearn.License;
 using MetroFramework.Components;
 using ACBrLib.NFe;
 using System.Globalization;
 using Unimake.Business.DFe.Xml.NFe;
 using Unimake.Business.DFe.Servicos;
 using Unimake.Business.DFe.Utility;
-using MercadoPago.Resource.Payment;
-using MercadoPago.Client.Common;
-using MercadoPago.Client.Payment;
-using MercadoPago.Config;
 using Unimake.Business.DFe.Xml.NFCe;
 
 

@@ -7,16 +7,14 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement;
-using static Principal.Classes;
+using Principal.Classes;
 using System.Text.Json.Nodes;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices.ComTypes;
 using static OfficeOpenXml.ExcelErrorValue;
 using System.Net.Http;
 using System.Text.Json;
-using Microsoft.Web.WebView2;
 using System.Net.Http.Headers;
-using ScintillaNET;
 using System.Web;
 
 namespace Principal

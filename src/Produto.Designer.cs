@@ -4,9 +4,6 @@ using System.Windows.Forms;
 using System;
 using ACBrLib.ETQ;
 using Principal.Aplicacoes;
-using Principal.Classes.ArquivosSistema;
-using Principal.Data.NewLayoutDataSetTableAdapters;
-using Principal.Forms.bancodedadosDataSetTableAdapters;
 using System.Collections.Generic;
 using Principal.Classes;
 

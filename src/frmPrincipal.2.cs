@@ -4,7 +4,6 @@ using ACBrLib.PosPrinter;
 using ACBrLib.PosPrinter.BobinaCost;
 using BarcodeLib;
 using BarcodeStandard;
-using CentralizadorLib.Base;
 using ComboBox = System.Windows.Forms.ComboBox;
 using RadioButton = System.Windows.Forms.RadioButton;
 using Encoding = System.Text.Encoding;

@@ -1,4 +1,3 @@
-using Centralizador;
 using MercadoPagoApp;
 using Principal.Classes;
 using System;

@@ -15,8 +15,6 @@ using System.Threading;
 using System.Text.Json;
 using Principal.AssistenteIA;
 using Principal.Classes;
-using Principal.Custom;
-using Principal.Marketplaces;
 using Principal.Variaveis;
 using System.ComponentModel;
 

@@ -10,7 +10,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Principal.Aplicacoes;
 using Principal.Classes;
-using Principal.Properties;
 using QRCoder;
 using System;
 using System.Data;

@@ -19,26 +19,14 @@ using System.Data.SqlClient;
 using iTextSharp.text.pdf;
 
 using System.Threading.Tasks;
-using PixPayload;
 using System.Linq;
 using Newtonsoft.Json.Linq;
-using MercadoPago.Client.Preference;
-using MercadoPago.Client.PaymentMethod;
-using MercadoPago.Resource.Preference;
-using MercadoPago.Client.Payment;
-using MercadoPago.Resource.Payment;
 using System.Threading.Tasks;
-using Principal.Funcoes;
-using Principal.Properties;
 using RestSharp;
 using Unimake.Business.DFe.Utility;
-using static Principal.Aplicacoes.InformeFormaPagamentoPDV;
 using Unimake.Business.DFe.Servicos;
 using Unimake.Business.DFe.Xml.NFe;
-using Principal.Funcoes;
-using static Principal.Aplicacoes.parametrosPDV;
 using Newtonsoft.Json;
-using Principal.Funcoes;
 
 namespace Principal.Aplicacoes
 {

@@ -3,7 +3,6 @@ using System;
 using System.IO;
 using System.Data.SqlClient;
 using CriptografiaValdir;
-using Centralizador;
 
 namespace Principal.Classes
 {

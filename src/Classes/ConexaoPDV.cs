@@ -1,4 +1,3 @@
-using Centralizador;
 using System;
 using System.Data.SqlClient;
 using System.Runtime.InteropServices;

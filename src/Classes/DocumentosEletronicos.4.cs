@@ -1,6 +1,5 @@
 using Microsoft.Toolkit.Uwp.Notifications;
 using Principal.Classes;
-using Principal.FormPrincipal;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -25,7 +25,6 @@ using Unimake.Business.DFe.Xml.NFe;
 using Unimake.Business.DFe.Servicos;
 using Unimake.Business.DFe.Utility;
 using MetroFramework.Controls;
-using Principal.Telas;
 using ACBrLib.Core.Mail;
 
 

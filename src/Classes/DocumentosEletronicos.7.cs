@@ -5,7 +5,6 @@ using ACBrLib.NFe;
 
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using Principal.Buys;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,8 +1,4 @@
-using Centralizador.Sistema;
 using Newtonsoft.Json;
-using Principal.api.focus;
-using Principal.SEFAZ;
-using Principal.SEFAZ.SPED;
 using RestSharp;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using System;
-using MarketPlace;
 using RestSharp;
 
 namespace Principal.Classes

@@ -1,7 +1,6 @@
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using Principal.Classes;
-using Principal.Properties;
 using System;
 using System.Collections.Generic;
 using System.Data;
