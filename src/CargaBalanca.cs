@@ -681,8 +681,6 @@ namespace Principal
             {
                 if (saveFileDialog.ShowDialog() == DialogResult.OK)
                 {
-                    // EPPlus will not create a package until LicenseContext is set.
-                    ExcelPackage.LicenseContext = LicenseContext.Commercial;
 
                     using (ExcelPackage excelPackage = new ExcelPackage())
                     {

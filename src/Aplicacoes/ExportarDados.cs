@@ -350,9 +350,6 @@ namespace Principal.Aplicacoes
         {
             try
             {
-                // EPPlus from version 5 requires LicenseContext to be set before an ExcelPackage
-                // is created.
-                ExcelPackage.LicenseContext = LicenseContext.Commercial;
 
                 using (ExcelPackage package = new ExcelPackage())
                 {
