@@ -28,7 +28,7 @@ using Microsoft.SqlServer.Server;
 using System.Xml.Serialization;
 using ZXing;
 using QRCoder;
-using static parametros;
+using static Principal.parametros;
 using System.Management.Instrumentation;
 using System.Speech.Synthesis;
 using Principal.Uteis;

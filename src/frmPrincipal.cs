@@ -758,7 +758,7 @@ namespace Principal
     WHERE Codigo = @CodigoEmpresa
     ", cn))
             {
-                cmd.Parameters.Add("@CodigoEmpresa", SqlDbType.Int).Value = Principal.Variaveis.parametros.CodEmpresa;
+                cmd.Parameters.Add("@CodigoEmpresa", SqlDbType.Int).Value = Principal.parametros.CodEmpresa;
 
                 using (SqlDataReader dr = cmd.ExecuteReader())
                 {

@@ -1,4 +1,4 @@
-using parametros;
+using static Principal.parametros;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;

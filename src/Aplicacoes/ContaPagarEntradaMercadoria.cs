@@ -7,7 +7,7 @@ using System.Data.SqlClient;
 using Principal.Classes;
 using static System.Net.Mime.MediaTypeNames;
 using MetroFramework.Components;
-using static parametros;
+using static Principal.parametros;
 using System.Globalization;
 
 namespace Principal.Aplicacoes
