@@ -1,0 +1,27 @@
+// Stand-in for the pix payload generator library: PDV.10.cs and PDV.15.cs name these
+// namespaces in `using` lines only; nothing in them is used. An internal type in each is
+// enough for those lines to compile.
+namespace Pix_Payload_Generator.Net
+{
+    internal static class NsAnchor { }
+}
+
+namespace Pix_Payload_Generator.Net.Source
+{
+    internal static class NsAnchor { }
+}
+
+namespace pix_payload_generator.net.MerchantAccount
+{
+    internal static class NsAnchor { }
+}
+
+namespace pix_payload_generator.net.MerchantAccountInfo
+{
+    internal static class NsAnchor { }
+}
+
+namespace pix_payload_generator.net.PaymentPayload
+{
+    internal static class NsAnchor { }
+}

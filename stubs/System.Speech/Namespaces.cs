@@ -1,0 +1,6 @@
+// Stand-in for System.Speech.dll: PDV.10.cs names System.Speech.Recognition in a `using` line
+// only; nothing in it is used. An internal type is enough for that line to compile.
+namespace System.Speech.Recognition
+{
+    internal static class NsAnchor { }
+}
