@@ -520,20 +520,20 @@ namespace Principal
             this.txbServico.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
             this.txbServico.Location = new System.Drawing.Point(8, 35);
             this.txbServico.Name = "txbServico";
-            this.txbServico.Size = new System.Drawing.Size(150, 20);
+            this.txbServico.Size = new System.Drawing.Size(230, 20);
             this.txbServico.TabIndex = 14;
             this.txbServico.Leave += new System.EventHandler(this.txbServico_Leave);
             // 
             // label11
             // 
             this.label11.AutoSize = true;
-            this.label11.Location = new System.Drawing.Point(166, 20);
+            this.label11.Location = new System.Drawing.Point(246, 20);
             this.label11.Name = "label11";
             this.label11.Text = "Quantidade";
             // 
             // txbQuantidadeServico
             // 
-            this.txbQuantidadeServico.Location = new System.Drawing.Point(166, 35);
+            this.txbQuantidadeServico.Location = new System.Drawing.Point(246, 35);
             this.txbQuantidadeServico.Name = "txbQuantidadeServico";
             this.txbQuantidadeServico.Size = new System.Drawing.Size(75, 20);
             this.txbQuantidadeServico.TabIndex = 15;
@@ -541,13 +541,13 @@ namespace Principal
             // label12
             // 
             this.label12.AutoSize = true;
-            this.label12.Location = new System.Drawing.Point(249, 20);
+            this.label12.Location = new System.Drawing.Point(329, 20);
             this.label12.Name = "label12";
             this.label12.Text = "Preço";
             // 
             // txbPrecoServico
             // 
-            this.txbPrecoServico.Location = new System.Drawing.Point(249, 35);
+            this.txbPrecoServico.Location = new System.Drawing.Point(329, 35);
             this.txbPrecoServico.Name = "txbPrecoServico";
             this.txbPrecoServico.Size = new System.Drawing.Size(85, 20);
             this.txbPrecoServico.TabIndex = 16;
@@ -557,7 +557,7 @@ namespace Principal
             this.btnInserirServico.BackColor = System.Drawing.Color.FromArgb(1, 150, 170);
             this.btnInserirServico.ForeColor = System.Drawing.Color.White;
             this.btnInserirServico.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnInserirServico.Location = new System.Drawing.Point(342, 32);
+            this.btnInserirServico.Location = new System.Drawing.Point(422, 32);
             this.btnInserirServico.Name = "btnInserirServico";
             this.btnInserirServico.Size = new System.Drawing.Size(75, 26);
             this.btnInserirServico.TabIndex = 17;
@@ -570,7 +570,7 @@ namespace Principal
             this.btnRemoverServico.BackColor = System.Drawing.Color.FromArgb(1, 150, 170);
             this.btnRemoverServico.ForeColor = System.Drawing.Color.White;
             this.btnRemoverServico.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnRemoverServico.Location = new System.Drawing.Point(422, 32);
+            this.btnRemoverServico.Location = new System.Drawing.Point(502, 32);
             this.btnRemoverServico.Name = "btnRemoverServico";
             this.btnRemoverServico.Size = new System.Drawing.Size(110, 26);
             this.btnRemoverServico.TabIndex = 18;
@@ -582,7 +582,7 @@ namespace Principal
             // 
             this.lblDescricaoServico.AutoSize = true;
             this.lblDescricaoServico.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold);
-            this.lblDescricaoServico.Location = new System.Drawing.Point(540, 38);
+            this.lblDescricaoServico.Location = new System.Drawing.Point(620, 38);
             this.lblDescricaoServico.Name = "lblDescricaoServico";
             this.lblDescricaoServico.Text = "";
             // 
@@ -694,20 +694,20 @@ namespace Principal
             this.txbProduto.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
             this.txbProduto.Location = new System.Drawing.Point(8, 35);
             this.txbProduto.Name = "txbProduto";
-            this.txbProduto.Size = new System.Drawing.Size(150, 20);
+            this.txbProduto.Size = new System.Drawing.Size(230, 20);
             this.txbProduto.TabIndex = 21;
             this.txbProduto.Leave += new System.EventHandler(this.txbProduto_Leave);
             // 
             // label15
             // 
             this.label15.AutoSize = true;
-            this.label15.Location = new System.Drawing.Point(166, 20);
+            this.label15.Location = new System.Drawing.Point(246, 20);
             this.label15.Name = "label15";
             this.label15.Text = "Quantidade";
             // 
             // txbQuantidade
             // 
-            this.txbQuantidade.Location = new System.Drawing.Point(166, 35);
+            this.txbQuantidade.Location = new System.Drawing.Point(246, 35);
             this.txbQuantidade.Name = "txbQuantidade";
             this.txbQuantidade.Size = new System.Drawing.Size(75, 20);
             this.txbQuantidade.TabIndex = 22;
@@ -715,13 +715,13 @@ namespace Principal
             // label16
             // 
             this.label16.AutoSize = true;
-            this.label16.Location = new System.Drawing.Point(249, 20);
+            this.label16.Location = new System.Drawing.Point(329, 20);
             this.label16.Name = "label16";
             this.label16.Text = "Preço";
             // 
             // txbPreco
             // 
-            this.txbPreco.Location = new System.Drawing.Point(249, 35);
+            this.txbPreco.Location = new System.Drawing.Point(329, 35);
             this.txbPreco.Name = "txbPreco";
             this.txbPreco.Size = new System.Drawing.Size(85, 20);
             this.txbPreco.TabIndex = 23;
@@ -731,7 +731,7 @@ namespace Principal
             this.btnInserir.BackColor = System.Drawing.Color.FromArgb(1, 150, 170);
             this.btnInserir.ForeColor = System.Drawing.Color.White;
             this.btnInserir.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnInserir.Location = new System.Drawing.Point(342, 32);
+            this.btnInserir.Location = new System.Drawing.Point(422, 32);
             this.btnInserir.Name = "btnInserir";
             this.btnInserir.Size = new System.Drawing.Size(75, 26);
             this.btnInserir.TabIndex = 24;
@@ -744,7 +744,7 @@ namespace Principal
             this.btnRemover.BackColor = System.Drawing.Color.FromArgb(1, 150, 170);
             this.btnRemover.ForeColor = System.Drawing.Color.White;
             this.btnRemover.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnRemover.Location = new System.Drawing.Point(422, 32);
+            this.btnRemover.Location = new System.Drawing.Point(502, 32);
             this.btnRemover.Name = "btnRemover";
             this.btnRemover.Size = new System.Drawing.Size(95, 26);
             this.btnRemover.TabIndex = 25;
@@ -756,7 +756,7 @@ namespace Principal
             // 
             this.lblDescricaoProduto.AutoSize = true;
             this.lblDescricaoProduto.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold);
-            this.lblDescricaoProduto.Location = new System.Drawing.Point(523, 38);
+            this.lblDescricaoProduto.Location = new System.Drawing.Point(603, 38);
             this.lblDescricaoProduto.Name = "lblDescricaoProduto";
             this.lblDescricaoProduto.Text = "";
             // 
