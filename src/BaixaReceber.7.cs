@@ -6,6 +6,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using Principal.Classes;
+using Principal.Aplicacoes;
 
 namespace Principal
 {

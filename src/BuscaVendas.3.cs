@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Xml;
 using Principal.Classes;
+using Principal.Aplicacoes;
 using Unimake.Unidanfe.Configurations;
 using ACBrLib.NFe;
 

@@ -12,6 +12,7 @@ using Unimake.Business.DFe.Security;
 using Unimake.Business.DFe.Servicos;
 using Unimake.Business.DFe.Xml.NFe;
 using Principal.Classes;
+using Principal.Aplicacoes;
 using System.Security.Cryptography.X509Certificates;
 
 namespace Principal

@@ -1,6 +1,7 @@
 using Principal.Classes_TextBox;
 using iTextSharp.text.pdf;
 using Principal.Classes;
+using Principal.Aplicacoes;
 using Principal.Classes.Nfe;
 using Principal.Classes.Unimake;
 using Principal.Classes.Sero;

@@ -15,6 +15,7 @@ using ACBrLib.BAL;
 using Microsoft.Win32;
 using System.Windows.Forms.DataVisualization.Charting;
 using Principal.Classes;
+using Principal.Aplicacoes;
 using System.Drawing.Printing;
 using FoxLearn.License;
 using MetroFramework.Components;

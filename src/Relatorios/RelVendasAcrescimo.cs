@@ -1,6 +1,7 @@
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using Principal.Classes;
+using Principal.Aplicacoes;
 using Principal.Properties;
 using System;
 using System.Collections.Generic;
