@@ -1,4 +1,4 @@
-// Stand-in for the program's missing class BuscaParametros: reads one column of the single-row
+// BuscaParametros: Reads one column of the single-row
 // settings table Parametros_tb.
 using System;
 using System.Data.SqlClient;

@@ -1,4 +1,4 @@
-// Stand-in for the program's missing class Conexao: the shared connection to the main database
+// Conexao: The shared connection to the main database
 // that almost every screen keeps in a field ("Conexao conn = new Conexao()"). Written like
 // ConexaoNova (which catalog, from Parametros.ini) and ConexaoPDV (conectar/desconectar).
 using Principal.Classes;

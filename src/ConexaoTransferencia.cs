@@ -1,4 +1,4 @@
-// Stand-in for the program's missing class ConexaoTransferencia: the shared connection to the
+// ConexaoTransferencia: The shared connection to the
 // database through which companies exchange products (ParametroDinamico group
 // TRANSFERENCIA_PRODUTOS, see frmPrincipal.buscaProdutosTransferencia).
 using Principal.Classes;

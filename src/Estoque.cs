@@ -1,4 +1,4 @@
-// Stand-in for the program's missing class Estoque: writes stock movements into table Estoque (as
+// Estoque: Writes stock movements into table Estoque (as
 // AcertoEstoque does) and checks a product's stock before a sale.
 using Principal.Classes;
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the program's missing class VericaRegistro: checks whether a value is already used
+// VericaRegistro: Checks whether a value is already used
 // in a table, to block duplicate registrations and the deletion of records in use.
 using System;
 using System.Data.SqlClient;

@@ -1,4 +1,4 @@
-// Stand-in for the program's missing class VerificaPrecoPromocaoProduto: the promotional price
+// VerificaPrecoPromocaoProduto: The promotional price
 // in force today and the chilled-product surcharge of a product (table ProdutoPreco).
 using System;
 using System.Data.SqlClient;

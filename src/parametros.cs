@@ -1,4 +1,4 @@
-// Stand-in for the program's missing static class "parametros": the values shared between the
+// parametros: The values shared between the
 // screens of one session (the logged company and user, the connection, and the fields that a
 // search or dialog leaves behind for the screen that opened it). Written from how the files use it.
 namespace Principal

@@ -1,4 +1,4 @@
-// Stand-in for the program's missing class BuscaCampoTabela: small look-ups of one column by the
+// BuscaCampoTabela: Small look-ups of one column by the
 // record's code (names and descriptions shown beside a typed code), the NCM description, and a
 // check that adds a missing column to a table.
 using System;

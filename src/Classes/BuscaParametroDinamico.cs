@@ -1,4 +1,4 @@
-// Stand-in for the program's missing class BuscaParametroDinamico: reads a setting of table
+// BuscaParametroDinamico: Reads a setting of table
 // ParametroDinamico over the shared Conexao, creating it with its default value the first time.
 // Same SQL and columns as BuscaParametroDinamicoThreadSafe.
 using System.Data.SqlClient;

@@ -1,4 +1,4 @@
-// Stand-in for the program's missing class BuscaParametrosEmpresa: reads one column (or a column
+// BuscaParametrosEmpresa: Reads one column (or a column
 // expression such as "isnull(EmiteSAT,0)") of a company's row in table Empresa.
 using System;
 using System.Data.SqlClient;

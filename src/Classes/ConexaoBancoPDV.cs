@@ -1,4 +1,4 @@
-// Stand-in for the program's missing class ConexaoBancoPDV: the shared connection to the BancoPDV
+// ConexaoBancoPDV: The shared connection to the BancoPDV
 // catalog (the checkouts' database) on the server of Parametros.ini [CONEXAO] Servidor, as
 // ConexaoPDV builds it.
 using System;

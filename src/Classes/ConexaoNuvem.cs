@@ -1,4 +1,4 @@
-// Stand-in for the program's missing class ConexaoNuvem: the shared connection to the vendor's
+// ConexaoNuvem: The shared connection to the vendor's
 // cloud database (tickets, monthly fees, licence data). It is ConexaoNuvemNova's database under the
 // older conectar/desconectar pattern, so it uses ConexaoNuvemNova.ConnectionString.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the missing class CriptografiaValdir.Seguranca: decrypts the passwords kept
+// CriptografiaValdir.Seguranca: Decrypts the passwords kept
 // encrypted in Parametros.ini (SenhaNuvem), as ConexaoNova and ConexaoThread call it.
 using System;
 using System.Security.Cryptography;

@@ -1,4 +1,4 @@
-// Stand-in for the program's missing class VerificaComponentes: products made of components
+// VerificaComponentes: Products made of components
 // (table ProdutoComponentes, CodProdutoBase = the product sold, CodProduto = a component) move the
 // stock of their components instead of their own, as PDV.InserirEstoqueComponentesPdvSeguro does.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the program's missing class buscaPermissaoUsuario: answers whether a user (name and
+// buscaPermissaoUsuario answers whether a user (name and
 // password) holds a permission or may open a module. Permissions are rows of UsuarioPermissao
 // (CodUsuario, Permissao, Valor "S"/"N", as AtualizacaoVersao step 240902 fills them); a row that
 // is missing is created, taking its value from the Usuario column of the same name when it exists.
@@ -35,13 +35,13 @@ namespace Principal.Classes
                 string valorInicial = valorUsuario(campo, codigoUsuario);
 
                 conn.desconectar();
-                comando = new SqlCommand("INSERT INTO UsuarioPermissao (CodUsuario, Permissao, Grupo, Parametro, Modulo, Descricao, Valor) " +
-                    "VALUES (@codUsuario, @permissao, @grupo, @parametro, @modulo, @descricao, @valor)", conn.conectar());
+                comando = new SqlCommand("INSERT INTO UsuarioPermissao (CodUsuario, Permissao, Tipo, Chave, Grupo, Descricao, Valor) " +
+                    "VALUES (@codUsuario, @permissao, @tipo, @chave, @grupo, @descricao, @valor)", conn.conectar());
                 comando.Parameters.AddWithValue("@codUsuario", codigoUsuario);
                 comando.Parameters.AddWithValue("@permissao", campo);
-                comando.Parameters.AddWithValue("@grupo", grupo ?? "");
-                comando.Parameters.AddWithValue("@parametro", parametro ?? "");
-                comando.Parameters.AddWithValue("@modulo", modulo ?? "");
+                comando.Parameters.AddWithValue("@tipo", grupo ?? "");
+                comando.Parameters.AddWithValue("@chave", parametro ?? "");
+                comando.Parameters.AddWithValue("@grupo", modulo ?? "");
                 comando.Parameters.AddWithValue("@descricao", descricao ?? "");
                 comando.Parameters.AddWithValue("@valor", valorInicial);
                 comando.ExecuteNonQuery();

@@ -1669,6 +1669,16 @@ CREATE TABLE dbo.UsuarioPermissao (
 );
 GO
 
+CREATE TABLE dbo.UsuarioPermissaoAplicacao (
+    Codigo int IDENTITY(1,1) NOT NULL CONSTRAINT PK_UsuarioPermissaoAplicacao PRIMARY KEY,
+    CodUsuario int,
+    CodAplicacao int,
+    Permissao nvarchar(100),
+    CodEmp int,
+    Valor varchar(5)
+);
+GO
+
 CREATE TABLE dbo.ValidadeProduto (
     CodEmp int,
     CodProduto int,

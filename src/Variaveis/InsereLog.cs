@@ -1,4 +1,4 @@
-// Stand-in for the program's missing class Variaveis.InsereLog: writes one row of the Log table
+// Variaveis.InsereLog: Writes one row of the Log table
 // that the Log screen (Log.cs) lists.
 using System.Data.SqlClient;
 

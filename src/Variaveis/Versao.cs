@@ -1,4 +1,4 @@
-// Stand-in for the program's missing class Variaveis.Versao: the version of this build, in the
+// Variaveis.Versao: The version of this build, in the
 // same six-digit steps (yymmnn) that AtualizacaoVersao applies to the database.
 namespace Principal.Variaveis
 {
