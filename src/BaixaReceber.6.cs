@@ -35,7 +35,7 @@ namespace Principal
         /// filled through ConverterDecimalSeguro, so a value that cannot be read arrives as 0
         /// instead of throwing.
         /// </summary>
-        private class ProdutoFaturaPDF
+        public class ProdutoFaturaPDF
         {
             public string Codigo { get; set; }
             public string NomeProduto { get; set; }

@@ -164,20 +164,20 @@ SELECT ISNULL(CodPlanoContas, '') AS CodPlanoContas,
             InserirMovimentacaoBancariaSeguro(
                 cn: cn,
                 trans: trans,
-                codigoBanco: codConta,
+                codConta: codConta,
                 historico: nomeCartao + " VENDA: " + codigoVenda.ToString(),
-                codContaPagarReceber: -1,
-                selectCaixaD: 1,
-                codEntradaSaida: "ENTRADA RECEBIMENTO",
-                movimentacao: "C",
-                data: DateTime.Today,
-                vencimento: dataHoje,
-                dataMovimento: dataHoje,
-                valor: 0,
-                valorOriginal: valorVenda,
-                sequencia: 1,
-                atualizaBaixa: "S",
-                identificadorPagar: codigoReceber.ToString());
+                codContaPagar: -1,
+                codigoOperacao: 1,
+                descricaoOperacao: "ENTRADA RECEBIMENTO",
+                tipoCreditoDebito: "C",
+                dataMovimento: DateTime.Today,
+                dataVencimento: dataHoje,
+                dataCompensacao: dataHoje,
+                saldoAntComp: 0,
+                valorMovimento: valorVenda,
+                codTipoConta: 1,
+                provenienteDeBaixa: "S",
+                titulosBaixa: codigoReceber.ToString());
 
             if (taxaCartao <= 0)
                 return;
@@ -248,20 +248,20 @@ VALUES
             InserirMovimentacaoBancariaSeguro(
              cn: cn,
                 trans: trans,
-                codigoBanco: codConta,
+                codConta: codConta,
                 historico: "TAXA CARTAO VENDA: " + codigoVenda.ToString(),
-                codContaPagarReceber: codigoContaPagar,
-                selectCaixaD: 2,
-                codEntradaSaida: "SAIDA PAGAMENTO",
-                movimentacao: "D",
-                data: dataHoje,
-                vencimento: dataHoje,
+                codContaPagar: codigoContaPagar,
+                codigoOperacao: 2,
+                descricaoOperacao: "SAIDA PAGAMENTO",
+                tipoCreditoDebito: "D",
                 dataMovimento: dataHoje,
-                valor: valorTaxa,
-                valorOriginal: valorTaxa,
-                sequencia: 1,
-                atualizaBaixa: "S",
-                identificadorPagar: codigoReceber.ToString());
+                dataVencimento: dataHoje,
+                dataCompensacao: dataHoje,
+                saldoAntComp: valorTaxa,
+                valorMovimento: valorTaxa,
+                codTipoConta: 1,
+                provenienteDeBaixa: "S",
+                titulosBaixa: codigoReceber.ToString());
         }
 
         private bool ProdutoTemComponentesPdvSeguro(

@@ -20,54 +20,10 @@ namespace Principal
 {
     public partial class PDV : Form
     {
-        /// <summary>
-        /// Set only after Ativar has run in RecriarBalancaNoPDV. Cleared when a read or the scale
-        /// setup fails, so the next weighing builds the scale connection again from scratch.
-        /// </summary>
-        private bool balancaPDVIniciada { get; set; }
-        private ACBrLib.BAL.ACBrBAL bal { get; set; }
         #region DECLARAÇÃO DE VARIAVEIS
-        decimal quantidade;
-        decimal valorvenda;
-        decimal desconto;
-        decimal verificaprecovenda;
-        ACBrPosPrinter posPrinter;
         private Conexao conn = new Conexao();
         private SqlCommand comando = new SqlCommand();
-        private BuscaProdutoCadastro buscaProd = new BuscaProdutoCadastro();
-        private ImpressaoACBR acbr = new ImpressaoACBR();
         private Estoque est = new Estoque();
-        private BuscaParametroDinamico parametrodinamico = new BuscaParametroDinamico();
-        bool produtoGeladoF1;
-        string pdValorAlertaCaixa;
-        string tipomensagemgelado;
-        Vendas vendas = new Vendas();
-        BuscaParametros parametro = new BuscaParametros();
-        int novocodigocomanda;
-        string promocao;
-        int iten;
-        int itenrodape;
-        string pdBloqueiaVendaRetiradaObrigatoria;
-        string estoquenegativo;
-        string pedirclientepdv;
-        bool utilizaprecovistaprazo;
-        string fechavendaconsumer;
-        string controlavendacpf;
-        string pedirsenhaabrirgaveta;
-        string pdModeloBuscaProduto;
-        string impressaocentralizador;
-        string pdUtilizaBalancaPDV;
-        string pdUtilizaConferenciaPesoPDV;
-        string pdVendaEspera;
-        string pdCalculaDescontoAutomatico;
-        string pdReproduzSomPDV;
-        string pdQuandoSolicitarCPF;
-        public bool validouPeso = false;
-        /// <summary>
-        /// Guards bal and balancaPDVIniciada. Rebuilding the scale and reading its weight both run
-        /// under this lock, so one can never dispose the instance the other is using.
-        /// </summary>
-        private readonly object _balancaLock = new object();
         #endregion
 
         #region ANTIGO

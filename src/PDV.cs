@@ -30,13 +30,10 @@ namespace Principal
     public partial class PDV : Form
     {
 
-        Conexao conn = new Conexao();
-        SqlCommand comando = new SqlCommand();
         Principal.Classes.ConexaoNova connNova = new Classes.ConexaoNova();
         Principal.Classes.BuscaProdutoCadastro buscaProd = new Classes.BuscaProdutoCadastro();
         Principal.Classes.ImpressaoACBR acbr = new Classes.ImpressaoACBR();
         Principal.Classes.BuscaCampoTabela campo = new Classes.BuscaCampoTabela();
-        Estoque est = new Estoque();
         Principal.Classes.BuscaParametroDinamico parametrodinamico = new Principal.Classes.BuscaParametroDinamico();
         Principal.Classes.Cashback cash = new Classes.Cashback();
 
