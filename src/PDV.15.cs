@@ -24,7 +24,6 @@ using Unimake.Business.DFe.Servicos.MDFe;
 using Unimake.Business.DFe.Servicos.NFCe;
 using Unimake.Unidanfe;
 using ZXing.QrCode;
-using UnimakeOfflineModule;
 
 namespace Principal
 {
