@@ -101,7 +101,7 @@ sealed class Catalog
         c.Open();
         lock (this) { if (!initialised) { Init(c); initialised = true; } }
         using var cmd = c.CreateCommand();
-        cmd.CommandText = "PRAGMA synchronous=NORMAL; PRAGMA busy_timeout=20000; PRAGMA foreign_keys=OFF; PRAGMA case_sensitive_like=OFF;" + Views(Name);
+        cmd.CommandText = "PRAGMA synchronous=NORMAL; PRAGMA busy_timeout=20000; PRAGMA foreign_keys=OFF;" + Views(Name);
         cmd.ExecuteNonQuery();
         return c;
     }

@@ -324,7 +324,7 @@ sealed class Emitter
     static string PartName(ScalarExpression e) => e switch
     {
         ColumnReferenceExpression c => c.MultiPartIdentifier.Identifiers[^1].Value,
-        StringLiteral s => s.Value,
+        Literal l => l.Value,
         _ => throw new TsqlException(155, "Invalid datepart.")
     };
 
@@ -1032,6 +1032,7 @@ sealed class Emitter
             var tgt = alias ?? ti.Name;
             var sc = new Scope(); var extra = new List<string>();
             var from = string.Join(", ", spec.FromClause.TableReferences.Select(tr => TableRef(tr, sc, extra)));
+            if (alias == null) { sc.Sources.Insert(0, new Source { Alias = ti.Name, Table = ti }); from = Id(ti.Name) + ", " + from; }
             var where = new List<string>(extra);
             if (spec.WhereClause?.SearchCondition != null) where.Insert(0, B(spec.WhereClause.SearchCondition, sc));
             var w = where.Count > 0 ? " AND " + string.Join(" AND ", where) : "";
@@ -1074,6 +1075,7 @@ sealed class Emitter
         {
             var tgt = alias ?? ti.Name;
             var from = string.Join(", ", spec.FromClause.TableReferences.Select(tr => TableRef(tr, sc, extra)));
+            if (alias == null) { sc.Sources.Insert(0, new Source { Alias = ti.Name, Table = ti }); from = Id(ti.Name) + ", " + from; }
             var where = new List<string>(extra);
             if (spec.WhereClause?.SearchCondition != null) where.Insert(0, B(spec.WhereClause.SearchCondition, sc));
             sb.Append($" WHERE rowid IN (SELECT {Id(tgt)}.rowid FROM {from}{(where.Count > 0 ? " WHERE " + string.Join(" AND ", where) : "")}{(spec.TopRowFilter != null ? " LIMIT " + X(spec.TopRowFilter.Expression, sc, out _) : "")})");
@@ -1091,7 +1093,7 @@ sealed class Emitter
         {
             var x = X(cd.ComputedColumnExpression, new Scope(), out var ct);
             info = new ColInfo { Name = name, Type = ct ?? SqlType.NVarChar, Nullable = true };
-            return $"{Id(name)} {(ct ?? SqlType.NVarChar).ToString()} GENERATED ALWAYS AS ({x}) VIRTUAL";
+            return $"{Id(name)} {(ct ?? SqlType.NVarChar).ToString().Replace("(max)", "(-1)")} GENERATED ALWAYS AS ({x}) VIRTUAL";
         }
         var t = DataType(cd.DataType);
         bool notNull = cd.Constraints.OfType<NullableConstraintDefinition>().Any(n => !n.Nullable);
@@ -1100,7 +1102,7 @@ sealed class Emitter
         info = new ColInfo { Name = name, Type = t, Nullable = !notNull && !pk && cd.IdentityOptions == null, Identity = cd.IdentityOptions != null };
         var sb = new StringBuilder(Id(name));
         if (cd.IdentityOptions != null && !forAlter) { sb.Append(" INTEGER PRIMARY KEY AUTOINCREMENT NOT NULL"); return sb.ToString(); }
-        sb.Append(' ').Append(t.ToString());
+        sb.Append(' ').Append(t.ToString().Replace("(max)", "(-1)"));
         if (notNull && !(forAlter && cd.DefaultConstraint == null)) sb.Append(" NOT NULL");
         if (pk && !forAlter) sb.Append(" PRIMARY KEY");
         if (unique && !forAlter) sb.Append(" UNIQUE");

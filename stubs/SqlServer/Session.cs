@@ -352,6 +352,7 @@ sealed class Session : IDisposable
     {
         var c = Conn.CreateCommand();
         c.CommandText = sql;
+        if (Trace) Console.Error.WriteLine($"[{Spid}]   sqlite: {sql}");
         for (int i = 0; i < em.UsedVars.Count; i++)
         {
             var v = FindVar(em.UsedVars[i]);
@@ -367,7 +368,7 @@ sealed class Session : IDisposable
         if (last != null && e.Message.Contains(last.Message)) return last;
         var m = e.Message; Match x;
         if ((x = Regex.Match(m, @"no such table: (?:\w+\.)?(\S+)")).Success) return new TsqlException(208, $"Invalid object name '{x.Groups[1].Value}'.");
-        if ((x = Regex.Match(m, @"no such column: (?:[^.\s]+\.)?(\S+)")).Success) return new TsqlException(207, $"Invalid column name '{x.Groups[1].Value.Trim('"')}'.");
+        if ((x = Regex.Match(m, @"no such column: ""?(?:[^.\s""]+\.)?([^\s""]+)")).Success) return new TsqlException(207, $"Invalid column name '{x.Groups[1].Value.Trim('"')}'.");
         if ((x = Regex.Match(m, @"ambiguous column name: (?:[^.\s]+\.)?(\S+)")).Success) return new TsqlException(209, $"Ambiguous column name '{x.Groups[1].Value}'.");
         if ((x = Regex.Match(m, @"UNIQUE constraint failed: (\w+)\.")).Success)
             return new TsqlException(2627, $"Violation of PRIMARY KEY constraint 'PK_{x.Groups[1].Value}'. Cannot insert duplicate key in object 'dbo.{x.Groups[1].Value}'.", 14);
