@@ -817,6 +817,9 @@ alinhamentoesquerda);
 
         private void Initialize()
         {
+            txbTerminal.Text = ini.IniReadValue("CAIXA", "Terminal");
+            txbOperador.Text = parametros.usuario;
+            txbDataAtual.Text = DateTime.Now.ToString("dd/MM/yyyy");
         }
 
         /// <summary>
