@@ -4,7 +4,7 @@ using Microsoft.Data.Sqlite;
 
 namespace SqlServerStandIn;
 
-sealed class ColInfo { public string Name; public SqlType Type; public bool Nullable = true; public bool Identity; }
+sealed class ColInfo { public string Name; public SqlType Type; public bool Nullable = true; public bool Identity; public string DefaultSql; }
 
 sealed class TableInfo
 {
@@ -90,8 +90,10 @@ sealed class Catalog
     {
         using var cmd = c.CreateCommand();
         cmd.CommandText = "PRAGMA journal_mode=WAL; CREATE TABLE IF NOT EXISTS __tsql_columns(table_name TEXT NOT NULL COLLATE NOCASE, column_name TEXT NOT NULL COLLATE NOCASE, " +
-                          "ordinal INTEGER, type_name TEXT, is_nullable INTEGER, is_identity INTEGER, PRIMARY KEY(table_name, column_name));";
+                          "ordinal INTEGER, type_name TEXT, is_nullable INTEGER, is_identity INTEGER, default_sql TEXT, PRIMARY KEY(table_name, column_name));";
         cmd.ExecuteNonQuery();
+        cmd.CommandText = "SELECT count(*) FROM pragma_table_info('__tsql_columns') WHERE name = 'default_sql'";
+        if (Convert.ToInt64(cmd.ExecuteScalar()) == 0) { cmd.CommandText = "ALTER TABLE __tsql_columns ADD COLUMN default_sql TEXT"; cmd.ExecuteNonQuery(); }
     }
 
     public SqliteConnection Open()
@@ -124,10 +126,10 @@ sealed class Catalog
         string real = null, type = null;
         using (var r = cmd.ExecuteReader()) if (r.Read()) { real = r.GetString(0); type = r.GetString(1); }
         if (real == null || real.StartsWith("__tsql") || real.StartsWith("sqlite_")) return null;
-        var side = new Dictionary<string, (string type, bool nullable, bool identity)>(StringComparer.OrdinalIgnoreCase);
-        cmd.CommandText = "SELECT column_name, type_name, is_nullable, is_identity FROM main.__tsql_columns WHERE table_name = $n";
+        var side = new Dictionary<string, (string type, bool nullable, bool identity, string dflt)>(StringComparer.OrdinalIgnoreCase);
+        cmd.CommandText = "SELECT column_name, type_name, is_nullable, is_identity, default_sql FROM main.__tsql_columns WHERE table_name = $n";
         using (var r = cmd.ExecuteReader())
-            while (r.Read()) side[r.GetString(0)] = (r.IsDBNull(1) ? null : r.GetString(1), r.GetInt64(2) != 0, r.GetInt64(3) != 0);
+            while (r.Read()) side[r.GetString(0)] = (r.IsDBNull(1) ? null : r.GetString(1), r.GetInt64(2) != 0, r.GetInt64(3) != 0, r.IsDBNull(4) ? null : r.GetString(4));
         var t = new TableInfo { Name = real, IsView = type == "view" };
         cmd.CommandText = $"SELECT name, type, \"notnull\", pk FROM pragma_table_info({Emitter.Lit(real)}, 'main')";
         cmd.Parameters.Clear();
@@ -136,7 +138,7 @@ sealed class Catalog
             {
                 var col = r.GetString(0); var decl = r.IsDBNull(1) ? "" : r.GetString(1);
                 var ci = new ColInfo { Name = col };
-                if (side.TryGetValue(col, out var s)) { ci.Type = SqlType.Parse(s.type); ci.Nullable = s.nullable; ci.Identity = s.identity; }
+                if (side.TryGetValue(col, out var s)) { ci.Type = SqlType.Parse(s.type); ci.Nullable = s.nullable; ci.Identity = s.identity; ci.DefaultSql = s.dflt; }
                 else
                 {
                     ci.Type = decl.StartsWith("INTEGER", StringComparison.OrdinalIgnoreCase) ? SqlType.Int : SqlType.Parse(decl);
@@ -159,13 +161,14 @@ sealed class Catalog
             cmd.ExecuteNonQuery();
             cmd.Parameters.Clear();
         }
-        cmd.CommandText = "INSERT OR REPLACE INTO main.__tsql_columns(table_name, column_name, ordinal, type_name, is_nullable, is_identity) " +
-                          "VALUES ($t, $c, coalesce((SELECT max(ordinal) + 1 FROM main.__tsql_columns WHERE table_name = $t), 1), $y, $n, $i)";
+        cmd.CommandText = "INSERT OR REPLACE INTO main.__tsql_columns(table_name, column_name, ordinal, type_name, is_nullable, is_identity, default_sql) " +
+                          "VALUES ($t, $c, coalesce((SELECT ordinal FROM main.__tsql_columns WHERE table_name = $t AND column_name = $c), (SELECT max(ordinal) + 1 FROM main.__tsql_columns WHERE table_name = $t), 1), $y, $n, $i, $d)";
         foreach (var ci in cols)
         {
             cmd.Parameters.Clear();
             cmd.Parameters.AddWithValue("$t", table); cmd.Parameters.AddWithValue("$c", ci.Name); cmd.Parameters.AddWithValue("$y", ci.Type?.ToString() ?? (object)DBNull.Value);
             cmd.Parameters.AddWithValue("$n", ci.Nullable ? 1 : 0); cmd.Parameters.AddWithValue("$i", ci.Identity ? 1 : 0);
+            cmd.Parameters.AddWithValue("$d", ci.DefaultSql ?? (object)DBNull.Value);
             cmd.ExecuteNonQuery();
         }
         Invalidate();

@@ -922,7 +922,11 @@ sealed class Emitter
         ti = RequireTable(nt.SchemaObject);
         var sc = new Scope(); sc.Sources.Add(new Source { Alias = ti.Name, Table = ti });
         var cols = spec.Columns.Count > 0 ? spec.Columns.Select(c => c.MultiPartIdentifier.Identifiers[^1].Value).ToList()
-                                          : ti.Cols.Where(c => !c.Identity).Select(c => c.Name).ToList();
+                 : spec.InsertSource is ValuesInsertSource { IsDefaultValues: true } ? new List<string>()
+                 : ti.Cols.Where(c => !c.Identity).Select(c => c.Name).ToList();
+        int given = cols.Count;
+        var defaults = ti.Cols.Where(c => c.DefaultSql != null && !c.Identity && !cols.Contains(c.Name, StringComparer.OrdinalIgnoreCase)).ToList();
+        cols = cols.Concat(defaults.Select(d => d.Name)).ToList();
         var types = new List<SqlType>();
         foreach (var c in cols)
         {
@@ -933,17 +937,20 @@ sealed class Emitter
         string returning = Returning(spec.OutputClause, ti, "INSERTED", sc, out ret);
         switch (spec.InsertSource)
         {
-            case ValuesInsertSource vs when vs.IsDefaultValues: sb.Append(" DEFAULT VALUES"); break;
+            case ValuesInsertSource vs when vs.IsDefaultValues && defaults.Count == 0: sb.Append(" DEFAULT VALUES"); break;
+            case ValuesInsertSource vs when vs.IsDefaultValues:
+                sb.Append(" (").Append(string.Join(", ", cols.Select(Id))).Append(") VALUES (").Append(string.Join(", ", defaults.Select(d => d.DefaultSql))).Append(')');
+                break;
             case ValuesInsertSource vs:
                 {
                     sb.Append(" (").Append(string.Join(", ", cols.Select(Id))).Append(") VALUES ");
                     var rows = new List<string>();
                     foreach (var rv in vs.RowValues)
                     {
-                        if (rv.ColumnValues.Count != cols.Count)
-                            throw new TsqlException(rv.ColumnValues.Count > cols.Count ? 110 : 109,
-                                $"There are {(rv.ColumnValues.Count > cols.Count ? "fewer" : "more")} columns in the INSERT statement than values specified in the VALUES clause. The number of values in the VALUES clause must match the number of columns specified in the INSERT statement.", 15);
-                        rows.Add("(" + string.Join(", ", rv.ColumnValues.Select((v, i) => Coerce(X(v, new Scope(), out var t), t, types[i]))) + ")");
+                        if (rv.ColumnValues.Count != given)
+                            throw new TsqlException(rv.ColumnValues.Count > given ? 110 : 109,
+                                $"There are {(rv.ColumnValues.Count > given ? "fewer" : "more")} columns in the INSERT statement than values specified in the VALUES clause. The number of values in the VALUES clause must match the number of columns specified in the INSERT statement.", 15);
+                        rows.Add("(" + string.Join(", ", rv.ColumnValues.Select((v, i) => Coerce(X(v, new Scope(), out var t), t, types[i])).Concat(defaults.Select(d => d.DefaultSql))) + ")");
                     }
                     sb.Append(string.Join(", ", rows));
                     break;
@@ -951,8 +958,8 @@ sealed class Emitter
             case SelectInsertSource ss:
                 {
                     var q = Query(ss.Select, null, out var qc, types);
+                    if (defaults.Count > 0) q = $"SELECT *, {string.Join(", ", defaults.Select(d => d.DefaultSql))} FROM ({q})";
                     sb.Append(" (").Append(string.Join(", ", cols.Select(Id))).Append(") ").Append(q);
-                    if (!q.Contains(" WHERE ") && !q.Contains(" ON ")) sb.Append(" WHERE true");
                     break;
                 }
             default: throw Unsupported(spec.InsertSource, "INSERT ... EXEC");

@@ -101,6 +101,7 @@ sealed class Session : IDisposable
                 foreach (var st in batch.Statements) if (Statement(st) != Flow.Next) break;
             }
             catch (TsqlException e) { Fail(e, sql, null); }
+            catch (SqliteException e) { Fail(Map(e, ""), sql, null); }
         }
     }
 
@@ -557,11 +558,21 @@ sealed class Session : IDisposable
                 ddl = ddl.Replace(" NOT NULL", "").Replace(dm.Value, dm.Groups[2].Value);
             }
             Run(em, $"ALTER TABLE {Emitter.Id(ti.Name)} ADD COLUMN {ddl}");
-            if (fill != null) Run(em, $"UPDATE {Emitter.Id(ti.Name)} SET {Emitter.Id(info.Name)} = {fill}");
+            if (fill != null) { Run(em, $"UPDATE {Emitter.Id(ti.Name)} SET {Emitter.Id(info.Name)} = {fill}"); info.DefaultSql = fill; }
             added.Add(info);
         }
         foreach (var tc in at.Definition.TableConstraints)
         {
+            if (tc is DefaultConstraintDefinition dc && dc.Column != null)
+            {
+                // ALTER TABLE ... ADD CONSTRAINT DF DEFAULT x FOR col: SQLite cannot change a default, INSERTs apply it
+                EnsureSide(ti);
+                var ci = ti.Find(dc.Column.Value) ?? throw new TsqlException(1752, $"Column '{dc.Column.Value}' in table '{ti.Name}' is invalid for creating a default constraint.");
+                var x = em.X(dc.Expression, new Scope(), out _);
+                if (x.Contains("tsql_getdate()")) x = "tsql_getdate()";
+                Cat.SaveColumns(Conn, ti.Name, new[] { new ColInfo { Name = ci.Name, Type = ci.Type, Nullable = ci.Nullable, Identity = ci.Identity, DefaultSql = x } }, false);
+                continue;
+            }
             if (tc is UniqueConstraintDefinition u)
             {
                 var name = u.ConstraintIdentifier?.Value ?? (u.IsPrimaryKey ? "PK_" : "UQ_") + ti.Name;
