@@ -1163,7 +1163,9 @@ sealed class Emitter
                 default: throw Unsupported(tc);
             }
         }
-        foreach (var ix in def.Indexes) { }
-        return $"CREATE TABLE {Id(name)} ({string.Join(", ", parts)})";
+        var sql = $"CREATE TABLE {Id(name)} ({string.Join(", ", parts)})";
+        foreach (var ix in def.Indexes)
+            sql += $"; CREATE {(ix.Unique ? "UNIQUE " : "")}INDEX {Id(ix.Name.Value)} ON {Id(name)} ({string.Join(", ", ix.Columns.Select(c => Id(c.Column.MultiPartIdentifier.Identifiers[^1].Value) + (c.SortOrder == SortOrder.Descending ? " DESC" : "")))})";
+        return sql;
     }
 }

@@ -212,7 +212,9 @@ sealed class Session : IDisposable
             case SetTextSizeStatement: case SetStatisticsStatement: case UpdateStatisticsStatement: case AlterIndexStatement: case CheckpointStatement:
             case DbccStatement: case SetErrorLevelStatement: case SetOnOffStatement:
                 return Flow.Next;
-            case WaitForStatement: return Flow.Next;
+            case WaitForStatement: case AlterDatabaseStatement: case SecurityStatement: case CreateLoginStatement: case CreateUserStatement: case CreateSchemaStatement:
+            case AlterAuthorizationStatement:
+                return Flow.Next;
             case RaiseErrorStatement re: RaiseError(re, em); return Flow.Next;
             case ThrowStatement th:
                 {
@@ -369,7 +371,7 @@ sealed class Session : IDisposable
         if (last != null && e.Message.Contains(last.Message)) return last;
         var m = e.Message; Match x;
         if ((x = Regex.Match(m, @"no such table: (?:\w+\.)?(\S+)")).Success) return new TsqlException(208, $"Invalid object name '{x.Groups[1].Value}'.");
-        if ((x = Regex.Match(m, @"no such column: ""?(?:[^.\s""]+\.)?([^\s""]+)")).Success) return new TsqlException(207, $"Invalid column name '{x.Groups[1].Value.Trim('"')}'.");
+        if ((x = Regex.Match(m, @"no such column: ""?(?:[^.\s""']+\.)?([^\s""']+)")).Success) return new TsqlException(207, $"Invalid column name '{x.Groups[1].Value.Trim('"')}'.");
         if ((x = Regex.Match(m, @"ambiguous column name: (?:[^.\s]+\.)?(\S+)")).Success) return new TsqlException(209, $"Ambiguous column name '{x.Groups[1].Value}'.");
         if ((x = Regex.Match(m, @"UNIQUE constraint failed: (\w+)\.")).Success)
             return new TsqlException(2627, $"Violation of PRIMARY KEY constraint 'PK_{x.Groups[1].Value}'. Cannot insert duplicate key in object 'dbo.{x.Groups[1].Value}'.", 14);
