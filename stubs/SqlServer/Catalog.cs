@@ -98,12 +98,12 @@ sealed class Catalog
 
     public SqliteConnection Open()
     {
-        var c = new SqliteConnection($"Data Source={FilePath};Pooling=False;Default Timeout=20");
+        var c = new SqliteConnection($"Data Source={FilePath};Pooling=False;Default Timeout=10");
         Functions.Register(c);
         c.Open();
         lock (this) { if (!initialised) { Init(c); initialised = true; } }
         using var cmd = c.CreateCommand();
-        cmd.CommandText = "PRAGMA synchronous=NORMAL; PRAGMA busy_timeout=20000; PRAGMA foreign_keys=OFF;" + Views(Name);
+        cmd.CommandText = "PRAGMA synchronous=NORMAL; PRAGMA busy_timeout=10000; PRAGMA foreign_keys=OFF;" + Views(Name);
         cmd.ExecuteNonQuery();
         return c;
     }
