@@ -76,6 +76,9 @@ sealed class Emitter
     public string Coerce(string sql, SqlType from, SqlType to)
     {
         if (to == null || sql == "NULL") return sql;
+        bool simple = System.Text.RegularExpressions.Regex.IsMatch(sql, @"^(@v\d+|-?\d+(\.\d+)?|""[^""]+""(\.""[^""]+"")?)$");
+        // decimal results of arithmetic are rounded to the column's scale (SQLite computes in double)
+        if (to.IsExactDecimal && from != null && !from.IsInteger && !simple) return $"tsql_cv({TypeLit(to)}, {sql}, NULL, {TypeLit(from)})";
         if (from != null && from.Kind == to.Kind)
             return to.Kind == K.Decimal && from.Scale > to.Scale ? $"tsql_cv({TypeLit(to)}, {sql}, NULL, {TypeLit(from)})" : sql;
         if (from != null && to.IsString && from.IsString) return sql;
