@@ -405,6 +405,17 @@ CREATE TABLE dbo.DevolucaoC (
 );
 GO
 
+CREATE TABLE dbo.DevolucaoD (
+    Codigo int IDENTITY(1,1) NOT NULL CONSTRAINT PK_DevolucaoD PRIMARY KEY,
+    CodDevolucaoC int,
+    CodProduto int,
+    NomeProduto nvarchar(255),
+    Quantidade decimal(18,4),
+    PrecoVenda decimal(18,4),
+    PrecoTotal decimal(18,4)
+);
+GO
+
 CREATE TABLE dbo.EAN (
     CodProduto int,
     EAN nvarchar(255)
