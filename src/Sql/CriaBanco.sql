@@ -1148,6 +1148,7 @@ CREATE TABLE dbo.Parametros_tb (
     Chave int,
     DataCienteBackup datetime,
     DescricaoPrecoPrazo nvarchar(255),
+    PrecoPrazoVendas nvarchar(255),
     DescricaoPrecoVista nvarchar(255),
     DiasTrial int,
     Num1 int,
