@@ -520,6 +520,8 @@ UPDATE VendaC SET StatusSAT='ENVIADA', TipoFiscal='NFCE' WHERE Codigo=@Venda;", 
 
         public static partial class IdentidadeNfceRecuperacao
         {
+            public static readonly XNamespace Ns = "http://www.portalfiscal.inf.br/nfe";
+            private static readonly XNamespace Ds = "http://www.w3.org/2000/09/xmldsig#";
             /// <summary>
             /// Accepts either a bare NFe or an nfeProc wrapper and always returns the NFe element.
             /// Any other root, or an nfeProc without NFe, throws.
