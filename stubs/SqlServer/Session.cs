@@ -101,6 +101,7 @@ sealed class Session : IDisposable
                 foreach (var st in batch.Statements) if (Statement(st) != Flow.Next) break;
             }
             catch (TsqlException e) { Fail(e, sql, null); }
+            catch (SqliteException e) { Fail(Map(e, ""), sql, null); }
         }
     }
 
@@ -211,7 +212,9 @@ sealed class Session : IDisposable
             case SetTextSizeStatement: case SetStatisticsStatement: case UpdateStatisticsStatement: case AlterIndexStatement: case CheckpointStatement:
             case DbccStatement: case SetErrorLevelStatement: case SetOnOffStatement:
                 return Flow.Next;
-            case WaitForStatement: return Flow.Next;
+            case WaitForStatement: case AlterDatabaseStatement: case SecurityStatement: case CreateLoginStatement: case CreateUserStatement: case CreateSchemaStatement:
+            case AlterAuthorizationStatement:
+                return Flow.Next;
             case RaiseErrorStatement re: RaiseError(re, em); return Flow.Next;
             case ThrowStatement th:
                 {
@@ -368,7 +371,7 @@ sealed class Session : IDisposable
         if (last != null && e.Message.Contains(last.Message)) return last;
         var m = e.Message; Match x;
         if ((x = Regex.Match(m, @"no such table: (?:\w+\.)?(\S+)")).Success) return new TsqlException(208, $"Invalid object name '{x.Groups[1].Value}'.");
-        if ((x = Regex.Match(m, @"no such column: ""?(?:[^.\s""]+\.)?([^\s""]+)")).Success) return new TsqlException(207, $"Invalid column name '{x.Groups[1].Value.Trim('"')}'.");
+        if ((x = Regex.Match(m, @"no such column: ""?(?:[^.\s""']+\.)?([^\s""']+)")).Success) return new TsqlException(207, $"Invalid column name '{x.Groups[1].Value.Trim('"')}'.");
         if ((x = Regex.Match(m, @"ambiguous column name: (?:[^.\s]+\.)?(\S+)")).Success) return new TsqlException(209, $"Ambiguous column name '{x.Groups[1].Value}'.");
         if ((x = Regex.Match(m, @"UNIQUE constraint failed: (\w+)\.")).Success)
             return new TsqlException(2627, $"Violation of PRIMARY KEY constraint 'PK_{x.Groups[1].Value}'. Cannot insert duplicate key in object 'dbo.{x.Groups[1].Value}'.", 14);
@@ -557,11 +560,21 @@ sealed class Session : IDisposable
                 ddl = ddl.Replace(" NOT NULL", "").Replace(dm.Value, dm.Groups[2].Value);
             }
             Run(em, $"ALTER TABLE {Emitter.Id(ti.Name)} ADD COLUMN {ddl}");
-            if (fill != null) Run(em, $"UPDATE {Emitter.Id(ti.Name)} SET {Emitter.Id(info.Name)} = {fill}");
+            if (fill != null) { Run(em, $"UPDATE {Emitter.Id(ti.Name)} SET {Emitter.Id(info.Name)} = {fill}"); info.DefaultSql = fill; }
             added.Add(info);
         }
         foreach (var tc in at.Definition.TableConstraints)
         {
+            if (tc is DefaultConstraintDefinition dc && dc.Column != null)
+            {
+                // ALTER TABLE ... ADD CONSTRAINT DF DEFAULT x FOR col: SQLite cannot change a default, INSERTs apply it
+                EnsureSide(ti);
+                var ci = ti.Find(dc.Column.Value) ?? throw new TsqlException(1752, $"Column '{dc.Column.Value}' in table '{ti.Name}' is invalid for creating a default constraint.");
+                var x = em.X(dc.Expression, new Scope(), out _);
+                if (x.Contains("tsql_getdate()")) x = "tsql_getdate()";
+                Cat.SaveColumns(Conn, ti.Name, new[] { new ColInfo { Name = ci.Name, Type = ci.Type, Nullable = ci.Nullable, Identity = ci.Identity, DefaultSql = x } }, false);
+                continue;
+            }
             if (tc is UniqueConstraintDefinition u)
             {
                 var name = u.ConstraintIdentifier?.Value ?? (u.IsPrimaryKey ? "PK_" : "UQ_") + ti.Name;
