@@ -587,8 +587,8 @@ namespace Principal
             // 
             // btnImprimir
             // 
-            this.btnImprimir.Location = new System.Drawing.Point(1046, 48);
-            this.btnImprimir.Size = new System.Drawing.Size(68, 40);
+            this.btnImprimir.Location = new System.Drawing.Point(982, 48);
+            this.btnImprimir.Size = new System.Drawing.Size(58, 40);
             this.btnImprimir.Text = "Imprimir";
             this.btnImprimir.TabIndex = 5;
             this.btnImprimir.Name = "btnImprimir";
@@ -596,8 +596,8 @@ namespace Principal
             // 
             // btnEnviar
             // 
-            this.btnEnviar.Location = new System.Drawing.Point(1118, 4);
-            this.btnEnviar.Size = new System.Drawing.Size(68, 40);
+            this.btnEnviar.Location = new System.Drawing.Point(1044, 4);
+            this.btnEnviar.Size = new System.Drawing.Size(58, 40);
             this.btnEnviar.Text = "Enviar NF-e";
             this.btnEnviar.BackColor = System.Drawing.Color.FromArgb(0, 105, 121);
             this.btnEnviar.ForeColor = System.Drawing.Color.White;
@@ -742,7 +742,7 @@ namespace Principal
             // 
             // btnInserir
             // 
-            this.btnInserir.Location = new System.Drawing.Point(1090, 50);
+            this.btnInserir.Location = new System.Drawing.Point(620, 100);
             this.btnInserir.Size = new System.Drawing.Size(100, 32);
             this.btnInserir.Text = "Inserir";
             this.btnInserir.TabIndex = 14;
@@ -1186,8 +1186,8 @@ namespace Principal
             // 
             // btnGravarNota
             // 
-            this.btnGravarNota.Location = new System.Drawing.Point(1046, 4);
-            this.btnGravarNota.Size = new System.Drawing.Size(68, 40);
+            this.btnGravarNota.Location = new System.Drawing.Point(982, 4);
+            this.btnGravarNota.Size = new System.Drawing.Size(58, 40);
             this.btnGravarNota.Text = "Gravar";
             this.btnGravarNota.Visible = false;
             this.btnGravarNota.TabIndex = 40;
@@ -1485,8 +1485,8 @@ namespace Principal
             // 
             // btnEnviarEmail
             // 
-            this.btnEnviarEmail.Location = new System.Drawing.Point(1190, 48);
-            this.btnEnviarEmail.Size = new System.Drawing.Size(68, 40);
+            this.btnEnviarEmail.Location = new System.Drawing.Point(1106, 48);
+            this.btnEnviarEmail.Size = new System.Drawing.Size(58, 40);
             this.btnEnviarEmail.Text = "E-mail";
             this.btnEnviarEmail.TabIndex = 53;
             this.btnEnviarEmail.Name = "btnEnviarEmail";
@@ -1767,46 +1767,46 @@ namespace Principal
             this.groupBox1.Controls.Add(this.radioDES);
             this.groupBox1.Controls.Add(this.radioSEM);
             this.groupBox1.Location = new System.Drawing.Point(10, 6);
-            this.groupBox1.Size = new System.Drawing.Size(700, 46);
+            this.groupBox1.Size = new System.Drawing.Size(800, 46);
             this.groupBox1.Text = "Modalidade do frete";
             this.groupBox1.Name = "groupBox1";
             // 
             // radioSEM
             // 
-            this.radioSEM.Location = new System.Drawing.Point(578, 18);
-            this.radioSEM.AutoSize = true;
+            this.radioSEM.Location = new System.Drawing.Point(658, 18);
+            this.radioSEM.Size = new System.Drawing.Size(124, 20);
             this.radioSEM.Text = "Sem frete";
             this.radioSEM.TabIndex = 62;
             this.radioSEM.Name = "radioSEM";
             // 
             // radioDES
             // 
-            this.radioDES.Location = new System.Drawing.Point(464, 18);
-            this.radioDES.AutoSize = true;
+            this.radioDES.Location = new System.Drawing.Point(528, 18);
+            this.radioDES.Size = new System.Drawing.Size(124, 20);
             this.radioDES.Text = "Próprio destinatário";
             this.radioDES.TabIndex = 63;
             this.radioDES.Name = "radioDES";
             // 
             // radioREM
             // 
-            this.radioREM.Location = new System.Drawing.Point(350, 18);
-            this.radioREM.AutoSize = true;
+            this.radioREM.Location = new System.Drawing.Point(398, 18);
+            this.radioREM.Size = new System.Drawing.Size(124, 20);
             this.radioREM.Text = "Próprio remetente";
             this.radioREM.TabIndex = 64;
             this.radioREM.Name = "radioREM";
             // 
             // radioTER
             // 
-            this.radioTER.Location = new System.Drawing.Point(236, 18);
-            this.radioTER.AutoSize = true;
+            this.radioTER.Location = new System.Drawing.Point(268, 18);
+            this.radioTER.Size = new System.Drawing.Size(124, 20);
             this.radioTER.Text = "Terceiros";
             this.radioTER.TabIndex = 65;
             this.radioTER.Name = "radioTER";
             // 
             // radioFOB
             // 
-            this.radioFOB.Location = new System.Drawing.Point(122, 18);
-            this.radioFOB.AutoSize = true;
+            this.radioFOB.Location = new System.Drawing.Point(138, 18);
+            this.radioFOB.Size = new System.Drawing.Size(124, 20);
             this.radioFOB.Text = "FOB - Destinatário";
             this.radioFOB.TabIndex = 66;
             this.radioFOB.Name = "radioFOB";
@@ -1814,7 +1814,7 @@ namespace Principal
             // radioCIF
             // 
             this.radioCIF.Location = new System.Drawing.Point(8, 18);
-            this.radioCIF.AutoSize = true;
+            this.radioCIF.Size = new System.Drawing.Size(124, 20);
             this.radioCIF.Text = "CIF - Remetente";
             this.radioCIF.TabIndex = 67;
             this.radioCIF.Name = "radioCIF";
@@ -2057,7 +2057,7 @@ namespace Principal
             // label71
             // 
             this.label71.Location = new System.Drawing.Point(10, 220);
-            this.label71.Text = "Os volumes e pesos vão para o grupo de transporte da NF-e.";
+            this.label71.Text = "Volumes e pesos da carga";
             this.label71.AutoSize = true;
             this.label71.Name = "label71";
             // 
@@ -2070,8 +2070,8 @@ namespace Principal
             // 
             // radioFornecedor
             // 
-            this.radioFornecedor.Location = new System.Drawing.Point(80, 8);
-            this.radioFornecedor.AutoSize = true;
+            this.radioFornecedor.Location = new System.Drawing.Point(100, 8);
+            this.radioFornecedor.Size = new System.Drawing.Size(92, 20);
             this.radioFornecedor.Text = "Fornecedor";
             this.radioFornecedor.TabIndex = 83;
             this.radioFornecedor.Name = "radioFornecedor";
@@ -2080,7 +2080,7 @@ namespace Principal
             // radioCliente
             // 
             this.radioCliente.Location = new System.Drawing.Point(10, 8);
-            this.radioCliente.AutoSize = true;
+            this.radioCliente.Size = new System.Drawing.Size(92, 20);
             this.radioCliente.Text = "Cliente";
             this.radioCliente.TabIndex = 84;
             this.radioCliente.Name = "radioCliente";
@@ -2262,8 +2262,8 @@ namespace Principal
             // 
             // btnPrevia
             // 
-            this.btnPrevia.Location = new System.Drawing.Point(1190, 4);
-            this.btnPrevia.Size = new System.Drawing.Size(68, 40);
+            this.btnPrevia.Location = new System.Drawing.Point(1106, 4);
+            this.btnPrevia.Size = new System.Drawing.Size(58, 40);
             this.btnPrevia.Text = "Prévia";
             this.btnPrevia.TabIndex = 94;
             this.btnPrevia.Name = "btnPrevia";
@@ -2321,22 +2321,22 @@ namespace Principal
             this.groupBox3.Controls.Add(this.radioEntrada);
             this.groupBox3.Controls.Add(this.radioSaida);
             this.groupBox3.Location = new System.Drawing.Point(812, 44);
-            this.groupBox3.Size = new System.Drawing.Size(160, 44);
+            this.groupBox3.Size = new System.Drawing.Size(164, 44);
             this.groupBox3.Text = "Tipo";
             this.groupBox3.Name = "groupBox3";
             // 
             // radioEntrada
             // 
             this.radioEntrada.Location = new System.Drawing.Point(8, 18);
-            this.radioEntrada.AutoSize = true;
+            this.radioEntrada.Size = new System.Drawing.Size(76, 20);
             this.radioEntrada.Text = "Entrada";
             this.radioEntrada.TabIndex = 100;
             this.radioEntrada.Name = "radioEntrada";
             // 
             // radioSaida
             // 
-            this.radioSaida.Location = new System.Drawing.Point(84, 18);
-            this.radioSaida.AutoSize = true;
+            this.radioSaida.Location = new System.Drawing.Point(86, 18);
+            this.radioSaida.Size = new System.Drawing.Size(76, 20);
             this.radioSaida.Text = "Saída";
             this.radioSaida.TabIndex = 101;
             this.radioSaida.Name = "radioSaida";
@@ -2536,8 +2536,8 @@ namespace Principal
             // 
             // btnPDF
             // 
-            this.btnPDF.Location = new System.Drawing.Point(1118, 48);
-            this.btnPDF.Size = new System.Drawing.Size(68, 40);
+            this.btnPDF.Location = new System.Drawing.Point(1044, 48);
+            this.btnPDF.Size = new System.Drawing.Size(58, 40);
             this.btnPDF.Text = "PDF";
             this.btnPDF.TabIndex = 104;
             this.btnPDF.Name = "btnPDF";
