@@ -1,5 +1,6 @@
 using iTextSharp.text.pdf;
 using Principal.Classes;
+using Principal.Aplicacoes;
 using Principal.Classes.Nfe;
 using System;
 using System.Collections.Generic;
