@@ -9,8 +9,9 @@ namespace Principal
     /// <summary>
     /// Cadastro das formas de recebimento PIX, guardadas como no cadastro de cartões: linhas de
     /// Cliente com TipoCliente 'PIX'. A venda lança o título PIX nesse cliente e credita a conta
-    /// (CodConta/NomeConta); TipoPIX vazio usa o QR Code estático da conta, preenchido cobra pelo
-    /// PIX dinâmico (no Mercado Pago com e-mail, CPF e token). Com taxa, o PDV lança a despesa no
+    /// (CodConta/NomeConta); TipoPIX vazio usa o QR Code estático montado com a chave, o nome, a
+    /// cidade e a descrição do recebedor (ChavePIX, NomePix, CidadePIX, DescricaoPIX), preenchido
+    /// cobra pelo PIX dinâmico (no Mercado Pago com e-mail, CPF e token). Com taxa, o PDV lança a despesa no
     /// plano de contas, centro de custo e fornecedor informados.
     /// </summary>
     public partial class CadPIX : Form
@@ -90,6 +91,14 @@ namespace Principal
 
             string tipoPix = cmbTipoPIX.SelectedIndex <= 0 ? "" : cmbTipoPIX.Text;
 
+            // O QR Code estático precisa da chave, e o padrão do PIX exige nome e cidade do recebedor.
+            if (tipoPix == "" && (txbChavePIX.Text.Trim() == "" || txbNomePIX.Text.Trim() == "" || txbCidadePIX.Text.Trim() == ""))
+            {
+                MessageBox.Show("Para o QR Code estático, Chave PIX, Nome e Cidade do recebedor Não Podem Ficar em Branco!", "Cadastro", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                txbChavePIX.Focus();
+                return;
+            }
+
             if (tipoPix == "MercadoPago" && txbTokenMercadoPago.Text.Trim() == "")
             {
                 MessageBox.Show("Para PIX do Mercado Pago o Token Não Pode Ficar em Branco!", "Cadastro", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -116,13 +125,17 @@ namespace Principal
                 comando.Parameters.AddWithValue("@CodFornecedor", txbCodFornecedor.Text == "" ? (object)DBNull.Value : txbCodFornecedor.Text);
                 comando.Parameters.AddWithValue("@Inativo", chkInativo.Checked ? "S" : "N");
                 comando.Parameters.AddWithValue("@Usuario", parametros.usuario ?? "");
+                comando.Parameters.AddWithValue("@ChavePIX", txbChavePIX.Text.Trim());
+                comando.Parameters.AddWithValue("@NomePix", txbNomePIX.Text.Trim());
+                comando.Parameters.AddWithValue("@CidadePIX", txbCidadePIX.Text.Trim());
+                comando.Parameters.AddWithValue("@DescricaoPIX", txbDescricaoPIX.Text.Trim());
 
                 if (txbCodigo.Text == "")
                 {
                     comando.CommandText = "INSERT INTO Cliente(Nome, Apelido, TipoCliente, TipoPIX, CodConta, NomeConta, TaxaCartao, Dias, EmailMercadoPago, CPFMercadoPago, TokenMercadoPago, " +
-                        "CodPlanoContas, CodCentroCusto, CodFornecedor, Inativo, DataHoraUltimaGravacao, UsuarioUltimaGravacao) VALUES " +
+                        "CodPlanoContas, CodCentroCusto, CodFornecedor, Inativo, DataHoraUltimaGravacao, UsuarioUltimaGravacao, ChavePIX, NomePix, CidadePIX, DescricaoPIX) VALUES " +
                         "(@Nome, @Nome, 'PIX', @TipoPIX, @CodConta, @NomeConta, @TaxaCartao, @Dias, @EmailMercadoPago, @CPFMercadoPago, @TokenMercadoPago, " +
-                        "@CodPlanoContas, @CodCentroCusto, @CodFornecedor, @Inativo, getdate(), @Usuario)";
+                        "@CodPlanoContas, @CodCentroCusto, @CodFornecedor, @Inativo, getdate(), @Usuario, @ChavePIX, @NomePix, @CidadePIX, @DescricaoPIX)";
                     comando.ExecuteNonQuery();
                     MessageBox.Show("Cadastro Realizado com Sucesso!", "Cadastro", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
@@ -131,7 +144,8 @@ namespace Principal
                     comando.Parameters.AddWithValue("@Codigo", txbCodigo.Text);
                     comando.CommandText = "UPDATE Cliente SET Nome = @Nome, Apelido = @Nome, TipoPIX = @TipoPIX, CodConta = @CodConta, NomeConta = @NomeConta, TaxaCartao = @TaxaCartao, " +
                         "Dias = @Dias, EmailMercadoPago = @EmailMercadoPago, CPFMercadoPago = @CPFMercadoPago, TokenMercadoPago = @TokenMercadoPago, CodPlanoContas = @CodPlanoContas, " +
-                        "CodCentroCusto = @CodCentroCusto, CodFornecedor = @CodFornecedor, Inativo = @Inativo, DataHoraUltimaGravacao = getdate(), UsuarioUltimaGravacao = @Usuario " +
+                        "CodCentroCusto = @CodCentroCusto, CodFornecedor = @CodFornecedor, Inativo = @Inativo, DataHoraUltimaGravacao = getdate(), UsuarioUltimaGravacao = @Usuario, " +
+                        "ChavePIX = @ChavePIX, NomePix = @NomePix, CidadePIX = @CidadePIX, DescricaoPIX = @DescricaoPIX " +
                         "WHERE Codigo = @Codigo AND TipoCliente = 'PIX'";
                     comando.ExecuteNonQuery();
                     MessageBox.Show("Alteração Realizada com Sucesso!", "Cadastro", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -296,6 +310,7 @@ namespace Principal
                 SqlCommand cmd = new SqlCommand("SELECT c.Codigo, c.Nome, c.CodConta, ISNULL(c.NomeConta, '') NomeConta, ISNULL(c.TipoPIX, '') TipoPIX, ISNULL(c.TaxaCartao, 0) TaxaCartao, " +
                     "ISNULL(c.Dias, 0) Dias, c.EmailMercadoPago, c.CPFMercadoPago, c.TokenMercadoPago, c.CodPlanoContas, c.CodCentroCusto, c.CodFornecedor, ISNULL(c.Inativo, 'N') Inativo, " +
                     "ISNULL(p.Descricao, '') PlanoContas, ISNULL(cc.Descricao, '') CentroCusto, ISNULL(f.Nome, '') Fornecedor, c.UsuarioUltimaGravacao, " +
+                    "c.ChavePIX, c.NomePix, c.CidadePIX, c.DescricaoPIX, " +
                     "CONVERT(VARCHAR(10), c.DataHoraUltimaGravacao, 103) + ' ' + CONVERT(VARCHAR(8), c.DataHoraUltimaGravacao, 14) AS DataHoraUltimaGravacao " +
                     "FROM Cliente c LEFT JOIN PlanoContas p ON p.Codigo = c.CodPlanoContas LEFT JOIN CentroCusto cc ON cc.Codigo = c.CodCentroCusto " +
                     "LEFT JOIN Fornecedor f ON f.Codigo = c.CodFornecedor WHERE c.Codigo = @Codigo AND c.TipoCliente = 'PIX'", conn.conectar());
@@ -328,6 +343,10 @@ namespace Principal
                 txbCodFornecedor.Text = rdr["CodFornecedor"].ToString();
                 txbFornecedor.Text = rdr["Fornecedor"].ToString();
                 chkInativo.Checked = rdr["Inativo"].ToString() == "S";
+                txbChavePIX.Text = rdr["ChavePIX"].ToString();
+                txbNomePIX.Text = rdr["NomePix"].ToString();
+                txbCidadePIX.Text = rdr["CidadePIX"].ToString();
+                txbDescricaoPIX.Text = rdr["DescricaoPIX"].ToString();
                 toolUsuariodata.Text = rdr["UsuarioUltimaGravacao"].ToString() + " " + rdr["DataHoraUltimaGravacao"].ToString();
                 rdr.Close();
                 txbCodigo.Enabled = false;
@@ -363,6 +382,10 @@ namespace Principal
             txbCodFornecedor.Text = "";
             txbFornecedor.Text = "";
             chkInativo.Checked = false;
+            txbChavePIX.Text = "";
+            txbNomePIX.Text = "";
+            txbCidadePIX.Text = "";
+            txbDescricaoPIX.Text = "";
             toolUsuariodata.Text = "";
             txbCodigo.Focus();
         }

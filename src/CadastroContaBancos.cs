@@ -8,8 +8,7 @@ namespace Principal
 {
     /// <summary>
     /// Cadastro das contas bancárias (tabela ContaBancaria): descrição, agência e conta (lidas pelos
-    /// boletos) e os dados do PIX estático da conta (NomePix, CidadePIX, ChavePIX, DescricaoPIX),
-    /// que o pagamento PIX do PDV usa para montar o QR Code. Os saldos mostrados vêm da
+    /// boletos), e a conta inativa sai das listas de escolha. Os saldos mostrados vêm da
     /// movimentação bancária pela classe MovimentacaoBancaria.
     /// </summary>
     public partial class CadastroContaBancos : Form
@@ -39,15 +38,6 @@ namespace Principal
                 return;
             }
 
-            // Sem chave o QR Code não é gerado; com chave, nome e cidade do recebedor são exigidos
-            // pelo padrão do PIX.
-            if (txbChavePIX.Text.Trim() != "" && (txbNomePIX.Text.Trim() == "" || txbCidadePIX.Text.Trim() == ""))
-            {
-                MessageBox.Show("Com chave PIX, Nome e Cidade do recebedor Não Podem Ficar em Branco!", "Cadastro", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                txbNomePIX.Focus();
-                return;
-            }
-
             VericaRegistro verifica = new VericaRegistro();
 
             if (verifica.buscaRegistro("Descricao", "ContaBancaria", txbDescricao.Text.Trim(), txbCodigo.Text))
@@ -66,23 +56,19 @@ namespace Principal
                 comando.Parameters.AddWithValue("@DigitoAgencia", txbDigitoAgencia.Text.Trim());
                 comando.Parameters.AddWithValue("@Conta", txbConta.Text.Trim());
                 comando.Parameters.AddWithValue("@Inativo", chkInativo.Checked ? "S" : "N");
-                comando.Parameters.AddWithValue("@ChavePIX", txbChavePIX.Text.Trim());
-                comando.Parameters.AddWithValue("@NomePix", txbNomePIX.Text.Trim());
-                comando.Parameters.AddWithValue("@CidadePIX", txbCidadePIX.Text.Trim());
-                comando.Parameters.AddWithValue("@DescricaoPIX", txbDescricaoPIX.Text.Trim());
 
                 if (txbCodigo.Text == "")
                 {
-                    comando.CommandText = "INSERT INTO ContaBancaria(Descricao, Agencia, DigitoAgencia, Conta, Inativo, ChavePIX, NomePix, CidadePIX, DescricaoPIX, SaldoConciliado, SaldoNaoConciliado, SaldoCompensar) " +
-                        "VALUES (@Descricao, @Agencia, @DigitoAgencia, @Conta, @Inativo, @ChavePIX, @NomePix, @CidadePIX, @DescricaoPIX, 0, 0, 0)";
+                    comando.CommandText = "INSERT INTO ContaBancaria(Descricao, Agencia, DigitoAgencia, Conta, Inativo, SaldoConciliado, SaldoNaoConciliado, SaldoCompensar) " +
+                        "VALUES (@Descricao, @Agencia, @DigitoAgencia, @Conta, @Inativo, 0, 0, 0)";
                     comando.ExecuteNonQuery();
                     MessageBox.Show("Cadastro Realizado com Sucesso!", "Cadastro", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else
                 {
                     comando.Parameters.AddWithValue("@Codigo", txbCodigo.Text);
-                    comando.CommandText = "UPDATE ContaBancaria SET Descricao = @Descricao, Agencia = @Agencia, DigitoAgencia = @DigitoAgencia, Conta = @Conta, Inativo = @Inativo, " +
-                        "ChavePIX = @ChavePIX, NomePix = @NomePix, CidadePIX = @CidadePIX, DescricaoPIX = @DescricaoPIX WHERE Codigo = @Codigo";
+                    comando.CommandText = "UPDATE ContaBancaria SET Descricao = @Descricao, Agencia = @Agencia, DigitoAgencia = @DigitoAgencia, Conta = @Conta, Inativo = @Inativo " +
+                        "WHERE Codigo = @Codigo";
                     comando.ExecuteNonQuery();
 
                     // O PIX e os cartões guardam o nome da conta; a alteração acompanha.
@@ -186,7 +172,7 @@ namespace Principal
             try
             {
                 conn.desconectar();
-                SqlCommand cmd = new SqlCommand("SELECT Codigo, Descricao, Agencia, DigitoAgencia, Conta, ISNULL(Inativo, 'N') Inativo, ChavePIX, NomePix, CidadePIX, DescricaoPIX " +
+                SqlCommand cmd = new SqlCommand("SELECT Codigo, Descricao, Agencia, DigitoAgencia, Conta, ISNULL(Inativo, 'N') Inativo " +
                     "FROM ContaBancaria WHERE Codigo = @Codigo", conn.conectar());
                 cmd.Parameters.AddWithValue("@Codigo", codigo);
                 SqlDataReader rdr = cmd.ExecuteReader();
@@ -205,10 +191,6 @@ namespace Principal
                 txbDigitoAgencia.Text = rdr["DigitoAgencia"].ToString();
                 txbConta.Text = rdr["Conta"].ToString();
                 chkInativo.Checked = rdr["Inativo"].ToString() == "S";
-                txbChavePIX.Text = rdr["ChavePIX"].ToString();
-                txbNomePIX.Text = rdr["NomePix"].ToString();
-                txbCidadePIX.Text = rdr["CidadePIX"].ToString();
-                txbDescricaoPIX.Text = rdr["DescricaoPIX"].ToString();
                 rdr.Close();
                 conn.desconectar();
 
@@ -239,10 +221,6 @@ namespace Principal
             txbDigitoAgencia.Text = "";
             txbConta.Text = "";
             chkInativo.Checked = false;
-            txbChavePIX.Text = "";
-            txbNomePIX.Text = "";
-            txbCidadePIX.Text = "";
-            txbDescricaoPIX.Text = "";
             txbSaldoConciliado.Text = "";
             txbSaldoNaoConciliado.Text = "";
             txbSaldoCompensar.Text = "";

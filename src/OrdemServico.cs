@@ -408,14 +408,13 @@ namespace Principal
                 comando.Parameters.AddWithValue("@DescontoProduto", texto(txbDescontoProduto));
                 comando.Parameters.AddWithValue("@TotalOS", totalOS());
                 comando.Parameters.AddWithValue("@CodEmp", parametros.CodEmpresa);
-                comando.Parameters.AddWithValue("@Usuario", parametros.usuario ?? "");
 
                 bool novo = txbCodigo.Text == "";
                 if (novo)
                 {
                     comando.CommandText = "INSERT INTO OrdemServicoC(CodCliente, NomeCliente, Placa, KmInicial, KMFinal, DescricaoServico, TotalServico, TotalProduto, DescontoServico, " +
-                        "DescontoProduto, TotalOS, Status, DataMovimento, CodEmp, Usuario) VALUES (@CodCliente, @NomeCliente, @Placa, @KmInicial, @KMFinal, @DescricaoServico, " +
-                        "@TotalServico, @TotalProduto, @DescontoServico, @DescontoProduto, @TotalOS, 'A', getdate(), @CodEmp, @Usuario); SELECT CAST(SCOPE_IDENTITY() AS int);";
+                        "DescontoProduto, TotalOS, Status, DataMovimento, CodEmp) VALUES (@CodCliente, @NomeCliente, @Placa, @KmInicial, @KMFinal, @DescricaoServico, " +
+                        "@TotalServico, @TotalProduto, @DescontoServico, @DescontoProduto, @TotalOS, 'A', getdate(), @CodEmp); SELECT CAST(SCOPE_IDENTITY() AS int);";
                     codigo = Convert.ToInt32(comando.ExecuteScalar());
                 }
                 else
@@ -424,7 +423,7 @@ namespace Principal
                     comando.Parameters.AddWithValue("@Codigo", codigo);
                     comando.CommandText = "UPDATE OrdemServicoC SET CodCliente = @CodCliente, NomeCliente = @NomeCliente, Placa = @Placa, KmInicial = @KmInicial, KMFinal = @KMFinal, " +
                         "DescricaoServico = @DescricaoServico, TotalServico = @TotalServico, TotalProduto = @TotalProduto, DescontoServico = @DescontoServico, " +
-                        "DescontoProduto = @DescontoProduto, TotalOS = @TotalOS, Usuario = @Usuario WHERE Codigo = @Codigo AND Status = 'A'";
+                        "DescontoProduto = @DescontoProduto, TotalOS = @TotalOS WHERE Codigo = @Codigo AND Status = 'A'";
                     comando.ExecuteNonQuery();
 
                     comando.CommandText = "DELETE FROM OrdemServicoS WHERE CodOrdemServicoC = @Codigo";

@@ -9,7 +9,8 @@ namespace Principal
 {
     /// <summary>
     /// Cadastro de usuários (tabela Usuario: Usuario, Senha, Inativo) e das suas permissões, que
-    /// buscaPermissaoUsuario lê em UsuarioPermissao (CodUsuario, Permissao, Valor 'S'/'N'). A grade
+    /// buscaPermissaoUsuario lê em UsuarioPermissao (CodUsuario, Permissao, Valor 'S'/'N', com Tipo,
+    /// Chave, Grupo e Descricao que a descrevem). A grade
     /// traz todas as permissões já conhecidas pelo sistema (as linhas de qualquer usuário), marcadas
     /// conforme o usuário escolhido; gravar concede (S) ou retira (N) cada uma.
     /// Só quem tem a permissão PermAlterarUsuario grava ou exclui. O usuário de suporte não é
@@ -122,14 +123,14 @@ namespace Principal
                     comando.Parameters.Clear();
                     comando.Parameters.AddWithValue("@CodUsuario", codigoUsuario);
                     comando.Parameters.AddWithValue("@Permissao", Convert.ToString(linha.Cells["colPermissao"].Value));
-                    comando.Parameters.AddWithValue("@Grupo", Convert.ToString(linha.Cells["colGrupo"].Value));
-                    comando.Parameters.AddWithValue("@Parametro", Convert.ToString(linha.Cells["colParametro"].Value));
-                    comando.Parameters.AddWithValue("@Modulo", Convert.ToString(linha.Cells["colModulo"].Value));
+                    comando.Parameters.AddWithValue("@Tipo", Convert.ToString(linha.Cells["colTipo"].Value));
+                    comando.Parameters.AddWithValue("@Chave", Convert.ToString(linha.Cells["colChave"].Value));
+                    comando.Parameters.AddWithValue("@Grupo", Convert.ToString(linha.Cells["colModulo"].Value));
                     comando.Parameters.AddWithValue("@Descricao", Convert.ToString(linha.Cells["colDescricao"].Value));
                     comando.Parameters.AddWithValue("@Valor", valor);
                     comando.CommandText = "IF EXISTS (SELECT 1 FROM UsuarioPermissao WHERE CodUsuario = @CodUsuario AND Permissao = @Permissao) " +
                         "UPDATE UsuarioPermissao SET Valor = @Valor WHERE CodUsuario = @CodUsuario AND Permissao = @Permissao " +
-                        "ELSE INSERT INTO UsuarioPermissao (CodUsuario, Permissao, Grupo, Parametro, Modulo, Descricao, Valor) VALUES (@CodUsuario, @Permissao, @Grupo, @Parametro, @Modulo, @Descricao, @Valor)";
+                        "ELSE INSERT INTO UsuarioPermissao (CodUsuario, Permissao, Tipo, Chave, Grupo, Descricao, Valor) VALUES (@CodUsuario, @Permissao, @Tipo, @Chave, @Grupo, @Descricao, @Valor)";
                     comando.ExecuteNonQuery();
                 }
 
@@ -300,8 +301,8 @@ namespace Principal
         {
             dgvPermissoes.Rows.Clear();
 
-            DataTable conhecidas = SelecaoRegistro.Consultar("SELECT Permissao, MAX(ISNULL(Grupo, '')) Grupo, MAX(ISNULL(Parametro, '')) Parametro, MAX(ISNULL(Modulo, '')) Modulo, " +
-                "MAX(ISNULL(Descricao, '')) Descricao FROM UsuarioPermissao GROUP BY Permissao ORDER BY MAX(ISNULL(Modulo, '')), Permissao");
+            DataTable conhecidas = SelecaoRegistro.Consultar("SELECT Permissao, MAX(ISNULL(Tipo, '')) Tipo, MAX(ISNULL(Chave, '')) Chave, MAX(ISNULL(Grupo, '')) Grupo, " +
+                "MAX(ISNULL(Descricao, '')) Descricao FROM UsuarioPermissao GROUP BY Permissao ORDER BY MAX(ISNULL(Grupo, '')), Permissao");
 
             Dictionary<string, string> doUsuario = new Dictionary<string, string>();
             foreach (DataRow linha in SelecaoRegistro.Consultar("SELECT Permissao, Valor FROM UsuarioPermissao WHERE CodUsuario = @CodUsuario", "@CodUsuario", codigoUsuario).Rows)
@@ -311,7 +312,7 @@ namespace Principal
             {
                 string permissao = linha["Permissao"].ToString();
                 bool concedida = doUsuario.ContainsKey(permissao) && doUsuario[permissao] == "S";
-                dgvPermissoes.Rows.Add(concedida, linha["Modulo"].ToString(), linha["Descricao"].ToString(), permissao, linha["Grupo"].ToString(), linha["Parametro"].ToString());
+                dgvPermissoes.Rows.Add(concedida, linha["Grupo"].ToString(), linha["Descricao"].ToString(), permissao, linha["Tipo"].ToString(), linha["Chave"].ToString());
             }
         }
 
