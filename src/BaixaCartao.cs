@@ -33,8 +33,9 @@ namespace Principal
             conn.desconectar();
 
             DateTime hoje = DateTime.Today;
-            dateInicio.Text = hoje.AddDays(-30).ToString("dd/MM/yyyy");
-            dateFim.Text = hoje.ToString("dd/MM/yyyy");
+            // O cartão credita depois da venda: o período padrão pega os vencimentos próximos.
+            dateInicio.Text = hoje.AddDays(-60).ToString("dd/MM/yyyy");
+            dateFim.Text = hoje.AddDays(60).ToString("dd/MM/yyyy");
             dateRecebimento.Text = hoje.ToString("dd/MM/yyyy");
 
             try

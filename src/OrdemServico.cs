@@ -546,8 +546,9 @@ namespace Principal
                     "0", "0", Convert.ToString(linha.Cells["colEAN"].Value));
             }
 
-            vendas.insereVendaPagamento(codigoVenda, forma, DateTime.Today, vencimento, total.ToString("N2", ptBR), parametros.CodEmpresa, parametros.usuario,
-                Convert.ToInt32(txbCodCliente.Text), txbNomeCliente.Text.Trim(), "OS: " + codigoOS);
+            if (!vendas.insereVendaPagamento(codigoVenda, forma, DateTime.Today, vencimento, total.ToString("N2", ptBR), parametros.CodEmpresa, parametros.usuario,
+                Convert.ToInt32(txbCodCliente.Text), txbNomeCliente.Text.Trim(), "OS: " + codigoOS))
+                MessageBox.Show("Não foi possível gravar o pagamento da OS " + codigoOS + ", verifique com o suporte!", "Ordem de Serviço", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
             try
             {

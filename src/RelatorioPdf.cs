@@ -23,7 +23,9 @@ namespace Principal
         /// </summary>
         public static string Gerar(string nomeArquivo, string titulo, string cabecalho, DataGridView grade, int[] alinhamentos, string[] totais)
         {
-            string pastaDestino = @"C:\ObvaNo";
+            // C:\ObvaNo no Windows; fora dele o mesmo nome com o separador do sistema, para que a
+            // pasta criada e o arquivo gravado sejam o mesmo caminho.
+            string pastaDestino = Path.Combine("C:" + Path.DirectorySeparatorChar, "ObvaNo");
             if (!Directory.Exists(pastaDestino))
                 Directory.CreateDirectory(pastaDestino);
 

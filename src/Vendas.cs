@@ -347,8 +347,9 @@ namespace Principal
             }
 
             int clienteTitulo = int.TryParse(codigoCliente, out int numeroCliente) ? numeroCliente : 0;
-            vendas.insereVendaPagamento(codigoVenda, forma, DateTime.Today, vencimento, total.ToString("N2", ptBR), parametros.CodEmpresa, parametros.usuario,
-                clienteTitulo, nomeCliente, "VENDA: " + codigoVenda);
+            if (!vendas.insereVendaPagamento(codigoVenda, forma, DateTime.Today, vencimento, total.ToString("N2", ptBR), parametros.CodEmpresa, parametros.usuario,
+                clienteTitulo, nomeCliente, "VENDA: " + codigoVenda))
+                MessageBox.Show("Não foi possível gravar o pagamento da venda " + codigoVenda + ", verifique com o suporte!", "Vendas", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
             Estoque estoque = new Estoque();
             foreach (DataGridViewRow linha in dgvItens.Rows)
