@@ -815,11 +815,64 @@ alinhamentoesquerda);
 
         #region metodos PDV
 
+        /// <summary>
+        /// Loads the PDV settings with the same keys, groups, descriptions and defaults as the
+        /// other screens that read them. Settings no other screen loads keep their declared values.
+        /// </summary>
         private void Initialize()
         {
             txbTerminal.Text = ini.IniReadValue("CAIXA", "Terminal");
             txbOperador.Text = parametros.usuario;
             txbDataAtual.Text = DateTime.Now.ToString("dd/MM/yyyy");
+
+            impressaocentralizador = parametrodinamico.buscaParametroDinamico("UTILIZA_IMPRESSAO_CENTRALIZADOR", parametros.CodEmpresa, "PDV", "UTILIZA IMPRESSÃO E ABERTURA DE GAVETA PELO ARQUIVO CENTRALIZADOR. S = SIM, N = NÃO. PADRÃO = N", "N");
+            tipomensagemgelado = parametrodinamico.buscaParametroDinamico("TIPO_MENSAGEM_PRODUTO_GELADO", parametros.CodEmpresa, "PDV", "TIPO DE MENSAGEM APRESENTADA NO PDV QUANDO PRODUTO E GELADO. T=TELA, S=SIM OU NAO, F1=TECLA F1. PADRAO: T", "T").Trim().ToUpperInvariant();
+            pedirsenhaabrirgaveta = parametrodinamico.buscaParametroDinamico("PEDIR_SENHA_ABRIR_GAVETA", parametros.CodEmpresa, "PDV", "SOLITAR USUÁRIO E SENHA PARA ABERTURA DE GAVETA (ATRAVÉSE DO COMANDO) NO PDV. S=SIM N=NÃO PADRÃO=N", "N");
+            emiteNFCEPIX = parametrodinamico.buscaParametroDinamico("EMITIR_NFCE_VENDA_PIX", parametros.CodEmpresa, "VENDA", "IMPRIMIR NFCE SEMPRE QUE O FECHAMENTO DA VENDA FOR PIX. VERIFICAR PD EMITIR_SAT_VENDA_PIX (NÃO PODE ESTAR MARCOS OS DOIS) S = SIM, N = NÃO. PADRÃO = N", "N");
+            emiteNFCECartao = parametrodinamico.buscaParametroDinamico("EMITIR_NFCE_VENDA_CARTAO", parametros.CodEmpresa, "VENDA", "IMPRIMIR NFCE SEMPRE QUE O FECHAMENTO DA VENDA FOR CARTÃO. VERIFICAR PD EMITIR_SAT_VENDA_CARTAO (NÃO PODE ESTAR MARCOS OS DOIS) S = SIM, N = NÃO. PADRÃO = N", "N");
+            obrigatorioNFCE = parametrodinamico.buscaParametroDinamico("VENDA_NFCE_OBRIGATORIO", parametros.CodEmpresa, "PDV", "EMITIR NFCE OBRIGATÓRIAMENTE EM TODAS AS VENDAS EMITIDAS NO PDV (OPÇÃO NFCE FICA MARCADA SEMPRE) S=SIM, N=NÃO, PADRÃO=N", "N");
+            pdSolicitaCPFNFCE = parametrodinamico.buscaParametroDinamico("SOLICITA_CPF_CLIENTE_NFCE", parametros.CodEmpresa, "PDV", "SOLICITA O CPF DO CLIENTE PARA INCLUIR NA NOTA FISCAL DO CONSUMIDOR NFCE. S=SIM N=NÃO, PADRÃO:S", "S");
+            pdPerguntaImpressaoPDV = parametrodinamico.buscaParametroDinamico("PERGUNTA_IMPRESSAO_PDV", parametros.CodEmpresa, "PDV", "APARECE A APLICAÇÃO PERGUNTANDO SE DESEJA IMPRIMIR O CUPOM NO FINAL DA VENDA DO PDV. S = SIM, N = NÃO APARECER MAIS IMPRIMIR, NU - NUNCA IMPRIMIR. PADRÃO = S", "S");
+            pdImprimeDuasViasCrediario = parametrodinamico.buscaParametroDinamico("IMPRIME_DUAS_VIAS_VENDA_CREDIARIO", parametros.CodEmpresa, "PDV", "IMPRIME DUAS VIAS QUANDO A VENDA FOR REALIZADA EM CREDIÁRIO. S = SIM, N = NÃO. PADRÃO = N", "N");
+            pdImprimeExtratoClienteVendaCrediario = parametrodinamico.buscaParametroDinamico("IMPRIME_EXTRATO_CLIENTE_VENDA_CREDIARIO", parametros.CodEmpresa, "PDV", "IMPRIME O EXTRATO DO CLIENTE COM VALORES EM ABERTO NO FINAL DA VENDA CREDIÁRIO. S=SIM N=NÃO, PADRÃO:N", "N");
+            pdUtilizaBalancaPDV = parametrodinamico.buscaParametroDinamico("UTILIZA_BALANCA_PDV", parametros.CodEmpresa, "PDV", "UTILIZA BALANÇA LIGADA DIRETAMENTE NO PDV (BALANÇA DE CHECKOUT). S = SIM, N = NÃO. PADRÃO = N", "N");
+            pdQuantidadeDigitoCodigoProdutoBalanca = int.TryParse(parametrodinamico.buscaParametroDinamico("QUANTIDADE_DIGITOS_CODIGO_PRODUTO_BALANCA", parametros.CodEmpresa, "PDV", "QUANTIDADE DE DIGITOS PARA BUSCAR O CODIGO DO PRODUTO NA LEITURA DA ETIQUETA DA BALANCA, EX: 4 OU 5 PADRAO: 4", "4"), out int digitosBalanca) ? digitosBalanca : 4;
+            pdTipoLeituraEtiquetaBalanca = parametrodinamico.buscaParametroDinamico("TIPO_LEITURA_ETIQUETA_BALANCA", parametros.CodEmpresa, "PDV", "P=PRECO TOTAL, Q=QUANTIDADE. PADRAO: P", "P").Trim().ToUpperInvariant();
+            pdModoEtiquetaBalanca = parametrodinamico.buscaParametroDinamico("MODO_PRECO_ETIQUETA_BALANCA", parametros.CodEmpresa, "PDV", "E=ETIQUETA, C=CADASTRO. PADRAO: E", "E").Trim().ToUpperInvariant();
+            pdUtilizaCaixaCego = parametrodinamico.buscaParametroDinamico("UTILIZA_CAIXA_CEGO", parametros.CodEmpresa, "CAIXA", "UTILIZA MODALIDADE DE CAIXA CEGO, O CAIXA QUE NÃO APARECEM OS VALORES PARA O USUÁRIO QUE ESTÁ FECHANDO. S=SIM, N=NÃO, PADRÃO:N", "N");
+            pdBaixaChequeVistaAutomatico = parametrodinamico.buscaParametroDinamico("BAIXA_CHEQUE_VISTA_AUTOMATICO", parametros.CodEmpresa, "FINANCEIRO", "BAIXA CHEQUE A VISTA AUTOMATICAMENTE APÓS A VENDA, SE SIM O CHEQUE NÃO IRÁ APARECER PARA DEPÓSITO. S=SIM N=NÃO PADRÃO=S", "S");
+            inserepixmovimentacaobancaria = parametrodinamico.buscaParametroDinamico("INSERE_MOVIMENTACAO_BANCARIA_PIX", parametros.CodEmpresa, "FINANEIRO", "INSERE MOVIMENTAÇÃO AUTOMÁTICA NAS MOVIMENTAÇÕES BANCÁRIAS QUANDO VENDA EM PIX: S=SIM, N=NÃO, PADRÃO N", "N");
+            estoquenegativo = parametrodinamico.buscaParametroDinamico("VENDA_ESTOQUE_NEGATIVO", parametros.CodEmpresa, "ESTOQUE", "VENDA DE PRODUTO SEM ESTOQUE SUFICIENTE. S=PERMITE, N=NÃO PERMITE, A=PERMITE COM AVISO. PADRÃO=S", "S");
+            if (!decimal.TryParse(parametrodinamico.buscaParametroDinamico("CONVERSOR_CASHBACK", parametros.CodEmpresa, "CASHBACK", "VALOR EM REAIS DE DESCONTO PARA CADA 1,00 DE CASHBACK. PADRÃO: 1", "1"), out pdConversorCashBack))
+                pdConversorCashBack = 1;
+            pdIPTEF = parametrodinamico.buscaParametroDinamico("IP_TEF", parametros.CodEmpresa, "TEF", "NÚMERO DO IP DO TEF FORNECIDO PELA SITEF", "");
+            pdEmpresaTEF = parametrodinamico.buscaParametroDinamico("NUMERO_EMPRESA_TEF", parametros.CodEmpresa, "TEF", "NÚMERO DA EMPRESA FORNECIDO PELA SITEF", "");
+
+            // As in the other screens, the drawer flags are read only with centralised printing.
+            if (impressaocentralizador == "S")
+            {
+                utilizagaveta = iniCentralizador.IniReadValue("PDV", "UTILIZAGAVETA");
+                gavetaDIN = iniCentralizador.IniReadValue("PDV", "GAVETADIN");
+                gavetaCHV = iniCentralizador.IniReadValue("PDV", "GAVETACHV");
+                gavetaCHP = iniCentralizador.IniReadValue("PDV", "GAVETACHP");
+                gavetaCRC = iniCentralizador.IniReadValue("PDV", "GAVETACRC");
+                gavetaCRD = iniCentralizador.IniReadValue("PDV", "GAVETACRD");
+                gavetaPIX = iniCentralizador.IniReadValue("PDV", "GAVETAPIX");
+            }
+
+            Principal.Classes.BuscaParametrosEmpresa parametroempresa = new Principal.Classes.BuscaParametrosEmpresa();
+            fantasiaemitente = parametroempresa.buscaParamentrosEmpresaString("Fantasia", parametros.CodEmpresa);
+            cnpjEmpresa = parametroempresa.buscaParamentrosEmpresaString("Cnpj", parametros.CodEmpresa);
+            emitesat = parametroempresa.buscaParamentrosEmpresa("isnull(EmiteSAT,0)", parametros.CodEmpresa);
+            emitenfce = parametroempresa.buscaParamentrosEmpresa("isnull(EmiteNFCE,0)", parametros.CodEmpresa);
+            impressaonfce = parametroempresa.buscaParamentrosEmpresaString("ImpressaoNFCE", parametros.CodEmpresa);
+            utilizaprecovistaprazo = parametro.buscaParamentros("PrecoPrazoVendas");
+            if (parametro.buscaParamentros("BaixaCartaoAutomatico"))
+                baixacartaoautomatico = "S";
+
+            // Eight digits, as in BaixaReceber: terminal 3 becomes "00000003". A terminal that is
+            // empty or not a number throws here, after every other setting.
+            pdNumeroTermilanTEF = int.Parse(txbTerminal.Text).ToString("D8");
         }
 
         /// <summary>
