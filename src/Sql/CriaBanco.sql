@@ -423,6 +423,7 @@ CREATE TABLE dbo.EAN (
 GO
 
 CREATE TABLE dbo.Empresa (
+    ImpressaoNFCE nvarchar(255),
     Codigo int IDENTITY(1,1) NOT NULL CONSTRAINT PK_Empresa PRIMARY KEY,
     AliquotaCBS decimal(18,4),
     AmbienteNFCE nvarchar(255),
@@ -1144,6 +1145,7 @@ CREATE TABLE dbo.ParametroDinamico (
 GO
 
 CREATE TABLE dbo.Parametros_tb (
+    BaixaCartaoAutomatico nvarchar(255),
     BoasVindasTrial nvarchar(255),
     Chave int,
     DataCienteBackup datetime,
