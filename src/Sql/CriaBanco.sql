@@ -225,6 +225,21 @@ CREATE TABLE dbo.ComandaC (
 );
 GO
 
+CREATE TABLE dbo.ComandaImpressao (
+    Codigo int IDENTITY(1,1) NOT NULL CONSTRAINT PK_ComandaImpressao PRIMARY KEY,
+    CodComandaC int,
+    TipoImpressao nvarchar(255),
+    Descricao nvarchar(255),
+    Impressora nvarchar(255),
+    Referencia nvarchar(255),
+    Status nvarchar(255),
+    Usuario nvarchar(255),
+    Observacao nvarchar(max),
+    CodEmp int,
+    DataHora datetime
+);
+GO
+
 CREATE TABLE dbo.ComandaD (
     CodComandaC int,
     Iten int,
@@ -423,6 +438,7 @@ CREATE TABLE dbo.EAN (
 GO
 
 CREATE TABLE dbo.Empresa (
+    ImpressaoSAT nvarchar(255),
     ImpressaoNFCE nvarchar(255),
     Codigo int IDENTITY(1,1) NOT NULL CONSTRAINT PK_Empresa PRIMARY KEY,
     AliquotaCBS decimal(18,4),
