@@ -1,4 +1,3 @@
-using MercadoPagoApp;
 using Principal.Classes;
 using System;
 using System.Data.SqlClient;

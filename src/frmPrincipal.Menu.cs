@@ -1,0 +1,216 @@
+// Menu handlers of frmPrincipal that the first commit lacks: the items for abrepdv, buscaVendas and
+// abrebaixareceber (frmPrincipal.3.cs), and one item for each screen of the files that nothing
+// opened. Each screen opens as the existing handlers open theirs: inside the main window
+// (MdiParent), and an open one is brought to the front instead of opening a second.
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Principal.Aplicacoes;
+using Principal.Classes;
+using Principal.Relatorios;
+
+namespace Principal
+{
+    public partial class frmPrincipal : Form
+    {
+        private void abreTela<T>(Func<T> criaTela) where T : Form
+        {
+            T aberta = Application.OpenForms.OfType<T>().FirstOrDefault();
+            if (aberta != null)
+            {
+                aberta.BringToFront();
+                return;
+            }
+
+            T tela = criaTela();
+            tela.MdiParent = this;
+            tela.Show();
+        }
+
+        #region Cadastros
+
+        private void produtoToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            abreTela(() => new Produto("", "", "", "", 0, "", parametros.CodEmpresa, false));
+        }
+
+        private void cartãoToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            abreTela(() => new Cartao());
+        }
+
+        #endregion
+
+        #region Vender
+
+        private void pDVToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            abrepdv();
+        }
+
+        private void vendasToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            buscaVendas();
+        }
+
+        private void buscaVendasToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            abreTela(() => new BuscaVendas("vendas", parametros.CodEmpresa, parametros.empresa, parametros.usuario, false, posPrinter));
+        }
+
+        private void painelDeliveryToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            abreTela(() => new PainelDelivery());
+        }
+
+        private void gráficoDeVendasToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            abreTela(() => new RelVendasGrafico());
+        }
+
+        private void descontosToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            abreTela(() => new RelDescontos());
+        }
+
+        private void acréscimosToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            abreTela(() => new RelVendasAcrescimo());
+        }
+
+        private void retiradasESangriasToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            abreTela(() => new RelRetiradasSangrias());
+        }
+
+        private void compraProgramadaToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            abreTela(() => new RelCompraProgramada());
+        }
+
+        private void mapaDeCalorToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            abreTela(() => new MapaCalor());
+        }
+
+        #endregion
+
+        #region Estoque
+
+        private void entradaDeMercadoriaToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            EntradaMercadoria.Abrir(false, "", this);
+        }
+
+        private void transformaçãoDeMatériaPrimaToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            abreTela(() => new TransformacaoProdutoMateriaPrima());
+        }
+
+        private void exportarEPriceToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            abreTela(() => new ExportarEPrice());
+        }
+
+        #endregion
+
+        #region Financeiro
+
+        private void baixaReceberToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            abrebaixareceber();
+        }
+
+        private void criarBoletosToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            abreTela(() => new CriarBoletos());
+        }
+
+        private void contaPagarImportaçãoToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // Sem arquivo importado a tela abre vazia, com vencimento no dia.
+            abreTela(() => new ContaPagarImportacaoArquivo(DateTime.Now.ToShortDateString(), "", "", "", ""));
+        }
+
+        private void mensalidadesDoSistemaToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            abreTela(() => new PagamentosObvaNo(parametros.codigoEmpresaObvaNo));
+        }
+
+        private void receberComBoletoToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            abreTela(() => new RelReceberClienteBoleto());
+        }
+
+        #endregion
+
+        #region Fiscal
+
+        private void emissãoDeNFeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            abreTela(() => new EmissaoNFE(""));
+        }
+
+        private void spedFiscalToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            abreTela(() => new SpedFiscal());
+        }
+
+        private void spedContribuiçõesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            abreTela(() => new SpedContribuicoes());
+        }
+
+        private void tributaçãoDeServiçoToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            abreTela(() => new CadTributacaoServico());
+        }
+
+        private void inteligênciaTributáriaToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            string regime = new BuscaCampoTabela().buscaCampoTabela("RegimeEmpresa", "Empresa", parametros.CodEmpresa.ToString());
+            abreTela(() => new BuscaTributacaoProdutosInteligenciaTributaria(parametros.CodEmpresa, regime));
+        }
+
+        #endregion
+
+        #region Utilitários e Configuração
+
+        private void chatIAVendasToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            abreTela(() => new ChatIAVendas());
+        }
+
+        private void jornadaDeCrescimentoToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            abreTela(() => new JornadaCrescimento());
+        }
+
+        private void backupToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            abreTela(() => new Backup());
+        }
+
+        private void reindexarToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            abreTela(() => new Reindexar());
+        }
+
+        private void exportarDadosToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            abreTela(() => new ExportarDados());
+        }
+
+        private void logsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            abreTela(() => new Log());
+        }
+
+        private void importarCertificadoA1ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            abreTela(() => new FrmImportarCertificadoA1(new Conexao(), parametros.CodEmpresa));
+        }
+
+        #endregion
+    }
+}
