@@ -225,6 +225,21 @@ CREATE TABLE dbo.ComandaC (
 );
 GO
 
+CREATE TABLE dbo.ComandaImpressao (
+    Codigo int IDENTITY(1,1) NOT NULL CONSTRAINT PK_ComandaImpressao PRIMARY KEY,
+    CodComandaC int,
+    TipoImpressao nvarchar(255),
+    Descricao nvarchar(255),
+    Impressora nvarchar(255),
+    Referencia nvarchar(255),
+    Status nvarchar(255),
+    Usuario nvarchar(255),
+    Observacao nvarchar(max),
+    CodEmp int,
+    DataHora datetime
+);
+GO
+
 CREATE TABLE dbo.ComandaD (
     CodComandaC int,
     Iten int,
@@ -405,6 +420,17 @@ CREATE TABLE dbo.DevolucaoC (
 );
 GO
 
+CREATE TABLE dbo.DevolucaoD (
+    Codigo int IDENTITY(1,1) NOT NULL CONSTRAINT PK_DevolucaoD PRIMARY KEY,
+    CodDevolucaoC int,
+    CodProduto int,
+    NomeProduto nvarchar(255),
+    Quantidade decimal(18,4),
+    PrecoVenda decimal(18,4),
+    PrecoTotal decimal(18,4)
+);
+GO
+
 CREATE TABLE dbo.EAN (
     CodProduto int,
     EAN nvarchar(255)
@@ -412,6 +438,8 @@ CREATE TABLE dbo.EAN (
 GO
 
 CREATE TABLE dbo.Empresa (
+    ImpressaoSAT nvarchar(255),
+    ImpressaoNFCE nvarchar(255),
     Codigo int IDENTITY(1,1) NOT NULL CONSTRAINT PK_Empresa PRIMARY KEY,
     AliquotaCBS decimal(18,4),
     AmbienteNFCE nvarchar(255),
@@ -1133,10 +1161,12 @@ CREATE TABLE dbo.ParametroDinamico (
 GO
 
 CREATE TABLE dbo.Parametros_tb (
+    BaixaCartaoAutomatico nvarchar(255),
     BoasVindasTrial nvarchar(255),
     Chave int,
     DataCienteBackup datetime,
     DescricaoPrecoPrazo nvarchar(255),
+    PrecoPrazoVendas nvarchar(255),
     DescricaoPrecoVista nvarchar(255),
     DiasTrial int,
     Num1 int,
