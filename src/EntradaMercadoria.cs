@@ -1,6 +1,7 @@
 using iTextSharp.text.pdf;
 using Principal.Classes;
 using Principal.Classes.Nfe;
+using Principal.Aplicacoes;
 using System;
 using System.Collections.Generic;
 using System.Data;

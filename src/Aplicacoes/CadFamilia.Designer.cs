@@ -1,0 +1,288 @@
+// Designer part of CadFamilia.
+
+namespace Principal.Aplicacoes
+{
+    partial class CadFamilia
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        private void InitializeComponent()
+        {
+            this.toolStrip1 = new System.Windows.Forms.ToolStrip();
+            this.toolGravar = new System.Windows.Forms.ToolStripButton();
+            this.toolExcluir = new System.Windows.Forms.ToolStripButton();
+            this.toolLimpar = new System.Windows.Forms.ToolStripButton();
+            this.lblCodigo = new System.Windows.Forms.Label();
+            this.txbCodigo = new System.Windows.Forms.TextBox();
+            this.lblDescricao = new System.Windows.Forms.Label();
+            this.txbDescricao = new System.Windows.Forms.TextBox();
+            this.lblNCM = new System.Windows.Forms.Label();
+            this.txbNCM = new System.Windows.Forms.TextBox();
+            this.txbDescricaoNCM = new System.Windows.Forms.TextBox();
+            this.lblUnidade = new System.Windows.Forms.Label();
+            this.txbUnidade = new System.Windows.Forms.TextBox();
+            this.lblTributacao = new System.Windows.Forms.Label();
+            this.txbCodTributacao = new System.Windows.Forms.TextBox();
+            this.txbNomeTributacao = new System.Windows.Forms.TextBox();
+            this.dgvDados = new System.Windows.Forms.DataGridView();
+            this.Codigo = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.Descricao = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.NCMCol = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.statusStrip1 = new System.Windows.Forms.StatusStrip();
+            this.lblQuantidade = new System.Windows.Forms.ToolStripStatusLabel();
+            this.toolStrip1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvDados)).BeginInit();
+            this.statusStrip1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // toolStrip1
+            // 
+            this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolGravar,
+            this.toolExcluir,
+            this.toolLimpar});
+            this.toolStrip1.Location = new System.Drawing.Point(0, 0);
+            this.toolStrip1.Size = new System.Drawing.Size(300, 25);
+            this.toolStrip1.Dock = System.Windows.Forms.DockStyle.None;
+            this.toolStrip1.RenderMode = System.Windows.Forms.ToolStripRenderMode.Professional;
+            this.toolStrip1.Name = "toolStrip1";
+            this.toolStrip1.TabIndex = 0;
+            // 
+            // toolGravar
+            // 
+            this.toolGravar.Text = "Gravar";
+            this.toolGravar.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.toolGravar.ToolTipText = "Gravar";
+            this.toolGravar.Name = "toolGravar";
+            this.toolGravar.Click += new System.EventHandler(this.toolGravar_Click);
+            // 
+            // toolExcluir
+            // 
+            this.toolExcluir.Text = "Excluir";
+            this.toolExcluir.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.toolExcluir.ToolTipText = "Excluir";
+            this.toolExcluir.Name = "toolExcluir";
+            this.toolExcluir.Click += new System.EventHandler(this.toolExcluir_Click);
+            // 
+            // toolLimpar
+            // 
+            this.toolLimpar.Text = "Limpar";
+            this.toolLimpar.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.toolLimpar.ToolTipText = "Limpar";
+            this.toolLimpar.Name = "toolLimpar";
+            this.toolLimpar.Click += new System.EventHandler(this.toolLimpar_Click);
+            // 
+            // lblCodigo
+            // 
+            this.lblCodigo.Location = new System.Drawing.Point(8, 32);
+            this.lblCodigo.Text = "Código";
+            this.lblCodigo.AutoSize = true;
+            this.lblCodigo.Name = "lblCodigo";
+            this.lblCodigo.TabIndex = 1;
+            // 
+            // txbCodigo
+            // 
+            this.txbCodigo.Location = new System.Drawing.Point(8, 48);
+            this.txbCodigo.Size = new System.Drawing.Size(70, 20);
+            this.txbCodigo.ReadOnly = true;
+            this.txbCodigo.TabStop = false;
+            this.txbCodigo.Name = "txbCodigo";
+            this.txbCodigo.TabIndex = 2;
+            // 
+            // lblDescricao
+            // 
+            this.lblDescricao.Location = new System.Drawing.Point(84, 32);
+            this.lblDescricao.Text = "Descrição";
+            this.lblDescricao.AutoSize = true;
+            this.lblDescricao.Name = "lblDescricao";
+            this.lblDescricao.TabIndex = 3;
+            // 
+            // txbDescricao
+            // 
+            this.txbDescricao.Location = new System.Drawing.Point(84, 48);
+            this.txbDescricao.Size = new System.Drawing.Size(468, 20);
+            this.txbDescricao.MaxLength = 60;
+            this.txbDescricao.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
+            this.txbDescricao.Name = "txbDescricao";
+            this.txbDescricao.TabIndex = 4;
+            // 
+            // lblNCM
+            // 
+            this.lblNCM.Location = new System.Drawing.Point(8, 76);
+            this.lblNCM.Text = "NCM";
+            this.lblNCM.AutoSize = true;
+            this.lblNCM.Name = "lblNCM";
+            this.lblNCM.TabIndex = 5;
+            // 
+            // txbNCM
+            // 
+            this.txbNCM.Location = new System.Drawing.Point(8, 92);
+            this.txbNCM.Size = new System.Drawing.Size(90, 20);
+            this.txbNCM.MaxLength = 8;
+            this.txbNCM.Name = "txbNCM";
+            this.txbNCM.TabIndex = 6;
+            this.txbNCM.Leave += new System.EventHandler(this.txbNCM_Leave);
+            // 
+            // txbDescricaoNCM
+            // 
+            this.txbDescricaoNCM.Location = new System.Drawing.Point(102, 92);
+            this.txbDescricaoNCM.Size = new System.Drawing.Size(300, 20);
+            this.txbDescricaoNCM.ReadOnly = true;
+            this.txbDescricaoNCM.TabStop = false;
+            this.txbDescricaoNCM.Name = "txbDescricaoNCM";
+            this.txbDescricaoNCM.TabIndex = 7;
+            // 
+            // lblUnidade
+            // 
+            this.lblUnidade.Location = new System.Drawing.Point(408, 76);
+            this.lblUnidade.Text = "Unidade";
+            this.lblUnidade.AutoSize = true;
+            this.lblUnidade.Name = "lblUnidade";
+            this.lblUnidade.TabIndex = 8;
+            // 
+            // txbUnidade
+            // 
+            this.txbUnidade.Location = new System.Drawing.Point(408, 92);
+            this.txbUnidade.Size = new System.Drawing.Size(60, 20);
+            this.txbUnidade.MaxLength = 6;
+            this.txbUnidade.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
+            this.txbUnidade.Name = "txbUnidade";
+            this.txbUnidade.TabIndex = 9;
+            // 
+            // lblTributacao
+            // 
+            this.lblTributacao.Location = new System.Drawing.Point(8, 120);
+            this.lblTributacao.Text = "Tributação";
+            this.lblTributacao.AutoSize = true;
+            this.lblTributacao.Name = "lblTributacao";
+            this.lblTributacao.TabIndex = 10;
+            // 
+            // txbCodTributacao
+            // 
+            this.txbCodTributacao.Location = new System.Drawing.Point(8, 136);
+            this.txbCodTributacao.Size = new System.Drawing.Size(50, 20);
+            this.txbCodTributacao.ReadOnly = true;
+            this.txbCodTributacao.TabStop = false;
+            this.txbCodTributacao.Name = "txbCodTributacao";
+            this.txbCodTributacao.TabIndex = 11;
+            // 
+            // txbNomeTributacao
+            // 
+            this.txbNomeTributacao.Location = new System.Drawing.Point(62, 136);
+            this.txbNomeTributacao.Size = new System.Drawing.Size(490, 20);
+            this.txbNomeTributacao.Name = "txbNomeTributacao";
+            this.txbNomeTributacao.TabIndex = 12;
+            this.txbNomeTributacao.Leave += new System.EventHandler(this.txbNomeTributacao_Leave);
+            // 
+            // dgvDados
+            // 
+            this.dgvDados.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.Codigo,
+            this.Descricao,
+            this.NCMCol});
+            this.dgvDados.Location = new System.Drawing.Point(8, 166);
+            this.dgvDados.Size = new System.Drawing.Size(544, 264);
+            this.dgvDados.AllowUserToAddRows = false;
+            this.dgvDados.AllowUserToDeleteRows = false;
+            this.dgvDados.ReadOnly = true;
+            this.dgvDados.RowHeadersVisible = false;
+            this.dgvDados.MultiSelect = false;
+            this.dgvDados.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dgvDados.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dgvDados.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.dgvDados.Name = "dgvDados";
+            this.dgvDados.TabIndex = 13;
+            this.dgvDados.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvDados_CellClick);
+            // 
+            // Codigo
+            // 
+            this.Codigo.HeaderText = "Código";
+            this.Codigo.Width = 70;
+            this.Codigo.Name = "Codigo";
+            // 
+            // Descricao
+            // 
+            this.Descricao.HeaderText = "Descrição";
+            this.Descricao.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
+            this.Descricao.Name = "Descricao";
+            // 
+            // NCMCol
+            // 
+            this.NCMCol.HeaderText = "NCM";
+            this.NCMCol.Width = 90;
+            this.NCMCol.Name = "NCMCol";
+            // 
+            // statusStrip1
+            // 
+            this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.lblQuantidade});
+            this.statusStrip1.Location = new System.Drawing.Point(0, 438);
+            this.statusStrip1.Size = new System.Drawing.Size(560, 22);
+            this.statusStrip1.Name = "statusStrip1";
+            this.statusStrip1.TabIndex = 14;
+            // 
+            // lblQuantidade
+            // 
+            this.lblQuantidade.Text = "";
+            this.lblQuantidade.Name = "lblQuantidade";
+            // 
+            // CadFamilia
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(560, 460);
+            this.KeyPreview = true;
+            this.MinimizeBox = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "Cadastro de Família";
+            this.Controls.Add(this.statusStrip1);
+            this.Controls.Add(this.dgvDados);
+            this.Controls.Add(this.txbNomeTributacao);
+            this.Controls.Add(this.txbCodTributacao);
+            this.Controls.Add(this.lblTributacao);
+            this.Controls.Add(this.txbUnidade);
+            this.Controls.Add(this.lblUnidade);
+            this.Controls.Add(this.txbDescricaoNCM);
+            this.Controls.Add(this.txbNCM);
+            this.Controls.Add(this.lblNCM);
+            this.Controls.Add(this.txbDescricao);
+            this.Controls.Add(this.lblDescricao);
+            this.Controls.Add(this.txbCodigo);
+            this.Controls.Add(this.lblCodigo);
+            this.Controls.Add(this.toolStrip1);
+            this.Name = "CadFamilia";
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.CadFamilia_KeyDown);
+            this.Load += new System.EventHandler(this.CadFamilia_Load);
+            this.statusStrip1.ResumeLayout(false);
+            this.statusStrip1.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvDados)).EndInit();
+            this.toolStrip1.ResumeLayout(false);
+            this.toolStrip1.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        private System.Windows.Forms.ToolStrip toolStrip1;
+        private System.Windows.Forms.ToolStripButton toolGravar;
+        private System.Windows.Forms.ToolStripButton toolExcluir;
+        private System.Windows.Forms.ToolStripButton toolLimpar;
+        private System.Windows.Forms.Label lblCodigo;
+        private System.Windows.Forms.TextBox txbCodigo;
+        private System.Windows.Forms.Label lblDescricao;
+        private System.Windows.Forms.TextBox txbDescricao;
+        private System.Windows.Forms.Label lblNCM;
+        private System.Windows.Forms.TextBox txbNCM;
+        private System.Windows.Forms.TextBox txbDescricaoNCM;
+        private System.Windows.Forms.Label lblUnidade;
+        private System.Windows.Forms.TextBox txbUnidade;
+        private System.Windows.Forms.Label lblTributacao;
+        private System.Windows.Forms.TextBox txbCodTributacao;
+        private System.Windows.Forms.TextBox txbNomeTributacao;
+        private System.Windows.Forms.DataGridView dgvDados;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Codigo;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Descricao;
+        private System.Windows.Forms.DataGridViewTextBoxColumn NCMCol;
+        private System.Windows.Forms.StatusStrip statusStrip1;
+        private System.Windows.Forms.ToolStripStatusLabel lblQuantidade;
+    }
+}
