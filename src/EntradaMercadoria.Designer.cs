@@ -1309,6 +1309,7 @@ namespace Principal
             // 
             this.panelPersonalizado5.Location = new System.Drawing.Point(475, 584);
             this.panelPersonalizado5.Size = new System.Drawing.Size(10, 48);
+            this.panelPersonalizado5.Visible = false;
             this.panelPersonalizado5.Name = "panelPersonalizado5";
             this.panelPersonalizado5.TabIndex = 87;
             // 
@@ -1316,6 +1317,7 @@ namespace Principal
             // 
             this.panelPersonalizado6.Location = new System.Drawing.Point(490, 584);
             this.panelPersonalizado6.Size = new System.Drawing.Size(10, 48);
+            this.panelPersonalizado6.Visible = false;
             this.panelPersonalizado6.Name = "panelPersonalizado6";
             this.panelPersonalizado6.TabIndex = 88;
             // 
@@ -1323,6 +1325,7 @@ namespace Principal
             // 
             this.panelPersonalizado7.Location = new System.Drawing.Point(505, 584);
             this.panelPersonalizado7.Size = new System.Drawing.Size(10, 48);
+            this.panelPersonalizado7.Visible = false;
             this.panelPersonalizado7.Name = "panelPersonalizado7";
             this.panelPersonalizado7.TabIndex = 89;
             // 
@@ -1330,6 +1333,7 @@ namespace Principal
             // 
             this.panelPersonalizado8.Location = new System.Drawing.Point(520, 584);
             this.panelPersonalizado8.Size = new System.Drawing.Size(10, 48);
+            this.panelPersonalizado8.Visible = false;
             this.panelPersonalizado8.Name = "panelPersonalizado8";
             this.panelPersonalizado8.TabIndex = 90;
             // 
@@ -1337,6 +1341,7 @@ namespace Principal
             // 
             this.panelPersonalizado9.Location = new System.Drawing.Point(535, 584);
             this.panelPersonalizado9.Size = new System.Drawing.Size(10, 48);
+            this.panelPersonalizado9.Visible = false;
             this.panelPersonalizado9.Name = "panelPersonalizado9";
             this.panelPersonalizado9.TabIndex = 91;
             // 
@@ -1344,6 +1349,7 @@ namespace Principal
             // 
             this.panelPersonalizado10.Location = new System.Drawing.Point(550, 584);
             this.panelPersonalizado10.Size = new System.Drawing.Size(10, 48);
+            this.panelPersonalizado10.Visible = false;
             this.panelPersonalizado10.Name = "panelPersonalizado10";
             this.panelPersonalizado10.TabIndex = 92;
             // 
@@ -1351,6 +1357,7 @@ namespace Principal
             // 
             this.panelPersonalizado19.Location = new System.Drawing.Point(565, 584);
             this.panelPersonalizado19.Size = new System.Drawing.Size(10, 48);
+            this.panelPersonalizado19.Visible = false;
             this.panelPersonalizado19.Name = "panelPersonalizado19";
             this.panelPersonalizado19.TabIndex = 93;
             // 
@@ -1358,6 +1365,7 @@ namespace Principal
             // 
             this.panelPersonalizado21.Location = new System.Drawing.Point(580, 584);
             this.panelPersonalizado21.Size = new System.Drawing.Size(10, 48);
+            this.panelPersonalizado21.Visible = false;
             this.panelPersonalizado21.Name = "panelPersonalizado21";
             this.panelPersonalizado21.TabIndex = 94;
             // 
