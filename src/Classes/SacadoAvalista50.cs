@@ -1,0 +1,21 @@
+// Written from its caller (Classes/TITULORETORNO50.cs): the guarantor of the bank's billing-slip
+// record, missing from the first commit. No code reads its members; they carry the record as
+// received.
+namespace Principal.Classes
+{
+    /// <summary>Sacador avalista do boleto no retorno do banco.</summary>
+    public class SacadoAvalista50
+    {
+        public string Nome { get; set; }
+        public string CPFCNPJ { get; set; }
+        public string Endereco { get; set; }
+        public string Numero { get; set; }
+        public string Complemento { get; set; }
+        public string Bairro { get; set; }
+        public string Cidade { get; set; }
+        public string UF { get; set; }
+        public string CEP { get; set; }
+        public string Email { get; set; }
+        public string Telefone { get; set; }
+    }
+}
