@@ -560,7 +560,7 @@ namespace Principal.Aplicacoes
             // label9
             // 
             this.label9.Location = new System.Drawing.Point(260, 70);
-            this.label9.Size = new System.Drawing.Size(100, 16);
+            this.label9.Size = new System.Drawing.Size(130, 16);
             this.label9.Text = "Número do cheque";
             this.label9.Name = "label9";
             // 
@@ -655,7 +655,7 @@ namespace Principal.Aplicacoes
             // label15
             // 
             this.label15.Location = new System.Drawing.Point(260, 70);
-            this.label15.Size = new System.Drawing.Size(100, 16);
+            this.label15.Size = new System.Drawing.Size(130, 16);
             this.label15.Text = "Número do cheque";
             this.label15.Name = "label15";
             // 
