@@ -1,45 +1,90 @@
-// Written from its callers (frmPrincipal.cs keeps one; Aplicacoes/FormaPagamentoPDV.cs calls
-// insereLiberacaoAutomatica): the request for a manager's release that the PDV raises (credit
-// limit, customer alert, overdue customer) when LIBERACAO_AUTOMATICA_POR_USUARIO is on. Each request
-// is a row of LiberacaoAutomatica with Status 'P' (pendente); the Liberacao screen of a user who
-// may release sets it to 'L' (liberado) or 'N' (negado), which the waiting PDV reads back.
 using System;
 using System.Data.SqlClient;
 
 namespace Principal
 {
+    /// <summary>
+    /// Pedidos de liberação feitos pelo caixa (limite de crédito, crítica, inadimplência) que um
+    /// usuário com permissão libera ou nega em outro terminal (tela Liberacao). Tabela
+    /// LiberacaoAutomatica; Situacao: A = aguardando, L = liberado, N = negado, C = cancelado no caixa.
+    /// </summary>
     public class LiberacaoAutomatica
     {
         Conexao conn = new Conexao();
-        SqlCommand comando = new SqlCommand();
 
         /// <summary>
-        /// Grava o pedido de liberação e devolve o seu código; "" quando não foi possível gravar.
+        /// Grava o pedido de liberação e devolve o seu código ("" quando não gravou).
         /// </summary>
         public string insereLiberacaoAutomatica(string tipo, int codigoEmpresa, string descricao, string terminal, string usuario)
         {
             try
             {
                 conn.desconectar();
-                comando.Connection = conn.conectar();
-                comando.Parameters.Clear();
-                comando.CommandText = "INSERT INTO LiberacaoAutomatica (Tipo, CodEmp, Descricao, Terminal, Usuario, DataHora, Status) " +
-                    "VALUES (@tipo, @codemp, @descricao, @terminal, @usuario, getdate(), 'P'); SELECT CAST(SCOPE_IDENTITY() AS int);";
-                comando.Parameters.AddWithValue("@tipo", tipo ?? "");
-                comando.Parameters.AddWithValue("@codemp", codigoEmpresa);
-                comando.Parameters.AddWithValue("@descricao", descricao ?? "");
-                comando.Parameters.AddWithValue("@terminal", terminal ?? "");
-                comando.Parameters.AddWithValue("@usuario", usuario ?? "");
-                object codigo = comando.ExecuteScalar();
-                return codigo == null || codigo == DBNull.Value ? "" : codigo.ToString();
+                SqlCommand comando = new SqlCommand("insert into LiberacaoAutomatica (Tipo, CodEmp, Descricao, Terminal, Usuario, DataHoraSolicitacao, Situacao) " +
+                    "output inserted.Codigo values (@Tipo, @CodEmp, @Descricao, @Terminal, @Usuario, getdate(), 'A')", conn.conectar());
+                comando.Parameters.AddWithValue("@Tipo", tipo ?? "");
+                comando.Parameters.AddWithValue("@CodEmp", codigoEmpresa);
+                comando.Parameters.AddWithValue("@Descricao", descricao ?? "");
+                comando.Parameters.AddWithValue("@Terminal", terminal ?? "");
+                comando.Parameters.AddWithValue("@Usuario", usuario ?? "");
+                object retorno = comando.ExecuteScalar();
+                return retorno == null || retorno == DBNull.Value ? "" : retorno.ToString();
             }
-            catch (Exception)
+            catch
             {
                 return "";
             }
             finally
             {
-                comando.Parameters.Clear();
+                conn.desconectar();
+            }
+        }
+
+        /// <summary>
+        /// Situação atual do pedido (A, L, N, C) e quem respondeu. Devolve "" quando não achou.
+        /// </summary>
+        public string buscaSituacaoLiberacao(string codigo, out string usuarioLiberacao, out string motivo)
+        {
+            usuarioLiberacao = "";
+            motivo = "";
+            try
+            {
+                conn.desconectar();
+                SqlCommand comando = new SqlCommand("select Situacao, UsuarioLiberacao, Motivo from LiberacaoAutomatica where Codigo = @Codigo", conn.conectar());
+                comando.Parameters.AddWithValue("@Codigo", codigo);
+                using (SqlDataReader leitor = comando.ExecuteReader())
+                {
+                    if (!leitor.Read()) return "";
+                    usuarioLiberacao = leitor["UsuarioLiberacao"].ToString();
+                    motivo = leitor["Motivo"].ToString();
+                    return leitor["Situacao"].ToString();
+                }
+            }
+            finally
+            {
+                conn.desconectar();
+            }
+        }
+
+        /// <summary>
+        /// Responde ao pedido ainda aguardando: L = liberado, N = negado, C = cancelado pelo caixa.
+        /// Só muda pedidos na situação A, então a primeira resposta é a que vale.
+        /// </summary>
+        public bool respondeLiberacao(string codigo, string situacao, string usuario, string motivo)
+        {
+            try
+            {
+                conn.desconectar();
+                SqlCommand comando = new SqlCommand("update LiberacaoAutomatica set Situacao = @Situacao, UsuarioLiberacao = @Usuario, Motivo = @Motivo, " +
+                    "DataHoraLiberacao = getdate() where Codigo = @Codigo and Situacao = 'A'", conn.conectar());
+                comando.Parameters.AddWithValue("@Situacao", situacao);
+                comando.Parameters.AddWithValue("@Usuario", usuario ?? "");
+                comando.Parameters.AddWithValue("@Motivo", motivo ?? "");
+                comando.Parameters.AddWithValue("@Codigo", codigo);
+                return comando.ExecuteNonQuery() > 0;
+            }
+            finally
+            {
                 conn.desconectar();
             }
         }
