@@ -165,6 +165,7 @@ CREATE TABLE dbo.ClassTributacao (
 GO
 
 CREATE TABLE dbo.Cliente (
+    DataNascimento datetime,
     Codigo int IDENTITY(1,1) NOT NULL CONSTRAINT PK_Cliente PRIMARY KEY,
     AcrescimoCRD nvarchar(255),
     Apelido nvarchar(255),
@@ -681,7 +682,12 @@ CREATE TABLE dbo.FechamentoPedidoC (
     Codigo int IDENTITY(1,1) NOT NULL CONSTRAINT PK_FechamentoPedidoC PRIMARY KEY,
     CodEmp int,
     status nvarchar(255),
-    UsuarioExclusao1 nvarchar(255)
+    UsuarioExclusao1 nvarchar(255),
+    NomeCliente nvarchar(255),
+    DataVencimento datetime,
+    ValorTotal decimal(18,4),
+    DataPagamento datetime,
+    UsuarioExclusao2 nvarchar(255)
 );
 GO
 
@@ -724,6 +730,21 @@ CREATE TABLE dbo.Fornecedor (
     Numero nvarchar(255),
     RG nvarchar(255),
     UF nvarchar(255)
+);
+GO
+
+CREATE TABLE dbo.LiberacaoAutomatica (
+    Codigo int IDENTITY(1,1) NOT NULL CONSTRAINT PK_LiberacaoAutomatica PRIMARY KEY,
+    Tipo nvarchar(255),
+    CodEmp int,
+    Descricao nvarchar(max),
+    Terminal nvarchar(255),
+    Usuario nvarchar(255),
+    DataHoraSolicitacao datetime,
+    Situacao nvarchar(1),
+    UsuarioLiberacao nvarchar(255),
+    Motivo nvarchar(max),
+    DataHoraLiberacao datetime
 );
 GO
 
