@@ -1,17 +1,19 @@
 using System;
+using System.Data.SqlClient;
 using System.Windows.Forms;
 
 namespace Principal.Aplicacoes
 {
     /// <summary>
-    /// Espera a resposta de um pedido de liberação automática (LiberacaoAutomatica), consultando a
-    /// sua situação a cada dois segundos. Liberado: liberouAutomaticamente = true. Negado: motivo =
-    /// "Negado". O operador pode desistir de esperar ("Liberar no caixa"): o pedido fica cancelado e
-    /// motivo = "Cancelado", e o chamador abre a liberação local.
+    /// Espera a resposta de um pedido de liberação automática (tabela LiberacaoAutomatica, gravada
+    /// por LiberacaoAutomatica.insereLiberacaoAutomatica com Status 'P' e respondida na tela
+    /// Liberacao), consultando o Status a cada dois segundos. 'L': liberouAutomaticamente = true.
+    /// 'N': motivo = "Negado". O operador pode desistir de esperar ("Liberar no caixa"): o pedido
+    /// pendente passa a 'C' (cancelado), motivo = "Cancelado", e o chamador abre a liberação local.
     /// </summary>
     public partial class AguardandoLiberacao : Form
     {
-        LiberacaoAutomatica lib = new LiberacaoAutomatica();
+        Conexao conn = new Conexao();
         string codigoLiberacao = "";
         bool consultando = false;
 
@@ -36,8 +38,7 @@ namespace Principal.Aplicacoes
             consultando = true;
             try
             {
-                string usuarioLiberacao, motivoResposta;
-                string situacao = lib.buscaSituacaoLiberacao(codigoLiberacao, out usuarioLiberacao, out motivoResposta);
+                string situacao = buscaStatus();
                 if (situacao == "L")
                 {
                     liberouAutomaticamente = true;
@@ -68,11 +69,50 @@ namespace Principal.Aplicacoes
             }
         }
 
+        /// <summary>
+        /// Status atual do pedido ("" quando não existe).
+        /// </summary>
+        private string buscaStatus()
+        {
+            conn.desconectar();
+            try
+            {
+                SqlCommand cmd = new SqlCommand("select Status from LiberacaoAutomatica where Codigo = @Codigo", conn.conectar());
+                cmd.Parameters.AddWithValue("@Codigo", codigoLiberacao);
+                object status = cmd.ExecuteScalar();
+                return status == null || status == DBNull.Value ? "" : status.ToString();
+            }
+            finally
+            {
+                conn.desconectar();
+            }
+        }
+
+        /// <summary>
+        /// Cancela o pedido se ainda estiver pendente; devolve false quando já foi respondido.
+        /// </summary>
+        private bool cancelaPedido()
+        {
+            conn.desconectar();
+            try
+            {
+                SqlCommand cmd = new SqlCommand("update LiberacaoAutomatica set Status = 'C', UsuarioLiberacao = @Usuario, DataHoraLiberacao = getdate() " +
+                    "where Codigo = @Codigo and Status = 'P'", conn.conectar());
+                cmd.Parameters.AddWithValue("@Usuario", parametros.usuario ?? "");
+                cmd.Parameters.AddWithValue("@Codigo", codigoLiberacao);
+                return cmd.ExecuteNonQuery() > 0;
+            }
+            finally
+            {
+                conn.desconectar();
+            }
+        }
+
         private void btnLiberarCaixa_Click(object sender, EventArgs e)
         {
             timerConsulta.Stop();
             // Só cancela se ainda aguardava; se já foi respondido, a resposta vale.
-            if (!lib.respondeLiberacao(codigoLiberacao, "C", parametros.usuario, "Cancelado"))
+            if (!cancelaPedido())
             {
                 timerConsulta_Tick(sender, e);
                 if (IsDisposed || !Visible) return;
@@ -87,7 +127,7 @@ namespace Principal.Aplicacoes
             // Fechar pelo "X" enquanto aguarda também cancela o pedido.
             if (!liberouAutomaticamente && motivo == "")
             {
-                try { lib.respondeLiberacao(codigoLiberacao, "C", parametros.usuario, "Cancelado"); } catch { }
+                try { cancelaPedido(); } catch { }
                 motivo = "Cancelado";
             }
         }
