@@ -1,6 +1,6 @@
 // Written from its callers (frmPrincipal.2.cs, LIBERACAO_AUTOMATICA_POR_USUARIO): the screen that
 // stays open for the logged user and lists the release requests the PDVs raise
-// (LiberacaoAutomatica, Situacao 'A'); a user who holds the permission for the request's kind
+// (LiberacaoAutomatica, Status 'P'); a user who holds the permission for the request's kind
 // releases ('L') or denies ('N') it.
 using System;
 using System.Data;
@@ -38,8 +38,8 @@ namespace Principal
                 conn.desconectar();
                 comando.Connection = conn.conectar();
                 comando.Parameters.Clear();
-                comando.CommandText = "SELECT Codigo, Tipo, Descricao, Terminal, Usuario, convert(varchar, DataHoraSolicitacao, 108) AS Hora FROM LiberacaoAutomatica " +
-                    "WHERE Situacao = 'A' AND CodEmp = @codemp ORDER BY Codigo";
+                comando.CommandText = "SELECT Codigo, Tipo, Descricao, Terminal, Usuario, convert(varchar, DataHora, 108) AS Hora FROM LiberacaoAutomatica " +
+                    "WHERE Status = 'P' AND CodEmp = @codemp ORDER BY Codigo";
                 comando.Parameters.AddWithValue("@codemp", parametros.CodEmpresa);
                 DataTable tabela = new DataTable();
                 using (SqlDataReader dr = comando.ExecuteReader())
@@ -98,7 +98,7 @@ namespace Principal
                 conn.desconectar();
                 comando.Connection = conn.conectar();
                 comando.Parameters.Clear();
-                comando.CommandText = "UPDATE LiberacaoAutomatica SET Situacao = @status, UsuarioLiberacao = @usuario, DataHoraLiberacao = getdate() WHERE Codigo = @codigo AND Situacao = 'A'";
+                comando.CommandText = "UPDATE LiberacaoAutomatica SET Status = @status, UsuarioLiberacao = @usuario, DataHoraLiberacao = getdate() WHERE Codigo = @codigo AND Status = 'P'";
                 comando.Parameters.AddWithValue("@status", status);
                 comando.Parameters.AddWithValue("@usuario", parametros.usuario ?? "");
                 comando.Parameters.AddWithValue("@codigo", codigo);

@@ -740,10 +740,9 @@ CREATE TABLE dbo.LiberacaoAutomatica (
     Descricao nvarchar(max),
     Terminal nvarchar(255),
     Usuario nvarchar(255),
-    DataHoraSolicitacao datetime,
-    Situacao nvarchar(1),
+    DataHora datetime,
+    Status nvarchar(1),
     UsuarioLiberacao nvarchar(255),
-    Motivo nvarchar(max),
     DataHoraLiberacao datetime
 );
 GO
