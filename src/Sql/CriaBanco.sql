@@ -7,6 +7,16 @@
 -- gerado com max(Codigo), SCOPE_IDENTITY() ou OUTPUT INSERTED.Codigo.
 
 CREATE TABLE dbo.AnuncioC (
+    CodEmp int,
+    UsuarioUltimaGravacao nvarchar(255),
+    DataHoraUltimaGravacao datetime,
+    CorFundoPreco nvarchar(30),
+    CorPreco nvarchar(30),
+    CorTitulo nvarchar(30),
+    Configuracao nvarchar(500),
+    Modelo nvarchar(30),
+    SubTitulo nvarchar(100),
+    Titulo nvarchar(100),
     Codigo int IDENTITY(1,1) NOT NULL CONSTRAINT PK_AnuncioC PRIMARY KEY,
     Arte varbinary(max)
 );
@@ -152,6 +162,7 @@ CREATE TABLE dbo.CFOP (
 GO
 
 CREATE TABLE dbo.Cidade (
+    UF nvarchar(2),
     Codigo int IDENTITY(1,1) NOT NULL CONSTRAINT PK_Cidade PRIMARY KEY,
     IBGE nvarchar(255),
     Nome nvarchar(255)
@@ -165,6 +176,9 @@ CREATE TABLE dbo.ClassTributacao (
 GO
 
 CREATE TABLE dbo.Cliente (
+    CodCritica int,
+    Senha nvarchar(255),
+    LimiteCredito decimal(18,4),
     DataNascimento datetime,
     Codigo int IDENTITY(1,1) NOT NULL CONSTRAINT PK_Cliente PRIMARY KEY,
     AcrescimoCRD nvarchar(255),
@@ -313,6 +327,7 @@ CREATE TABLE dbo.ContaPagar (
 GO
 
 CREATE TABLE dbo.ContaReceber (
+    CodDevolucaoC int,
     Codigo int IDENTITY(1,1) NOT NULL CONSTRAINT PK_ContaReceber PRIMARY KEY,
     Agencia nvarchar(255),
     AutorizacaoCartao nvarchar(255),
@@ -412,6 +427,8 @@ CREATE TABLE dbo.DesmembramentoD (
 GO
 
 CREATE TABLE dbo.DevolucaoC (
+    CodVendaC int,
+    CodEmp int,
     Codigo int IDENTITY(1,1) NOT NULL CONSTRAINT PK_DevolucaoC PRIMARY KEY,
     CodCliente int,
     DataHora datetime,
@@ -1098,6 +1115,7 @@ CREATE TABLE dbo.NotaFiscalPagamento (
 GO
 
 CREATE TABLE dbo.OrcamentoC (
+    CodEmp int,
     Codigo int IDENTITY(1,1) NOT NULL CONSTRAINT PK_OrcamentoC PRIMARY KEY,
     CodCliente int,
     DataMovimento datetime,
@@ -1109,6 +1127,7 @@ CREATE TABLE dbo.OrcamentoC (
 GO
 
 CREATE TABLE dbo.OrcamentoD (
+    Unidade nvarchar(10),
     CodOrcamentoC int,
     CodProduto int,
     NomeProduto nvarchar(255),
@@ -1181,6 +1200,9 @@ CREATE TABLE dbo.ParametroDinamico (
 GO
 
 CREATE TABLE dbo.Parametros_tb (
+    QuantidadeRegistrosProdutosBusca int,
+    AlterarPrecoEntrada nvarchar(255),
+    EntradaXML nvarchar(255),
     BaixaCartaoAutomatico nvarchar(255),
     BoasVindasTrial nvarchar(255),
     Chave int,
@@ -1549,6 +1571,9 @@ CREATE TABLE dbo.TributacaoServicoD (
 GO
 
 CREATE TABLE dbo.TrocaC (
+    CodEmp int,
+    NomeCliente nvarchar(255),
+    CodCliente int,
     Codigo int IDENTITY(1,1) NOT NULL CONSTRAINT PK_TrocaC PRIMARY KEY,
     CodVendaC int,
     DataHoraUltimaGravacao datetime,
@@ -1939,9 +1964,78 @@ CREATE TABLE dbo.VendaIntegracaoPagamento (
 GO
 
 CREATE TABLE dbo.Vendedor (
+    DataHoraUltimaGravacao datetime,
+    UsuarioUltimaGravacao nvarchar(255),
+    Inativo varchar(1),
     Codigo int IDENTITY(1,1) NOT NULL CONSTRAINT PK_Vendedor PRIMARY KEY,
     Nome nvarchar(255)
 );
+GO
+
+CREATE TABLE dbo.TipoContribuinte (
+    Codigo int IDENTITY(1,1) NOT NULL CONSTRAINT PK_TipoContribuinte PRIMARY KEY,
+    Descricao nvarchar(60)
+)
+GO
+
+CREATE TABLE dbo.OperacaoBancaria (
+    Codigo int IDENTITY(1,1) NOT NULL CONSTRAINT PK_OperacaoBancaria PRIMARY KEY,
+    Descricao nvarchar(60)
+)
+GO
+
+CREATE TABLE dbo.AnuncioD (
+    Codigo int IDENTITY(1,1) NOT NULL CONSTRAINT PK_AnuncioD PRIMARY KEY,
+    CodAnuncioC int,
+    CodProduto int,
+    NomeProduto nvarchar(255),
+    Unidade nvarchar(10),
+    PrecoVenda decimal(18,4)
+)
+GO
+
+CREATE TABLE dbo.LogProdutoPreco (
+    Codigo int IDENTITY(1,1) NOT NULL CONSTRAINT PK_LogProdutoPreco PRIMARY KEY,
+    CodProduto int,
+    CodEmp int,
+    DataHora datetime,
+    PrecoCustoAnterior decimal(18,4),
+    PrecoCusto decimal(18,4),
+    PrecoVendaAnterior decimal(18,4),
+    PrecoVenda decimal(18,4),
+    PrecoVendaPrazoAnterior decimal(18,4),
+    PrecoVendaPrazo decimal(18,4),
+    Usuario nvarchar(255),
+    Origem nvarchar(255)
+)
+GO
+
+CREATE TABLE dbo.Tipo (
+    Codigo int IDENTITY(1,1) NOT NULL CONSTRAINT PK_Tipo PRIMARY KEY,
+    Descricao nvarchar(255)
+)
+GO
+
+CREATE TABLE dbo.Critica (
+    Codigo int IDENTITY(1,1) NOT NULL CONSTRAINT PK_Critica PRIMARY KEY,
+    Nome nvarchar(255),
+    Libera nvarchar(1),
+    TipoPagamento nvarchar(10),
+    Inativo nvarchar(1)
+)
+GO
+
+CREATE TABLE dbo.CriticaRegistro (
+    Codigo int IDENTITY(1,1) NOT NULL CONSTRAINT PK_CriticaRegistro PRIMARY KEY,
+    NomeCritica nvarchar(255),
+    Usuario nvarchar(255),
+    Liberado nvarchar(1),
+    CodCliente int,
+    CodEmp int,
+    DataHora datetime,
+    UsuarioLiberacao nvarchar(255),
+    DataHoraLiberacao datetime
+)
 GO
 
 -- Dados iniciais lidos na abertura do sistema
@@ -2130,4 +2224,10 @@ GO
 INSERT INTO dbo.TipoNotaFiscal (Descricao, SaidaEntrada, MovimentaEstoque, PrecoConsiderar) VALUES
     (N'VENDA', N'S', N'S', N'V'),
     (N'DEVOLUCAO', N'S', N'S', N'C');
+GO
+
+INSERT INTO dbo.TipoContribuinte (Descricao) VALUES (N'CONSUMIDOR FINAL'), (N'CONTRIBUINTE ICMS'), (N'NAO CONTRIBUINTE');
+GO
+
+INSERT INTO dbo.OperacaoBancaria (Descricao) VALUES (N'ENTRADA RECEBIMENTO'), (N'SAIDA PAGAMENTO'), (N'TRANSFERENCIA ENTRE CONTAS'), (N'TARIFA BANCARIA'), (N'DEPOSITO'), (N'APLICACAO / RESGATE');
 GO
