@@ -25,7 +25,7 @@ namespace Principal.Aplicacoes
         IniFile ini = new IniFile(Environment.CurrentDirectory.ToString() + "\\Parametros.ini");
         IniFile iniCentralizador = new IniFile(Environment.CurrentDirectory.ToString() + "\\Centralizador.ini");
         BuscaParametroDinamico parametrodinamico = new BuscaParametroDinamico();
-        Vendas vendas = new Vendas();
+        Classes.Vendas vendas = new Classes.Vendas();
         Cashback cash = new Cashback();
         PrintPreviewDialog previaImpressao = new PrintPreviewDialog();
 
