@@ -1,0 +1,293 @@
+using System;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Principal.Classes;
+using Xunit;
+
+namespace Principal.Tests
+{
+    static class Tela
+    {
+        public static T Campo<T>(object form, string nome) where T : class
+        {
+            return (T)form.GetType().GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(form);
+        }
+
+        public static void Clica(Form form, string botao)
+        {
+            ((Button)form.Controls.Find(botao, true)[0]).PerformClick();
+        }
+
+        public static void Preenche(Form form, string campo, string texto)
+        {
+            form.Controls.Find(campo, true)[0].Text = texto;
+        }
+
+        public static object Executa(string sql, params (string nome, object valor)[] valores)
+        {
+            var conn = new Conexao();
+            var comando = new SqlCommand(sql, conn.conectar());
+            foreach (var v in valores)
+                comando.Parameters.AddWithValue(v.nome, v.valor);
+            object retorno = comando.ExecuteScalar();
+            conn.desconectar();
+            return retorno;
+        }
+
+        // Program's own static members (private), as Main calls them.
+        public static object Programa(string metodo)
+        {
+            return typeof(Program).GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+        }
+    }
+
+    public class LoginTests
+    {
+        [Fact]
+        public void LoginRecusaSenhaErradaEAceitaOUsuarioCadastrado()
+        {
+            using (new BancoTeste())
+            {
+                Assert.Equal("", Program.buscaUsuario("ADMIN", "errada"));
+
+                int pedidos = 0;
+                bool entrou = false;
+                var dialogos = Dialogos.Executar(() => entrou = (bool)Tela.Programa("login"), f =>
+                {
+                    if (!(f is UsuarioSenha))
+                        return false;
+                    pedidos++;
+                    Tela.Preenche(f, "txbUsuario", "admin");
+                    Tela.Preenche(f, "txbSenha", pedidos == 1 ? "errada" : "123");
+                    Tela.Clica(f, "btnConfirmar");
+                    return true;
+                });
+
+                Assert.True(entrou);
+                Assert.Equal(2, pedidos);
+                Assert.True(dialogos.Contem("inválidos"));
+                Assert.Equal("ADMIN", parametros.usuario);
+                Assert.Equal("123", parametros.senhausuario);
+            }
+        }
+
+        [Fact]
+        public void LoginCanceladoEncerra()
+        {
+            using (new BancoTeste())
+            {
+                bool entrou = true;
+                Dialogos.Executar(() => entrou = (bool)Tela.Programa("login"));
+                Assert.False(entrou);
+            }
+        }
+    }
+
+    /// <summary>
+    /// frmPrincipal opened once, as Main opens it after the login and the licence check: parametros
+    /// filled by Program's own buscaEmpresa/buscaUsuario, user CAIXA (password 1) with the modules
+    /// Produtos and Cidade only, the company's segment still empty and the per-user register on.
+    /// </summary>
+    public sealed class PrincipalAberto : IDisposable
+    {
+        public BancoTeste Banco = new BancoTeste();
+        public frmPrincipal Form;
+        public Dialogos Dialogos;
+        public string Terminal;
+
+        public PrincipalAberto()
+        {
+            Tela.Executa("INSERT INTO Usuario (Usuario, Senha, VersaoNovidade, Produtos, Cidade) VALUES ('CAIXA', '1', @versao, 'S', 'S')", ("@versao", Variaveis.Versao.versao.ToString()));
+            Tela.Executa("UPDATE Empresa SET Segmento = NULL; UPDATE Parametros_tb SET BoasVindasTrial = 'S'");
+            new BuscaParametroDinamico().buscaParametroDinamico("UTILIZA_CONTROLE_ABERTURA_CAIXA_POR_USUARIO", 1, "CAIXA", "CAIXA POR USUARIO", "N");
+            Tela.Executa("UPDATE ParametroDinamico SET Valor = 'S' WHERE Parametro = 'UTILIZA_CONTROLE_ABERTURA_CAIXA_POR_USUARIO'");
+
+            parametros.versaoatual = Variaveis.Versao.versao;
+            parametros.versaobanco = new VerificaAtualizacaoVersao().buscaVersaoBanco();
+            Tela.Programa("buscaEmpresa");
+            parametros.usuario = Program.buscaUsuario("caixa", "1");
+            parametros.senhausuario = "1";
+
+            Form = new frmPrincipal();
+            Dialogos = Dialogos.Executar(() => { Form.Show(); Application.DoEvents(); }, f =>
+            {
+                if (f.GetType().Name != "SegmentoEmpresa")
+                    return false;
+                ((ComboBox)f.Controls.Find("cmbSegmento", true)[0]).Text = "Artigos para bebês";
+                Tela.Clica(f, "btnGravar");
+                return true;
+            });
+            Terminal = new IniFile(Path.Combine(Banco.Caminho, "Parametros.ini")).IniReadValue("CAIXA", "Terminal");
+        }
+
+        public void Dispose()
+        {
+            Dialogos.Executar(() => Form.Close());
+            Form.Dispose();
+            Banco.Dispose();
+        }
+    }
+
+    public class PrincipalTests : IClassFixture<PrincipalAberto>
+    {
+        private readonly PrincipalAberto aberto;
+
+        public PrincipalTests(PrincipalAberto aberto)
+        {
+            this.aberto = aberto;
+        }
+
+        [Fact]
+        public void AberturaMostraEmpresaEUsuarioSemErro()
+        {
+            Assert.False(aberto.Dialogos.Contem("Erro ao carregar"), string.Join("\n", aberto.Dialogos.Textos));
+            Assert.Equal("EMPRESA DEMONSTRACAO LTDA", Tela.Campo<Control>(aberto.Form, "lbEmpresa").Text);
+            Assert.Equal("EMPRESA DEMONSTRACAO", Tela.Campo<Control>(aberto.Form, "lblEmpresaReduzido").Text);
+            Assert.Equal("CAIXA", Tela.Campo<Control>(aberto.Form, "lbUsuario").Text);
+        }
+
+        [Fact]
+        public void AberturaGravaOSegmentoEscolhidoEOTerminalDoUsuario()
+        {
+            Assert.Equal("Artigos para bebês", Tela.Executa("SELECT Segmento FROM Empresa WHERE Codigo = 1"));
+            Assert.Equal(Tela.Executa("SELECT Codigo FROM Usuario WHERE Usuario = 'CAIXA'").ToString(), aberto.Terminal);
+        }
+
+        [Fact]
+        public void ItemDoMenuAbreATelaComoFilhaMDI()
+        {
+            Dialogos.Executar(() => Tela.Campo<ToolStripMenuItem>(aberto.Form, "cidadeToolStripMenuItem").PerformClick());
+            Form cidade = aberto.Form.MdiChildren.Single(f => f is CadCidade);
+            Assert.Same(aberto.Form, cidade.MdiParent);
+            cidade.Close();
+        }
+
+        [Fact]
+        public void UsuarioSemOModuloNaoRecebeOItemDoMenu()
+        {
+            Assert.False(Tela.Campo<ToolStripMenuItem>(aberto.Form, "clientesToolStripMenuItem").Available);
+            Assert.False(Tela.Campo<ToolStripMenuItem>(aberto.Form, "pDVToolStripMenuItem").Available);
+            Assert.False(Tela.Campo<Button>(aberto.Form, "btnCliente").Visible);
+            Assert.True(Tela.Campo<ToolStripMenuItem>(aberto.Form, "cidadeToolStripMenuItem").Available);
+            Assert.True(Tela.Campo<ToolStripMenuItem>(aberto.Form, "produtoToolStripMenuItem").Available);
+        }
+    }
+
+    public class AtualizacaoVersaoTests
+    {
+        [Fact]
+        public void VersaoAtualNaoRodaPassoPendenteEFechaATela()
+        {
+            using (new BancoTeste())
+            {
+                parametros.versaoatual = Variaveis.Versao.versao;
+                parametros.versaobanco = new VerificaAtualizacaoVersao().buscaVersaoBanco();
+                Assert.Equal(parametros.versaoatual, parametros.versaobanco);
+
+                var tela = new AtualizacaoVersao();
+                bool fechouSozinha = true;
+                var limite = new Timer { Interval = 15000 };
+                limite.Tick += (s, e) => { limite.Stop(); fechouSozinha = false; tela.Close(); };
+                limite.Start();
+                var dialogos = Dialogos.Executar(() => Application.Run(tela));
+                limite.Stop();
+
+                Assert.True(fechouSozinha);
+                Assert.Empty(dialogos.Textos);
+                Assert.Equal(Variaveis.Versao.versao, Convert.ToInt32(Tela.Executa("SELECT Versao FROM Parametros_tb")));
+            }
+        }
+    }
+
+    public class CaixaTests
+    {
+        [Fact]
+        public void AberturaDeCaixaGravaOCaixaAbertoEOValorInicial()
+        {
+            using (var banco = new BancoTeste())
+            {
+                new IniFile(Path.Combine(banco.Caminho, "Parametros.ini")).IniWriteValue("CAIXA", "Terminal", "3");
+                var ac = new AberturaCaixa(parametros.CodEmpresa, null, false);
+                Dialogos.Executar(() => ac.ShowDialog(), f =>
+                {
+                    if (!(f is AberturaCaixa))
+                        return false;
+                    Tela.Preenche(f, "txbValorAbertura", "150,50");
+                    f.BeginInvoke((Action)(() => Tela.Clica(f, "btnAbrir")));
+                    return true;
+                });
+
+                Assert.True(ac.abriucaixa);
+                Assert.Equal(1, Tela.Executa("SELECT COUNT(*) FROM CaixaC WHERE Status = 'A' AND Terminal = 3 AND CodEmp = 1"));
+                Assert.Equal(150.50m, Convert.ToDecimal(Tela.Executa("SELECT D.DIN FROM CaixaD D JOIN CaixaC C ON C.Codigo = D.CodCaixaC WHERE D.Tipo = 'ABERTURA' AND D.Usuario = 'ADMIN'")));
+            }
+        }
+
+        [Fact]
+        public void AberturaDeCaixaSemTerminalNaoGrava()
+        {
+            using (new BancoTeste())
+            {
+                var ac = new AberturaCaixa(parametros.CodEmpresa, null, false);
+                var dialogos = Dialogos.Executar(() => ac.ShowDialog(), f =>
+                {
+                    if (!(f is AberturaCaixa))
+                        return false;
+                    f.BeginInvoke((Action)(() => { Tela.Clica(f, "btnAbrir"); f.Close(); }));
+                    return true;
+                });
+
+                Assert.False(ac.abriucaixa);
+                Assert.True(dialogos.Contem("Terminal não informado"));
+                Assert.Equal(0, Tela.Executa("SELECT COUNT(*) FROM CaixaC"));
+            }
+        }
+
+        private static void Reabre(BuscaCaixa bc, int codigo)
+        {
+            var grade = Tela.Campo<DataGridView>(bc, "dgvCaixas");
+            grade.CurrentCell = grade.Rows.Cast<DataGridViewRow>().Single(l => Convert.ToInt32(l.Cells["Codigo"].Value) == codigo).Cells[0];
+            Tela.Clica(bc, "btnReabrir");
+        }
+
+        [Fact]
+        public void BuscaCaixaReabreOCaixaFechadoSoSeOTerminalNaoTemOutroAberto()
+        {
+            using (new BancoTeste())
+            {
+                const string insere = "INSERT INTO CaixaC (CodEmp, data, DataHoraAbertura, DataHoraFechamento, Status, Terminal) VALUES (1, getdate(), getdate(), getdate(), @status, 3); SELECT CAST(SCOPE_IDENTITY() AS int)";
+                int fechado = (int)Tela.Executa(insere, ("@status", "F"));
+                int aberto = (int)Tela.Executa(insere, ("@status", "A"));
+                var bc = new BuscaCaixa(null);
+                var dialogos = Dialogos.Executar(() => bc.ShowDialog(), f =>
+                {
+                    if (f != bc)
+                        return RespondeSim(f);
+                    bc.BeginInvoke((Action)(() =>
+                    {
+                        Reabre(bc, fechado);
+                        Tela.Executa("UPDATE CaixaC SET Status = 'F' WHERE Codigo = @c", ("@c", aberto));
+                        Reabre(bc, fechado);
+                        bc.Close();
+                    }));
+                    return true;
+                });
+
+                Assert.True(dialogos.Contem("Já existe um caixa aberto para esse terminal"), string.Join("\n", dialogos.Textos));
+                Assert.Equal("A", Tela.Executa("SELECT Status FROM CaixaC WHERE Codigo = @c", ("@c", fechado)));
+            }
+        }
+
+        private static bool RespondeSim(Form f)
+        {
+            Button sim = f.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.Yes || b.Text.Replace("&", "") == "Yes" || b.Text.Replace("&", "") == "Sim");
+            if (sim == null)
+                return false;
+            sim.PerformClick();
+            return true;
+        }
+    }
+}
