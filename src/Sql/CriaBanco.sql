@@ -176,15 +176,12 @@ CREATE TABLE dbo.ClassTributacao (
 GO
 
 CREATE TABLE dbo.Cliente (
-    CodCritica int,
-    Senha nvarchar(255),
-    LimiteCredito decimal(18,4),
-    DataNascimento datetime,
     Codigo int IDENTITY(1,1) NOT NULL CONSTRAINT PK_Cliente PRIMARY KEY,
     AcrescimoCRD nvarchar(255),
     Apelido nvarchar(255),
     Bairro nvarchar(255),
     BloqueiaVendaCrediario nvarchar(255),
+    Nome nvarchar(255),
     Celular nvarchar(255),
     CEP nvarchar(255),
     Cidade nvarchar(255),
@@ -192,7 +189,7 @@ CREATE TABLE dbo.Cliente (
     CodCidade int,
     CodConta int,
     CodFornecedor int,
-    CodPlanoContas int,
+    CodPlanoContas nvarchar(20),
     CodTipoContribuinte int,
     ComplementoEndereco nvarchar(255),
     ContribuinteICMS nvarchar(255),
@@ -207,7 +204,6 @@ CREATE TABLE dbo.Cliente (
     Endereco nvarchar(255),
     FisicaJuridica nvarchar(255),
     Inativo nvarchar(255),
-    Nome nvarchar(255),
     NomeCidade nvarchar(255),
     NomeConta nvarchar(255),
     NomeTipoContribuinte nvarchar(255),
@@ -226,7 +222,11 @@ CREATE TABLE dbo.Cliente (
     NomePix nvarchar(255),
     CidadePIX nvarchar(255),
     ChavePIX nvarchar(255),
-    DescricaoPIX nvarchar(255)
+    DescricaoPIX nvarchar(255),
+    CodCritica int,
+    Senha nvarchar(255),
+    LimiteCredito decimal(18,4),
+    DataNascimento datetime
 );
 GO
 
@@ -309,7 +309,7 @@ CREATE TABLE dbo.ContaPagar (
     CodEmp int,
     CodFornecedor int,
     CodigoEntradaC int,
-    CodPlanoContas int,
+    CodPlanoContas nvarchar(20),
     DataHoraUltimaGravacao datetime,
     DataMovimento datetime,
     DataPagamento datetime,
@@ -732,7 +732,7 @@ CREATE TABLE dbo.Fornecedor (
     Cnpj nvarchar(255),
     CodCentroCustos int,
     CodCidade int,
-    CodPlanoContas int,
+    CodPlanoContas nvarchar(20),
     CodTipoContribuinte int,
     ContribuinteICMS nvarchar(255),
     CPF nvarchar(255),
@@ -825,7 +825,7 @@ CREATE TABLE dbo.MovimentacaoBancaria (
     CodContaPagar int,
     CodFornecedor int,
     CodigoOperacao int,
-    CodPlanoContas int,
+    CodPlanoContas nvarchar(20),
     CodTipoConta int,
     Compensado nvarchar(255),
     DataCompensacao datetime,
@@ -1236,7 +1236,7 @@ CREATE TABLE dbo.PedidoCompraD (
 GO
 
 CREATE TABLE dbo.PlanoContas (
-    Codigo int IDENTITY(1,1) NOT NULL CONSTRAINT PK_PlanoContas PRIMARY KEY,
+    Codigo nvarchar(20) NOT NULL CONSTRAINT PK_PlanoContas PRIMARY KEY,
     Descricao nvarchar(255)
 );
 GO
