@@ -374,6 +374,7 @@ namespace Principal
                 AdicionarFiltrosPdf(documento);
                 AdicionarTabelaPdf(documento);
                 AdicionarRodapePdf(documento);
+                documento.Close();
                 AbrirPdf(salvar.FileName);
             }
             catch (Exception ex)

@@ -383,6 +383,7 @@ namespace Principal.Relatorios
                         // subtotal, so it prints once at the end of the report.
                         if (p == clientes.Count - 1)
                         {
+                            if (!tableSetada) { tableRom = new PdfPTable(new float[] { 0.6f, 1, 1, 1, 1, 1, 2 }) { WidthPercentage = 100 }; tableSetada = true; }
                             insereLinha(tableRom, "", totalValor.ToString("N2"), "", "", "", totalValorPago.ToString("N2"), "");
                         }
 
