@@ -2,6 +2,7 @@ using iTextSharp.text.pdf;
 using Principal.Classes;
 using Principal.Aplicacoes;
 using Principal.Classes.Nfe;
+using Principal.Aplicacoes;
 using System;
 using System.Collections.Generic;
 using System.Data;
