@@ -1808,7 +1808,7 @@ CREATE TABLE dbo.VendaC (
     CodVendaIntegracaoC int,
     CodVendedor int,
     DataHora datetime,
-    DataMovimento datetime,
+    DataMovimento date,
     DataVencimento datetime,
     Delivery nvarchar(255),
     Desconto decimal(18,4),

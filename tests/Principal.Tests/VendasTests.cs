@@ -1,0 +1,182 @@
+using System;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ACBrLib.PosPrinter;
+using Principal.Classes;
+using Xunit;
+
+namespace Principal.Tests
+{
+    /// <summary>BuscaVendas (J071 search and reprint, J074 cancel) over sales written by Classes.Vendas (J079).</summary>
+    public class VendasTests
+    {
+        // A cash sale of one item on terminal 1, as the PDV writes it; returns its code.
+        private static string criaVenda(string codigoCliente, string nomeCliente, string total, int produto)
+        {
+            var vendas = new Principal.Classes.Vendas();
+            string codigo = vendas.insereVendaC(codigoCliente, nomeCliente, "DIN", total, total, "0", "1", "ADMIN", "", "0", "N", "F", "1", "0", "0");
+            Assert.True(int.Parse(codigo) > 0);
+            Assert.True(vendas.insereVendaD(codigo, produto.ToString(), "PRODUTO " + produto, "2,000", "5,00", "UN", "1", "1", total, "3,00", "0", "0", ""));
+            Assert.True(vendas.insereVendaPagamento(codigo, "DIN", DateTime.Now, DateTime.Now, total, 1, "ADMIN", int.Parse(codigoCliente), nomeCliente, ""));
+            return codigo;
+        }
+
+        private static object escalar(string sql, params object[] valores)
+        {
+            var conn = new Conexao();
+            var comando = new SqlCommand(sql, conn.conectar());
+            for (int i = 0; i < valores.Length; i++)
+                comando.Parameters.AddWithValue("@p" + i, valores[i]);
+            object r = comando.ExecuteScalar();
+            conn.desconectar();
+            return r;
+        }
+
+        private static BuscaVendas abreBusca(ACBrPosPrinter posPrinter = null)
+        {
+            // As frmPrincipal's "Busca Vendas" menu item opens it.
+            var tela = new BuscaVendas("vendas", parametros.CodEmpresa, parametros.empresa, parametros.usuario, false, posPrinter);
+            Dialogos.Executar(() => { tela.Show(); Application.DoEvents(); });
+            return tela;
+        }
+
+        private static T campo<T>(Form tela, string nome) =>
+            (T)tela.GetType().GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tela);
+
+        private static void chama(Form tela, string metodo, params object[] args) =>
+            tela.GetType().GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tela, args);
+
+        private static Dialogos busca(BuscaVendas tela, string cliente, DateTime inicio)
+        {
+            campo<TextBox>(tela, "txbCodCliente").Text = cliente;
+            campo<TextBox>(tela, "dateInicio").Text = inicio.ToString("dd/MM/yyyy");
+            return Dialogos.Executar(() => campo<Button>(tela, "btnBuscar").PerformClick());
+        }
+
+        private static int[] codigosNaGrade(BuscaVendas tela) =>
+            campo<DataGridView>(tela, "dgvVendas").Rows.Cast<DataGridViewRow>().Select(r => int.Parse(r.Cells[0].Value.ToString())).ToArray();
+
+        private static bool respondeUsuarioSenha(Form f)
+        {
+            if (!(f is UsuarioSenha)) return false;
+            campo<TextBox>(f, "txbUsuario").Text = "ADMIN";
+            campo<TextBox>(f, "txbSenha").Text = "123";
+            campo<Button>(f, "btnConfirmar").PerformClick();
+            return true;
+        }
+
+        private static bool respondeSim(Form f)
+        {
+            var sim = f.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.Yes || b.Text.Replace("&", "") == "Yes" || b.Text.Replace("&", "") == "Sim");
+            if (sim == null) return false;
+            sim.PerformClick();
+            return true;
+        }
+
+        [Fact]
+        public void BuscaPorDataEClienteEstreitaAsLinhas()
+        {
+            using (new BancoTeste())
+            {
+                string a = criaVenda("1", "ANA", "10,00", 1);
+                string b = criaVenda("2", "BRUNO", "20,00", 2);
+                string antiga = criaVenda("1", "ANA", "30,00", 3);
+                escalar("UPDATE VendaC SET DataMovimento = @p0, DataHora = @p0 WHERE Codigo = @p1", DateTime.Today.AddDays(-10), int.Parse(antiga));
+
+                var tela = abreBusca();
+                try
+                {
+                    busca(tela, "", DateTime.Today);
+                    Assert.Equal(new[] { int.Parse(a), int.Parse(b) }, codigosNaGrade(tela).OrderBy(c => c));
+
+                    busca(tela, "1", DateTime.Today);
+                    Assert.Equal(new[] { int.Parse(a) }, codigosNaGrade(tela));
+
+                    busca(tela, "1", DateTime.Today.AddDays(-30));
+                    Assert.Equal(new[] { int.Parse(a), int.Parse(antiga) }, codigosNaGrade(tela).OrderBy(c => c));
+
+                    var d = busca(tela, "", DateTime.Today.AddDays(1));
+                    Assert.True(d.Contem("Data1 maior que a data2"));
+                }
+                finally { tela.Close(); }
+            }
+        }
+
+        [Fact]
+        public void ReimpressaoDaVendaVaiParaOArquivoDaImpressora()
+        {
+            using (var banco = new BancoTeste())
+            {
+                string venda = criaVenda("1", "CLIENTE REIMPRESSAO", "10,00", 7);
+                new BuscaParametroDinamico().buscaParametroDinamico("UTILIZA_IMPRESSAO_CENTRALIZADOR", 1, "PDV", "", "N");
+                escalar("UPDATE ParametroDinamico SET Valor = 'S' WHERE Parametro = 'UTILIZA_IMPRESSAO_CENTRALIZADOR'");
+                string spool = Path.Combine(banco.Caminho, "posprinter.txt");
+                new IniFile(Path.Combine(banco.Caminho, "Centralizador.ini")).IniWriteValue("PDV", "PORTA", spool);
+                var posPrinter = new ACBrPosPrinter("", "");
+                new ImpressaoACBR().salvarConfiguracaoImpressora(posPrinter);
+                parametros.senhausuario = "123";
+
+                var tela = abreBusca(posPrinter);
+                try
+                {
+                    busca(tela, "1", DateTime.Today);
+                    chama(tela, "dgvVendas_CellClick", tela, new DataGridViewCellEventArgs(0, 0));
+                    var d = Dialogos.Executar(() => campo<ToolStripMenuItem>(tela, "reimprimirToolStripMenuItem").PerformClick(), f =>
+                    {
+                        if (!(f is ImpressaoVendas)) return false;
+                        campo<ComboBox>(f, "cbTipodeImpressao").Text = "CUPOM";
+                        campo<TextBox>(f, "txbCopias").Text = "1";
+                        campo<Button>(f, "btnImprimir").PerformClick();
+                        return true;
+                    });
+                    Assert.True(File.Exists(spool), string.Join("\n", d.Textos));
+                    string texto = File.ReadAllText(spool);
+                    Assert.Contains("CLIENTE REIMPRESSAO", texto);
+                    Assert.Contains("Venda: " + venda, texto);
+                    Assert.Contains("PRODUTO 7", texto);
+                }
+                finally { tela.Close(); }
+            }
+        }
+
+        [Fact]
+        public void CancelamentoDevolveEstoqueEstornaCaixaENaoCancelaDuasVezes()
+        {
+            using (var banco = new BancoTeste())
+            {
+                new IniFile(Path.Combine(banco.Caminho, "Parametros.ini")).IniWriteValue("CAIXA", "Terminal", "1");
+                string venda = criaVenda("1", "CLIENTE CANCELA", "10,00", 9);
+                int caixa = Convert.ToInt32(escalar("INSERT INTO CaixaC (CodEmp, data, DataHoraAbertura, Status, Terminal) VALUES (1, @p0, @p0, 'A', 1); SELECT SCOPE_IDENTITY()", DateTime.Now));
+                escalar("INSERT INTO CaixaD (CodCaixaC, CodVenda, DIN, Tipo, Terminal, DataHora) VALUES (@p0, @p1, 10, 'VENDA', 1, @p2)", caixa, int.Parse(venda), DateTime.Now);
+
+                var tela = abreBusca();
+                try
+                {
+                    busca(tela, "1", DateTime.Today);
+                    chama(tela, "dgvVendas_CellClick", tela, new DataGridViewCellEventArgs(0, 0));
+                    var d = Dialogos.Executar(() => chama(tela, "excluirVendaSelecionadaToolStripMenuItem_Click", tela, EventArgs.Empty),
+                        f => respondeUsuarioSenha(f) || respondeSim(f));
+
+                    Assert.True(0 == (int)escalar("SELECT COUNT(*) FROM VendaC WHERE Codigo = @p0", int.Parse(venda)), string.Join("\n", d.Textos));
+                    Assert.Equal(0, (int)escalar("SELECT COUNT(*) FROM VendaD WHERE CodigoVendaC = @p0", int.Parse(venda)));
+                    Assert.Equal(0, (int)escalar("SELECT COUNT(*) FROM ContaReceber WHERE CodVendaC = @p0", int.Parse(venda)));
+                    Assert.Equal(0, (int)escalar("SELECT COUNT(*) FROM CaixaD WHERE CodVenda = @p0", int.Parse(venda)));
+                    Assert.Equal(1, (int)escalar("SELECT COUNT(*) FROM VendaCancelamentoC"));
+                    Assert.Equal(2m, Convert.ToDecimal(escalar("SELECT SUM(Quantidade) FROM Estoque WHERE CodProduto = 9 AND TipoMovimento = 'E' AND Observacao = @p0", "EXCLUSÃO VENDA: " + venda)));
+                    Assert.Empty(codigosNaGrade(tela));
+
+                    // A second cancel of the same sale finds no sale selected and changes nothing.
+                    var segunda = Dialogos.Executar(() => chama(tela, "excluirVendaSelecionadaToolStripMenuItem_Click", tela, EventArgs.Empty),
+                        f => respondeUsuarioSenha(f) || respondeSim(f));
+                    Assert.True(segunda.Contem("Selecione uma venda"));
+                    Assert.Equal(1, (int)escalar("SELECT COUNT(*) FROM Estoque WHERE CodProduto = 9 AND TipoMovimento = 'E'"));
+                    Assert.Equal(1, (int)escalar("SELECT COUNT(*) FROM VendaCancelamentoC"));
+                }
+                finally { tela.Close(); }
+            }
+        }
+    }
+}
