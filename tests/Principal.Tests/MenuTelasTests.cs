@@ -1,0 +1,147 @@
+using System;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Principal.Tests
+{
+    /// <summary>Screens that frmPrincipal's menu opens (J022 Vendedor, J024 RelVendasPeriodo, J032 OutrasOperacoesBancarias).</summary>
+    public class MenuTelasTests
+    {
+        private static object escalar(string sql, params object[] valores)
+        {
+            var conn = new Conexao();
+            var comando = new SqlCommand(sql, conn.conectar());
+            for (int i = 0; i < valores.Length; i++)
+                comando.Parameters.AddWithValue("@p" + i, valores[i]);
+            object r = comando.ExecuteScalar();
+            conn.desconectar();
+            return r;
+        }
+
+        private static T campo<T>(Form tela, string nome) =>
+            (T)tela.GetType().GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tela);
+
+        private static Dialogos clica(Form tela, string botao, Func<Form, bool> responder = null) =>
+            Dialogos.Executar(() => campo<ToolStripItem>(tela, botao).PerformClick(), responder);
+
+        private static Dialogos pressiona(Form tela, string botao) =>
+            Dialogos.Executar(() => campo<Button>(tela, botao).PerformClick());
+
+        private static T abre<T>(T tela) where T : Form
+        {
+            Dialogos.Executar(() => { tela.Show(); Application.DoEvents(); });
+            return tela;
+        }
+
+        private static bool respondeSim(Form f)
+        {
+            var sim = f.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.Yes || b.Text.Replace("&", "") == "Yes" || b.Text.Replace("&", "") == "Sim");
+            if (sim == null) return false;
+            sim.PerformClick();
+            return true;
+        }
+
+        [Fact]
+        public void CadastroDeVendedorRecusaNomeVazioGravaEExcluiSoQuemNaoVendeu()
+        {
+            using (new BancoTeste())
+            {
+                var tela = abre(new Vendedor());
+                try
+                {
+                    Assert.True(clica(tela, "toolGravar").Contem("Nome Não Pode Ficar em Branco"));
+                    Assert.Equal(0, (int)escalar("SELECT COUNT(*) FROM Vendedor"));
+
+                    campo<TextBox>(tela, "txbNome").Text = "MARIA VENDEDORA";
+                    Assert.True(clica(tela, "toolGravar").Contem("Cadastro Realizado"));
+                    campo<TextBox>(tela, "txbNome").Text = "MARIA VENDEDORA";
+                    Assert.True(clica(tela, "toolGravar").Contem("Cadastro já existe"));
+                    Assert.Equal(1, (int)escalar("SELECT COUNT(*) FROM Vendedor WHERE Nome = @p0", "MARIA VENDEDORA"));
+
+                    // A seller who has a sale can only be made inactive.
+                    int maria = (int)escalar("SELECT Codigo FROM Vendedor WHERE Nome = @p0", "MARIA VENDEDORA");
+                    escalar("INSERT INTO VendaC (CodVendedor, CodEmp, Status) VALUES (@p0, 1, 'F')", maria);
+                    campo<TextBox>(tela, "txbCodigo").Text = maria.ToString();
+                    Dialogos.Executar(() => tela.GetType().GetMethod("txbCodigo_Leave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tela, new object[] { tela, EventArgs.Empty }));
+                    Assert.Equal("MARIA VENDEDORA", campo<TextBox>(tela, "txbNome").Text);
+                    Assert.True(clica(tela, "toolExcluir", respondeSim).Contem("Marque como inativo"));
+                    Assert.Equal(1, (int)escalar("SELECT COUNT(*) FROM Vendedor WHERE Codigo = @p0", maria));
+
+                    escalar("DELETE FROM VendaC WHERE CodVendedor = @p0", maria);
+                    Assert.True(clica(tela, "toolExcluir", respondeSim).Contem("Excluido com Sucesso"));
+                    Assert.Equal(0, (int)escalar("SELECT COUNT(*) FROM Vendedor WHERE Codigo = @p0", maria));
+                }
+                finally { tela.Close(); }
+            }
+        }
+
+        [Fact]
+        public void RelatorioDeVendasNoPeriodoSomaAsLinhasQueLista()
+        {
+            using (new BancoTeste())
+            {
+                void venda(DateTime data, string status, int terminal, decimal total) =>
+                    escalar("INSERT INTO VendaC (NomeCliente, FormaPagamento, SubTotal, Desconto, TotalVenda, DataMovimento, DataHora, CodEmp, Status, Terminal, Usuario) " +
+                            "VALUES ('CLIENTE', 'DIN', @p0, 1, @p1, @p2, @p2, 1, @p3, @p4, 'ADMIN')", total + 1, total, data, status, terminal);
+                venda(DateTime.Today, "F", 1, 10.50m);
+                venda(DateTime.Today.AddDays(-2), "F", 1, 20.25m);
+                venda(DateTime.Today, "F", 2, 5m);
+                venda(DateTime.Today.AddDays(-40), "F", 1, 100m);
+                venda(DateTime.Today, "A", 1, 1000m);
+
+                var tela = abre(new RelVendasPeriodo());
+                try
+                {
+                    campo<TextBox>(tela, "dateInicio").Text = DateTime.Today.AddDays(-5).ToString("dd/MM/yyyy");
+                    campo<TextBox>(tela, "txbTerminal").Text = "1";
+                    pressiona(tela, "btnPesquisar");
+
+                    var linhas = campo<DataGridView>(tela, "dgvRelatorio").Rows.Cast<DataGridViewRow>().ToList();
+                    Assert.Equal(new[] { "20,25", "10,50" }, linhas.Select(r => r.Cells[6].Value.ToString()));
+                    Assert.Contains("Vendas: 2 ", campo<Label>(tela, "lblTotal").Text);
+                    Assert.Contains("Subtotal: R$ 32,75", campo<Label>(tela, "lblTotal").Text);
+                    Assert.Contains("Total: R$ 30,75", campo<Label>(tela, "lblTotal").Text);
+
+                    campo<TextBox>(tela, "dateInicio").Text = DateTime.Today.AddDays(1).ToString("dd/MM/yyyy");
+                    Assert.True(pressiona(tela, "btnPesquisar").Contem("Data1 maior que a data2"));
+                }
+                finally { tela.Close(); }
+            }
+        }
+
+        [Fact]
+        public void TransferenciaBancariaDebitaAOrigemECreditaODestino()
+        {
+            using (new BancoTeste())
+            {
+                escalar("INSERT INTO ContaBancaria (Descricao, Inativo) VALUES ('CAIXA GERAL', 'N')");
+                escalar("INSERT INTO ContaBancaria (Descricao, Inativo) VALUES ('BANCO', 'N')");
+                escalar("INSERT INTO OperacaoBancaria (Descricao) VALUES ('TRANSFERENCIA')");
+                int origem = (int)escalar("SELECT codigo FROM ContaBancaria WHERE Descricao = 'CAIXA GERAL'");
+                int destino = (int)escalar("SELECT codigo FROM ContaBancaria WHERE Descricao = 'BANCO'");
+
+                var tela = abre(new OutrasOperacoesBancarias());
+                try
+                {
+                    Assert.True(pressiona(tela, "btnGravar").Contem("Valor deve ser maior que zero"));
+
+                    campo<ComboBox>(tela, "cmbConta").SelectedValue = origem;
+                    campo<ComboBox>(tela, "cmbContaDestino").SelectedValue = destino;
+                    campo<TextBox>(tela, "txbValor").Text = "150,00";
+                    campo<TextBox>(tela, "dateMovimento").Text = DateTime.Today.ToString("dd/MM/yyyy");
+                    campo<TextBox>(tela, "txbHistorico").Text = "DEPOSITO DO CAIXA";
+                    var d = pressiona(tela, "btnGravar");
+                    Assert.True(d.Contem("Gravada com Sucesso"), string.Join("\n", d.Textos));
+
+                    Assert.Equal(150m, Convert.ToDecimal(escalar("SELECT SUM(ValorMovimento) FROM MovimentacaoBancaria WHERE CodConta = @p0 AND TipoCreditoDebito = 'D'", origem)));
+                    Assert.Equal(150m, Convert.ToDecimal(escalar("SELECT SUM(ValorMovimento) FROM MovimentacaoBancaria WHERE CodConta = @p0 AND TipoCreditoDebito = 'C'", destino)));
+                    Assert.Equal(2, (int)escalar("SELECT COUNT(*) FROM MovimentacaoBancaria"));
+                }
+                finally { tela.Close(); }
+            }
+        }
+    }
+}
