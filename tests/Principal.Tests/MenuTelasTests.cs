@@ -78,6 +78,48 @@ namespace Principal.Tests
             }
         }
 
+        // J033 CadCidade, J049 CadTransportadora, J036 CadTipoContribuinte, J035 CadTipoNotaFiscal, J030 CadastroContaBancos:
+        // each refuses its empty required field, saves a row, finds it by its code and deletes it.
+        [Fact]
+        public void CadastrosRecusamCampoVazioGravamBuscamEExcluem()
+        {
+            var cadastros = new (Func<Form> tela, string tabela, Action<Form> preenche)[]
+            {
+                (() => new CadCidade(), "Cidade", f => { campo<TextBox>(f, "txbNome").Text = "CAMPINAS"; campo<ComboBox>(f, "cmbUF").Text = "SP"; campo<TextBox>(f, "txbIBGE").Text = "3509502"; }),
+                (() => new CadTransportadora(), "Transportadora", f => { campo<TextBox>(f, "txbNome").Text = "TRANSPORTES SA"; campo<TextBox>(f, "txbCpf").Text = "11222333000181"; }),
+                (() => new CadTipoContribuinte(), "TipoContribuinte", f => campo<TextBox>(f, "txbDescricao").Text = "CONTRIBUINTE TESTE"),
+                (() => new CadTipoNotaFiscal(), "TipoNotaFiscal", f => campo<TextBox>(f, "txbDescricao").Text = "REMESSA TESTE"),
+                (() => new CadastroContaBancos(), "ContaBancaria", f => campo<TextBox>(f, "txbDescricao").Text = "BANCO TESTE"),
+            };
+            using (new BancoTeste())
+            {
+                foreach (var c in cadastros)
+                {
+                    var tela = abre(c.tela());
+                    try
+                    {
+                        string nome = tela.GetType().Name;
+                        int antes = (int)escalar("SELECT COUNT(*) FROM " + c.tabela);
+                        Assert.True(clica(tela, "toolGravar").Contem("Branco"), nome);
+                        Assert.Equal(antes, (int)escalar("SELECT COUNT(*) FROM " + c.tabela));
+
+                        c.preenche(tela);
+                        var d = clica(tela, "toolGravar");
+                        Assert.True(antes + 1 == (int)escalar("SELECT COUNT(*) FROM " + c.tabela), nome + ": " + string.Join("\n", d.Textos));
+
+                        int codigo = Convert.ToInt32(escalar("SELECT MAX(Codigo) FROM " + c.tabela));
+                        campo<TextBox>(tela, "txbCodigo").Text = codigo.ToString();
+                        Dialogos.Executar(() => tela.GetType().GetMethod("txbCodigo_Leave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tela, new object[] { tela, EventArgs.Empty }));
+                        Assert.False(campo<TextBox>(tela, "txbCodigo").Enabled, nome);
+                        d = clica(tela, "toolExcluir", respondeSim);
+                        Assert.True(d.Contem("Excluido com Sucesso"), nome + ": " + string.Join("\n", d.Textos));
+                        Assert.Equal(0, (int)escalar("SELECT COUNT(*) FROM " + c.tabela + " WHERE Codigo = @p0", codigo));
+                    }
+                    finally { tela.Close(); }
+                }
+            }
+        }
+
         [Fact]
         public void RelatorioDeVendasNoPeriodoSomaAsLinhasQueLista()
         {
