@@ -120,6 +120,36 @@ namespace Principal.Tests
             }
         }
 
+        // J051: the stock of a past day is today's stock minus the movements after that day.
+        [Fact]
+        public void EstoqueDeUmDiaDesfazOsMovimentosPosterioresESomaAsLinhas()
+        {
+            using (new BancoTeste())
+            {
+                int produto = Convert.ToInt32(escalar("INSERT INTO Produto (Descricao, Unidade, NomeSecao) VALUES ('ARROZ 5KG', 'UN', 'MERCEARIA'); SELECT SCOPE_IDENTITY()"));
+                escalar("INSERT INTO ProdutoEstoque (CodEmp, CodProduto, EstoqueAtual) VALUES (1, @p0, 10)", produto);
+                escalar("INSERT INTO ProdutoPreco (CodEmp, CodProduto, PrecoCusto) VALUES (1, @p0, 2.50)", produto);
+                escalar("INSERT INTO Estoque (CodProduto, TipoMovimento, Quantidade, CodEmp, Data) VALUES (@p0, 'S', 3, 1, @p1)", produto, DateTime.Today);
+                escalar("INSERT INTO Estoque (CodProduto, TipoMovimento, Quantidade, CodEmp, Data) VALUES (@p0, 'E', 5, 1, @p1)", produto, DateTime.Today.AddDays(-3));
+
+                var tela = abre(new RelEstoqueDiaEspecifico());
+                try
+                {
+                    string[] estoqueEm(int dias)
+                    {
+                        campo<TextBox>(tela, "dateInicio").Text = DateTime.Today.AddDays(-dias).ToString("dd/MM/yyyy");
+                        pressiona(tela, "btnPesquisar");
+                        var linha = campo<DataGridView>(tela, "dgvRelatorio").Rows[0];
+                        return new[] { linha.Cells[5].Value.ToString(), linha.Cells[7].Value.ToString() };
+                    }
+                    Assert.Equal(new[] { "13,000", "32,50" }, estoqueEm(1));
+                    Assert.Equal(new[] { "8,000", "20,00" }, estoqueEm(5));
+                    Assert.Contains("Valor no dia: R$ 20,00", campo<Label>(tela, "lblTotal").Text);
+                }
+                finally { tela.Close(); }
+            }
+        }
+
         [Fact]
         public void RelatorioDeVendasNoPeriodoSomaAsLinhasQueLista()
         {
