@@ -3,6 +3,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Principal.Classes;
 using Xunit;
 
 namespace Principal.Tests
@@ -147,6 +148,40 @@ namespace Principal.Tests
                     Assert.Contains("Valor no dia: R$ 20,00", campo<Label>(tela, "lblTotal").Text);
                 }
                 finally { tela.Close(); }
+            }
+        }
+
+        // J017: a user saved with a permission ticked gets it and no other; the confirmation must match.
+        [Fact]
+        public void CadastroDeUsuarioGravaAsPermissoesMarcadas()
+        {
+            using (new BancoTeste())
+            {
+                parametros.senhausuario = "123";
+                var permissao = new buscaPermissaoUsuario();
+                permissao.permissaoUsuario("PermAcertarEstoque", "PERMISSAO", "ACERTAR_ESTOQUE", "ADMIN", "123", "ESTOQUE", "PERMITE ACERTAR ESTOQUE");
+                permissao.permissaoUsuario("ReimprimirVendas", "PERMISSAO", "REIMPRIMIR_VENDAS", "ADMIN", "123", "VENDAS", "PERMITE REIMPRIMIR VENDAS");
+
+                var tela = abre(new cadUsuario());
+                try
+                {
+                    campo<TextBox>(tela, "txbUsuario").Text = "CAIXA";
+                    campo<TextBox>(tela, "txbSenha").Text = "1";
+                    campo<TextBox>(tela, "txbConfirmaSenha").Text = "2";
+                    Assert.True(clica(tela, "toolGravar").Contem("confirmação não confere"));
+                    Assert.Equal(0, (int)escalar("SELECT COUNT(*) FROM Usuario WHERE Usuario = 'CAIXA'"));
+
+                    campo<TextBox>(tela, "txbConfirmaSenha").Text = "1";
+                    var linha = campo<DataGridView>(tela, "dgvPermissoes").Rows.Cast<DataGridViewRow>()
+                        .Single(r => r.Cells.Cast<DataGridViewCell>().Any(c => Convert.ToString(c.Value) == "ACERTAR_ESTOQUE" || Convert.ToString(c.Value) == "PermAcertarEstoque"));
+                    linha.Cells["colValor"].Value = true;
+                    var d = clica(tela, "toolGravar");
+                    Assert.True(d.Contem("Cadastro Realizado"), string.Join("\n", d.Textos));
+                }
+                finally { tela.Close(); }
+
+                Assert.Equal("S", permissao.permissaoUsuario("PermAcertarEstoque", "PERMISSAO", "ACERTAR_ESTOQUE", "CAIXA", "1", "ESTOQUE", "PERMITE ACERTAR ESTOQUE"));
+                Assert.Equal("N", permissao.permissaoUsuario("ReimprimirVendas", "PERMISSAO", "REIMPRIMIR_VENDAS", "CAIXA", "1", "VENDAS", "PERMITE REIMPRIMIR VENDAS"));
             }
         }
 
