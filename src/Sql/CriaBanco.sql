@@ -1336,6 +1336,20 @@ CREATE TABLE dbo.ProdutoEstoque (
 );
 GO
 
+-- Cada movimento de estoque (E soma, S subtrai) atualiza o EstoqueAtual do produto na empresa
+CREATE TRIGGER dbo.TR_Estoque_AtualizaProdutoEstoque ON dbo.Estoque AFTER INSERT AS
+BEGIN
+    SET NOCOUNT ON;
+    INSERT INTO dbo.ProdutoEstoque (CodEmp, CodProduto, EstoqueAtual)
+    SELECT DISTINCT i.CodEmp, i.CodProduto, 0 FROM inserted i
+    WHERE NOT EXISTS (SELECT 1 FROM dbo.ProdutoEstoque pe WHERE pe.CodEmp = i.CodEmp AND pe.CodProduto = i.CodProduto);
+    UPDATE dbo.ProdutoEstoque
+    SET EstoqueAtual = ISNULL(EstoqueAtual, 0) + (SELECT ISNULL(SUM(CASE i.TipoMovimento WHEN 'E' THEN i.Quantidade WHEN 'S' THEN -i.Quantidade ELSE 0 END), 0)
+        FROM inserted i WHERE i.CodEmp = ProdutoEstoque.CodEmp AND i.CodProduto = ProdutoEstoque.CodProduto)
+    WHERE EXISTS (SELECT 1 FROM inserted i WHERE i.CodEmp = ProdutoEstoque.CodEmp AND i.CodProduto = ProdutoEstoque.CodProduto);
+END
+GO
+
 CREATE TABLE dbo.ProdutoFiscalReferencia (
     ALI_COFINS nvarchar(255),
     ALIQ_ICMS_SAIDA nvarchar(255),

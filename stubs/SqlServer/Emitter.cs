@@ -27,6 +27,7 @@ sealed class Emitter
     public readonly List<string> UsedVars = new();
     public bool UsesSysDatabases;
     string outputTarget; TableInfo outputTable;   // INSERTED/DELETED in OUTPUT clauses
+    public TableInfo TriggerTable;                // INSERTED/DELETED in a trigger body: the row NEW/OLD
     int uniq;
 
     public Emitter(Session s) { S = s; }
@@ -762,6 +763,12 @@ sealed class Emitter
                     if (nt.SchemaObject.DatabaseIdentifier != null && !nt.SchemaObject.DatabaseIdentifier.Value.Equals(S.Database, StringComparison.OrdinalIgnoreCase))
                         throw new TsqlException(40000, "Cross-database queries are not supported by the SQL Server stand-in.");
                     var name = TableName(nt.SchemaObject);
+                    if (TriggerTable != null && nt.SchemaObject.SchemaIdentifier == null && (name.Equals("inserted", StringComparison.OrdinalIgnoreCase) || name.Equals("deleted", StringComparison.OrdinalIgnoreCase)))
+                    {
+                        var row = name.Equals("inserted", StringComparison.OrdinalIgnoreCase) ? "NEW." : "OLD.";
+                        sc.Sources.Add(new Source { Alias = nt.Alias?.Value ?? name, Table = TriggerTable });
+                        return "(SELECT " + string.Join(", ", TriggerTable.Cols.Select(c => row + Id(c.Name) + " AS " + Id(c.Name))) + ") AS " + Id(nt.Alias?.Value ?? name);
+                    }
                     var ti = S.Cat.Table(S.Conn, name);
                     if (ti == null && !name.StartsWith("sys_") && !name.StartsWith("INFORMATION_SCHEMA_") && S.FindCte(name) == null)
                         throw new TsqlException(208, $"Invalid object name '{Join(nt.SchemaObject)}'.");

@@ -343,6 +343,20 @@ sealed class Session : IDisposable
                     Cat.SaveColumns(Conn, name, names.Select((n, i) => new ColInfo { Name = n, Type = i < cols.Count ? cols[i].Type : null }), true);
                     return Flow.Next;
                 }
+            case CreateTriggerStatement tg when tg.TriggerType != TriggerType.InsteadOf:
+                {
+                    // one SQLite trigger FOR EACH ROW per action; INSERTED/DELETED become the row NEW/OLD
+                    em.TriggerTable = Cat.Table(Conn, em.TableName(tg.TriggerObject.Name)) ?? throw new TsqlException(8197, $"The object '{tg.TriggerObject.Name.BaseIdentifier.Value}' does not exist or is invalid for this operation.");
+                    IEnumerable<TSqlStatement> Flat(IEnumerable<TSqlStatement> l) => l.SelectMany(x => x is BeginEndBlockStatement b ? Flat(b.StatementList.Statements) : x is PredicateSetStatement ? new TSqlStatement[0] : new[] { x });
+                    var body = string.Concat(Flat(tg.StatementList.Statements).Select(x => (x switch
+                    {
+                        InsertStatement i => em.Insert(i, out _, out _), UpdateStatement u => em.Update(u, out _, out _), DeleteStatement d => em.Delete(d, out _, out _),
+                        _ => throw new TsqlException(40000, $"The SQL Server stand-in does not support {x.GetType().Name} in a trigger.")
+                    }) + "; "));
+                    foreach (var a in tg.TriggerActions)
+                        Run(em, $"CREATE TRIGGER {Emitter.Id(tg.Name.BaseIdentifier.Value + "_" + a.TriggerActionType)} AFTER {a.TriggerActionType.ToString().ToUpperInvariant()} ON {Emitter.Id(em.TriggerTable.Name)} FOR EACH ROW BEGIN {body}END");
+                    return Flow.Next;
+                }
             case ProcedureStatementBodyBase: case TriggerStatementBody: case DropProcedureStatement: case DropFunctionStatement: case DropTriggerStatement:
                 Console.Error.WriteLine($"[{Spid}] ignored (no stored code in the stand-in): {st.GetType().Name}");
                 return Flow.Next;
