@@ -1,5 +1,7 @@
 using System;
 using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -66,5 +68,321 @@ namespace Principal.Tests
                 Assert.Equal(5, Convert.ToInt32(Escalar("SELECT COUNT(*) FROM Estoque WHERE CodProduto = @p0 AND Usuario = 'ADMIN'", produto)));
             }
         }
-    }
+    
+        static int ProdutoBalanca(string descricao, int codigoBalanca, string tipo, string descricaoBalanca, decimal preco, object validade)
+        {
+            object secao = Escalar("INSERT INTO Secao (Descricao) VALUES ('FRIOS'); SELECT CAST(SCOPE_IDENTITY() AS int)");
+            int codigo = NovoProduto(descricao);
+            Escalar("UPDATE Produto SET ProdutoBal = 'S', CodigoBalanca = @p1, TipoBalanca = @p2, DescricaoBalanca = @p3, ValidadeBalanca = @p4, CodSecao = @p5 WHERE Codigo = @p0",
+                codigo, codigoBalanca, tipo, descricaoBalanca, validade ?? DBNull.Value, secao);
+            Escalar("INSERT INTO ProdutoPreco (CodEmp, CodProduto, PrecoCusto, PrecoVenda) VALUES (1, @p0, 1, @p1)", codigo, preco);
+            return codigo;
+        }
+
+        [Fact]
+        public void CargaBalanca_FilizolaEToledoGravamOsCamposDeLarguraFixa()
+        {
+            using (var banco = new BancoTeste())
+            {
+                ProdutoBalanca("QUEIJO MUSSARELA", 123, "P", "QUEIJO MUSSARELA FATIADO KG", 12.5m, 15);
+                ProdutoBalanca("PAO FRANCES", 7, "U", "PAO", 0.9m, null);
+                string pasta = Path.Combine(banco.Caminho, "carga");
+                Directory.CreateDirectory(pasta);
+
+                var form = new CargaBalanca();
+                Dialogos.Executar(() => form.Show());
+                Campo<TextBox>(form, "txbCaminhoCarga").Text = pasta;
+                Campo<RadioButton>(form, "radioFilizola").Checked = true;
+                Assert.True(Dialogos.Executar(() => Chamar(form, "btnGerarCarga_Click")).Contem("sucesso"));
+                Assert.Equal(new[] { "000007UPAO" + new string(' ', 19) + "0000090000", "000123PQUEIJO MUSSARELA FATIA0001250015" },
+                    File.ReadAllLines(Path.Combine(pasta, "CADTXT.txt")));
+                Assert.Equal(new[] { "GERAL       0000070007000", "GERAL       0001230123000" }, File.ReadAllLines(Path.Combine(pasta, "SETORTXT.txt")));
+
+                Campo<RadioButton>(form, "radioToledo").Checked = true;
+                Assert.True(Dialogos.Executar(() => Chamar(form, "btnGerarCarga_Click")).Contem("sucesso"));
+                Assert.Equal(new[] { "01001000007000090000PAO", "01000000123001250015QUEIJO MUSSARELA FATIADO KG" },
+                    File.ReadAllLines(Path.Combine(pasta, "TxItens.txt")));
+                Assert.Equal("TOLEDO", new IniFile(Path.Combine(banco.Caminho, "Parametros.ini")).IniReadValue("BALANCA", "TIPO"));
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void ExportarEPrice_GravaEanOuCodigoDescricaoEPreco()
+        {
+            using (var banco = new BancoTeste())
+            {
+                int queijo = ProdutoBalanca("QUEIJO", 1, "P", "QUEIJO", 12.5m, 10);
+                int pao = ProdutoBalanca("PAO", 2, "U", "PAO", 0.9m, 1);
+                Escalar("INSERT INTO EAN (CodProduto, EAN) VALUES (@p0, '7891234567895')", queijo);
+                string arquivo = Path.Combine(banco.Caminho, "eprice.txt");
+
+                var form = new Principal.Aplicacoes.ExportarEPrice();
+                form.Show();
+                var d = Dialogos.Executar(() => Chamar(form, "btnExportar_Click"), f =>
+                {
+                    if (f.GetType().Name == "MessageBoxForm" || f.Controls.Count == 0)
+                        return false;
+                    var nome = Todos(f).OfType<ComboBox>().First(c => c.Visible);
+                    nome.Text = arquivo;
+                    var salvar = Todos(f).OfType<Button>().First(b => b.Text.Contains("Salvar") || b.Text.Contains("Save"));
+                    f.BeginInvoke((Action)(() => salvar.PerformClick()));
+                    return true;
+                });
+                Assert.True(d.Contem("sucesso"), string.Join("\n", d.Textos));
+                Assert.Equal(new[] { pao + "|PAO|0,90|", "7891234567895|QUEIJO|12,50|" }, File.ReadAllLines(arquivo).OrderBy(l => l.Length));
+                form.Close();
+            }
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> Todos(Control c) =>
+            c.Controls.Cast<Control>().SelectMany(f => new[] { f }.Concat(Todos(f)));
+
+        [Fact]
+        public void CadServico_GravaPrecoEmCadaEmpresaAlteraPorEmpresaERecusaDuplicado()
+        {
+            using (new BancoTeste())
+            {
+                Escalar("INSERT INTO Empresa (Razao, Fantasia) VALUES ('FILIAL LTDA', 'FILIAL')");
+                var form = new CadServico();
+                form.Show();
+                Campo<TextBox>(form, "txbDescricao").Text = "INSTALACAO DE ANTENA";
+                Campo<TextBox>(form, "txbPrecoCusto").Text = "10,00";
+                Campo<TextBox>(form, "txbPrecoVenda").Text = "25,00";
+                Campo<TextBox>(form, "txbMargem").Text = "150,00";
+                Assert.True(Dialogos.Executar(() => Chamar(form, "salvarToolStripMenuItem_Click")).Contem("Sucesso"));
+                int servico = Convert.ToInt32(Escalar("SELECT Codigo FROM Servico WHERE Descricao = 'INSTALACAO DE ANTENA'"));
+                Assert.Equal(2, Convert.ToInt32(Escalar("SELECT COUNT(*) FROM ServicoPreco WHERE CodServico = @p0 AND PrecoVenda = 25", servico)));
+
+                Campo<TextBox>(form, "txbCodigo").Text = servico.ToString();
+                Dialogos.Executar(() => Chamar(form, "btnPrecosEmpresas_Click"), f =>
+                {
+                    if (!(f is PrecoServicoEmpresa))
+                        return false;
+                    var grade = Campo<DataGridView>(f, "dgvPrecos");
+                    grade.Rows.Cast<DataGridViewRow>().First(r => r.Cells["CodEmp"].Value.ToString() == "2").Cells["PrecoVenda"].Value = "30,00";
+                    f.BeginInvoke((Action)(() => Chamar(f, "btnGravar_Click")));
+                    return true;
+                });
+                Assert.Equal(30m, Convert.ToDecimal(Escalar("SELECT PrecoVenda FROM ServicoPreco WHERE CodServico = @p0 AND CodEmp = 2", servico)));
+                Assert.Equal(25m, Convert.ToDecimal(Escalar("SELECT PrecoVenda FROM ServicoPreco WHERE CodServico = @p0 AND CodEmp = 1", servico)));
+
+                Campo<TextBox>(form, "txbCodigo").Text = "";
+                Campo<TextBox>(form, "txbDescricao").Text = "INSTALACAO DE ANTENA";
+                Campo<TextBox>(form, "txbPrecoCusto").Text = "10,00";
+                Campo<TextBox>(form, "txbPrecoVenda").Text = "25,00";
+                Assert.True(Dialogos.Executar(() => Chamar(form, "salvarToolStripMenuItem_Click")).Contem("já existe"));
+                Assert.Equal(1, Convert.ToInt32(Escalar("SELECT COUNT(*) FROM Servico")));
+                form.Close();
+            }
+        }
+
+        static void Tecla(object dono, string metodo, Keys tecla) =>
+            dono.GetType().GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dono, new object[] { null, new KeyEventArgs(tecla) });
+
+        [Fact]
+        public void TransformacaoMateriaPrima_RetiraProdutoEntraMateriaPrimaPeloFatorERecalculaCusto()
+        {
+            using (new BancoTeste())
+            {
+                int peca = ProdutoBalanca("PECA DE PRESUNTO", 1, "P", "PECA", 50m, 10);
+                int fatiado = ProdutoBalanca("PRESUNTO FATIADO", 2, "P", "FATIADO", 40m, 5);
+                Escalar("UPDATE Produto SET TipoProduto = '2' WHERE Codigo = @p0", fatiado);
+                Escalar("UPDATE ProdutoPreco SET PrecoCusto = 10 WHERE CodProduto = @p0", peca);
+                var form = new Principal.Aplicacoes.TransformacaoProdutoMateriaPrima();
+                form.Show();
+                Campo<TextBox>(form, "txbBuscaProdutoMP").Text = fatiado.ToString();
+                Tecla(form, "txbBuscaProdutoMP_KeyDown", Keys.Return);
+                Campo<TextBox>(form, "txbBuscaProduto").Text = peca.ToString();
+                Tecla(form, "txbBuscaProduto_KeyDown", Keys.Return);
+                Assert.Equal(peca.ToString(), Campo<TextBox>(form, "txbCodProduto").Text);
+                Campo<TextBox>(form, "txbFatoraConversao").Text = "3";
+                Campo<TextBox>(form, "txbQuantidade").Text = "2";
+                var d = Dialogos.Executar(() => Chamar(form, "btnGravar_Click"));
+                Assert.Empty(d.Textos);
+                Assert.Equal(-2m, EstoqueAtual(peca));
+                Assert.Equal(6m, EstoqueAtual(fatiado));
+                Assert.Equal(3.33m, Convert.ToDecimal(Escalar("SELECT PrecoCusto FROM ProdutoPreco WHERE CodProduto = @p0", fatiado)));
+                form.Close();
+            }
+        }
+
+        static void PreencheProduto(Produto form, string descricao, string ean, int secao, int tributacao)
+        {
+            Campo<TextBox>(form, "txbDescricao").Text = descricao;
+            Campo<TextBox>(form, "txbCodSecao").Text = secao.ToString();
+            Campo<TextBox>(form, "txbSecao").Text = "FRIOS";
+            Campo<TextBox>(form, "txbUnidade").Text = "KG";
+            Campo<TextBox>(form, "txbNCM").Text = "04061010";
+            Campo<TextBox>(form, "txbCodTributacao").Text = tributacao.ToString();
+            Campo<TextBox>(form, "txbNomeTributacao").Text = "TRIBUTADO 18";
+            Campo<TextBox>(form, "txbPrecoCusto").Text = "10,00";
+            Campo<TextBox>(form, "txbPrecoVenda").Text = "15,50";
+            Campo<TextBox>(form, "txbEAN").Text = ean;
+        }
+
+        [Fact]
+        public void Produto_CadastraComEanPrecoETributacaoEncontraDeNovoERecusaEanDuplicado()
+        {
+            using (new BancoTeste())
+            {
+                Escalar("UPDATE Empresa SET EmiteNFE = 'S'");
+                int secao = Convert.ToInt32(Escalar("INSERT INTO Secao (Descricao) VALUES ('FRIOS'); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+                int tributacao = Convert.ToInt32(Escalar("INSERT INTO TributacaoC (Descricao) VALUES ('TRIBUTADO 18'); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+                Escalar("INSERT INTO NCM (NCM, Descricao) VALUES ('04061010', 'QUEIJO MUSSARELA')");
+                var form = new Produto();
+                Dialogos.Executar(() => form.Show());
+                PreencheProduto(form, "QUEIJO MINAS", "7891234567895", secao, tributacao);
+                Campo<TextBox>(form, "txbEstoque").Text = "4";
+                var d = Dialogos.Executar(() => Chamar(form, "salvarToolStripMenuItem_Click"));
+                Assert.Empty(d.Textos);
+                int codigo = Convert.ToInt32(Escalar("SELECT CodProduto FROM EAN WHERE EAN = '7891234567895'"));
+                Assert.Equal(15.5m, Convert.ToDecimal(Escalar("SELECT PrecoVenda FROM ProdutoPreco WHERE CodProduto = @p0 AND CodEmp = 1", codigo)));
+                Assert.Equal(tributacao.ToString(), Escalar("SELECT CodTributacao FROM Produto WHERE Codigo = @p0", codigo).ToString());
+                Assert.Equal(4m, EstoqueAtual(codigo));
+
+                Dialogos.Executar(() => Chamar(form, "clienteToolStripMenuItem_Click"), f =>
+                {
+                    if (!(f is BuscaProduto))
+                        return false;
+                    var grade = Campo<DataGridView>(f, "dgvDados");
+                    grade.CurrentCell = grade.Rows[0].Cells[0];
+                    Chamar(f, "dgvDados_DoubleClick");
+                    return false;
+                });
+                Assert.Equal(codigo.ToString(), Campo<TextBox>(form, "txbCodigo").Text);
+                Dialogos.Executar(() => Chamar(form, "txbCodigo_Leave"));
+                Assert.Equal("QUEIJO MINAS", Campo<TextBox>(form, "txbDescricao").Text);
+                Assert.Equal("04061010", Campo<TextBox>(form, "txbNCM").Text);
+                Assert.Contains("15,50", Campo<TextBox>(form, "txbPrecoVenda").Text);
+
+                Dialogos.Executar(() => Chamar(form, "toolLimpar_Click"));
+                PreencheProduto(form, "QUEIJO PRATO", "7891234567895", secao, tributacao);
+                d = Dialogos.Executar(() => Chamar(form, "salvarToolStripMenuItem_Click"));
+                Assert.True(d.Contem("EAN já existente para o produto " + codigo), string.Join("\n", d.Textos));
+                Assert.Equal(1, Convert.ToInt32(Escalar("SELECT COUNT(*) FROM Produto")));
+                form.Close();
+            }
+        }
+
+        static int Fornecedor(string cnpj)
+        {
+            object plano = Escalar("INSERT INTO PlanoContas (Descricao) VALUES ('COMPRAS'); SELECT CAST(SCOPE_IDENTITY() AS int)");
+            object centro = Escalar("INSERT INTO CentroCusto (Descricao) VALUES ('LOJA'); SELECT CAST(SCOPE_IDENTITY() AS int)");
+            return Convert.ToInt32(Escalar("INSERT INTO Fornecedor (Nome, Cnpj, Inativo, CodPlanoContas, CodCentroCustos) VALUES ('DISTRIBUIDORA SUL', @p0, 'N', @p1, @p2); SELECT CAST(SCOPE_IDENTITY() AS int)", cnpj, plano, centro));
+        }
+
+        // Answers the payables dialog of the entry: two instalments, the first in 30 days.
+        static bool DuasParcelas(Form f)
+        {
+            if (!(f is Principal.Aplicacoes.ContaPagarEntradaMercadoria))
+                return false;
+            Campo<TextBox>(f, "txbVencimentoEntrada").Text = DateTime.Today.AddDays(30).ToString("dd/MM/yyyy");
+            Campo<TextBox>(f, "txbDias").Text = "30";
+            Campo<TextBox>(f, "txbParcela").Text = "2";
+            Chamar(f, "btnGerar_Click");
+            f.BeginInvoke((Action)(() => Chamar(f, "btnGravar_Click")));
+            return true;
+        }
+
+        [Fact]
+        public void EntradaManual_AumentaEstoqueAtualizaCustoEPrecoEGeraContasAPagar()
+        {
+            using (new BancoTeste())
+            {
+                new Principal.Classes.BuscaParametroDinamico().buscaParametroDinamico("LANCA_CONTA_PAGAR_FINAL_ENTRADA", 1, "ENTRADA_MERCADORIA", "CONTA A PAGAR NO FINAL DA ENTRADA", "S");
+                int fornecedor = Fornecedor("22333444000155");
+                int produto = ProdutoBalanca("LEITE INTEGRAL 1L", 1, "U", "LEITE", 6m, 0);
+                Acertar(produto, "radioEntrada", "3");
+                var form = new EntradaMercadoria(false, "");
+                Dialogos.Executar(() => form.Show());
+                Campo<TextBox>(form, "txbCodFornecedor").Text = fornecedor.ToString();
+                Campo<TextBox>(form, "txbFornecedor").Text = "DISTRIBUIDORA SUL";
+                Campo<TextBox>(form, "txbNumeroNota").Text = "1234";
+                Campo<TextBox>(form, "txbCodProduto").Text = produto.ToString();
+                Campo<TextBox>(form, "txbQuantidade").Text = "10";
+                Campo<TextBox>(form, "txbPrecoCusto").Text = "4,50";
+                Campo<TextBox>(form, "txbPrecoCustoTotal").Text = "45,00";
+                Campo<TextBox>(form, "txbNovoPrecoCusto").Text = "4,50";
+                Campo<TextBox>(form, "txbPrecoVendaVista").Text = "7,00";
+                Campo<TextBox>(form, "txbPrecoVendaPrazo").Text = "7,00";
+                Campo<TextBox>(form, "txbMargem").Text = "55,56";
+                var d = Dialogos.Executar(() => Chamar(form, "btnInserir_Click"));
+                Assert.Empty(d.Textos);
+                d = Dialogos.Executar(() => Chamar(form, "salvarToolStripMenuItem_Click"), DuasParcelas);
+                Assert.DoesNotContain(d.Textos, t => t.Contains("rro"));
+
+                Assert.Equal(13m, EstoqueAtual(produto));
+                Assert.Equal(4.5m, Convert.ToDecimal(Escalar("SELECT PrecoCusto FROM ProdutoPreco WHERE CodProduto = @p0 AND CodEmp = 1", produto)));
+                Assert.Equal(7m, Convert.ToDecimal(Escalar("SELECT PrecoVenda FROM ProdutoPreco WHERE CodProduto = @p0 AND CodEmp = 1", produto)));
+                int entrada = Convert.ToInt32(Escalar("SELECT Codigo FROM EntradaC WHERE CodFornecedor = @p0 AND NumeroNota = 1234", fornecedor));
+                Assert.Equal(45m, Convert.ToDecimal(Escalar("SELECT SUM(Valor) FROM ContaPagar WHERE CodFornecedor = @p0 AND CodigoEntradaC = @p1", fornecedor, entrada)));
+                Assert.Equal(2, Convert.ToInt32(Escalar("SELECT COUNT(*) FROM ContaPagar WHERE CodigoEntradaC = @p0", entrada)));
+                form.Dispose();
+            }
+        }
+
+        const string Chave = "35260122333444000155550010000045671000045678";
+
+        static string NotaFornecedor(string vencimento) =>
+            "<nfeProc xmlns=\"http://www.portalfiscal.inf.br/nfe\" versao=\"4.00\"><NFe><infNFe Id=\"NFe" + Chave + "\" versao=\"4.00\">" +
+            "<ide><cUF>35</cUF><natOp>VENDA DE MERCADORIA</natOp><mod>55</mod><serie>1</serie><nNF>4567</nNF><dhEmi>2026-01-10T10:00:00-03:00</dhEmi></ide>" +
+            "<emit><CNPJ>22333444000155</CNPJ><xNome>DISTRIBUIDORA SUL</xNome><enderEmit><xLgr>RUA A</xLgr><nro>1</nro><xBairro>CENTRO</xBairro><xMun>SANTOS</xMun><UF>SP</UF><CEP>11000000</CEP></enderEmit><IE>123</IE></emit>" +
+            "<det nItem=\"1\"><prod><cProd>A77</cProd><cEAN>SEM GTIN</cEAN><xProd>LEITE INTEGRAL CX 12</xProd><NCM>04012010</NCM><CFOP>5102</CFOP><uCom>CX</uCom>" +
+            "<qCom>2.0000</qCom><vUnCom>60.00</vUnCom><vProd>120.00</vProd></prod><imposto><ICMS><ICMSSN102><orig>0</orig><CSOSN>102</CSOSN></ICMSSN102></ICMS></imposto></det>" +
+            "<total><ICMSTot><vBC>0.00</vBC><vICMS>0.00</vICMS><vST>0.00</vST><vProd>120.00</vProd><vFrete>0.00</vFrete><vDesc>0.00</vDesc><vIPI>0.00</vIPI><vOutro>0.00</vOutro><vNF>120.00</vNF></ICMSTot></total>" +
+            "<cobr><dup><nDup>001</nDup><dVenc>" + vencimento + "</dVenc><vDup>120.00</vDup></dup></cobr></infNFe></NFe>" +
+            "<protNFe><infProt><tpAmb>2</tpAmb><chNFe>" + Chave + "</chNFe><nProt>135260000000001</nProt><cStat>100</cStat></infProt></protNFe></nfeProc>";
+
+        [Fact]
+        public void EntradaPorXml_EstoqueSobeQuantidadeVezesEmbalagemCustoPorUnidadeEPagarDasDuplicatas()
+        {
+            using (var banco = new BancoTeste())
+            {
+                new Principal.Classes.BuscaParametroDinamico().buscaParametroDinamico("LANCA_CONTA_PAGAR_FINAL_ENTRADA", 1, "ENTRADA_MERCADORIA", "CONTA A PAGAR NO FINAL DA ENTRADA", "S");
+                int fornecedor = Fornecedor("22.333.444/0001-55");
+                Escalar("UPDATE Fornecedor SET Cpf = Cnpj WHERE Codigo = @p0", fornecedor);
+                int produto = ProdutoBalanca("LEITE INTEGRAL 1L", 1, "U", "LEITE", 6m, 0);
+                Escalar("INSERT INTO ProdutoFornecedor (CodFornecedor, CodProduto, CodProdutoFornecedor, NomeFornecedor, QuantidadeEmbalagem) VALUES (@p0, @p1, 'A77', 'DISTRIBUIDORA SUL', 12)", fornecedor, produto);
+                Acertar(produto, "radioEntrada", "5");
+                string pasta = Path.Combine(banco.Caminho, "C:", "ObvaNo", "Documentos Eletronicos", "XML Fornecedor");
+                Directory.CreateDirectory(pasta);
+                File.WriteAllText(Path.Combine(pasta, Chave + "-procNFe.xml"), NotaFornecedor(DateTime.Today.AddDays(28).ToString("yyyy-MM-dd")));
+
+                EntradaMercadoria form = null;
+                var d = Dialogos.Executar(() =>
+                {
+                    form = EntradaMercadoria.Abrir(true, Chave);
+                    var grade = Campo<DataGridView>(form, "dgvProduto");
+                    for (int i = 0; i < 400 && grade.RowCount == 0; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                }, f =>
+                {
+                    if (!(f is Principal.Aplicacoes.AlteraPrecoEntradaMercadoria))
+                        return false;
+                    Campo<TextBox>(f, "txbPrecoVenda").Text = "9,00";
+                    f.BeginInvoke((Action)(() => Chamar(f, "btnConfirmar_Click")));
+                    return true;
+                });
+                Assert.Equal(1, Campo<DataGridView>(form, "dgvProduto").RowCount);
+                Assert.Equal(fornecedor.ToString(), Campo<TextBox>(form, "txbCodFornecedor").Text);
+                d = Dialogos.Executar(() => Chamar(form, "salvarToolStripMenuItem_Click"), f =>
+                {
+                    if (!(f is Principal.Aplicacoes.ContaPagarEntradaMercadoria))
+                        return false;
+                    f.BeginInvoke((Action)(() => Chamar(f, "btnGravar_Click")));
+                    return true;
+                });
+                Assert.DoesNotContain(d.Textos, t => t.Contains("rro"));
+
+                Assert.Equal(29m, EstoqueAtual(produto));
+                Assert.Equal(24m, Convert.ToDecimal(Escalar("SELECT Quantidade FROM EntradaD WHERE CodProduto = @p0", produto)));
+                Assert.Equal(5m, Convert.ToDecimal(Escalar("SELECT PrecoCusto FROM ProdutoPreco WHERE CodProduto = @p0 AND CodEmp = 1", produto)));
+                Assert.Equal(9m, Convert.ToDecimal(Escalar("SELECT PrecoVenda FROM ProdutoPreco WHERE CodProduto = @p0 AND CodEmp = 1", produto)));
+                Assert.Equal(Chave, Escalar("SELECT ChaveXML FROM EntradaC WHERE NumeroNota = 4567"));
+                Assert.Equal(120m, Convert.ToDecimal(Escalar("SELECT SUM(Valor) FROM ContaPagar WHERE CodFornecedor = @p0", fornecedor)));
+                Assert.Equal(DateTime.Today.AddDays(28), Convert.ToDateTime(Escalar("SELECT DataVencimento FROM ContaPagar WHERE CodFornecedor = @p0", fornecedor)));
+                form.Dispose();
+            }
+        }
+}
 }
