@@ -1,0 +1,478 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Principal.Aplicacoes;
+using Principal.Classes;
+using Xunit;
+
+namespace Principal.Tests
+{
+    public class FinanceiroTests
+    {
+        // ---------- ajudantes ----------
+
+        private static SqlCommand Comando(Conexao conn, string sql, object[] pares)
+        {
+            var comando = new SqlCommand(sql, conn.conectar());
+            for (int i = 0; i < pares.Length; i += 2)
+                comando.Parameters.AddWithValue((string)pares[i], pares[i + 1]);
+            return comando;
+        }
+
+        private static void Executar(string sql, params object[] pares)
+        {
+            var conn = new Conexao();
+            Comando(conn, sql, pares).ExecuteNonQuery();
+            conn.desconectar();
+        }
+
+        private static object Valor(string sql, params object[] pares)
+        {
+            var conn = new Conexao();
+            object valor = Comando(conn, sql, pares).ExecuteScalar();
+            conn.desconectar();
+            return valor;
+        }
+
+        private static T Campo<T>(object alvo, string nome)
+        {
+            return (T)alvo.GetType().GetField(nome, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(alvo);
+        }
+
+        private static void Invocar(object alvo, string metodo)
+        {
+            alvo.GetType().GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
+                .Invoke(alvo, new object[] { null, EventArgs.Empty });
+        }
+
+        private static IEnumerable<Control> Controles(Control c)
+        {
+            foreach (Control filho in c.Controls)
+            {
+                yield return filho;
+                foreach (Control neto in Controles(filho))
+                    yield return neto;
+            }
+        }
+
+        /// <summary>Clica o botão cujo texto (sem o '&amp;') é um dos dados.</summary>
+        private static bool Clicar(Form f, params string[] textos)
+        {
+            Button botao = Controles(f).OfType<Button>().FirstOrDefault(b => textos.Contains(b.Text.Replace("&", "")));
+            if (botao == null)
+                return false;
+            botao.PerformClick();
+            return true;
+        }
+
+        private static int Conta(string tabela, string condicao, params object[] pares)
+        {
+            return Convert.ToInt32(Valor("SELECT COUNT(*) FROM " + tabela + " WHERE " + condicao, pares));
+        }
+
+        // Cliente 1 com um título a receber de 100,00 vencido há diasVencido dias (negativo: a vencer).
+        private static int SemeiaTitulo(int diasVencido, decimal valor = 100m)
+        {
+            if (Conta("Cliente", "Codigo = 1") == 0)
+                Executar("INSERT INTO Cliente (Nome, cpf, TipoCliente) VALUES (@nome, @cpf, 'CLIENTE')", "@nome", "MARIA DA SILVA", "@cpf", "12345678909");
+            Executar("INSERT INTO ContaReceber (CodCliente, NomeCliente, CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, Valor, Parcela, TotalParcela, TipoPagamento, CodEmp) " +
+                     "VALUES (1, @nome, 1, 'VENDA', @movimento, @vencimento, @valor, 1, 1, 'CRD', 1)",
+                     "@nome", "MARIA DA SILVA", "@movimento", DateTime.Today.AddDays(-40), "@vencimento", DateTime.Today.AddDays(-diasVencido), "@valor", valor);
+            return Convert.ToInt32(Valor("SELECT MAX(Codigo) FROM ContaReceber"));
+        }
+
+        private static void AbreCaixa()
+        {
+            Executar("INSERT INTO CaixaC (CodEmp, data, DataHoraAbertura, Status, Terminal) VALUES (1, @hoje, @hoje, 'A', 1)", "@hoje", DateTime.Today);
+        }
+
+        private static void Parametro(string parametro, string grupo, string valor)
+        {
+            Executar("INSERT INTO ParametroDinamico (CodEmp, Parametro, Grupo, Valor, ValorPadrao) VALUES (1, @parametro, @grupo, @valor, @valor)",
+                     "@parametro", parametro, "@grupo", grupo, "@valor", valor);
+        }
+
+        // Abre a baixa a receber como o menu a abre, busca o cliente 1 e lista os títulos em aberto.
+        private static BaixaReceber AbreBaixaReceber(BancoTeste banco)
+        {
+            File.AppendAllText(Path.Combine(banco.Caminho, "Parametros.ini"), "[CAIXA]\r\nTerminal=1\r\n");
+            var tela = new BaixaReceber(1, null);
+            tela.Show();
+            Campo<TextBox>(tela, "txbCodCliente").Text = "1";
+            Invocar(tela, "txbCodCliente_Leave");
+            Invocar(tela, "clienteToolStripMenuItem_Click");
+            return tela;
+        }
+
+        private static DataGridView Grade(BaixaReceber tela) => Campo<DataGridView>(tela, "dgvCliente");
+
+        private static void Marca(BaixaReceber tela, int linha)
+        {
+            Grade(tela).Rows[linha].Cells[0].Value = true;
+            tela.dgvCliente_CellContentClick(null, new DataGridViewCellEventArgs(0, linha));
+        }
+
+        // Responde a forma de pagamento (preenche valor pago e mais o que a forma pede) e a escolha de
+        // impressão do recibo ("GRÁFICA" ou sair); guarda os tipos das janelas vistas.
+        private static Func<Form, bool> Responder(List<string> vistas, string valorPago, Action<Form> preenche = null, string recibo = null)
+        {
+            return f =>
+            {
+                vistas.Add(f.GetType().Name);
+                if (f is FormaPagamentoBaixaReceber)
+                {
+                    preenche?.Invoke(f);
+                    if (valorPago != null)
+                        Campo<TextBox>(f, "txbValorPago").Text = valorPago;
+                    Campo<Button>(f, "btnConfirmar").PerformClick();
+                    return true;
+                }
+                if (f is MensagemCompensarBanco)
+                {
+                    Campo<Button>(f, "btnNao").PerformClick();
+                    return true;
+                }
+                if (f is ImpressaoVendas)
+                {
+                    if (recibo == null)
+                        Campo<Button>(f, "btnSair").PerformClick();
+                    else
+                    {
+                        Campo<ComboBox>(f, "cbTipodeImpressao").SelectedItem = recibo;
+                        Campo<Button>(f, "btnImprimir").PerformClick();
+                    }
+                    return true;
+                }
+                return false;
+            };
+        }
+
+        // ---------- J113: baixa a receber ----------
+
+        [Fact]
+        public void JurosEMultaSoDepoisDoVencimento()
+        {
+            using (var banco = new BancoTeste())
+            {
+                Parametro("PERCENTUAL_JUROS_BAIXA_RECEBER", "FINANCEIRO", "3");
+                Parametro("PERCENTUAL_MULTA_BAIXA_RECEBER", "FINANCEIRO", "2");
+                SemeiaTitulo(10);
+                SemeiaTitulo(-5);
+
+                BaixaReceber tela = null;
+                Dialogos.Executar(() => tela = AbreBaixaReceber(banco));
+                var linhas = Grade(tela).Rows.Cast<DataGridViewRow>().ToList();
+                tela.Close();
+
+                // Vencido há 10 dias: 3% ao mês = 1,00 de juros, mais 2% de multa = 103,00.
+                Assert.Equal(new[] { "ATZ", "100,00", "103,00", "3,00" }, new[] { 1, 6, 7, 12 }.Select(c => linhas[0].Cells[c].Value.ToString()));
+                // A vencer: sem juros nem multa.
+                Assert.Equal(new[] { "DIA", "100,00", "100,00", "0,00" }, new[] { 1, 6, 7, 12 }.Select(c => linhas[1].Cells[c].Value.ToString()));
+            }
+        }
+
+        [Fact]
+        public void BaixaEmDinheiroNoBancoComJurosEMultaGeraMovimentoERecibo()
+        {
+            using (var banco = new BancoTeste())
+            {
+                Parametro("PERCENTUAL_JUROS_BAIXA_RECEBER", "FINANCEIRO", "3");
+                Parametro("PERCENTUAL_MULTA_BAIXA_RECEBER", "FINANCEIRO", "2");
+                Executar("INSERT INTO ContaBancaria (Descricao, Inativo) VALUES (@descricao, 'N')", "@descricao", "BANCO TESTE");
+                int titulo = SemeiaTitulo(10);
+
+                BaixaReceber tela = null;
+                Dialogos.Executar(() => tela = AbreBaixaReceber(banco));
+                Marca(tela, 0);
+                var vistas = new List<string>();
+                Dialogos.Executar(() => Invocar(tela, "dinheiroToolStripMenuItem_Click"), Responder(vistas, null, f =>
+                {
+                    Campo<TextBox>(f, "txbNomeConta").Text = "BANCO TESTE";
+                    Invocar(f, "txbNomeConta_Leave");
+                }, "GRÁFICA"));
+                tela.Close();
+
+                Assert.Equal(103m, Valor("SELECT ValorPago FROM ContaReceber WHERE Codigo = @c AND DataPagamento IS NOT NULL", "@c", titulo));
+                Assert.Equal(1, Conta("MovimentacaoBancaria", "CodConta = 1 AND TipoCreditoDebito = 'C' AND ValorMovimento = 103 AND TitulosBaixa = @t", "@t", titulo.ToString()));
+                Assert.Equal(1, Conta("BaixaReceber", "FormaPagamento = 'DIN' AND ValorBaixa = 103 AND Acrescimo = 3 AND CodContaBancaria = 1"));
+                Assert.Contains("frmComprovanteBaixa", vistas);
+            }
+        }
+
+        [Fact]
+        public void BaixaParcialDeixaORestanteEmAbertoEOTituloBaixadoNaoVoltaABaixar()
+        {
+            using (var banco = new BancoTeste())
+            {
+                AbreCaixa();
+                int titulo = SemeiaTitulo(-5);
+
+                BaixaReceber tela = null;
+                Dialogos.Executar(() => tela = AbreBaixaReceber(banco));
+                Marca(tela, 0);
+                Dialogos.Executar(() => Invocar(tela, "dinheiroToolStripMenuItem_Click"), Responder(new List<string>(), "40,00"));
+
+                Assert.Equal(40m, Valor("SELECT ValorPago FROM ContaReceber WHERE Codigo = @c AND Valor = 40 AND DataPagamento IS NOT NULL", "@c", titulo));
+                Assert.Equal(60m, Valor("SELECT Valor FROM ContaReceber WHERE CodCliente = 1 AND DataPagamento IS NULL"));
+                Assert.Equal(1, Conta("CAIXAD", "Tipo = 'RECEBIMENTO' AND DIN = 40"));
+                // A grade volta só com o restante.
+                Assert.Equal("60,00", Grade(tela).Rows.Cast<DataGridViewRow>().Single().Cells[6].Value.ToString());
+
+                // Buscar o título já baixado pelo número não o traz de volta.
+                Campo<CheckBox>(tela, "chkTitulo").Checked = true;
+                var dialogos = Dialogos.Executar(() => Invocar(tela, "button1_Click"), f =>
+                {
+                    if (!(f is TituloBaixa)) return false;
+                    Campo<TextBox>(f, "txbTitulo").Text = titulo.ToString();
+                    Campo<Button>(f, "btnConfirmar").PerformClick();
+                    return true;
+                });
+                tela.Close();
+                Assert.True(dialogos.Contem("já baixado"), string.Join("\n", dialogos.Textos));
+                Assert.Equal(0, Grade(tela).Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void BaixaEmChequeAVistaGeraTituloDoCheque()
+        {
+            using (var banco = new BancoTeste())
+            {
+                AbreCaixa();
+                int titulo = SemeiaTitulo(-5);
+
+                BaixaReceber tela = null;
+                Dialogos.Executar(() => tela = AbreBaixaReceber(banco));
+                Marca(tela, 0);
+                Dialogos.Executar(() => Invocar(tela, "chequeAVistaToolStripMenuItem_Click"), Responder(new List<string>(), null,
+                    f => Campo<TextBox>(f, "txbNumeroCheque").Text = "000123"));
+                tela.Close();
+
+                Assert.Equal(100m, Valor("SELECT ValorPago FROM ContaReceber WHERE Codigo = @c AND DataPagamento IS NOT NULL", "@c", titulo));
+                object cheque = Valor("SELECT Codigo FROM ContaReceber WHERE TipoPagamento = 'CHV' AND NumeroCheque = '000123' AND Valor = 100 AND NomeCheque = 'MARIA DA SILVA'");
+                Assert.NotNull(cheque);
+                Assert.Equal(cheque.ToString(), Valor("SELECT TituloCHVGerado FROM BaixaReceber WHERE FormaPagamento = 'CHV'"));
+                Assert.Equal(1, Conta("CAIXAD", "Tipo = 'RECEBIMENTO' AND CHV = 100"));
+            }
+        }
+
+        [Fact]
+        public void BaixaEmTicketDebitaOTicketDoCliente()
+        {
+            using (var banco = new BancoTeste())
+            {
+                AbreCaixa();
+                int titulo = SemeiaTitulo(-5);
+                Executar("INSERT INTO TicketC (CodCliente, CodEmp, Saldo, Status) VALUES (1, 1, 500, 'A')");
+
+                BaixaReceber tela = null;
+                Dialogos.Executar(() => tela = AbreBaixaReceber(banco));
+                Marca(tela, 0);
+                Dialogos.Executar(() => Invocar(tela, "ticketToolStripMenuItem_Click"), Responder(new List<string>(), null));
+                tela.Close();
+
+                Assert.Equal(100m, Valor("SELECT ValorPago FROM ContaReceber WHERE Codigo = @c AND DataPagamento IS NOT NULL", "@c", titulo));
+                Assert.Equal(1, Conta("TicketD", "CodTicketC = 1 AND Tipo = 'S' AND Valor = 100"));
+                Assert.Equal(1, Conta("BaixaReceber", "FormaPagamento = 'TKT' AND ValorBaixa = 100"));
+                Assert.Equal(1, Conta("CAIXAD", "Tipo = 'RECEBIMENTO' AND TKT = 100"));
+            }
+        }
+
+        // ---------- J114: fatura em PDF ----------
+
+        [Fact]
+        public void FaturaEmPdfGravaOArquivoEscolhido()
+        {
+            using (var banco = new BancoTeste())
+            {
+                SemeiaTitulo(-5);
+                string arquivo = Path.Combine(banco.Caminho, "fatura.pdf");
+
+                BaixaReceber tela = null;
+                Dialogos.Executar(() => tela = AbreBaixaReceber(banco));
+                Dialogos.Executar(() =>
+                {
+                    try { Invocar(tela, "imprimirFaturaToolStripMenuItem_Click"); }
+                    // Sem visualizador de PDF na máquina de teste, abrir o arquivo gerado falha.
+                    catch (TargetInvocationException e) when (e.InnerException is System.ComponentModel.Win32Exception) { }
+                }, f =>
+                {
+                    if (f is ImpressaoVendas)
+                    {
+                        Campo<ComboBox>(f, "cbTipodeImpressao").SelectedItem = "GRÁFICA_PDF";
+                        Campo<Button>(f, "btnImprimir").PerformClick();
+                        return true;
+                    }
+                    var nome = Controles(f).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                    if (nome == null) return false;
+                    nome.Text = arquivo;
+                    return Clicar(f, "Save", "Salvar");
+                });
+                tela.Close();
+
+                Assert.True(File.Exists(arquivo));
+                Assert.Equal("%PDF", File.ReadAllText(arquivo).Substring(0, 4));
+            }
+        }
+
+        // ---------- J119: débito importado vira conta paga ----------
+
+        [Fact]
+        public void DebitoImportadoViraContaPagaComMovimentoBancario()
+        {
+            using (new BancoTeste())
+            {
+                Executar("INSERT INTO ContaBancaria (Descricao, Inativo) VALUES ('BANCO TESTE', 'N')");
+                Executar("INSERT INTO PlanoContas (Codigo, Descricao) VALUES (@c, 'TARIFAS')", "@c", "2.01.001.001");
+                Executar("INSERT INTO CentroCusto (Descricao) VALUES ('ADMINISTRATIVO')");
+                Executar("INSERT INTO Fornecedor (Nome, Inativo, CodPlanoContas, CodCentroCustos) VALUES ('BANCO FORNECEDOR', 'N', @p, 1)", "@p", "2.01.001.001");
+
+                var tela = new ContaPagarImportacaoArquivo("10/03/2026", "250.40", "1", "TARIFA PACOTE", "FIT123");
+                Campo<TextBox>(tela, "txbFornecedor").Text = "1";
+                var dialogos = Dialogos.Executar(() =>
+                {
+                    Invocar(tela, "txbFornecedor_Leave");
+                    Invocar(tela, "btnGravar_Click");
+                });
+
+                Assert.True(tela.lancouContaPagar, string.Join("\n", dialogos.Textos));
+                object pagar = Valor("SELECT Codigo FROM ContaPagar WHERE Valor = 250.40 AND ValorPago = 250.40 AND DataPagamento = '2026-03-10' AND CodConta = 1 AND NomeConta = 'BANCO TESTE' AND CodPlanoContas = '2.01.001.001' AND CodCentroCusto = 1");
+                Assert.NotNull(pagar);
+                Assert.Equal(1, Conta("MovimentacaoBancaria", "CodContaPagar = @p AND CodConta = 1 AND TipoCreditoDebito = 'D' AND ValorMovimento = 250.40 AND HistoricoID = 'FIT123'", "@p", pagar));
+            }
+        }
+
+        // ---------- J120: cadastro de cartão ----------
+
+        [Fact]
+        public void CartaoGravaEExclui()
+        {
+            using (new BancoTeste())
+            {
+                Executar("INSERT INTO ContaBancaria (Descricao, Inativo) VALUES ('BANCO TESTE', 'N')");
+                var tela = new Cartao();
+                tela.Show();
+                Campo<TextBox>(tela, "txbDescricao").Text = "VISA CREDITO";
+                Campo<TextBox>(tela, "txbDiasVencimento").Text = "30";
+                Campo<TextBox>(tela, "txbTaxa").Text = "0,00";
+                Campo<TextBox>(tela, "txbNomeConta").Text = "1";
+                var gravar = Dialogos.Executar(() =>
+                {
+                    Invocar(tela, "txbNomeConta_Leave");
+                    Invocar(tela, "salvarToolStripMenuItem_Click");
+                });
+                Assert.True(gravar.Contem("Cadastro Realizado com Sucesso"), string.Join("\n", gravar.Textos));
+                object codigo = Valor("SELECT Codigo FROM Cliente WHERE Nome = 'VISA CREDITO' AND TipoCliente = 'CARTAO' AND TipoCartao = 'C' AND Dias = 30 AND CodConta = 1");
+                Assert.NotNull(codigo);
+
+                Campo<TextBox>(tela, "txbCodigo").Text = codigo.ToString();
+                Dialogos.Executar(() =>
+                {
+                    Invocar(tela, "txbCodigo_Leave");
+                    Invocar(tela, "excluirToolStripMenuItem_Click");
+                }, f => Clicar(f, "Yes", "Sim"));
+                tela.Close();
+                Assert.Equal(0, Conta("Cliente", "Codigo = @c", "@c", codigo));
+            }
+        }
+
+        // ---------- J121: movimentação bancária e baixa automática de cartão ----------
+
+        [Fact]
+        public void MovimentoBancarioInseridoEEstornado()
+        {
+            using (new BancoTeste())
+            {
+                Executar("INSERT INTO OperacaoBancaria (Descricao) VALUES ('ENTRADA RECEBIMENTO')");
+                var movimentacao = new MovimentacaoBancaria();
+                int codigo = movimentacao.insereMovimentacaoBancaria("1", "RECEBIMENTO TESTE", "-1", "1", "C", "2026-03-10", "2026-03-10", "S", "N", "2026-03-10", "150.75", "", "", "S", "", "1", "7", "FIT9");
+
+                Assert.True(codigo > 0);
+                Assert.Equal(1, Conta("MovimentacaoBancaria", "Codigo = @c AND ValorMovimento = 150.75 AND DescricaoOperacao = 'ENTRADA RECEBIMENTO' AND Estornado = 'N' AND TitulosBaixa = '7'", "@c", codigo));
+                Assert.True(movimentacao.estornaMovimentacaoBancaria(codigo));
+                Assert.Equal("S", Valor("SELECT Estornado FROM MovimentacaoBancaria WHERE Codigo = @c", "@c", codigo));
+            }
+        }
+
+        [Fact]
+        public void BaixaAutomaticaDeCartaoCreditaAVendaEPagaATaxa()
+        {
+            using (new BancoTeste())
+            {
+                Executar("INSERT INTO Fornecedor (Nome, Inativo) VALUES ('OPERADORA', 'N')");
+                Executar("INSERT INTO Cliente (Nome, TipoCliente, TipoCartao, TaxaCartao, CodConta, Dias, CodFornecedor, CodCentroCusto, CodPlanoContas) VALUES ('VISA', 'CARTAO', 'C', 2.5, 1, 30, 1, 1, '2.01.001.001')");
+
+                new Financeiro().baixaCartaoAutomatico("1", "55", "1.234,56", 1, "ADMIN", "7");
+
+                DateTime credito = DateTime.Today.AddDays(30);
+                Assert.Equal(1, Conta("MovimentacaoBancaria", "CodConta = 1 AND TipoCreditoDebito = 'C' AND ValorMovimento = 1234.56 AND DataVencimento = @d AND TitulosBaixa = '7'", "@d", credito));
+                object pagar = Valor("SELECT Codigo FROM ContaPagar WHERE Valor = 30.86 AND ValorPago = 30.86 AND CodFornecedor = 1 AND NomeFornecedor = 'OPERADORA' AND DataPagamento = @d", "@d", credito);
+                Assert.NotNull(pagar);
+                Assert.Equal(1, Conta("MovimentacaoBancaria", "CodContaPagar = @p AND TipoCreditoDebito = 'D' AND ValorMovimento = 30.86", "@p", pagar));
+            }
+        }
+
+        // ---------- J118: extrato OFX ----------
+
+        private const string OfxSgml =
+            "OFXHEADER:100\r\nDATA:OFXSGML\r\nVERSION:102\r\n\r\n<OFX>\r\n<SIGNONMSGSRSV1>\r\n<SONRS>\r\n<STATUS>\r\n<CODE>0\r\n<SEVERITY>INFO\r\n</STATUS>\r\n" +
+            "<DTSERVER>20260315120000[-3:BRT]\r\n<LANGUAGE>POR\r\n</SONRS>\r\n</SIGNONMSGSRSV1>\r\n<BANKMSGSRSV1>\r\n<STMTTRNRS>\r\n<STMTRS>\r\n<CURDEF>BRL\r\n" +
+            "<BANKACCTFROM>\r\n<BANKID>341\r\n<BRANCHID>0123\r\n<ACCTID>45678-9\r\n<ACCTTYPE>CHECKING\r\n</BANKACCTFROM>\r\n<BANKTRANLIST>\r\n" +
+            "<DTSTART>20260301\r\n<DTEND>20260315\r\n" +
+            "<STMTTRN>\r\n<TRNTYPE>DEBIT\r\n<DTPOSTED>20260305100000[-3:BRT]\r\n<TRNAMT>-10.50\r\n<FITID>A1\r\n<CHECKNUM>000777\r\n<MEMO>TARIFA & PACOTE\r\n</STMTTRN>\r\n" +
+            "<STMTTRN>\r\n<TRNTYPE>credit\r\n<DTPOSTED>20260310\r\n<TRNAMT>1234.56\r\n<FITID>A2\r\n<MEMO>PIX RECEBIDO\r\n</STMTTRN>\r\n" +
+            "</BANKTRANLIST>\r\n<LEDGERBAL>\r\n<BALAMT>999.99\r\n<DTASOF>20260315\r\n</LEDGERBAL>\r\n</STMTRS>\r\n</STMTTRNRS>\r\n</BANKMSGSRSV1>\r\n</OFX>\r\n";
+
+        [Fact]
+        public void OfxLidoEmTransacoesEResumo()
+        {
+            using (var pasta = new PastaTeste())
+            {
+                string arquivo = Path.Combine(pasta.Caminho, "extrato.ofx");
+                File.WriteAllText(arquivo, OfxSgml);
+                var ofx = new ImportacaoOFX();
+
+                var transacoes = ofx.LerArquivoOFX(arquivo);
+                var resumo = ofx.ObterResumoOFX(arquivo);
+
+                Assert.Equal(2, transacoes.Count);
+                Assert.Equal(new[] { "DEBIT", "CREDIT" }, transacoes.Select(t => t.TipoTransacao));
+                Assert.Equal(new[] { "A1", "A2" }, transacoes.Select(t => t.Historico));
+                Assert.Equal("000777", transacoes[0].Documento);
+                Assert.Equal("TARIFA   PACOTE", transacoes[0].Descricao);
+                Assert.Equal(999.99m, resumo["SaldoInicial"]);
+                Assert.Equal(new DateTime(2026, 3, 15), resumo["DataSaldo"]);
+                Assert.Equal(new[] { "341", "0123", "45678-9" }, new[] { resumo["CodigoBanco"], resumo["Agencia"], resumo["NumeroConta"] });
+            }
+        }
+
+        [Fact]
+        public void OfxValoresEDatasLidosSemDependerDaCulturaEFormatoXml()
+        {
+            string xml = "<?xml version=\"1.0\"?>\r\n<OFX><SIGNONMSGSRSV1><SONRS><STATUS><CODE>0</CODE></STATUS></SONRS></SIGNONMSGSRSV1>" +
+                         "<BANKMSGSRSV1><STMTTRNRS><STMTRS><BANKTRANLIST>" +
+                         "<STMTTRN><TRNTYPE>PAYMENT</TRNTYPE><DTPOSTED>20261231235959.000[-3:BRT]</DTPOSTED><TRNAMT>-1234.5</TRNAMT><FITID>X</FITID></STMTTRN>" +
+                         "<STMTTRN><TRNTYPE>IN</TRNTYPE><DTPOSTED>20260229</DTPOSTED><TRNAMT>abc</TRNAMT><FITID>Y</FITID></STMTTRN>" +
+                         "</BANKTRANLIST></STMTRS></STMTTRNRS></BANKMSGSRSV1></OFX>";
+            using (var pasta = new PastaTeste())
+            {
+                string arquivo = Path.Combine(pasta.Caminho, "extrato.ofx");
+                File.WriteAllText(arquivo, xml);
+
+                var transacoes = new ImportacaoOFX().LerArquivoOFX(arquivo);
+
+                // Ponto decimal mesmo em pt-BR; a hora e o fuso caem; data inválida e valor ilegível viram mínimo e zero.
+                Assert.Equal(-1234.5m, transacoes[0].Valor);
+                Assert.Equal(new DateTime(2026, 12, 31), transacoes[0].Data);
+                Assert.Equal("DEBIT", transacoes[0].TipoTransacao);
+                Assert.Equal(0m, transacoes[1].Valor);
+                Assert.Equal(DateTime.MinValue, transacoes[1].Data);
+                Assert.Equal("CREDIT", transacoes[1].TipoTransacao);
+            }
+        }
+    }
+}
