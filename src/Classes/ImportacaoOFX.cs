@@ -182,7 +182,7 @@ namespace Principal.Classes
         }
 
         /// <summary>
-        /// Only the first 500 characters are examined. A file whose first &lt;/STATUS&gt; appears
+        /// Only the first 500 characters are examined. A file whose first &lt;/CODE&gt; appears
         /// later is treated as SGML and converted.
         /// </summary>
         private bool VerificaSeEhSGML(string conteudo)
@@ -193,8 +193,8 @@ namespace Principal.Classes
             // Pega os primeiros 500 caracteres para análise
             string amostra = conteudo.Length > 500 ? conteudo.Substring(0, 500) : conteudo;
             
-            // Se contém </STATUS> é XML 2.0, senão é SGML 1.0.2
-            bool temTagFechamento = amostra.Contains("</STATUS>");
+            // No SGML 1.0.2 os agregados (</STATUS>) também fecham; só um elemento fechado (</CODE>) indica XML 2.0
+            bool temTagFechamento = amostra.Contains("</CODE>");
             
             return !temTagFechamento; // Retorna true se for SGML (sem tags de fechamento)
         }

@@ -272,6 +272,12 @@ CREATE TABLE dbo.ComandaD (
 );
 GO
 
+CREATE TABLE dbo.CondicionalC (
+    Codigo int IDENTITY(1,1) NOT NULL CONSTRAINT PK_CondicionalC PRIMARY KEY,
+    CodCliente int
+);
+GO
+
 CREATE TABLE dbo.CondicionalD (
     CodCondicionalC int,
     CodProduto int,
