@@ -1,6 +1,7 @@
 using System;
 using System.Data.SqlClient;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ACBrLib.BAL;
@@ -17,9 +18,31 @@ namespace Principal.Tests
     {
         private const BindingFlags Todos = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
+        internal static void Tr(string m) => System.IO.File.AppendAllText("/tmp/tpdv_trace.txt", DateTime.Now.ToString("HH:mm:ss ") + m + "\n");
+
         private static T Campo<T>(object o, string nome) => (T)o.GetType().GetField(nome, Todos).GetValue(o);
 
         private static void Chama(object o, string metodo, params object[] args) => o.GetType().GetMethod(metodo, Todos).Invoke(o, args);
+
+        private static string Texto(object o, string nome) => Campo<Control>(o, nome).Text;
+
+        /// <summary>Fills the dialog's fields and clicks its button once the tick that found it has ended,
+        /// so the windows the click opens are answered too.</summary>
+        private static bool Preenche(Form f, string botao, params string[] campos)
+        {
+            for (int i = 0; i + 1 < campos.Length; i += 2)
+                Campo<Control>(f, campos[i]).Text = campos[i + 1];
+            f.BeginInvoke(new Action(() => Chama(f, botao, null, EventArgs.Empty)));
+            return true;
+        }
+
+        /// <summary>Answers the login prompts with ADMIN/123 and the dialogs named in respostas.</summary>
+        private static Func<Form, bool> Responde(Func<Form, bool> respostas = null) => f =>
+        {
+            Tr("janela " + f.GetType().Name + " " + f.Text);
+            if (f is UsuarioSenha) return Preenche(f, "btnConfirmar_Click", "txbUsuario", "ADMIN", "txbSenha", "123");
+            return respostas != null && respostas(f);
+        };
 
         private static object Escalar(string sql, params object[] valores)
         {
@@ -32,68 +55,255 @@ namespace Principal.Tests
             return r;
         }
 
+        private static decimal Decimal(string sql, params object[] valores) => Convert.ToDecimal(Escalar(sql, valores));
+
         private static int Produto(string descricao, decimal preco, string ean = null, int codigoBalanca = 0)
         {
-            int codigo = Convert.ToInt32(Escalar("INSERT INTO Produto (Descricao, Unidade, Ativo, ProdutoBal, CodigoBalanca, TipoBalanca, CodVasilhame) VALUES (@p0, @p1, 'S', @p2, @p3, 'P', 0); SELECT CAST(SCOPE_IDENTITY() AS int);",
-                descricao, codigoBalanca > 0 ? "KG" : "UN", codigoBalanca > 0 ? "S" : "N", codigoBalanca));
-            Escalar("INSERT INTO ProdutoPreco (CodEmp, CodProduto, PrecoVenda, PrecoVendaPrazo, PrecoCusto, PrecoPromocao, DiferencaGelado) VALUES (1, @p0, @p1, @p1, @p2, 0, 0)", codigo, preco, preco / 2);
+            Escalar("INSERT INTO Produto (Descricao, Unidade, Ativo, ProdutoBal, CodigoBalanca, TipoBalanca, CodVasilhame) VALUES (@p0, @p1, 'S', @p2, @p3, 'P', 0)",
+                descricao, codigoBalanca > 0 ? "KG" : "UN", codigoBalanca > 0 ? "S" : "N", codigoBalanca);
+            int codigo = Convert.ToInt32(Escalar("SELECT MAX(codigo) FROM Produto"));
+            Escalar("INSERT INTO ProdutoPreco (CodEmp, CodProduto, PrecoVenda, PrecoVendaPrazo, PrecoCusto, PrecoPromocao, DiferencaGelado) VALUES (1, @p0, @p1, @p2, @p3, 0, 0)", codigo, preco, preco, preco / 2);
             Escalar("INSERT INTO ProdutoEstoque (CodEmp, CodProduto, EstoqueAtual) VALUES (1, @p0, 100)", codigo);
             if (ean != null)
                 Escalar("INSERT INTO EAN (CodProduto, EAN) VALUES (@p0, @p1)", codigo, ean);
             return codigo;
         }
 
-        /// <summary>Opens the cash (AberturaCaixa) and then the PDV, as abrepdv does on a terminal with no open cash.</summary>
+        /// <summary>Opens the cash (AberturaCaixa, 100,00) and then the PDV, as abrepdv does on a terminal with no open cash.</summary>
         private static PDV AbrePDV(BancoTeste banco)
         {
             File.AppendAllText(Path.Combine(banco.Caminho, "Parametros.ini"), "[CAIXA]\r\nTerminal=1\r\n");
             var impressora = new ACBrPosPrinter("", "");
             var abertura = new AberturaCaixa(parametros.CodEmpresa, impressora, true);
-            Dialogos.Executar(() => abertura.ShowDialog(), f =>
-            {
-                if (!(f is AberturaCaixa)) return false;
-                Campo<TextBox>(f, "txbValorAbertura").Text = "100,00";
-                Chama(f, "btnAbrir_Click", null, EventArgs.Empty);
-                return true;
-            });
+            Dialogos.Executar(() => abertura.ShowDialog(), Responde(f => f is AberturaCaixa && Preenche(f, "btnAbrir_Click", "txbValorAbertura", "100,00")));
             Assert.True(abertura.abriucaixa);
             var pdv = new PDV(abertura.abriucaixa, impressora, new ACBrBAL("", ""), false);
-            Dialogos.Executar(() => { pdv.Show(); Application.DoEvents(); });
-            if (Campo<TextBox>(pdv, "txbTerminal").Text == "")
+            Tr("show");
+            Dialogos.Executar(() => { pdv.Show(); Application.DoEvents(); }, Responde());
+            Tr("shown " + Texto(pdv, "txbTerminal"));
+            if (Texto(pdv, "txbTerminal") == "")
                 Chama(pdv, "PDV_Shown", pdv, EventArgs.Empty);
             return pdv;
         }
 
-        private static Dialogos Digita(PDV pdv, string texto, Keys tecla = Keys.Enter, Func<Form, bool> responder = null)
+        private static Dialogos Digita(PDV pdv, string texto, Keys tecla = Keys.Enter, Func<Form, bool> respostas = null)
         {
             var produto = Campo<TextBox>(pdv, "txbProduto");
             produto.Text = texto;
-            return Dialogos.Executar(() => Chama(pdv, "txbProduto_KeyDown", produto, new KeyEventArgs(tecla)), responder);
+            Tr("digita " + texto);
+            var d = Dialogos.Executar(() => Chama(pdv, "txbProduto_KeyDown", produto, new KeyEventArgs(tecla)), Responde(respostas));
+            Tr("digitou " + string.Join(" / ", d.Textos));
+            return d;
         }
 
+        private static Dialogos Menu(PDV pdv, string item, Func<Form, bool> respostas = null)
+        {
+            Tr("menu " + item);
+            var d = Dialogos.Executar(() => Chama(pdv, item, null, EventArgs.Empty), Responde(respostas));
+            Tr("menu fim " + string.Join(" / ", d.Textos));
+            return d;
+        }
+
+        private static decimal Total(PDV pdv) => decimal.Parse(Texto(pdv, "txbValorTotalVenda"));
+
+        private static Func<Form, bool> Desconto(string valor) => f => f is DescontoPDV && Preenche(f, "btnConfirmar_Click", "txbValor", valor);
+
+        private static Func<Form, bool> PagaDinheiro(string valor) => f => f is Principal.Aplicacoes.FormaPagamentoPDV && Preenche(f, "btnDIN_Click", "txbValorPagoDIN", valor);
+
         [Fact]
-        public void AbreCaixaERegistraDoisProdutosPorCodigoEUmPorEtiquetaDeBalanca()
+        public void J057_RegistraDoisProdutosPorCodigoEUmPorEtiquetaDeBalanca()
         {
             using (var banco = new BancoTeste())
             {
                 int arroz = Produto("ARROZ 5KG", 25.90m, "7891000000011");
                 int feijao = Produto("FEIJAO 1KG", 8.50m);
                 int queijo = Produto("QUEIJO PRATO", 40.00m, codigoBalanca: 10);
-                var pdv = AbrePDV(banco);
-                try
+                using (var pdv = AbrePDV(banco))
                 {
                     Assert.Equal(1, Convert.ToInt32(Escalar("SELECT COUNT(*) FROM CaixaC WHERE Status = 'A' AND Terminal = 1")));
                     Digita(pdv, "7891000000011");
                     Digita(pdv, feijao.ToString());
-                    var d = Digita(pdv, "2001000012500");
-                    string venda = Campo<TextBox>(pdv, "txbVenda").Text;
-                    Assert.True(venda != "", string.Join("\n", d.Textos));
-                    Assert.Equal(25.90m, Convert.ToDecimal(Escalar("SELECT PrecoTotal FROM VendaD WHERE CodigoVendaC = @p0 AND CodProduto = @p1", venda, arroz)));
-                    Assert.Equal(8.50m, Convert.ToDecimal(Escalar("SELECT PrecoTotal FROM VendaD WHERE CodigoVendaC = @p0 AND CodProduto = @p1", venda, feijao)));
-                    Assert.Equal(1.25m, Convert.ToDecimal(Escalar("SELECT Quantidade FROM VendaD WHERE CodigoVendaC = @p0 AND CodProduto = @p1", venda, queijo)));
-                    Assert.Equal(12.50m, Convert.ToDecimal(Escalar("SELECT PrecoTotal FROM VendaD WHERE CodigoVendaC = @p0 AND CodProduto = @p1", venda, queijo)));
+                    Digita(pdv, "2001000012500");
+                    string venda = Texto(pdv, "txbVenda");
+                    string sql = "SELECT PrecoTotal FROM VendaD WHERE CodigoVendaC = @p0 AND CodProduto = @p1";
+                    Assert.Equal(25.90m, Decimal(sql, venda, arroz));
+                    Assert.Equal(8.50m, Decimal(sql, venda, feijao));
+                    Assert.Equal(12.50m, Decimal(sql, venda, queijo));
+                    Assert.Equal(0.3125m, Decimal("SELECT Quantidade FROM VendaD WHERE CodigoVendaC = @p0 AND CodProduto = @p1", venda, queijo));
+                    Assert.Equal(46.90m, Total(pdv));
                 }
-                finally { pdv.Dispose(); }
+            }
+        }
+
+        [Fact]
+        public void J060_CancelaUmItemDaVenda()
+        {
+            using (var banco = new BancoTeste())
+            {
+                Produto("ARROZ 5KG", 25.90m);
+                int feijao = Produto("FEIJAO 1KG", 8.50m);
+                using (var pdv = AbrePDV(banco))
+                {
+                    Digita(pdv, "1");
+                    Digita(pdv, feijao.ToString());
+                    Menu(pdv, "cancelaItenToolStripMenuItem_Click", f => f is CancelaIten && Preenche(f, "btnConfirmar_Click", "txbIten", "1"));
+                    Assert.Equal(8.50m, Total(pdv));
+                    Assert.Equal(8.50m, Decimal("SELECT SUM(PrecoTotal) FROM VendaD WHERE CodigoVendaC = @p0", Texto(pdv, "txbVenda")));
+                }
+            }
+        }
+
+        [Fact]
+        public void J061_DescontoDentroDoLimiteSemAutorizacao()
+        {
+            using (var banco = new BancoTeste())
+            {
+                Produto("ARROZ 5KG", 25.90m);
+                using (var pdv = AbrePDV(banco))
+                {
+                    Digita(pdv, "1");
+                    var d = Menu(pdv, "descontoNaVendaToolStripMenuItem_Click", Desconto("2,00"));
+                    Assert.Equal(23.90m, Total(pdv));
+                    Assert.Equal("2,00", Texto(pdv, "lblDesconto"));
+                }
+            }
+        }
+
+        [Fact]
+        public void J058_FechaVendaEmDinheiroComTroco()
+        {
+            using (var banco = new BancoTeste())
+            {
+                Produto("ARROZ 5KG", 25.90m);
+                Produto("FEIJAO 1KG", 8.50m);
+                using (var pdv = AbrePDV(banco))
+                {
+                    Digita(pdv, "1");
+                    Digita(pdv, "2");
+                    string venda = Texto(pdv, "txbVenda");
+                    Menu(pdv, "toolStripMenuItem2_Click", PagaDinheiro("50,00"));
+                    Assert.Equal("P", Escalar("SELECT Status FROM VendaC WHERE Codigo = @p0", venda));
+                    Assert.Equal(34.40m, Decimal("SELECT TotalVenda FROM VendaC WHERE Codigo = @p0", venda));
+                    Assert.Equal(15.60m, Decimal("SELECT Troco FROM VendaC WHERE Codigo = @p0", venda));
+                    Assert.Equal(34.40m, Decimal("SELECT SUM(DIN) FROM CaixaD WHERE CodVenda = @p0", venda));
+                }
+            }
+        }
+
+        [Fact]
+        public void J062_RetiraDinheiroEFechaOCaixa()
+        {
+            using (var banco = new BancoTeste())
+            {
+                using (var pdv = AbrePDV(banco))
+                {
+                    Menu(pdv, "retiradaDoCaixaToolStripMenuItem_Click", f => f is RetiradaCaixa && Preenche(f, "btnConfirmar_Click", "txbValor", "30,00", "txbMotivo", "DEPOSITO"));
+                    Assert.Equal(30m, Decimal("SELECT SUM(DIN) FROM CaixaD WHERE Tipo = 'RETIRADA'"));
+
+                    decimal sistema = 0;
+                    Menu(pdv, "fecharCaixaToolStripMenuItem_Click", f =>
+                    {
+                        if (f is Caixa)
+                        {
+                            sistema = decimal.Parse(Campo<DataGridView>(f, "dgvTotais").Rows[0].Cells[1].Value.ToString());
+                            return Preenche(f, "btnFecharCaixa_Click");
+                        }
+                        if (f.GetType().Name == "MessageBoxForm" && f.Text == "Fechamento de Caixa") { f.DialogResult = DialogResult.Yes; return true; }
+                        return false;
+                    });
+                    Assert.Equal(70m, sistema);
+                    Assert.Equal("F", Escalar("SELECT Status FROM CaixaC WHERE Terminal = 1"));
+                }
+            }
+        }
+
+        [Fact]
+        public void ProdutoNaoEncontradoERecusado()
+        {
+            using (var banco = new BancoTeste())
+            {
+                using (var pdv = AbrePDV(banco))
+                {
+                    bool avisou = false;
+                    Digita(pdv, "999", respostas: f => { avisou |= f is MensagemProdutoNaoEncontradoPDV; return false; });
+                    Assert.True(avisou);
+                    Assert.Equal("", Texto(pdv, "txbVenda"));
+                    Assert.Equal(0, Convert.ToInt32(Escalar("SELECT COUNT(*) FROM VendaD")));
+                }
+            }
+        }
+
+        [Fact]
+        public void QuantidadeDigitadaComF12OuAsteriscoMultiplicaOItem()
+        {
+            using (var banco = new BancoTeste())
+            {
+                Produto("ARROZ 5KG", 25.90m);
+                Produto("FEIJAO 1KG", 8.50m);
+                using (var pdv = AbrePDV(banco))
+                {
+                    Digita(pdv, "3", Keys.F12);
+                    Digita(pdv, "1");
+                    Digita(pdv, "2*", Keys.Multiply);
+                    Digita(pdv, "2");
+                    string venda = Texto(pdv, "txbVenda");
+                    Assert.Equal(77.70m, Decimal("SELECT PrecoTotal FROM VendaD WHERE CodigoVendaC = @p0 AND CodProduto = 1", venda));
+                    Assert.Equal(17.00m, Decimal("SELECT PrecoTotal FROM VendaD WHERE CodigoVendaC = @p0 AND CodProduto = 2", venda));
+                }
+            }
+        }
+
+        [Fact]
+        public void DescontoAcimaDoLimitePedeAutorizacao()
+        {
+            using (var banco = new BancoTeste())
+            {
+                Produto("ARROZ 5KG", 25.90m);
+                using (var pdv = AbrePDV(banco))
+                {
+                    Digita(pdv, "1");
+                    bool pediu = false;
+                    // 5,00 is above the 10% default limit (2,59); the login prompt is closed unanswered.
+                    Dialogos.Executar(() => Chama(pdv, "descontoNaVendaToolStripMenuItem_Click", null, EventArgs.Empty), f =>
+                    {
+                        if (f is UsuarioSenha)
+                        {
+                            pediu = true;
+                            var desconto = Application.OpenForms.OfType<DescontoPDV>().Single();
+                            f.Close();
+                            desconto.BeginInvoke(new Action(desconto.Close));
+                            return true;
+                        }
+                        return Desconto("5,00")(f);
+                    });
+                    Assert.True(pediu);
+                    Assert.Equal(25.90m, Total(pdv));
+                }
+            }
+        }
+
+        [Fact]
+        public void TotaisDaVendaCBatemComAsLinhasDaVendaD()
+        {
+            using (var banco = new BancoTeste())
+            {
+                Produto("ARROZ 5KG", 25.90m);
+                Produto("FEIJAO 1KG", 8.50m);
+                Produto("QUEIJO PRATO", 40.00m, codigoBalanca: 10);
+                using (var pdv = AbrePDV(banco))
+                {
+                    Digita(pdv, "1");
+                    Digita(pdv, "2");
+                    Digita(pdv, "2001000012500");
+                    string venda = Texto(pdv, "txbVenda");
+                    Menu(pdv, "descontoNaVendaToolStripMenuItem_Click", Desconto("1,90"));
+                    Menu(pdv, "toolStripMenuItem2_Click", PagaDinheiro("50,00"));
+                    decimal linhas = Decimal("SELECT SUM(PrecoTotal) FROM VendaD WHERE CodigoVendaC = @p0", venda);
+                    Assert.Equal(46.90m, linhas);
+                    Assert.Equal(linhas, Decimal("SELECT SubTotal FROM VendaC WHERE Codigo = @p0", venda));
+                    Assert.Equal(linhas - 1.90m, Decimal("SELECT TotalVenda FROM VendaC WHERE Codigo = @p0", venda));
+                    Assert.Equal(1.90m, Decimal("SELECT Desconto FROM VendaC WHERE Codigo = @p0", venda));
+                }
             }
         }
     }
