@@ -48,10 +48,21 @@ namespace Principal.Tests
                 nome, tipo, (object)limite ?? DBNull.Value);
 
         // Como o PDV abre a tela: forma, total em texto, terminal, empresa, usuário e venda.
-        private static FormaPagamentoPDV Paga(string forma, string total, Func<FormaPagamentoPDV, bool> preenche, Func<Form, bool> outros = null)
+        private static string Avisos = "";
+
+        // As janelas abertas de dentro de uma resposta são respondidas por um Dialogos próprio.
+        private static FormaPagamentoPDV Paga(string forma, string total, Func<FormaPagamentoPDV, bool> preenche)
         {
             var pagar = new FormaPagamentoPDV(forma, total, "1", parametros.CodEmpresa, parametros.usuario, "10");
-            Dialogos.Executar(() => pagar.ShowDialog(), f => f == pagar ? preenche(pagar) : outros != null && outros(f));
+            Avisos = "";
+            Dialogos.Executar(() => pagar.ShowDialog(), f =>
+            {
+                if (f != pagar) return false;
+                bool fechou = false;
+                string erro = "";
+                Avisos = string.Join(" / ", Dialogos.Executar(() => { try { fechou = preenche(pagar); } catch (Exception e) { erro = e.ToString(); } }).Textos) + erro;
+                return fechou;
+            });
             return pagar;
         }
 
@@ -134,7 +145,7 @@ namespace Principal.Tests
             {
                 parametros.senhausuario = "123";
                 Cliente("MARIA TICKET", "NORMAL");
-                Banco("INSERT INTO TicketC (CodCliente, CodEmp, NomeCliente, NumeroTicket, Saldo, Status) VALUES (1, 1, 'MARIA TICKET', '777', 30, 'A')");
+                Banco("INSERT INTO TicketC (CodCliente, CodEmp, NomeCliente, NumeroTicket, Saldo, Status, DataHoraUltimaGravacao) VALUES (1, 1, 'MARIA TICKET', '777', 30, 'A', getdate())");
 
                 var pagar = Paga("TKT", "27,50", p =>
                 {
@@ -150,7 +161,7 @@ namespace Principal.Tests
                     return true;
                 });
 
-                Assert.True(pagar.finalizouPagamento);
+                Assert.True(pagar.finalizouPagamento, Avisos);
                 var pago = pagar.listaPagamento.Single();
                 Assert.Equal(("TKT", "777", "27,50"), (pago.tipoPagamento, pago.numeroTicket, pago.valorPago));
             }
@@ -173,14 +184,13 @@ namespace Principal.Tests
                     return false;
                 };
 
-                bool critica = false;
-                var retida = Paga("CRD", "27,50", escolhe("JOAO LIMITE"), f => critica |= f is CriticaVenda);
-                Assert.True(critica);
+                var retida = Paga("CRD", "27,50", escolhe("JOAO LIMITE"));
+                Assert.Contains("Crítica de Venda: CRÍTICA DE VENDA | LIMITE DE CRÉDITO", Avisos);
                 Assert.False(retida.finalizouPagamento);
                 Assert.Equal("N", Banco("SELECT Liberado FROM CriticaRegistro WHERE CodCliente = @p0 AND NomeCritica = 'LIMITE DE CRÉDITO'", joao));
 
                 var aprovada = Paga("CRD", "27,50", escolhe("ANA FOLGA"));
-                Assert.True(aprovada.finalizouPagamento);
+                Assert.True(aprovada.finalizouPagamento, Avisos);
                 var pago = aprovada.listaPagamento.Single();
                 Assert.Equal(("CRD", ana.ToString(), "27,50"), (pago.tipoPagamento, pago.codCliente, pago.valorPago));
                 Assert.Equal(DateTime.Today.AddDays(30).ToString("dd/MM/yyyy"), pago.dataVencimento);
@@ -202,7 +212,7 @@ namespace Principal.Tests
                 int maria = Cliente("MARIA TROCA", "NORMAL");
 
                 var troca = new TrocaPDV("ADMIN", null, null, false);
-                var dialogos = Dialogos.Executar(() => troca.ShowDialog(), f =>
+                Dialogos.Executar(() => troca.ShowDialog(), f =>
                 {
                     if (f == troca)
                     {
@@ -213,14 +223,11 @@ namespace Principal.Tests
                         Texto(f, "txbQuantidadeVenda", "1");
                         Aciona(f, "btnInserirVenda_Click");
                         Assert.Equal("-35,00", Campo<Control>(f, "txbTotal").Text);
-                        Aciona(f, "btnFinalizar_Click");
-                        return false;
-                    }
-                    if (f is PesquisaCliente)
-                    {
-                        Aciona(f, "selecionaCliente");
-                        f.Close();
-                        return true;
+                        Dialogos.Executar(() => Aciona(f, "btnFinalizar_Click"), g =>
+                        {
+                            if (g is PesquisaCliente) Aciona(g, "selecionaCliente");
+                            return false;
+                        });
                     }
                     return false;
                 });
@@ -275,11 +282,13 @@ namespace Principal.Tests
                     if (f == consulta)
                     {
                         Texto(f, "txbProduto", "7890000000017");
-                        f.GetType().GetMethod("txbProduto_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
-                            .Invoke(f, new object[] { f, new KeyEventArgs(Keys.Return) });
-                        return false;
+                        Dialogos.Executar(() => f.GetType().GetMethod("txbProduto_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(f, new object[] { f, new KeyEventArgs(Keys.Return) }), g =>
+                        {
+                            mostrado = string.Join(" ", new[] { "lblProduto", "txbPrecoVenda", "txbPromocao", "txbEstoqueAtual" }.Select(c => Campo<Control>(g, c).Text));
+                            return false;
+                        });
                     }
-                    mostrado = string.Join(" ", new[] { "lblProduto", "txbPrecoVenda", "txbPromocao", "txbEstoqueAtual" }.Select(c => Campo<Control>(f, c).Text));
                     return false;
                 });
 
