@@ -185,6 +185,39 @@ namespace Principal.Tests
             }
         }
 
+        // J018: a CPF must have 11 digits and be unique; a customer with a receivable is kept.
+        [Fact]
+        public void CadastroDeClienteValidaOCpfEGuardaClienteComTitulo()
+        {
+            using (new BancoTeste())
+            {
+                var tela = abre(new frmCliente(parametros.CodEmpresa, ""));
+                try
+                {
+                    int antes = (int)escalar("SELECT COUNT(*) FROM Cliente");
+                    campo<TextBox>(tela, "txbNome").Text = "JOSE DA SILVA";
+                    campo<TextBox>(tela, "txbCpf").Text = "123.456.789";
+                    Assert.True(clica(tela, "toolGravar").Contem("CPF deve ter 11 dígitos"));
+
+                    campo<TextBox>(tela, "txbCpf").Text = "123.456.789-09";
+                    var d = clica(tela, "toolGravar");
+                    Assert.True(antes + 1 == (int)escalar("SELECT COUNT(*) FROM Cliente"), string.Join("\n", d.Textos));
+
+                    campo<TextBox>(tela, "txbNome").Text = "OUTRO JOSE";
+                    campo<TextBox>(tela, "txbCpf").Text = "12345678909";
+                    Assert.True(clica(tela, "toolGravar").Contem("mesmo CPF/CNPJ"));
+
+                    int jose = (int)escalar("SELECT Codigo FROM Cliente WHERE Nome = 'JOSE DA SILVA'");
+                    escalar("INSERT INTO ContaReceber (CodCliente, Valor, CodEmp) VALUES (@p0, 10, 1)", jose);
+                    campo<TextBox>(tela, "txbCodigo").Text = jose.ToString();
+                    Dialogos.Executar(() => tela.GetType().GetMethod("txbCodigo_Leave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tela, new object[] { tela, EventArgs.Empty }));
+                    Assert.True(clica(tela, "toolExcluir", respondeSim).Contem("Marque como inativo"));
+                    Assert.Equal(1, (int)escalar("SELECT COUNT(*) FROM Cliente WHERE Codigo = @p0", jose));
+                }
+                finally { tela.Close(); }
+            }
+        }
+
         [Fact]
         public void RelatorioDeVendasNoPeriodoSomaAsLinhasQueLista()
         {
