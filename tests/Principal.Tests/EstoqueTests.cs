@@ -357,7 +357,7 @@ namespace Principal.Tests
                     for (int i = 0; i < 400 && grade.RowCount == 0; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
                 }, f =>
                 {
-                    if (!(f is Principal.Aplicacoes.AlteraPrecoEntradaMercadoria))
+                    if (!(f is Principal.AlteraPrecoEntradaMercadoria))
                         return false;
                     Campo<TextBox>(f, "txbPrecoVenda").Text = "9,00";
                     f.BeginInvoke((Action)(() => Chamar(f, "btnConfirmar_Click")));

@@ -218,6 +218,45 @@ namespace Principal.Tests
             }
         }
 
+        // J028: receivables due in the period; the open total counts only the unpaid ones.
+        [Fact]
+        public void ReceberPorPeriodoSeparaPagoDeAbertoNosTotais()
+        {
+            using (new BancoTeste())
+            {
+                void titulo(string tipo, decimal valor, DateTime vencimento, DateTime? pagamento, string debitoCredito) =>
+                    escalar("INSERT INTO ContaReceber (CodEmp, CodCliente, NomeCliente, TipoPagamento, Parcela, TotalParcela, Valor, DataMovimento, DataVencimento, DataPagamento, ValorPago, DebitoCredito) " +
+                            "VALUES (1, 1, 'ANA', @p0, 1, 1, @p1, @p2, @p2, @p3, @p4, @p5)", tipo, valor, vencimento, (object)pagamento ?? DBNull.Value, pagamento == null ? (object)DBNull.Value : valor, debitoCredito);
+                titulo("CRD", 40m, DateTime.Today, DateTime.Today, "D");
+                titulo("CRD", 60m, DateTime.Today.AddDays(-1), null, "D");
+                titulo("CRC", 500m, DateTime.Today, null, "D");
+                titulo("CRD", 700m, DateTime.Today, null, "C");
+                titulo("CRD", 900m, DateTime.Today.AddDays(-20), null, "D");
+
+                var tela = abre(new RelReceberPeriodo());
+                try
+                {
+                    campo<TextBox>(tela, "dateInicio").Text = DateTime.Today.AddDays(-5).ToString("dd/MM/yyyy");
+                    campo<ComboBox>(tela, "cmbTipo").SelectedIndex = 0;
+                    campo<ComboBox>(tela, "cmbSituacao").SelectedIndex = 2;
+                    pressiona(tela, "btnPesquisar");
+
+                    var linhas = campo<DataGridView>(tela, "dgvRelatorio").Rows.Cast<DataGridViewRow>().ToList();
+                    Assert.Equal(new[] { "60,00", "40,00" }, linhas.Select(r => r.Cells[6].Value.ToString()));
+                    Assert.Equal(new[] { "VENCIDO", "PAGO" }, linhas.Select(r => r.Cells[9].Value.ToString()));
+                    string total = campo<Label>(tela, "lblTotal").Text;
+                    Assert.Contains("Valor: R$ 100,00", total);
+                    Assert.Contains("Pago: R$ 40,00", total);
+                    Assert.Contains("Em aberto: R$ 60,00", total);
+
+                    campo<ComboBox>(tela, "cmbSituacao").SelectedIndex = 0;
+                    pressiona(tela, "btnPesquisar");
+                    Assert.Equal(1, campo<DataGridView>(tela, "dgvRelatorio").Rows.Count);
+                }
+                finally { tela.Close(); }
+            }
+        }
+
         [Fact]
         public void RelatorioDeVendasNoPeriodoSomaAsLinhasQueLista()
         {
