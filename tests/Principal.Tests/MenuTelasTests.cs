@@ -132,6 +132,7 @@ namespace Principal.Tests
                 escalar("INSERT INTO ProdutoPreco (CodEmp, CodProduto, PrecoCusto) VALUES (1, @p0, 2.50)", produto);
                 escalar("INSERT INTO Estoque (CodProduto, TipoMovimento, Quantidade, CodEmp, Data) VALUES (@p0, 'S', 3, 1, @p1)", produto, DateTime.Today);
                 escalar("INSERT INTO Estoque (CodProduto, TipoMovimento, Quantidade, CodEmp, Data) VALUES (@p0, 'E', 5, 1, @p1)", produto, DateTime.Today.AddDays(-3));
+                escalar("UPDATE ProdutoEstoque SET EstoqueAtual = 10 WHERE CodProduto = @p0", produto);
 
                 var tela = abre(new RelEstoqueDiaEspecifico());
                 try
