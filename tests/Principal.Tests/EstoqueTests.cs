@@ -75,7 +75,7 @@ namespace Principal.Tests
             int codigo = NovoProduto(descricao);
             Escalar("UPDATE Produto SET ProdutoBal = 'S', CodigoBalanca = @p1, TipoBalanca = @p2, DescricaoBalanca = @p3, ValidadeBalanca = @p4, CodSecao = @p5 WHERE Codigo = @p0",
                 codigo, codigoBalanca, tipo, descricaoBalanca, validade ?? DBNull.Value, secao);
-            Escalar("INSERT INTO ProdutoPreco (CodEmp, CodProduto, PrecoCusto, PrecoVenda) VALUES (1, @p0, 1, @p1)", codigo, preco);
+            Escalar("INSERT INTO ProdutoPreco (CodEmp, CodProduto, PrecoCusto, PrecoVenda, PrecoVendaPrazo, PrecoPromocao) VALUES (1, @p0, 1, @p1, @p1, 0)", codigo, preco);
             return codigo;
         }
 
@@ -123,10 +123,12 @@ namespace Principal.Tests
                 {
                     if (f.GetType().Name == "MessageBoxForm" || f.Controls.Count == 0)
                         return false;
-                    var nome = Todos(f).OfType<ComboBox>().First(c => c.Visible);
+                    var nome = Todos(f).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                    var salvar = Todos(f).OfType<Button>().FirstOrDefault(b => b.Text.Contains("Salvar") || b.Text.Contains("Save"));
+                    if (nome == null || salvar == null)
+                        return false;
                     nome.Text = arquivo;
-                    var salvar = Todos(f).OfType<Button>().First(b => b.Text.Contains("Salvar") || b.Text.Contains("Save"));
-                    f.BeginInvoke((Action)(() => salvar.PerformClick()));
+                    f.BeginInvoke((Action)(() => { salvar.PerformClick(); if (f.Visible) f.Close(); }));
                     return true;
                 });
                 Assert.True(d.Contem("sucesso"), string.Join("\n", d.Textos));
@@ -267,7 +269,8 @@ namespace Principal.Tests
 
         static int Fornecedor(string cnpj)
         {
-            object plano = Escalar("INSERT INTO PlanoContas (Descricao) VALUES ('COMPRAS'); SELECT CAST(SCOPE_IDENTITY() AS int)");
+            object plano = "2.01";
+            Escalar("INSERT INTO PlanoContas (Codigo, Descricao) VALUES (@p0, 'COMPRAS')", plano);
             object centro = Escalar("INSERT INTO CentroCusto (Descricao) VALUES ('LOJA'); SELECT CAST(SCOPE_IDENTITY() AS int)");
             return Convert.ToInt32(Escalar("INSERT INTO Fornecedor (Nome, Cnpj, Inativo, CodPlanoContas, CodCentroCustos) VALUES ('DISTRIBUIDORA SUL', @p0, 'N', @p1, @p2); SELECT CAST(SCOPE_IDENTITY() AS int)", cnpj, plano, centro));
         }
@@ -310,7 +313,7 @@ namespace Principal.Tests
                 var d = Dialogos.Executar(() => Chamar(form, "btnInserir_Click"));
                 Assert.Empty(d.Textos);
                 d = Dialogos.Executar(() => Chamar(form, "salvarToolStripMenuItem_Click"), DuasParcelas);
-                Assert.DoesNotContain(d.Textos, t => t.Contains("rro"));
+                Assert.False(d.Contem("rro"), string.Join("\n", d.Textos));
 
                 Assert.Equal(13m, EstoqueAtual(produto));
                 Assert.Equal(4.5m, Convert.ToDecimal(Escalar("SELECT PrecoCusto FROM ProdutoPreco WHERE CodProduto = @p0 AND CodEmp = 1", produto)));
@@ -357,13 +360,13 @@ namespace Principal.Tests
                     for (int i = 0; i < 400 && grade.RowCount == 0; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
                 }, f =>
                 {
-                    if (!(f is Principal.Aplicacoes.AlteraPrecoEntradaMercadoria))
+                    if (!(f is AlteraPrecoEntradaMercadoria))
                         return false;
                     Campo<TextBox>(f, "txbPrecoVenda").Text = "9,00";
                     f.BeginInvoke((Action)(() => Chamar(f, "btnConfirmar_Click")));
                     return true;
                 });
-                Assert.Equal(1, Campo<DataGridView>(form, "dgvProduto").RowCount);
+                Assert.True(Campo<DataGridView>(form, "dgvProduto").RowCount == 1, string.Join("\n", d.Textos)));
                 Assert.Equal(fornecedor.ToString(), Campo<TextBox>(form, "txbCodFornecedor").Text);
                 d = Dialogos.Executar(() => Chamar(form, "salvarToolStripMenuItem_Click"), f =>
                 {
@@ -372,7 +375,7 @@ namespace Principal.Tests
                     f.BeginInvoke((Action)(() => Chamar(f, "btnGravar_Click")));
                     return true;
                 });
-                Assert.DoesNotContain(d.Textos, t => t.Contains("rro"));
+                Assert.False(d.Contem("rro"), string.Join("\n", d.Textos));
 
                 Assert.Equal(29m, EstoqueAtual(produto));
                 Assert.Equal(24m, Convert.ToDecimal(Escalar("SELECT Quantidade FROM EntradaD WHERE CodProduto = @p0", produto)));
