@@ -366,7 +366,7 @@ namespace Principal.Tests
                     f.BeginInvoke((Action)(() => Chamar(f, "btnConfirmar_Click")));
                     return true;
                 });
-                Assert.True(Campo<DataGridView>(form, "dgvProduto").RowCount == 1, string.Join("\n", d.Textos)));
+                Assert.True(Campo<DataGridView>(form, "dgvProduto").RowCount == 1, string.Join("\n", d.Textos));
                 Assert.Equal(fornecedor.ToString(), Campo<TextBox>(form, "txbCodFornecedor").Text);
                 d = Dialogos.Executar(() => Chamar(form, "salvarToolStripMenuItem_Click"), f =>
                 {
