@@ -110,6 +110,8 @@ namespace Principal.Tests
         [Fact]
         public void ExportarEPrice_GravaEanOuCodigoDescricaoEPreco()
         {
+            // Mono's save dialog opens in the desktop folder and refuses to save when it is missing.
+            System.IO.Directory.CreateDirectory(System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory));
             using (var banco = new BancoTeste())
             {
                 int queijo = ProdutoBalanca("QUEIJO", 1, "P", "QUEIJO", 12.5m, 10);
