@@ -203,19 +203,16 @@ namespace Principal.Tests
         {
             using (new BancoTeste())
             {
-                var principal = new Form { Name = "frmPrincipal" };
-                var menu = new MenuStrip { Name = "menuStrip1" };
-                var cadastros = new ToolStripMenuItem("Cadastros") { Name = "cadastrosToolStripMenuItem" };
-                menu.Items.Add(cadastros);
-                principal.Controls.Add(menu);
-                principal.MainMenuStrip = menu;
+                // the main window, not shown (its Load runs the start-up checks), starts the tour on itself
+                var principal = new frmPrincipal();
+                var menu = Campo<MenuStrip>(principal, "menuStrip1");
+                var cadastros = Campo<ToolStripMenuItem>(principal, "cadastrosToolStripMenuItem");
                 System.Drawing.Color corMenu = cadastros.BackColor;
 
                 FrmAssistenteIA assistente = null;
                 var d = Dialogos.Executar(() =>
                 {
-                    principal.Show();
-                    GerenciadorTutorial.IniciarTutorial("tutorial-inicial", principal);
+                    Chamar(principal, "IniciarTutorial");
                     assistente = Application.OpenForms.OfType<FrmAssistenteIA>().Single();
                     Assert.StartsWith("Olá! [ BEM-VINDO ] ao sistema", Campo<Label>(assistente, "lblMensagem").Text);
 
@@ -231,13 +228,18 @@ namespace Principal.Tests
 
                     Campo<Button>(assistente, "btnNaoMostrarMais").PerformClick();
                 }, ResponderSim);
-                principal.Close();
+                principal.Dispose();
 
                 Assert.True(d.Contem("não mostrar mais o tutorial"), string.Join("\n", d.Textos));
                 Assert.False(GerenciadorTutorial.TutorialEmExecucao);
                 Assert.True(assistente.IsDisposed);
                 Assert.Equal(corMenu, cadastros.BackColor);
                 Assert.Equal("S", Consultar("select BoasVindasTrial from Parametros_tb"));
+
+                using (var outraVez = new frmPrincipal())
+                    Chamar(outraVez, "IniciarTutorial");
+                Assert.False(GerenciadorTutorial.TutorialEmExecucao);
+                Assert.Empty(Application.OpenForms.OfType<FrmAssistenteIA>());
             }
         }
     }

@@ -122,8 +122,20 @@ namespace Principal.Tests
                 vista.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) })
                     .Invoke(vista, new object[] { dialogo, System.IO.Path.GetDirectoryName(caminho) });
                 Campo<ComboBox>(dialogo, "fileNameComboBox").Text = caminho;
-                // clicked after the tick returns, so a message the dialog shows is answered by Dialogos too
-                f.BeginInvoke(new Action(Campo<Button>(dialogo, "openSaveButton").PerformClick));
+                // clicked after the tick returns, so a message the dialog shows is answered by Dialogos too;
+                // a dialog the click leaves open (the name refused) is cancelled
+                f.BeginInvoke(new Action(() =>
+                {
+                    try
+                    {
+                        Campo<Button>(dialogo, "openSaveButton").PerformClick();
+                    }
+                    finally
+                    {
+                        if (f.Visible && f.DialogResult == DialogResult.None)
+                            f.Close();
+                    }
+                }));
                 return true;
             };
         }

@@ -8,9 +8,9 @@ using static Principal.Tests.Apoio;
 namespace Principal.Tests
 {
     /// <summary>
-    /// Area A (J123–J133) and the ad art (J135): the dashboard and each report opened as its menu
-    /// item opens it, over a period with sales seeded in it: the rows and totals on screen, then the
-    /// PDF it writes. Each total is checked against the rows it sums.
+    /// Area A (J123–J133), the shelf labels (J106) and the ad art (J135): the dashboard and each
+    /// report opened as its menu item opens it, over a period with sales seeded in it: the rows and
+    /// totals on screen, then the PDF it writes. Each total is checked against the rows it sums.
     /// </summary>
     public class RelatoriosTests
     {
@@ -512,6 +512,176 @@ namespace Principal.Tests
                             cores.Add(imagem.GetPixel(x, y).ToArgb());
                     Assert.True(cores.Count > 10, "a arte não tem desenho");
                 }
+            }
+        }
+
+        [Fact]
+        public void MenuDaJanelaPrincipalAbreCadaRelatorioEFerramentaDentroDela()
+        {
+            using (new BancoTeste())
+            {
+                var telas = new (string item, Type tela)[]
+                {
+                    ("gráficoDeVendasToolStripMenuItem", typeof(RelVendasGrafico)),
+                    ("descontosToolStripMenuItem", typeof(RelDescontos)),
+                    ("acréscimosToolStripMenuItem", typeof(RelVendasAcrescimo)),
+                    ("receberComBoletoToolStripMenuItem", typeof(RelReceberClienteBoleto)),
+                    ("retiradasESangriasToolStripMenuItem", typeof(RelRetiradasSangrias)),
+                    ("compraProgramadaToolStripMenuItem", typeof(RelCompraProgramada)),
+                    ("mapaDeCalorToolStripMenuItem", typeof(Principal.Aplicacoes.MapaCalor)),
+                    ("jornadaDeCrescimentoToolStripMenuItem", typeof(Principal.Aplicacoes.JornadaCrescimento)),
+                    ("logsToolStripMenuItem", typeof(Log)),
+                    ("emissãoDeEtiquetaToolStripMenuItem", typeof(EmissaoEtiqueta)),
+                    ("backupToolStripMenuItem", typeof(Backup)),
+                    ("reindexarToolStripMenuItem", typeof(Principal.Aplicacoes.Reindexar)),
+                    ("exportarDadosToolStripMenuItem", typeof(Principal.Aplicacoes.ExportarDados))
+                };
+                // the main window is not shown (its Load runs the start-up checks): each screen is
+                // created inside it as its menu item creates it
+                var principal = new frmPrincipal();
+                try
+                {
+                    foreach (var (item, tela) in telas)
+                    {
+                        Campo<ToolStripMenuItem>(principal, item).PerformClick();
+                        Assert.True(principal.MdiChildren.Any(f => f.GetType() == tela), item);
+                    }
+                }
+                finally
+                {
+                    principal.Dispose();
+                }
+            }
+        }
+
+        private static int ProdutoEtiqueta(string descricao, string resumida, decimal preco)
+        {
+            int codigo = Inserir("insert into Produto (Descricao, DescricaoResumida, Unidade, EAN, Ativo) values (@p0, @p1, 'UN', '7891000100103', 'S')", descricao, resumida);
+            Consultar("insert into ProdutoPreco (CodEmp, CodProduto, PrecoVenda, PrecoCusto) values (1, @p0, @p1, 1)", codigo, preco);
+            return codigo;
+        }
+
+        /// <summary>
+        /// Opens the label screen, adds one label of each product and prints them with the model:
+        /// the print settings answered with the sale price, each sheet the model opens handed to
+        /// folha (then its PDF saved in pdf and the sheet closed).
+        /// </summary>
+        private static Dialogos ImprimirEtiquetas(string modelo, int[] produtos, Action<EmissaoEtiqueta> preparar, Action<FolhaImpressao> folha = null, string pdf = null)
+        {
+            foreach (string nome in new[] { "TERMICA_1COLUNA", "PIMACO-A4351", "CARTAZ_OFERTA_A4_FOLHA_INTEIRA" })
+                if (Convert.ToInt32(Consultar("select count(*) from ModeloEtiquetaHabilitado where NomeModelo = @p0", nome)) == 0)
+                    Consultar("insert into ModeloEtiquetaHabilitado (NomeModelo, Ativo, DataCadastro, CodEmp) values (@p0, 'S', getdate(), 1)", nome);
+
+            var tela = new EmissaoEtiqueta();
+            Func<Form, bool> salvar = pdf == null ? null : SalvarComo(pdf);
+            Exception erro = null;
+            var d = Dialogos.Executar(() =>
+            {
+                tela.Show();
+                foreach (int produto in produtos)
+                {
+                    Campo<TextBox>(tela, "txbCodProduto").Text = produto.ToString();
+                    Campo<TextBox>(tela, "txbQuantidade").Text = "1";
+                    Campo<Button>(tela, "btnInserir").PerformClick();
+                }
+                Campo<ComboBox>(tela, "cmbModeloEtiqueta").SelectedItem = modelo;
+                preparar(tela);
+                Campo<Button>(tela, "btnImprimir").PerformClick();
+            }, f =>
+            {
+                if (f is Principal.Etiquetas.ConfiguracaoEtiqueta)
+                {
+                    Campo<ComboBox>(f, "cmbTipoPreco").SelectedItem = "VENDA";
+                    Campo<Button>(f, "btnGravar").PerformClick();
+                    return true;
+                }
+                if (f is FolhaImpressao sheet)
+                {
+                    try
+                    {
+                        folha?.Invoke(sheet);
+                    }
+                    catch (Exception ex)
+                    {
+                        erro = ex;
+                    }
+                    // pressed after the tick returns, so the save dialog it opens is answered too
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        try
+                        {
+                            Campo<ToolStripButton>(f, "btnPdf").PerformClick();
+                        }
+                        finally
+                        {
+                            f.Close();
+                        }
+                    }));
+                    return true;
+                }
+                return salvar != null && salvar(f);
+            });
+            tela.Close();
+            if (erro != null)
+                throw erro;
+            return d;
+        }
+
+        [Fact]
+        public void J106_EtiquetasTermicasDeDoisProdutosVaoParaOArquivoDaImpressora()
+        {
+            using (var banco = new BancoTeste())
+            {
+                int arroz = ProdutoEtiqueta("ARROZ TIPO 1 5KG", "ARROZ 5KG", 24.9m);
+                int cafe = ProdutoEtiqueta("CAFE TORRADO 500G", "CAFE 500G", 17.5m);
+                string arquivo = System.IO.Path.Combine(banco.Caminho, "etq.txt");
+
+                var d = ImprimirEtiquetas("TERMICA_1COLUNA", new[] { arroz, cafe }, tela =>
+                {
+                    Assert.Equal("2", Campo<Label>(tela, "lblQuantidade").Text);
+                    Campo<ComboBox>(tela, "cbbPortas").Text = arquivo;
+                });
+
+                Assert.DoesNotContain(d.Textos, t => !t.StartsWith("Configura"));
+                string[] comandos = System.IO.File.ReadAllLines(arquivo);
+                Assert.Equal(2, comandos.Count(l => l.StartsWith("IMPRIMIR")));
+                Assert.Contains(comandos, l => l.StartsWith("TEXTO") && l.EndsWith("texto=\"ARROZ 5KG\""));
+                Assert.Contains(comandos, l => l.StartsWith("TEXTO") && l.EndsWith("texto=\"R$ 17,50\""));
+                // the barcode carries the product code, four digits, as the PDV reads it back
+                Assert.Equal(new[] { arroz.ToString("0000"), cafe.ToString("0000") },
+                    comandos.Where(l => l.StartsWith("BARRAS")).Select(l => l.Substring(l.IndexOf("codigo=\"") + 8).TrimEnd('"')));
+            }
+        }
+
+        [Fact]
+        public void J106_EtiquetasPimacoA4ECartazNoPdfComOCodigoDeBarrasDoProduto()
+        {
+            using (var banco = new BancoTeste())
+            {
+                int arroz = ProdutoEtiqueta("ARROZ TIPO 1 5KG", "ARROZ 5KG", 24.9m);
+                int cafe = ProdutoEtiqueta("CAFE TORRADO 500G", "CAFE 500G", 17.5m);
+                string pimaco = System.IO.Path.Combine(banco.Caminho, "pimaco.pdf");
+                string cartaz = System.IO.Path.Combine(banco.Caminho, "cartaz.pdf");
+
+                string[] barras = null;
+                var d = ImprimirEtiquetas("PIMACO-A4351", new[] { arroz, cafe }, tela => { }, folha =>
+                {
+                    // the first row of labels of the page, as the sheet draws and prints it
+                    using (var pagina = folha.RenderizarPagina(0, 200f))
+                    using (var linha = pagina.Clone(new System.Drawing.Rectangle(0, 0, pagina.Width, pagina.Height / 8), pagina.PixelFormat))
+                    {
+                        var leitor = new ZXing.BarcodeReader { AutoRotate = false };
+                        leitor.Options.PossibleFormats = new[] { ZXing.BarcodeFormat.CODE_128 };
+                        barras = (leitor.DecodeMultiple(linha) ?? new ZXing.Result[0]).Select(r => r.Text).OrderBy(x => x).ToArray();
+                    }
+                }, pimaco);
+                Assert.True(d.Contem("PDF gerado com sucesso"), string.Join("\n", d.Textos));
+                Assert.Equal(new[] { arroz.ToString("0000"), cafe.ToString("0000") }, barras);
+                Assert.Equal(1, new iTextSharp.text.pdf.PdfReader(pimaco).NumberOfPages);
+
+                d = ImprimirEtiquetas("CARTAZ_OFERTA_A4_FOLHA_INTEIRA", new[] { arroz, cafe }, tela => { }, null, cartaz);
+                Assert.True(d.Contem("PDF gerado com sucesso"), string.Join("\n", d.Textos));
+                Assert.Equal(2, new iTextSharp.text.pdf.PdfReader(cartaz).NumberOfPages);
             }
         }
     }
