@@ -132,6 +132,7 @@ namespace Principal.Tests
                 escalar("INSERT INTO ProdutoPreco (CodEmp, CodProduto, PrecoCusto) VALUES (1, @p0, 2.50)", produto);
                 escalar("INSERT INTO Estoque (CodProduto, TipoMovimento, Quantidade, CodEmp, Data) VALUES (@p0, 'S', 3, 1, @p1)", produto, DateTime.Today);
                 escalar("INSERT INTO Estoque (CodProduto, TipoMovimento, Quantidade, CodEmp, Data) VALUES (@p0, 'E', 5, 1, @p1)", produto, DateTime.Today.AddDays(-3));
+                escalar("UPDATE ProdutoEstoque SET EstoqueAtual = 10 WHERE CodProduto = @p0", produto);
 
                 var tela = abre(new RelEstoqueDiaEspecifico());
                 try
@@ -182,6 +183,78 @@ namespace Principal.Tests
 
                 Assert.Equal("S", permissao.permissaoUsuario("PermAcertarEstoque", "PERMISSAO", "ACERTAR_ESTOQUE", "CAIXA", "1", "ESTOQUE", "PERMITE ACERTAR ESTOQUE"));
                 Assert.Equal("N", permissao.permissaoUsuario("ReimprimirVendas", "PERMISSAO", "REIMPRIMIR_VENDAS", "CAIXA", "1", "VENDAS", "PERMITE REIMPRIMIR VENDAS"));
+            }
+        }
+
+        // J018: a CPF must have 11 digits and be unique; a customer with a receivable is kept.
+        [Fact]
+        public void CadastroDeClienteValidaOCpfEGuardaClienteComTitulo()
+        {
+            using (new BancoTeste())
+            {
+                var tela = abre(new frmCliente(parametros.CodEmpresa, ""));
+                try
+                {
+                    int antes = (int)escalar("SELECT COUNT(*) FROM Cliente");
+                    campo<TextBox>(tela, "txbNome").Text = "JOSE DA SILVA";
+                    campo<TextBox>(tela, "txbCpf").Text = "123.456.789";
+                    Assert.True(clica(tela, "toolGravar").Contem("CPF deve ter 11 dígitos"));
+
+                    campo<TextBox>(tela, "txbCpf").Text = "123.456.789-09";
+                    var d = clica(tela, "toolGravar");
+                    Assert.True(antes + 1 == (int)escalar("SELECT COUNT(*) FROM Cliente"), string.Join("\n", d.Textos));
+
+                    campo<TextBox>(tela, "txbNome").Text = "OUTRO JOSE";
+                    campo<TextBox>(tela, "txbCpf").Text = "12345678909";
+                    Assert.True(clica(tela, "toolGravar").Contem("mesmo CPF/CNPJ"));
+
+                    int jose = (int)escalar("SELECT Codigo FROM Cliente WHERE Nome = 'JOSE DA SILVA'");
+                    escalar("INSERT INTO ContaReceber (CodCliente, Valor, CodEmp) VALUES (@p0, 10, 1)", jose);
+                    campo<TextBox>(tela, "txbCodigo").Text = jose.ToString();
+                    Dialogos.Executar(() => tela.GetType().GetMethod("txbCodigo_Leave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tela, new object[] { tela, EventArgs.Empty }));
+                    Assert.True(clica(tela, "toolExcluir", respondeSim).Contem("Marque como inativo"));
+                    Assert.Equal(1, (int)escalar("SELECT COUNT(*) FROM Cliente WHERE Codigo = @p0", jose));
+                }
+                finally { tela.Close(); }
+            }
+        }
+
+        // J028: receivables due in the period; the open total counts only the unpaid ones.
+        [Fact]
+        public void ReceberPorPeriodoSeparaPagoDeAbertoNosTotais()
+        {
+            using (new BancoTeste())
+            {
+                void titulo(string tipo, decimal valor, DateTime vencimento, DateTime? pagamento, string debitoCredito) =>
+                    escalar("INSERT INTO ContaReceber (CodEmp, CodCliente, NomeCliente, TipoPagamento, Parcela, TotalParcela, Valor, DataMovimento, DataVencimento, DataPagamento, ValorPago, DebitoCredito) " +
+                            "VALUES (1, 1, 'ANA', @p0, 1, 1, @p1, @p2, @p2, @p3, @p4, @p5)", tipo, valor, vencimento, (object)pagamento ?? DBNull.Value, pagamento == null ? (object)DBNull.Value : valor, debitoCredito);
+                titulo("CRD", 40m, DateTime.Today, DateTime.Today, "D");
+                titulo("CRD", 60m, DateTime.Today.AddDays(-1), null, "D");
+                titulo("CRC", 500m, DateTime.Today, null, "D");
+                titulo("CRD", 700m, DateTime.Today, null, "C");
+                titulo("CRD", 900m, DateTime.Today.AddDays(-20), null, "D");
+
+                var tela = abre(new RelReceberPeriodo());
+                try
+                {
+                    campo<TextBox>(tela, "dateInicio").Text = DateTime.Today.AddDays(-5).ToString("dd/MM/yyyy");
+                    campo<ComboBox>(tela, "cmbTipo").SelectedIndex = 0;
+                    campo<ComboBox>(tela, "cmbSituacao").SelectedIndex = 2;
+                    pressiona(tela, "btnPesquisar");
+
+                    var linhas = campo<DataGridView>(tela, "dgvRelatorio").Rows.Cast<DataGridViewRow>().ToList();
+                    Assert.Equal(new[] { "60,00", "40,00" }, linhas.Select(r => r.Cells[6].Value.ToString()));
+                    Assert.Equal(new[] { "VENCIDO", "PAGO" }, linhas.Select(r => r.Cells[9].Value.ToString()));
+                    string total = campo<Label>(tela, "lblTotal").Text;
+                    Assert.Contains("Valor: R$ 100,00", total);
+                    Assert.Contains("Pago: R$ 40,00", total);
+                    Assert.Contains("Em aberto: R$ 60,00", total);
+
+                    campo<ComboBox>(tela, "cmbSituacao").SelectedIndex = 0;
+                    pressiona(tela, "btnPesquisar");
+                    Assert.Equal(1, campo<DataGridView>(tela, "dgvRelatorio").Rows.Count);
+                }
+                finally { tela.Close(); }
             }
         }
 
