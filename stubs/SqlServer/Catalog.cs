@@ -83,6 +83,8 @@ sealed class Catalog
     public readonly string Name, FilePath;
     readonly ConcurrentDictionary<string, TableInfo> cache = new(StringComparer.OrdinalIgnoreCase);
     bool initialised;
+    /// <summary>The session whose transaction holds SQLite's one write lock on this catalog, if any.</summary>
+    public volatile Session Writer;
 
     public Catalog(string name, string path) { Name = name; FilePath = path; }
 

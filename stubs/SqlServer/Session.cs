@@ -31,31 +31,52 @@ sealed class Session : IDisposable
         var cat = Server.Get(db);
         if (Cat == cat && Conn != null) return;
         if (InTransaction) throw new TsqlException(3902, "Cannot switch database inside a transaction in the SQL Server stand-in.");
+        if (Conn != own) throw new TsqlException(1222, "Lock request time out period exceeded.");
         var conn = cat.Open();
-        Conn?.Dispose();
-        Conn = conn; Cat = cat; Database = cat.Name;
+        own?.Dispose();
+        own = Conn = conn; Cat = cat; Database = cat.Name;
     }
 
-    public void Dispose() { try { Conn?.Dispose(); } catch { } Conn = null; }
+    public void Dispose() { if (Cat?.Writer == this) Cat.Writer = null; var c = own; if (c != null) lock (c) try { c.Dispose(); } catch { } own = Conn = null; }
+
+    SqliteConnection own;
+
+    /// <summary>
+    /// Runs a batch. SQLite admits one writer a file, while SQL Server lets another session write rows that an open
+    /// transaction has not locked: while another session of this catalog holds its transaction, the batch runs on that
+    /// session's connection, inside its transaction (it then sees that transaction's rows, and shares its outcome).
+    /// </summary>
+    public void Locked(Action a)
+    {
+        var writer = Cat?.Writer;
+        var conn = writer != null && writer != this && !InTransaction ? writer.own ?? own : own;
+        if (conn == null) { a(); return; }
+        lock (conn)
+        {
+            Conn = conn;
+            try { a(); } finally { Conn = own; }
+        }
+    }
 
     // ------------------------------------------------------------------ transactions
     public void Begin()
     {
         if (InTransaction) return;
-        Exec("BEGIN IMMEDIATE");
-        InTransaction = true; TranId = Interlocked.Increment(ref tranCounter);
+        if (Conn != own) throw new TsqlException(1222, "Lock request time out period exceeded.");
+        lock (own) Exec("BEGIN IMMEDIATE");
+        InTransaction = true; TranId = Interlocked.Increment(ref tranCounter); Cat.Writer = this;
     }
     public void Commit()
     {
         if (!InTransaction) throw new TsqlException(3902, "The COMMIT TRANSACTION request has no corresponding BEGIN TRANSACTION.");
-        InTransaction = false;
-        Exec("COMMIT");
+        InTransaction = false; if (Cat.Writer == this) Cat.Writer = null;
+        lock (own) Exec("COMMIT");
     }
     public void Rollback()
     {
         if (!InTransaction) throw new TsqlException(3903, "The ROLLBACK TRANSACTION request has no corresponding BEGIN TRANSACTION.");
-        InTransaction = false;
-        try { Exec("ROLLBACK"); } catch (SqliteException) { }
+        InTransaction = false; if (Cat.Writer == this) Cat.Writer = null;
+        lock (own) try { Exec("ROLLBACK"); } catch (SqliteException) { }
         Cat.Invalidate();
     }
     void Exec(string sql) { using var c = Conn.CreateCommand(); c.CommandText = sql; c.ExecuteNonQuery(); }

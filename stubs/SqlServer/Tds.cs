@@ -473,12 +473,12 @@ sealed class TdsConnection
                     {
                         var r = new TdsReader(data); r.SkipAllHeaders();
                         var sql = Encoding.Unicode.GetString(data, r.Pos, data.Length - r.Pos);
-                        Guarded(w, () => s.Run(sql, null, w));
+                        Guarded(w, () => s.Locked(() => s.Run(sql, null, w)));
                         w.InTransaction = s.InTransaction;
                         w.Finish();
                         break;
                     }
-                case 0x03: w.Rpc = true; Guarded(w, () => Rpc(data, w)); w.InTransaction = s.InTransaction; w.Finish(); break;
+                case 0x03: w.Rpc = true; Guarded(w, () => s.Locked(() => Rpc(data, w))); w.InTransaction = s.InTransaction; w.Finish(); break;
                 case 0x0E: Guarded(w, () => Tm(data, w)); w.InTransaction = s.InTransaction; w.Finish(); break;
                 default: w.Error(4002, 1, 16, $"The incoming tabular data stream (TDS) protocol stream is incorrect (packet type {type})."); w.Finish(); break;
             }

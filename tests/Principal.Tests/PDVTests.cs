@@ -158,7 +158,7 @@ namespace Principal.Tests
             }
         }
 
-        [Fact(Skip = "gravaVendaPagamentosSeguro (PDV.11.cs:688) fails on the stand-in with 'Lock request time out period exceeded' and rolls the sale back; to mend")]
+        [Fact]
         public void J058_FechaVendaEmDinheiroComTroco()
         {
             using (var banco = new BancoTeste())
@@ -171,10 +171,11 @@ namespace Principal.Tests
                     Digita(pdv, "2");
                     string venda = Texto(pdv, "txbVenda");
                     Menu(pdv, "toolStripMenuItem2_Click", PagaDinheiro("50,00"));
-                    Assert.Equal("P", Escalar("SELECT Status FROM VendaC WHERE Codigo = @p0", venda));
+                    Assert.Equal("F", Escalar("SELECT Status FROM VendaC WHERE Codigo = @p0", venda));
                     Assert.Equal(34.40m, Decimal("SELECT TotalVenda FROM VendaC WHERE Codigo = @p0", venda));
                     Assert.Equal(15.60m, Decimal("SELECT Troco FROM VendaC WHERE Codigo = @p0", venda));
-                    Assert.Equal(34.40m, Decimal("SELECT SUM(DIN) FROM CaixaD WHERE CodVenda = @p0", venda));
+                    Assert.Equal(50m, Decimal("SELECT SUM(DIN) FROM CaixaD WHERE CodVenda = @p0 AND Tipo = 'VENDA'", venda));
+                    Assert.Equal(15.60m, Decimal("SELECT SUM(DIN) FROM CaixaD WHERE CodVenda = @p0 AND Tipo = 'RETIRADA'", venda));
                 }
             }
         }
@@ -271,7 +272,7 @@ namespace Principal.Tests
             }
         }
 
-        [Fact(Skip = "gravaVendaPagamentosSeguro (PDV.11.cs:688) fails on the stand-in with 'Lock request time out period exceeded' and rolls the sale back; to mend")]
+        [Fact]
         public void TotaisDaVendaCBatemComAsLinhasDaVendaD()
         {
             using (var banco = new BancoTeste())
