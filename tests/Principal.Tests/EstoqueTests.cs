@@ -107,11 +107,9 @@ namespace Principal.Tests
             }
         }
 
-        [Fact(Skip = "Mono's save dialog, opened by btnExportar, is not answered reliably in a full run")]
+        [Fact]
         public void ExportarEPrice_GravaEanOuCodigoDescricaoEPreco()
         {
-            // Mono's save dialog opens in the desktop folder and refuses to save when it is missing.
-            System.IO.Directory.CreateDirectory(System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory));
             using (var banco = new BancoTeste())
             {
                 int queijo = ProdutoBalanca("QUEIJO", 1, "P", "QUEIJO", 12.5m, 10);
@@ -121,26 +119,12 @@ namespace Principal.Tests
 
                 var form = new Principal.Aplicacoes.ExportarEPrice();
                 form.Show();
-                var d = Dialogos.Executar(() => Chamar(form, "btnExportar_Click"), f =>
-                {
-                    if (f.GetType().Name == "MessageBoxForm" || f.Controls.Count == 0)
-                        return false;
-                    var nome = Todos(f).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
-                    var salvar = Todos(f).OfType<Button>().FirstOrDefault(b => b.Text.Contains("Salvar") || b.Text.Contains("Save"));
-                    if (nome == null || salvar == null)
-                        return false;
-                    nome.Text = arquivo;
-                    f.BeginInvoke((Action)(() => { salvar.PerformClick(); if (f.Visible) f.Close(); }));
-                    return true;
-                });
+                var d = Dialogos.Executar(() => Chamar(form, "btnExportar_Click"), Apoio.SalvarComo(arquivo));
                 Assert.True(d.Contem("sucesso"), string.Join("\n", d.Textos));
                 Assert.Equal(new[] { pao + "|PAO|0,90|", "7891234567895|QUEIJO|12,50|" }, File.ReadAllLines(arquivo).OrderBy(l => l.Length));
                 form.Close();
             }
         }
-
-        static System.Collections.Generic.IEnumerable<Control> Todos(Control c) =>
-            c.Controls.Cast<Control>().SelectMany(f => new[] { f }.Concat(Todos(f)));
 
         [Fact]
         public void CadServico_GravaPrecoEmCadaEmpresaAlteraPorEmpresaERecusaDuplicado()

@@ -284,7 +284,7 @@ namespace Principal.Tests
 
         // ---------- J114: fatura em PDF ----------
 
-        [Fact(Skip = "Mono's save dialog is not answered reliably in a full run")]
+        [Fact]
         public void FaturaEmPdfGravaOArquivoEscolhido()
         {
             using (var banco = new BancoTeste())
@@ -307,10 +307,7 @@ namespace Principal.Tests
                         Campo<Button>(f, "btnImprimir").PerformClick();
                         return true;
                     }
-                    var nome = Controles(f).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
-                    if (nome == null) return false;
-                    nome.Text = arquivo;
-                    return Clicar(f, "Save", "Salvar");
+                    return Apoio.SalvarComo(arquivo)(f);
                 });
                 tela.Close();
 
