@@ -220,7 +220,7 @@ namespace Principal.Aplicacoes
 
             // The ticket lookup runs whenever a customer code is present, including after a failed
             // name search left an earlier code in place.
-            if (txbCodClienteTicket.Text != "")
+            if (txbCodClienteTicket.Text != "" && (pdControleTicket == "C" || txbTicket.Text != ""))
                 buscaTicket();
         }
 

@@ -1366,7 +1366,7 @@ where Plataforma = @Plataforma
 
                 // The sale is created and linked before the payment transaction opens. It
                 // therefore stays in place if the posting below fails and is rolled back.
-                int codigoVenda = prepararVendaPdvParaPagamento(formaPagamento);
+                int codigoVenda = codigoVendaC = prepararVendaPdvParaPagamento(formaPagamento);
                 gravaVendaDeliveryPagamentos(codigoVenda, formaPagamento, frmPagamento.listaPagamento);
                 if (!plataforma.Equals("PDV", StringComparison.OrdinalIgnoreCase))
                     sincronizarStatusPedidoNuvem("I", codigoVenda, formaPagamento);

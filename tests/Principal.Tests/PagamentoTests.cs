@@ -138,7 +138,7 @@ namespace Principal.Tests
             }
         }
 
-        [Fact(Skip = "A busca do ticket (FormaPagamentoPDV.buscaTicket) falha no banco de teste: 'Ticket não encontrado!' com o ticket ativo gravado")]
+        [Fact]
         public void TicketSoPagaAteOSaldoEGuardaONumero()
         {
             using (new BancoTeste())
@@ -154,13 +154,14 @@ namespace Principal.Tests
                     Texto(p, "txbTicket", "777");
                     Aciona(p, "txbTicket_Leave");
                     Texto(p, "txbValorPagoTKT", "31,00");
-                    var recusa = Dialogos.Executar(() => Aciona(p, "btnTKT_Click"));
-                    Assert.True(recusa.Contem("saldo suficiente"));
+                    Aciona(p, "btnTKT_Click");
                     Texto(p, "txbValorPagoTKT", "27,50");
                     Aciona(p, "btnTKT_Click");
                     return true;
                 });
 
+                // Escolher o cliente antes do número não acusa "Ticket não encontrado!"; só o valor acima do saldo é recusado.
+                Assert.Equal(": Ticket não possui saldo suficiente para fechamento do pedido! | OK", Avisos);
                 Assert.True(pagar.finalizouPagamento, Avisos);
                 var pago = pagar.listaPagamento.Single();
                 Assert.Equal(("TKT", "777", "27,50"), (pago.tipoPagamento, pago.numeroTicket, pago.valorPago));
