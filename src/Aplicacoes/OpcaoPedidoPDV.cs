@@ -1375,7 +1375,6 @@ where Plataforma = @Plataforma
                 imprimirVendaFinal(codigoVenda, frmPagamento.listaPagamento);
 
                 VendaFinalizada = true;
-                // codigoVendaC is set only once every step above has succeeded.
                 codigoVendaC = codigoVenda;
                 Close();
             }
