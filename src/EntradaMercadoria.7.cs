@@ -748,7 +748,6 @@ namespace Principal
                             "", // Cst
                             "", // Cea
                             "", // CustoOriginalNota
-                            "", // IdEntradaItemImportado
                             produto.CodigoEntradaMercadoriaD); // EntradaMercadoriaD
 
                         dgvProduto.ClearSelection();

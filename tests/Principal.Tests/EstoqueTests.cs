@@ -373,5 +373,79 @@ namespace Principal.Tests
                 form.Dispose();
             }
         }
+
+        // J102: a pending pre-entry item ticked in PreEntradaMercadoria comes into the entry; saving the entry stocks it and closes the pre-entry.
+        [Fact]
+        public void PreEntrada_ItemImportadoEntraNoEstoqueEAPreEntradaFica_F()
+        {
+            using (new BancoTeste())
+            {
+                int fornecedor = Fornecedor("22333444000155");
+                int produto = ProdutoBalanca("FEIJAO 1KG", 2, "U", "FEIJAO", 8m, 0);
+                int pre = Convert.ToInt32(Escalar("INSERT INTO PreEntradaMercadoriaD (CodEmp, CodProduto, DataHoraInclusao, Quantidade, Status, Usuario) VALUES (1, @p0, GETDATE(), 6, 'P', 'ADMIN'); SELECT CAST(SCOPE_IDENTITY() AS int)", produto));
+                var form = new EntradaMercadoria(false, "");
+                Dialogos.Executar(() => form.Show());
+                Campo<TextBox>(form, "txbCodFornecedor").Text = fornecedor.ToString();
+                Campo<TextBox>(form, "txbFornecedor").Text = "DISTRIBUIDORA SUL";
+                Campo<TextBox>(form, "txbNumeroNota").Text = "777";
+                var d = Dialogos.Executar(() => Chamar(form, "importarPréEntradaToolStripMenuItem_Click"), f =>
+                {
+                    if (!(f is Principal.Aplicacoes.PreEntradaMercadoria))
+                        return false;
+                    var grade = Campo<DataGridView>(f, "dgvCondicional");
+                    grade.Rows[0].Cells[0].Value = true;
+                    f.BeginInvoke((Action)(() => Chamar(f, "btnImportar_Click")));
+                    return true;
+                });
+                Assert.True(Campo<DataGridView>(form, "dgvProduto").RowCount == 1, string.Join("\n", d.Textos));
+                d = Dialogos.Executar(() => Chamar(form, "salvarToolStripMenuItem_Click"));
+                Assert.False(d.Contem("rro"), string.Join("\n", d.Textos));
+
+                Assert.Equal(6m, EstoqueAtual(produto));
+                Assert.Equal("F", Escalar("SELECT Status FROM PreEntradaMercadoriaD WHERE Codigo = @p0", pre));
+                Assert.Equal(pre, Convert.ToInt32(Escalar("SELECT CodPreEntradaMercadoria FROM EntradaD WHERE CodProduto = @p0", produto)));
+                form.Dispose();
+            }
+        }
+
+        // J111: the product picker lists only active products matching the text, with the price of a running promotion, the stock and the last entry; the pick goes back through parametros.
+        [Fact]
+        public void PesquisaProduto_ListaOsAtivosComPromocaoEstoqueEUltimaEntradaEDevolveOEscolhido()
+        {
+            using (new BancoTeste())
+            {
+                Escalar("UPDATE Parametros_tb SET QuantidadeRegistrosProdutosBusca = 50");
+                int arroz = ProdutoBalanca("ARROZ BRANCO", 3, "U", "ARROZ", 6m, 0);
+                Escalar("UPDATE ProdutoPreco SET PrecoPromocao = 5, DataInicioPromocao = @p1, DataFimPromocao = @p2 WHERE CodProduto = @p0", arroz, DateTime.Today.AddDays(-1), DateTime.Today.AddDays(1));
+                Escalar("UPDATE ProdutoEstoque SET EstoqueAtual = 12 WHERE CodProduto = @p0", arroz);
+                int entrada = Convert.ToInt32(Escalar("INSERT INTO EntradaC (DataEntrada, CodEmp) VALUES (@p0, 1); SELECT CAST(SCOPE_IDENTITY() AS int)", DateTime.Today.AddDays(-10)));
+                Escalar("INSERT INTO EntradaD (CodigoEntradaC, CodProduto, Quantidade, CodEmp) VALUES (@p0, @p1, 12, 1)", entrada, arroz);
+                int inativo = ProdutoBalanca("ARROZ PARBOILIZADO", 4, "U", "ARROZ", 7m, 0);
+                Escalar("UPDATE Produto SET Ativo = 'N' WHERE Codigo = @p0", inativo);
+                ProdutoBalanca("FEIJAO PRETO", 5, "U", "FEIJAO", 9m, 0);
+
+                parametros.codigo = 0;
+                parametros.pesquisa = "ARROZ";
+                DataGridViewRow linha = null;
+                int linhas = -1;
+                var d = Dialogos.Executar(() => new PesquisaProduto(parametros.CodEmpresa, false).ShowDialog(), f =>
+                {
+                    if (!(f is PesquisaProduto))
+                        return false;
+                    var grade = Campo<DataGridView>(f, "dgvTipo");
+                    linhas = grade.RowCount;
+                    linha = grade.Rows[0];
+                    grade.CurrentCell = linha.Cells[0];
+                    Chamar(f, "dgvTipo_DoubleClick");
+                    return true;
+                });
+                Assert.True(linhas == 1, string.Join("\n", d.Textos));
+                Assert.Equal("12,00", linha.Cells["Estoque"].Value);
+                Assert.Equal(System.Drawing.Color.LightGreen, linha.DefaultCellStyle.BackColor);
+                Assert.Equal(arroz, parametros.codigo);
+                Assert.Equal("ARROZ BRANCO", parametros.pesquisa);
+                Assert.Equal("5,00", parametros.precovendanota);
+            }
+        }
 }
 }
