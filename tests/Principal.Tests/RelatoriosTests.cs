@@ -684,5 +684,71 @@ namespace Principal.Tests
                 Assert.Equal(2, new iTextSharp.text.pdf.PdfReader(cartaz).NumberOfPages);
             }
         }
-    }
+    
+
+        // J133 (quote): the quote screen's print, CUPOM chosen in ImpressaoOrcamento, goes to the PDV printer with its items and total.
+        [Fact]
+        public void J133_OrcamentoEmCupomVaiParaAImpressoraComItensETotal()
+        {
+            using (var banco = new BancoTeste())
+            {
+                string spool = System.IO.Path.Combine(banco.Caminho, "posprinter.txt");
+                new IniFile(System.IO.Path.Combine(banco.Caminho, "Centralizador.ini")).IniWriteValue("PDV", "PORTA", spool);
+                var posPrinter = new ACBrLib.PosPrinter.ACBrPosPrinter("", "");
+                new Principal.Classes.ImpressaoACBR().salvarConfiguracaoImpressora(posPrinter);
+                int cliente = Inserir("insert into Cliente (Nome, cpf) values ('JOANA', '12345678909')");
+                int orcamento = Inserir("insert into OrcamentoC (CodEmp, CodCliente, DataMovimento, Status, TotalOrcamento, Usuario) values (1, @p0, @p1, 'A', 47.5, 'ADMIN')", cliente, Dia1);
+                Consultar("insert into OrcamentoD (CodOrcamentoC, CodProduto, NomeProduto, Quantidade, PrecoVenda, PrecoTotal) values (@p0, 8, 'TINTA BRANCA', 1, 40, 40)", orcamento);
+                Consultar("insert into OrcamentoD (CodOrcamentoC, CodProduto, NomeProduto, Quantidade, PrecoVenda, PrecoTotal) values (@p0, 9, 'PINCEL', 3, 2.5, 7.5)", orcamento);
+
+                var tela = new Orcamento(posPrinter);
+                Principal.Aplicacoes.ImpressaoOrcamento opcao = null;
+                try
+                {
+                    Dialogos.Executar(() => tela.Show());
+                    Campo<TextBox>(tela, "txbCodigo").Text = orcamento.ToString();
+                    var d = Dialogos.Executar(() => Chamar(tela, "toolImprimir_Click", tela, EventArgs.Empty), f =>
+                    {
+                        if (!(f is Principal.Aplicacoes.ImpressaoOrcamento o))
+                            return false;
+                        opcao = o;
+                        Campo<ComboBox>(f, "cbTipodeImpressao").SelectedItem = "CUPOM";
+                        Campo<Button>(f, "btnImprimir").PerformClick();
+                        return true;
+                    });
+                    Assert.True(opcao != null && System.IO.File.Exists(spool), string.Join("\n", d.Textos));
+                    string texto = System.IO.File.ReadAllText(spool);
+                    Assert.Contains("Código: " + orcamento, texto);
+                    Assert.Contains("8-TINTA BRANCA", texto);
+                    Assert.Contains("9-PINCEL", texto);
+                    Assert.Contains("Total Orçamento: R$ 47,50", texto);
+                    Assert.Contains(cliente + " - JOANA", texto);
+                }
+                finally { tela.Close(); }
+            }
+        }
+
+        // J134 (L8 only): with the day's 20 questions used, the AI chat refuses the next one before asking the AI, and the count stays.
+        [Fact]
+        public void J134_ChatIARecusaAPerguntaDepoisDoLimiteDoDia()
+        {
+            using (new BancoTeste())
+            {
+                new Principal.Classes.BuscaParametroDinamico().buscaParametroDinamico("BUSCA_INFORMACOES_IA", 1, "GERAL", "", "S");
+                Consultar("update ParametroDinamico set Valor = 'N' where Parametro = 'BUSCA_INFORMACOES_IA'");
+                Consultar("update Empresa set QtdInteracoesIAHoje = 20, DataUltimaInteracaoIA = getdate() where Codigo = 1");
+                Principal.Aplicacoes.ChatIAVendas chat = null;
+                Dialogos.Executar(() => { chat = new Principal.Aplicacoes.ChatIAVendas(); chat.Show(); });
+                try
+                {
+                    Campo<TextBox>(chat, "txtMensagem").Text = "QUAL PRODUTO MAIS VENDEU?";
+                    var d = Dialogos.Executar(() => Chamar(chat, "btnEnviar_Click", chat, EventArgs.Empty));
+                    Assert.True(d.Contem("limite de 20"), string.Join("\n", d.Textos));
+                    Assert.DoesNotContain("QUAL PRODUTO", Campo<RichTextBox>(chat, "rtbConversa").Text);
+                    Assert.Equal(20, Convert.ToInt32(Consultar("select QtdInteracoesIAHoje from Empresa where Codigo = 1")));
+                }
+                finally { chat.Close(); }
+            }
+        }
+}
 }
