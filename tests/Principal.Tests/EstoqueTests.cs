@@ -447,5 +447,49 @@ namespace Principal.Tests
                 Assert.Equal("5,00", parametros.precovendanota);
             }
         }
+
+        // J099 (the image download; its AI helpers need the AI host): the image at the typed link is shown and saved with the product.
+        [Fact]
+        public void Produto_ImagemBaixadaDoLinkGravadaComOProduto()
+        {
+            using (new BancoTeste())
+            {
+                byte[] png;
+                using (var bmp = new System.Drawing.Bitmap(8, 6))
+                using (var ms = new MemoryStream())
+                {
+                    bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                    png = ms.ToArray();
+                }
+                var porta = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+                porta.Start();
+                string url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)porta.LocalEndpoint).Port + "/";
+                porta.Stop();
+                var servidor = new System.Net.HttpListener();
+                servidor.Prefixes.Add(url);
+                servidor.Start();
+                servidor.GetContextAsync().ContinueWith(t => { t.Result.Response.OutputStream.Write(png, 0, png.Length); t.Result.Response.Close(); });
+                try
+                {
+                    int secao = Convert.ToInt32(Escalar("INSERT INTO Secao (Descricao) VALUES ('FRIOS'); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+                    int tributacao = Convert.ToInt32(Escalar("INSERT INTO TributacaoC (Descricao) VALUES ('TRIBUTADO 18'); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+                    Escalar("INSERT INTO NCM (NCM, Descricao) VALUES ('04061010', 'QUEIJO')");
+                    var form = new Produto();
+                    Dialogos.Executar(() => form.Show());
+                    PreencheProduto(form, "QUEIJO COALHO", "7891234567895", secao, tributacao);
+                    Campo<TextBox>(form, "txbLinkImagem").Text = url + "queijo.png";
+                    var imagem = Campo<PictureBox>(form, "picImagemProduto");
+                    var d = Dialogos.Executar(() => { Chamar(form, "btnBaixarImagem_Click"); Apoio.Esperar(() => imagem.Image != null, 15000); });
+                    Assert.Equal(8, imagem.Image.Width);
+                    d = Dialogos.Executar(() => Chamar(form, "salvarToolStripMenuItem_Click"));
+                    Assert.Empty(d.Textos);
+                    var gravada = (byte[])Escalar("SELECT Imagem FROM Produto WHERE Descricao = 'QUEIJO COALHO'");
+                    using (var lida = System.Drawing.Image.FromStream(new MemoryStream(gravada)))
+                        Assert.Equal(6, lida.Height);
+                    form.Close();
+                }
+                finally { servidor.Close(); }
+            }
+        }
 }
 }
