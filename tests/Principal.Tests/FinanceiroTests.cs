@@ -471,5 +471,49 @@ namespace Principal.Tests
                 Assert.Equal("CREDIT", transacoes[1].TipoTransacao);
             }
         }
-    }
+    
+
+        // ---------- J115: boletos (a parte local; a emissão é na API do banco) ----------
+
+        // Lists the day's open credit titles without a boleto of customers who take boletos, with the total; the chosen sale's titles go to EmissaoBoleto.
+        [Fact]
+        public void BoletosListaOsTitulosSemBoletoEAbreAEmissaoDaVendaEscolhida()
+        {
+            using (new BancoTeste())
+            {
+                Executar("INSERT INTO Cliente (Nome, cpf) VALUES ('ANA', '12345678909')");
+                Executar("INSERT INTO Cliente (Nome, cpf, EmiteBoleto) VALUES ('SEM BOLETO', '98765432100', 'N')");
+                string titulo = "INSERT INTO ContaReceber (CodCliente, CodVendaC, DataMovimento, DataVencimento, Valor, TipoPagamento, CodEmp, CodBoletoBancario, ValorPago) VALUES (@c, @v, @h, @h, @valor, 'CRD', 1, @b, @pago)";
+                Executar(titulo, "@c", 1, "@v", 501, "@h", DateTime.Today, "@valor", 100m, "@b", DBNull.Value, "@pago", DBNull.Value);
+                Executar(titulo, "@c", 1, "@v", 502, "@h", DateTime.Today, "@valor", 50m, "@b", 7, "@pago", DBNull.Value);
+                Executar(titulo, "@c", 1, "@v", 503, "@h", DateTime.Today, "@valor", 30m, "@b", DBNull.Value, "@pago", 30m);
+                Executar(titulo, "@c", 2, "@v", 504, "@h", DateTime.Today, "@valor", 20m, "@b", DBNull.Value, "@pago", DBNull.Value);
+
+                var tela = new CriarBoletos();
+                try
+                {
+                    Dialogos.Executar(() => tela.Show());
+                    Dialogos.Executar(() => Invocar(tela, "btnBuscar_Click"));
+                    var grade = Campo<DataGridView>(tela, "dgvVendas");
+                    Assert.Equal(1, grade.RowCount);
+                    Assert.Equal("501", grade.Rows[0].Cells[1].Value);
+                    Assert.Equal("100,00", Campo<TextBox>(tela, "txtTotal").Text);
+
+                    tela.GetType().GetMethod("dgvVendas_CellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tela, new object[] { grade, new DataGridViewCellEventArgs(0, 0) });
+                    int titulos = -1;
+                    var d = Dialogos.Executar(() => Invocar(tela, "btnEmitirBoleto_Click"), f =>
+                    {
+                        if (!(f is EmissaoBoleto))
+                            return false;
+                        // seen while its Load still shows the message; closed once shown
+                        f.Shown += (s, e) => { titulos = Campo<DataGridView>(f, "dgvTitulos").RowCount; f.BeginInvoke(new Action(f.Close)); };
+                        return true;
+                    });
+                    Assert.True(titulos == 1, string.Join("\n", d.Textos));
+                    Assert.True(d.Contem("Nenhuma configuração de boleto"), string.Join("\n", d.Textos));
+                }
+                finally { tela.Close(); }
+            }
+        }
+}
 }
