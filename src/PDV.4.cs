@@ -851,6 +851,7 @@ alinhamentoesquerda);
             // As in the other screens, the drawer flags are read only with centralised printing.
             if (impressaocentralizador == "S")
             {
+                ACBrNFe = new ACBrLib.NFe.ACBrNFe("", "");
                 utilizagaveta = iniCentralizador.IniReadValue("PDV", "UTILIZAGAVETA");
                 gavetaDIN = iniCentralizador.IniReadValue("PDV", "GAVETADIN");
                 gavetaCHV = iniCentralizador.IniReadValue("PDV", "GAVETACHV");
@@ -873,6 +874,7 @@ alinhamentoesquerda);
             // Eight digits, as in BaixaReceber: terminal 3 becomes "00000003". A terminal that is
             // empty or not a number throws here, after every other setting.
             pdNumeroTermilanTEF = int.Parse(txbTerminal.Text).ToString("D8");
+            LimpaTela();
         }
 
         /// <summary>

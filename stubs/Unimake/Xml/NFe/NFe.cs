@@ -238,6 +238,7 @@ namespace Unimake.Business.DFe.Xml.NFe
         [XmlElement("NCM")] public string NCM { get; set; }
         [XmlElement("NVE")] public List<string> NVE { get; set; }
         [XmlElement("CEST")] public string CEST { get; set; }
+        public bool ShouldSerializeCEST() => !string.IsNullOrEmpty(CEST);
         [XmlElement("indEscala")] public string IndEscala { get; set; }
         [XmlElement("CNPJFab")] public string CNPJFab { get; set; }
         [XmlElement("cBenef")] public string CBenef { get; set; }

@@ -1,0 +1,296 @@
+using System;
+using System.Data.SqlClient;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Security;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Security.Authentication;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using ACBrLib.BAL;
+using ACBrLib.PosPrinter;
+using Principal.Aplicacoes;
+using Principal.Classes;
+using Mono.Security.Interface;
+using Xunit;
+
+namespace Principal.Tests
+{
+    /// <summary>
+    /// The NFC-e (model 65) jobs: issued by the PDV after a sale is committed (J059/J088) and, in
+    /// the sales search, sent when pending and reprinted (J072), against the Unimake stand-in.
+    /// </summary>
+    public class NFCeTests
+    {
+        private const BindingFlags Todos = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+        private static readonly XNamespace ns = "http://www.portalfiscal.inf.br/nfe";
+        private const string Cpf = "529.982.247-25";
+
+        // ---------- preparo ----------
+
+        private static object Ler(string sql, params object[] valores)
+        {
+            var conn = new Conexao();
+            var comando = new SqlCommand(sql, conn.conectar());
+            for (int i = 0; i < valores.Length; i++)
+                comando.Parameters.AddWithValue("@p" + i, valores[i] ?? DBNull.Value);
+            object valor = comando.ExecuteScalar();
+            conn.desconectar();
+            return valor;
+        }
+
+        private static T Campo<T>(object o, string nome) => (T)o.GetType().GetField(nome, Todos).GetValue(o);
+
+        private static object Chamar(object o, string metodo, params object[] args) => o.GetType().GetMethod(metodo, Todos).Invoke(o, args);
+
+        /// <summary>A tax authority folder under the test folder, and a self-signed A1 imported as the menu opens it.</summary>
+        private static void ImportarCertificado(BancoTeste banco)
+        {
+            Environment.SetEnvironmentVariable("SEFAZ_SIMULADA", Path.Combine(banco.Caminho, "sefaz"));
+            string pfx = Path.Combine(banco.Caminho, "empresa.pfx");
+            using (var rsa = new RSACryptoServiceProvider(2048))
+                File.WriteAllBytes(pfx, Pfx("EMPRESA DEMONSTRACAO LTDA:11222333000181", rsa, "senha123"));
+            var form = new FrmImportarCertificadoA1(new Conexao(), parametros.CodEmpresa);
+            form.Show();
+            form.GetType().GetField("caminhoCertificadoSelecionado", Todos).SetValue(form, pfx);
+            Campo<TextBox>(form, "txtSenhaCertificado").Text = "senha123";
+            Campo<TextBox>(form, "txtConfirmarSenhaCertificado").Text = "senha123";
+            Dialogos.Executar(() => Chamar(form, "btnImportar_Click", form, EventArgs.Empty));
+            form.Dispose();
+        }
+
+        /// <summary>A self-signed certificate with its key as PKCS#12 (Mono has no CertificateRequest).</summary>
+        private static byte[] Pfx(string nome, RSA chave, string senha)
+        {
+            var construtor = new Mono.Security.X509.X509CertificateBuilder(3)
+            {
+                SerialNumber = new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 },
+                IssuerName = "CN=" + nome,
+                SubjectName = "CN=" + nome,
+                NotBefore = DateTime.Now.AddDays(-1),
+                NotAfter = DateTime.Now.AddYears(1),
+                SubjectPublicKey = chave,
+                Hash = "SHA256"
+            };
+            var pkcs12 = new Mono.Security.X509.PKCS12 { Password = senha };
+            pkcs12.AddCertificate(new Mono.Security.X509.X509Certificate(construtor.Sign(chave)));
+            pkcs12.AddPkcs8ShroudedKeyBag(chave);
+            return pkcs12.GetBytes();
+        }
+
+        private static void Parametro(string nome, string valor)
+        {
+            new BuscaParametroDinamico().buscaParametroDinamico(nome, parametros.CodEmpresa, "PDV", nome, valor);
+            Ler("UPDATE ParametroDinamico SET Valor = @p1 WHERE Parametro = @p0", nome, valor);
+        }
+
+        /// <summary>The company set to issue NFC-e (CSC and token, DANFE printed at once) with the
+        /// ACBr printing of the centraliser; products taxed for SP (CSOSN 102, CFOP 5102).</summary>
+        private static void PrepararEmpresa(BancoTeste banco)
+        {
+            ImportarCertificado(banco);
+            Ler("UPDATE Empresa SET IE = '110042490114', EmiteNFCE = 'S', CSCNFCE = @p0, IDTokenNFCE = 1, ImpressaoNFCE = 'I' WHERE Codigo = 1", "CSC-DE-TESTE-0001");
+            Parametro("UTILIZA_IMPRESSAO_CENTRALIZADOR", "S");
+            Ler("INSERT INTO CFOP (CFOP, Descricao) VALUES ('5102', 'VENDA')");
+            Ler("INSERT INTO NCM (NCM, Descricao, AliqNacIBPTax, AliqEstIBPTax, AliqImpIBPTax) VALUES ('10063021', 'ARROZ', 4.2, 18, 0)");
+            int tributacao = Apoio.Inserir("INSERT INTO TributacaoC (Descricao) VALUES ('SIMPLES')");
+            Ler("INSERT INTO TributacaoD (CodTributacaoC, CodEmp, UF, CodTipoContribuinte, CodTipoNotaFiscal, CFOP, CSOSN, ICMS, ICMSST, IPI, CSTIPI, RedICMS) VALUES (@p0, 1, 'SP', 1, 1, '5102', '102', 0, 0, 0, '99', 0)", tributacao);
+            Produto("ARROZ 5KG", 25.90m, "7891000100103", tributacao);
+            Produto("FEIJAO 1KG", 8.50m, "7891000055120", tributacao);
+        }
+
+        private static void Produto(string descricao, decimal preco, string ean, int tributacao)
+        {
+            int codigo = Apoio.Inserir("INSERT INTO Produto (Descricao, Unidade, Ativo, ProdutoBal, CodigoBalanca, TipoBalanca, CodVasilhame, NCM, CodTributacao, CSTPISCOFINS, EAN) VALUES (@p0, 'UN', 'S', 'N', 0, 'P', 0, '10063021', @p1, '49', @p2)",
+                descricao, tributacao, ean);
+            Ler("INSERT INTO ProdutoPreco (CodEmp, CodProduto, PrecoVenda, PrecoVendaPrazo, PrecoCusto, PrecoPromocao, DiferencaGelado) VALUES (1, @p0, @p1, @p1, @p2, 0, 0)", codigo, preco, preco / 2);
+            Ler("INSERT INTO ProdutoEstoque (CodEmp, CodProduto, EstoqueAtual) VALUES (1, @p0, 100)", codigo);
+            Ler("INSERT INTO EAN (CodProduto, EAN) VALUES (@p0, @p1)", codigo, ean);
+        }
+
+        /// <summary>What the PDV's commit leaves for a cash sale (gravaVendaPagamentosSeguro: VendaC
+        /// totals and status, VendaD shares, the ContaReceber and CaixaD of the payment).</summary>
+        private static void Commit(int venda, decimal total)
+        {
+            Ler("UPDATE VendaC SET CodCliente = 0, NomeCliente = 'CONSUMIDOR', FormaPagamento = 'DIN', TotalVenda = @p1, SubTotal = @p1, Desconto = 0, Acrescimo = 0, Troco = 0, Status = 'F' WHERE Codigo = @p0", venda, total);
+            Ler("UPDATE VendaD SET DescontoTotal = 0, AcrescimoTotal = 0 WHERE CodigoVendaC = @p0", venda);
+            Ler("INSERT INTO ContaReceber (CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, DataPagamento, ValorPago, TipoPagamento, CodEmp, CodVendaC, Troco) " +
+                "VALUES (1, 'VENDA', getdate(), getdate(), 0, 'CONSUMIDOR', @p1, 1, 1, 'VENDA PDV', getdate(), @p1, 'DIN', 1, @p0, 0)", venda, total);
+            Ler("INSERT INTO CaixaD (CodCaixaC, Tipo, DIN, Terminal, CodVenda, CodCli, NomeCli, DataHora) VALUES ((SELECT MAX(Codigo) FROM CaixaC), 'VENDA', @p1, '1', @p0, 0, 'CONSUMIDOR', getdate())", venda, total);
+        }
+
+        // ---------- PDV ----------
+
+        private static bool Preenche(Form f, string botao, params string[] campos)
+        {
+            for (int i = 0; i + 1 < campos.Length; i += 2)
+                Campo<Control>(f, campos[i]).Text = campos[i + 1];
+            f.BeginInvoke(new Action(() => Chamar(f, botao, null, EventArgs.Empty)));
+            return true;
+        }
+
+        private static bool Responde(Form f)
+        {
+            if (f is UsuarioSenha) return Preenche(f, "btnConfirmar_Click", "txbUsuario", "ADMIN", "txbSenha", "123");
+            if (f is CPFClientePDV) return Preenche(f, "btnConfirmar_Click", "txbCPF", Cpf);
+            return false;
+        }
+
+        /// <summary>The cash opened and the PDV opened as frmPrincipal's abrepdv does, two products registered.</summary>
+        private static PDV VendaNoPDV(BancoTeste banco, out int venda)
+        {
+            File.AppendAllText(Path.Combine(banco.Caminho, "Parametros.ini"), "[CAIXA]\r\nTerminal=1\r\n");
+            var impressora = new ACBrPosPrinter("", "");
+            var abertura = new AberturaCaixa(parametros.CodEmpresa, impressora, true);
+            Dialogos.Executar(() => abertura.ShowDialog(), f => Responde(f) || (f is AberturaCaixa && Preenche(f, "btnAbrir_Click", "txbValorAbertura", "100,00")));
+            var pdv = new PDV(abertura.abriucaixa, impressora, new ACBrBAL("", ""), false);
+            Dialogos.Executar(() => { pdv.Show(); Application.DoEvents(); }, Responde);
+            if (Campo<Control>(pdv, "txbTerminal").Text == "")
+                Chamar(pdv, "PDV_Shown", pdv, EventArgs.Empty);
+            var produto = Campo<TextBox>(pdv, "txbProduto");
+            foreach (string codigo in new[] { "7891000100103", "2" })
+            {
+                produto.Text = codigo;
+                Dialogos.Executar(() => Chamar(pdv, "txbProduto_KeyDown", produto, new KeyEventArgs(Keys.Enter)), Responde);
+            }
+            venda = int.Parse(Campo<Control>(pdv, "txbVenda").Text);
+            return pdv;
+        }
+
+        [Fact]
+        public void PDV_EmiteNFCeDaVendaDepoisDoCommitEImprimeODanfe()
+        {
+            using (var banco = new BancoTeste())
+            {
+                PrepararEmpresa(banco);
+                Parametro("VENDA_NFCE_OBRIGATORIO", "S");
+                using (new SefazAlcancavel())
+                using (var pdv = VendaNoPDV(banco, out int venda))
+                {
+                    Assert.Equal("NFCE", Campo<Label>(pdv, "lblSAT").Text);
+                    Commit(venda, 34.40m);
+                    pdv.GetType().GetField("codigovenda", Todos).SetValue(pdv, venda);
+                    var dialogos = Dialogos.Executar(() => Chamar(pdv, "ExecutarPosCommitImpressaoFiscal", false, "0,00"), Responde);
+
+                    string mensagens = string.Join("\n", dialogos.Textos);
+                    Assert.True("ENVIADA" == Convert.ToString(Ler("SELECT Status FROM NotaFiscalC WHERE CodVendaC = @p0 AND ModeloNota = 'NFCE'", venda)), mensagens);
+                    Assert.Equal("ENVIADA", Ler("SELECT StatusSAT FROM VendaC WHERE Codigo = @p0", venda));
+                    string chave = Convert.ToString(Ler("SELECT Chave FROM NotaFiscalC WHERE CodVendaC = @p0", venda));
+                    string protocolo = Convert.ToString(Ler("SELECT Protocolo FROM NotaFiscalC WHERE CodVendaC = @p0", venda));
+                    Assert.Matches("^35[0-9]{4}11222333000181650010{8}[0-9]{11}$", chave);
+                    XElement xml = XElement.Parse(Convert.ToString(Ler("SELECT XMLNFE FROM NotaFiscalC WHERE CodVendaC = @p0", venda)));
+                    Assert.Equal(protocolo, xml.Descendants(ns + "nProt").Single().Value);
+                    Assert.Equal("52998224725", xml.Descendants(ns + "dest").Single().Element(ns + "CPF").Value);
+                    var itens = xml.Descendants(ns + "det").Select(d => d.Element(ns + "prod")).ToList();
+                    Assert.Equal(new[] { "1", "2" }, itens.Select(p => p.Element(ns + "cProd").Value));
+                    Assert.Equal(new[] { 25.90m, 8.50m }, itens.Select(p => decimal.Parse(p.Element(ns + "vProd").Value, CultureInfo.InvariantCulture)));
+                    Assert.Equal(34.40m, decimal.Parse(xml.Descendants(ns + "vNF").Single().Value, CultureInfo.InvariantCulture));
+                    Assert.Contains("Venda: " + venda, xml.Descendants(ns + "infCpl").Single().Value);
+                    string danfe = Apoio.ArquivoGerado(chave + "-nfe.pdf");
+                    Assert.True(danfe != null, mensagens);
+                    Assert.Contains(protocolo, Apoio.TextoPdf(danfe));
+                }
+            }
+        }
+
+        /// <summary>
+        /// The program checks the tax authority's portal (a fixed https address) through the system
+        /// proxy before it sends. Here http_proxy names a loopback listener that answers the tunnelled
+        /// request itself, over TLS with a certificate it makes for the host asked and that only this
+        /// process trusts, so no outside host is called; the program's HTTP client is built again by
+        /// its own factory once the setting is in place.
+        /// </summary>
+        private sealed class SefazAlcancavel : IDisposable
+        {
+            private readonly TcpListener escuta = new TcpListener(IPAddress.Loopback, 0);
+            private readonly RSACryptoServiceProvider chave = new RSACryptoServiceProvider(2048);
+            private readonly MonoTlsSettings tls = MonoTlsSettings.DefaultSettings;
+            private readonly X509CertificateCollection ancorasAnteriores;
+            private readonly FieldInfo cliente = typeof(DocumentosEletronicos).GetField("clienteConexao", BindingFlags.NonPublic | BindingFlags.Static);
+            private readonly object clienteAnterior;
+
+            public SefazAlcancavel()
+            {
+                escuta.Start();
+                new Thread(Atender) { IsBackground = true }.Start();
+                ancorasAnteriores = tls.TrustAnchors;
+                tls.TrustAnchors = new X509CertificateCollection();
+                Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + ((IPEndPoint)escuta.LocalEndpoint).Port);
+                clienteAnterior = cliente.GetValue(null);
+                cliente.SetValue(null, typeof(DocumentosEletronicos).GetMethod("CriarClienteConexao", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null));
+            }
+
+            private void Atender()
+            {
+                while (true)
+                {
+                    TcpClient conexao;
+                    try { conexao = escuta.AcceptTcpClient(); }
+                    catch (Exception) { return; }
+                    ThreadPool.QueueUserWorkItem(_ => Tunel(conexao));
+                }
+            }
+
+            // CONNECT host:443 → 200, then TLS as that host and 200 to the request inside.
+            private void Tunel(TcpClient conexao)
+            {
+                using (conexao)
+                {
+                    try
+                    {
+                        NetworkStream rede = conexao.GetStream();
+                        string host = LerCabecalho(rede).Split(' ')[1].Split(':')[0];
+                        X509Certificate2 certificado;
+                        lock (chave)
+                            certificado = new X509Certificate2(Pfx(host, chave, "proxy"), "proxy", X509KeyStorageFlags.Exportable);
+                        lock (tls)
+                            tls.TrustAnchors.Add(certificado);
+                        Escrever(rede, "HTTP/1.1 200 Connection established\r\n\r\n");
+                        using (var seguro = new SslStream(rede))
+                        {
+                            seguro.AuthenticateAsServer(certificado, false, SslProtocols.Tls12, false);
+                            LerCabecalho(seguro);
+                            Escrever(seguro, "HTTP/1.1 200 OK\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
+                        }
+                    }
+                    catch (Exception) { }
+                }
+            }
+
+            private static string LerCabecalho(Stream s)
+            {
+                var lido = new StringBuilder();
+                while (!lido.ToString().EndsWith("\r\n\r\n"))
+                {
+                    int b = s.ReadByte();
+                    if (b < 0) throw new IOException("conexão encerrada");
+                    lido.Append((char)b);
+                }
+                return lido.ToString();
+            }
+
+            private static void Escrever(Stream s, string texto)
+            {
+                byte[] bytes = Encoding.ASCII.GetBytes(texto);
+                s.Write(bytes, 0, bytes.Length);
+                s.Flush();
+            }
+
+            public void Dispose()
+            {
+                escuta.Stop();
+                Environment.SetEnvironmentVariable("http_proxy", null);
+                tls.TrustAnchors = ancorasAnteriores;
+                cliente.SetValue(null, clienteAnterior);
+                chave.Dispose();
+            }
+        }
+    }
+}
