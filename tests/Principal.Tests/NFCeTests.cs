@@ -35,20 +35,11 @@ namespace Principal.Tests
 
         // ---------- preparo ----------
 
-        private static object Ler(string sql, params object[] valores)
-        {
-            var conn = new Conexao();
-            var comando = new SqlCommand(sql, conn.conectar());
-            for (int i = 0; i < valores.Length; i++)
-                comando.Parameters.AddWithValue("@p" + i, valores[i] ?? DBNull.Value);
-            object valor = comando.ExecuteScalar();
-            conn.desconectar();
-            return valor;
-        }
+        private static object Ler(string sql, params object[] valores) => Apoio.Consultar(sql, valores);
 
-        private static T Campo<T>(object o, string nome) => (T)o.GetType().GetField(nome, Todos).GetValue(o);
+        private static T Campo<T>(object o, string nome) => Apoio.Campo<T>(o, nome);
 
-        private static object Chamar(object o, string metodo, params object[] args) => o.GetType().GetMethod(metodo, Todos).Invoke(o, args);
+        private static object Chamar(object o, string metodo, params object[] args) => Apoio.Chamar(o, metodo, args);
 
         /// <summary>A tax authority folder under the test folder, and a self-signed A1 imported as the menu opens it.</summary>
         private static void ImportarCertificado(BancoTeste banco)
@@ -184,7 +175,8 @@ namespace Principal.Tests
                     Assert.Equal("ENVIADA", Ler("SELECT StatusSAT FROM VendaC WHERE Codigo = @p0", venda));
                     string chave = Convert.ToString(Ler("SELECT Chave FROM NotaFiscalC WHERE CodVendaC = @p0", venda));
                     string protocolo = Convert.ToString(Ler("SELECT Protocolo FROM NotaFiscalC WHERE CodVendaC = @p0", venda));
-                    Assert.Matches("^35[0-9]{4}11222333000181650010{8}[0-9]{11}$", chave);
+                    // cUF 35, year-month, the company's CNPJ, model 65, series 001, number 1, then tpEmis, cNF and digit
+                    Assert.Matches("^35[0-9]{4}11222333000181650010{8}1[0-9]{10}$", chave);
                     XElement xml = XElement.Parse(Convert.ToString(Ler("SELECT XMLNFE FROM NotaFiscalC WHERE CodVendaC = @p0", venda)));
                     Assert.Equal(protocolo, xml.Descendants(ns + "nProt").Single().Value);
                     Assert.Equal("52998224725", xml.Descendants(ns + "dest").Single().Element(ns + "CPF").Value);
@@ -200,6 +192,93 @@ namespace Principal.Tests
             }
         }
 
+        // ---------- busca de vendas ----------
+
+        /// <summary>A cash sale of one item written by the program's sale service (Classes.Vendas).</summary>
+        private static string Venda()
+        {
+            var vendas = new Principal.Classes.Vendas();
+            string venda = vendas.insereVendaC("0", "CONSUMIDOR", "DIN", "25,90", "25,90", "0", "1", "ADMIN", "", "0", "N", "F", "1", "0", "0");
+            vendas.insereVendaD(venda, "1", "ARROZ 5KG", "1,000", "25,90", "UN", "1", "1", "25,90", "12,95", "0", "0", "7891000100103");
+            vendas.insereVendaPagamento(venda, "DIN", DateTime.Now, DateTime.Now, "25,90", 1, "ADMIN", 0, "CONSUMIDOR", "");
+            return venda;
+        }
+
+        [Fact]
+        public void BuscaVendas_EnviaANFCePendenteEReimprimeODanfe()
+        {
+            using (var banco = new BancoTeste())
+            {
+                PrepararEmpresa(banco);
+                string venda = Venda();
+                using (new SefazAlcancavel())
+                {
+                    // As the PDV leaves it with its contingency box checked: signed and stored, not sent.
+                    string retorno = null;
+                    Dialogos.Executar(() => new DocumentosEletronicos().emitirNFCE(1, venda, "ADMIN", "", false, true, out retorno));
+                    Assert.Equal("OK", retorno);
+                    Assert.Equal("PENDENTE", Ler("SELECT StatusSAT FROM VendaC WHERE Codigo = @p0", venda));
+
+                    // As frmPrincipal's "Busca Vendas" item opens it; the pending notice is shown on opening.
+                    var tela = new BuscaVendas("vendas", parametros.CodEmpresa, parametros.empresa, parametros.usuario, false, null);
+                    var aviso = Dialogos.Executar(() => { tela.Show(); Application.DoEvents(); });
+                    try
+                    {
+                        Assert.True(aviso.Contem("1 NFC-e pendente"), string.Join("\n", aviso.Textos));
+                        Dialogos.Executar(() => Campo<Button>(tela, "btnBuscar").PerformClick());
+                        Chamar(tela, "dgvVendas_CellClick", tela, new DataGridViewCellEventArgs(0, 0));
+                        var envio = Dialogos.Executar(() => Campo<ToolStripMenuItem>(tela, "enviarNFCeToolStripMenuItem").PerformClick());
+
+                        string mensagens = string.Join("\n", envio.Textos);
+                        Assert.True("ENVIADA" == Convert.ToString(Ler("SELECT Status FROM NotaFiscalC WHERE CodVendaC = @p0", venda)), mensagens);
+                        Assert.Equal("ENVIADA", Ler("SELECT StatusSAT FROM VendaC WHERE Codigo = @p0", venda));
+                        string chave = Convert.ToString(Ler("SELECT Chave FROM NotaFiscalC WHERE CodVendaC = @p0", venda));
+                        string protocolo = Convert.ToString(Ler("SELECT Protocolo FROM NotaFiscalC WHERE CodVendaC = @p0", venda));
+                        Assert.Equal(protocolo, XElement.Parse(Convert.ToString(Ler("SELECT XMLNFE FROM NotaFiscalC WHERE CodVendaC = @p0", venda))).Descendants(ns + "nProt").Single().Value);
+                        string danfe = Apoio.ArquivoGerado(chave + "-nfe.pdf");
+                        Assert.True(danfe != null, mensagens);
+                        File.Delete(danfe);
+
+                        Chamar(tela, "dgvVendas_CellClick", tela, new DataGridViewCellEventArgs(0, 0));
+                        var reimpressao = Dialogos.Executar(() => Campo<ToolStripMenuItem>(tela, "reimprimirNFCeToolStripMenuItem").PerformClick());
+                        Assert.True(File.Exists(danfe), string.Join("\n", reimpressao.Textos));
+                        Assert.Contains(protocolo, Apoio.TextoPdf(danfe));
+                    }
+                    finally { tela.Close(); }
+                }
+            }
+        }
+
+        // ---------- regras ----------
+
+        [Fact]
+        public void EmissaoRecusadaSemItensJaEnviadaOuNoNivel1SemGastarNumero()
+        {
+            using (new BancoTeste())
+            {
+                var vendas = new Principal.Classes.Vendas();
+                string semItens = vendas.insereVendaC("0", "CONSUMIDOR", "DIN", "10,00", "10,00", "0", "1", "ADMIN", "", "0", "N", "F", "1", "0", "0");
+                string enviada = Venda();
+                Ler("UPDATE VendaC SET StatusSAT = 'ENVIADA', TipoFiscal = 'NFCE' WHERE Codigo = @p0", enviada);
+                Func<string, string> emitir = venda =>
+                {
+                    string retorno = null;
+                    Dialogos.Executar(() => new DocumentosEletronicos().emitirNFCE(1, venda, "ADMIN", "", false, false, out retorno));
+                    return retorno;
+                };
+
+                Assert.Equal("Produtos não encontrados para esta venda!", emitir(semItens));
+                Assert.Equal("Venda já enviada (validada) em SAT ou NFCe", emitir(enviada));
+                // the first calls made the level parameter (3, no limit); level 1 issues nothing
+                Ler("UPDATE ParametroDinamico SET Valor = '1' WHERE Parametro = 'NIVEL_UTILIZACAO_SISTEMA'");
+                Ler("UPDATE VendaC SET StatusSAT = NULL WHERE Codigo = @p0", enviada);
+                Assert.Equal("NOTA FISCAL NÃO PERMITIDA PARA O NÍVEL 1", emitir(enviada));
+
+                Assert.Equal(0, Convert.ToInt32(Ler("SELECT COUNT(*) FROM NotaFiscalC")));
+                Assert.Equal("1", Convert.ToString(Ler("SELECT ProximoNFCE FROM Empresa WHERE Codigo = 1")));
+            }
+        }
+
         /// <summary>
         /// The program checks the tax authority's portal (a fixed https address) through the system
         /// proxy before it sends. Here http_proxy names a loopback listener that answers the tunnelled
@@ -209,8 +288,11 @@ namespace Principal.Tests
         /// </summary>
         private sealed class SefazAlcancavel : IDisposable
         {
+            // one key and one certificate a host for the whole run: Mono makes them slowly, and the
+            // program gives the portal two seconds
+            private static readonly RSACryptoServiceProvider chave = new RSACryptoServiceProvider(2048);
+            private static readonly System.Collections.Generic.Dictionary<string, X509Certificate2> certificados = new System.Collections.Generic.Dictionary<string, X509Certificate2>();
             private readonly TcpListener escuta = new TcpListener(IPAddress.Loopback, 0);
-            private readonly RSACryptoServiceProvider chave = new RSACryptoServiceProvider(2048);
             private readonly MonoTlsSettings tls = MonoTlsSettings.DefaultSettings;
             private readonly X509CertificateCollection ancorasAnteriores;
             private readonly FieldInfo cliente = typeof(DocumentosEletronicos).GetField("clienteConexao", BindingFlags.NonPublic | BindingFlags.Static);
@@ -221,10 +303,34 @@ namespace Principal.Tests
                 escuta.Start();
                 new Thread(Atender) { IsBackground = true }.Start();
                 ancorasAnteriores = tls.TrustAnchors;
-                tls.TrustAnchors = new X509CertificateCollection();
-                Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + ((IPEndPoint)escuta.LocalEndpoint).Port);
+                lock (certificados)
+                    tls.TrustAnchors = new X509CertificateCollection(certificados.Values.ToArray());
+                int porta = ((IPEndPoint)escuta.LocalEndpoint).Port;
+                // a first tunnel of our own, so TLS is ready before the program's check
+                using (var aquecimento = new TcpClient("127.0.0.1", porta))
+                using (var seguro = new SslStream(aquecimento.GetStream(), false, (o, c, cadeia, erros) => true))
+                {
+                    Escrever(aquecimento.GetStream(), "CONNECT aquecimento:443 HTTP/1.1\r\n\r\n");
+                    LerCabecalho(aquecimento.GetStream());
+                    seguro.AuthenticateAsClient("aquecimento");
+                    Escrever(seguro, "GET / HTTP/1.1\r\n\r\n");
+                    LerCabecalho(seguro);
+                }
+                Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + porta);
                 clienteAnterior = cliente.GetValue(null);
                 cliente.SetValue(null, typeof(DocumentosEletronicos).GetMethod("CriarClienteConexao", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null));
+            }
+
+            private X509Certificate2 Certificado(string host)
+            {
+                lock (certificados)
+                {
+                    if (!certificados.TryGetValue(host, out X509Certificate2 certificado))
+                        certificados.Add(host, certificado = new X509Certificate2(Pfx(host, chave, "proxy"), "proxy", X509KeyStorageFlags.Exportable));
+                    if (!tls.TrustAnchors.Contains(certificado))
+                        tls.TrustAnchors.Add(certificado);
+                    return certificado;
+                }
             }
 
             private void Atender()
@@ -247,11 +353,7 @@ namespace Principal.Tests
                     {
                         NetworkStream rede = conexao.GetStream();
                         string host = LerCabecalho(rede).Split(' ')[1].Split(':')[0];
-                        X509Certificate2 certificado;
-                        lock (chave)
-                            certificado = new X509Certificate2(Pfx(host, chave, "proxy"), "proxy", X509KeyStorageFlags.Exportable);
-                        lock (tls)
-                            tls.TrustAnchors.Add(certificado);
+                        X509Certificate2 certificado = Certificado(host);
                         Escrever(rede, "HTTP/1.1 200 Connection established\r\n\r\n");
                         using (var seguro = new SslStream(rede))
                         {
@@ -289,7 +391,6 @@ namespace Principal.Tests
                 Environment.SetEnvironmentVariable("http_proxy", null);
                 tls.TrustAnchors = ancorasAnteriores;
                 cliente.SetValue(null, clienteAnterior);
-                chave.Dispose();
             }
         }
     }
