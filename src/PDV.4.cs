@@ -824,6 +824,8 @@ alinhamentoesquerda);
             txbTerminal.Text = ini.IniReadValue("CAIXA", "Terminal");
             txbOperador.Text = parametros.usuario;
             txbDataAtual.Text = DateTime.Now.ToString("dd/MM/yyyy");
+            // The screen's shared command (price table, discounts, integration status) runs on its one connection.
+            comando.Connection = conn.conectar();
 
             impressaocentralizador = parametrodinamico.buscaParametroDinamico("UTILIZA_IMPRESSAO_CENTRALIZADOR", parametros.CodEmpresa, "PDV", "UTILIZA IMPRESSÃO E ABERTURA DE GAVETA PELO ARQUIVO CENTRALIZADOR. S = SIM, N = NÃO. PADRÃO = N", "N");
             tipomensagemgelado = parametrodinamico.buscaParametroDinamico("TIPO_MENSAGEM_PRODUTO_GELADO", parametros.CodEmpresa, "PDV", "TIPO DE MENSAGEM APRESENTADA NO PDV QUANDO PRODUTO E GELADO. T=TELA, S=SIM OU NAO, F1=TECLA F1. PADRAO: T", "T").Trim().ToUpperInvariant();
@@ -840,6 +842,7 @@ alinhamentoesquerda);
             pdTipoLeituraEtiquetaBalanca = parametrodinamico.buscaParametroDinamico("TIPO_LEITURA_ETIQUETA_BALANCA", parametros.CodEmpresa, "PDV", "P=PRECO TOTAL, Q=QUANTIDADE. PADRAO: P", "P").Trim().ToUpperInvariant();
             pdModoEtiquetaBalanca = parametrodinamico.buscaParametroDinamico("MODO_PRECO_ETIQUETA_BALANCA", parametros.CodEmpresa, "PDV", "E=ETIQUETA, C=CADASTRO. PADRAO: E", "E").Trim().ToUpperInvariant();
             pdUtilizaCaixaCego = parametrodinamico.buscaParametroDinamico("UTILIZA_CAIXA_CEGO", parametros.CodEmpresa, "CAIXA", "UTILIZA MODALIDADE DE CAIXA CEGO, O CAIXA QUE NÃO APARECEM OS VALORES PARA O USUÁRIO QUE ESTÁ FECHANDO. S=SIM, N=NÃO, PADRÃO:N", "N");
+            pdVendaEspera = parametrodinamico.buscaParametroDinamico("UTILIZA_VENDA_ESPERA", parametros.CodEmpresa, "PDV", "ESC COM VENDA EM ANDAMENTO DEIXA A VENDA EM ESPERA. S=SIM, N=NÃO, PADRÃO:N", "N");
             pdBaixaChequeVistaAutomatico = parametrodinamico.buscaParametroDinamico("BAIXA_CHEQUE_VISTA_AUTOMATICO", parametros.CodEmpresa, "FINANCEIRO", "BAIXA CHEQUE A VISTA AUTOMATICAMENTE APÓS A VENDA, SE SIM O CHEQUE NÃO IRÁ APARECER PARA DEPÓSITO. S=SIM N=NÃO PADRÃO=S", "S");
             inserepixmovimentacaobancaria = parametrodinamico.buscaParametroDinamico("INSERE_MOVIMENTACAO_BANCARIA_PIX", parametros.CodEmpresa, "FINANEIRO", "INSERE MOVIMENTAÇÃO AUTOMÁTICA NAS MOVIMENTAÇÕES BANCÁRIAS QUANDO VENDA EM PIX: S=SIM, N=NÃO, PADRÃO N", "N");
             estoquenegativo = parametrodinamico.buscaParametroDinamico("VENDA_ESTOQUE_NEGATIVO", parametros.CodEmpresa, "ESTOQUE", "VENDA DE PRODUTO SEM ESTOQUE SUFICIENTE. S=PERMITE, N=NÃO PERMITE, A=PERMITE COM AVISO. PADRÃO=S", "S");
@@ -867,6 +870,7 @@ alinhamentoesquerda);
             emitenfce = parametroempresa.buscaParamentrosEmpresa("isnull(EmiteNFCE,0)", parametros.CodEmpresa);
             impressaonfce = parametroempresa.buscaParamentrosEmpresaString("ImpressaoNFCE", parametros.CodEmpresa);
             utilizaprecovistaprazo = parametro.buscaParamentros("PrecoPrazoVendas");
+            txbPrecoPraticado.Text = parametro.buscaParamentrosString("DescricaoPrecoVista");
             if (parametro.buscaParamentros("BaixaCartaoAutomatico"))
                 baixacartaoautomatico = "S";
 

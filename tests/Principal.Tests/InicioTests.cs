@@ -174,6 +174,101 @@ namespace Principal.Tests
             Assert.True(Tela.Campo<ToolStripMenuItem>(aberto.Form, "cidadeToolStripMenuItem").Available);
             Assert.True(Tela.Campo<ToolStripMenuItem>(aberto.Form, "produtoToolStripMenuItem").Available);
         }
+
+        private static void Chama(object form, string metodo, params object[] args) =>
+            form.GetType().GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+
+        [Fact]
+        public void J005_CargaAutomaticaDaBalancaGravaOArquivoNaPastaDoIni()
+        {
+            object secao = Tela.Executa("INSERT INTO Secao (Descricao) VALUES ('FRIOS'); SELECT CAST(SCOPE_IDENTITY() AS int)");
+            Tela.Executa("INSERT INTO Produto (Descricao, Unidade, Ativo, ProdutoBal, CodigoBalanca, TipoBalanca, DescricaoBalanca, ValidadeBalanca, CodSecao) VALUES ('QUEIJO', 'KG', 'S', 'S', 123, 'P', 'QUEIJO PRATO KG', 15, @secao)", ("@secao", secao));
+            Tela.Executa("INSERT INTO ProdutoPreco (CodEmp, CodProduto, PrecoCusto, PrecoVenda, PrecoVendaPrazo, PrecoPromocao) VALUES (1, (SELECT MAX(Codigo) FROM Produto), 1, 12.5, 12.5, 0)");
+            string pasta = Path.Combine(aberto.Banco.Caminho, "carga");
+            Directory.CreateDirectory(pasta);
+            var ini = new IniFile(Path.Combine(aberto.Banco.Caminho, "Parametros.ini"));
+            ini.IniWriteValue("BALANCA", "CAMINHOCARGA", pasta);
+            ini.IniWriteValue("BALANCA", "TIPO", "TOLEDO");
+            ini.IniWriteValue("BALANCA", "MODELO", "MGV5");
+
+            // The 20-minute timer's tick, as frmPrincipal runs it.
+            var dialogos = Dialogos.Executar(() => Chama(aberto.Form, "GerarCargaBalancaAutomatica"));
+            Assert.Empty(dialogos.Textos);
+            Assert.Equal(new[] { "01000000123001250015QUEIJO PRATO KG" }, File.ReadAllLines(Path.Combine(pasta, "TxItens.txt")));
+        }
+
+        [Fact]
+        public void J007_LiberacaoAutomaticaDoUsuarioLogadoLiberaOPedidoDoPDV()
+        {
+            parametros.usuario = "CAIXA";
+            parametros.senhausuario = "1";
+            Tela.Executa("INSERT INTO UsuarioPermissao (CodUsuario, Permissao, Valor) SELECT Codigo, 'LiberaInadiplencia', 'S' FROM Usuario WHERE Usuario = 'CAIXA'");
+            string pedido = new LiberacaoAutomatica().insereLiberacaoAutomatica("INADIMPLÊNCIA", parametros.CodEmpresa, "CLIENTE EM ATRASO", "1", "OPERADOR");
+            int listados = -1;
+            // The method abreMenu starts with Task.Run, run here on the window's thread.
+            Dialogos.Executar(() => aberto.Form.GetType().GetMethod("LiberacaoAutomaticaAsync", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(aberto.Form, null), f =>
+            {
+                if (!(f is Liberacao)) return false;
+                f.BeginInvoke(new Action(() =>
+                {
+                    listados = Tela.Campo<DataGridView>(f, "dgvLiberacoes").Rows.Count;
+                    Chama(f, "btnLiberar_Click", null, EventArgs.Empty);
+                    f.Close();
+                }));
+                return true;
+            });
+            Assert.Equal(1, listados);
+            Assert.Equal("L", Tela.Executa("SELECT Status FROM LiberacaoAutomatica WHERE Codigo = @c", ("@c", pedido)));
+            Assert.Equal("CAIXA", Tela.Executa("SELECT UsuarioLiberacao FROM LiberacaoAutomatica WHERE Codigo = @c", ("@c", pedido)));
+        }
+
+        [Fact]
+        public void J008_BalancaDoCheckoutIniciaNaPortaDoCentralizadorELePeso()
+        {
+            string porta = Path.Combine(aberto.Banco.Caminho, "peso.txt");
+            File.WriteAllText(porta, "1,250");
+            new IniFile(Path.Combine(aberto.Banco.Caminho, "Centralizador.ini")).IniWriteValue("BALANCA", "PORTA", porta);
+            var dialogos = Dialogos.Executar(() => Chama(aberto.Form, "configuraBalanca"));
+            Assert.Empty(dialogos.Textos);
+            Assert.True((bool)aberto.Form.GetType().GetField("balancaPDVIniciada", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(aberto.Form));
+            Assert.Equal(1.25m, Tela.Campo<ACBrLib.BAL.ACBrBAL>(aberto.Form, "bal").LePeso());
+        }
+
+        [Fact]
+        public void J009_AlertasDaAberturaContamProdutosEmFaltaESemGiro()
+        {
+            Tela.Executa("INSERT INTO Produto (Descricao, Unidade, Ativo) VALUES ('EM FALTA', 'UN', 'S'); INSERT INTO ProdutoEstoque (CodEmp, CodProduto, EstoqueAtual, MediaVendas) VALUES (1, SCOPE_IDENTITY(), 0, 10)");
+            Tela.Executa("INSERT INTO Produto (Descricao, Unidade, Ativo) VALUES ('SEM GIRO', 'UN', 'S'); INSERT INTO ProdutoEstoque (CodEmp, CodProduto, EstoqueAtual, MediaVendas) VALUES (1, SCOPE_IDENTITY(), 5, 0)");
+            Dialogos.Executar(() => { Chama(aberto.Form, "buscaSugestaoCompra"); Chama(aberto.Form, "buscaProdutosSemGiro", 30); });
+            Assert.Equal("1 produtos em falta!", Tela.Campo<Button>(aberto.Form, "btnSugestaoCompra").Text);
+            Assert.Equal("1 produtos sem giro!", Tela.Campo<Button>(aberto.Form, "btnProdutoSemGiro").Text);
+            Assert.True(Tela.Campo<Control>(aberto.Form, "panelNotificacoes").Visible);
+        }
+    }
+
+    public class SelecionaConexaoTests
+    {
+        [Fact]
+        public void J014_ConexaoEscolhidaPassaASerAUsada()
+        {
+            using (var pasta = new PastaTeste("[CONEXAO]\r\nServidor1=srv-a\r\nBanco1=LojaA\r\nNomeEmpresa1=LOJA A\r\nServidor2=srv-b\r\nBanco2=LojaB\r\nNomeEmpresa2=LOJA B\r\n"))
+            {
+                bool seguiu = false;
+                Dialogos.Executar(() => seguiu = (bool)Tela.Programa("selecionaConexao"), f =>
+                {
+                    if (!(f is Principal.Aplicacoes.SelecionaConexao)) return false;
+                    var lista = Tela.Campo<ComboBox>(f, "cbConexoes");
+                    Assert.Equal(2, lista.Items.Count);
+                    lista.SelectedIndex = 1;
+                    Tela.Campo<Button>(f, "btnEntrar").PerformClick();
+                    return true;
+                });
+                Assert.True(seguiu);
+                var ini = new IniFile(Path.Combine(pasta.Caminho, "Parametros.ini"));
+                Assert.Equal("srv-b", ini.IniReadValue("CONEXAO", "Servidor"));
+                Assert.Equal("LojaB", ini.IniReadValue("CONEXAO", "Banco"));
+            }
+        }
     }
 
     public class AtualizacaoVersaoTests
@@ -198,6 +293,31 @@ namespace Principal.Tests
                 Assert.True(fechouSozinha);
                 Assert.Empty(dialogos.Textos);
                 Assert.Equal(Variaveis.Versao.versao, Convert.ToInt32(Tela.Executa("SELECT Versao FROM Parametros_tb")));
+            }
+        }
+
+        [Fact]
+        public void J013_PassoPendenteRodaOScriptDaPastaSqlEGravaAVersao()
+        {
+            using (var banco = new BancoTeste())
+            {
+                Tela.Executa("UPDATE Parametros_tb SET Versao = 261005");
+                Directory.CreateDirectory(Path.Combine(banco.Caminho, "Sql"));
+                File.WriteAllText(Path.Combine(banco.Caminho, "Sql", "Versao261006.sql"), "CREATE TABLE PassoVersao261006 (Codigo int)");
+                parametros.versaoatual = Variaveis.Versao.versao;
+                parametros.versaobanco = new VerificaAtualizacaoVersao().buscaVersaoBanco();
+                Assert.Equal(261005, parametros.versaobanco);
+
+                var tela = new AtualizacaoVersao();
+                var limite = new Timer { Interval = 15000 };
+                limite.Tick += (s, e) => { limite.Stop(); tela.Close(); };
+                limite.Start();
+                var dialogos = Dialogos.Executar(() => Application.Run(tela));
+                limite.Stop();
+
+                Assert.Empty(dialogos.Textos);
+                Assert.Equal(261006, Convert.ToInt32(Tela.Executa("SELECT Versao FROM Parametros_tb")));
+                Assert.Equal(0, Tela.Executa("SELECT COUNT(*) FROM PassoVersao261006"));
             }
         }
     }

@@ -296,5 +296,224 @@ namespace Principal.Tests
                 }
             }
         }
+
+        [Fact]
+        public void J060_CancelaAVendaInteiraCopiaParaOCancelamentoELimpaATela()
+        {
+            using (var banco = new BancoTeste())
+            {
+                Produto("ARROZ 5KG", 25.90m);
+                using (var pdv = AbrePDV(banco))
+                {
+                    Digita(pdv, "1");
+                    string venda = Texto(pdv, "txbVenda");
+                    Menu(pdv, "cancelaVendaToolStripMenuItem_Click");
+                    Assert.Equal("", Texto(pdv, "txbVenda"));
+                    Assert.Equal(0, Convert.ToInt32(Escalar("SELECT COUNT(*) FROM VendaC WHERE Codigo = @p0", venda)));
+                    Assert.Equal(0, Convert.ToInt32(Escalar("SELECT COUNT(*) FROM VendaD WHERE CodigoVendaC = @p0", venda)));
+                    Assert.Equal(1, Convert.ToInt32(Escalar("SELECT COUNT(*) FROM VendaCancelamentoC WHERE CodVendaC = @p0 AND UsuarioCancelamento = 'ADMIN'", venda)));
+                }
+            }
+        }
+
+        [Fact]
+        public void J062_TransferenciaTiraDoCaixaDoTerminalEPoeNoOutroCaixaAberto()
+        {
+            using (var banco = new BancoTeste())
+            {
+                using (var pdv = AbrePDV(banco))
+                {
+                    int outro = Convert.ToInt32(Escalar("INSERT INTO CaixaC (CodEmp, data, DataHoraAbertura, Status, Terminal) VALUES (1, @p0, @p0, 'A', 2); SELECT CAST(SCOPE_IDENTITY() AS int)", DateTime.Now));
+                    var d = Menu(pdv, "transferênciaToolStripMenuItem_Click", f => f is Principal.Aplicacoes.TransferenciaCaixa && Preenche(f, "btnConfirmar_Click", "txbValor", "40,00"));
+                    Assert.True(d.Contem("Transferência realizada"), string.Join("\n", d.Textos));
+                    Assert.Equal(40m, Decimal("SELECT SUM(D.DIN) FROM CaixaD D JOIN CaixaC C ON C.Codigo = D.CodCaixaC WHERE C.Terminal = 1 AND D.Tipo = 'RETIRADA'"));
+                    Assert.Equal(40m, Decimal("SELECT SUM(DIN) FROM CaixaD WHERE CodCaixaC = @p0 AND Tipo = 'ACRESCIMO'", outro));
+                }
+            }
+        }
+
+        [Fact]
+        public void J063_CPFNaNotaTrazOClienteParaAVenda()
+        {
+            using (var banco = new BancoTeste())
+            {
+                Produto("ARROZ 5KG", 25.90m);
+                Escalar("INSERT INTO Cliente (Nome, cpf) VALUES ('MARIA SILVA', '123.456.789-09')");
+                int cliente = Convert.ToInt32(Escalar("SELECT MAX(Codigo) FROM Cliente"));
+                using (var pdv = AbrePDV(banco))
+                {
+                    Menu(pdv, "toolInserirClienteCPF_Click", f => f is CPFFinalVendaPDV && Preenche(f, "btnConfirmar_Click", "txbCPF", "12345678909"));
+                    Assert.Equal("12345678909", parametros.cpfnanota);
+                    Digita(pdv, "1");
+                    Assert.Equal(cliente, Convert.ToInt32(Escalar("SELECT CodCliente FROM VendaC WHERE Codigo = @p0", Texto(pdv, "txbVenda"))));
+                    Assert.Equal("MARIA SILVA", Escalar("SELECT RTRIM(NomeCliente) FROM VendaC WHERE Codigo = @p0", Texto(pdv, "txbVenda")));
+                }
+            }
+        }
+
+        [Fact]
+        public void J064_VendaDeixadaEmEsperaComEscVoltaPelaLista()
+        {
+            using (var banco = new BancoTeste())
+            {
+                Produto("ARROZ 5KG", 25.90m);
+                Escalar("INSERT INTO ParametroDinamico (CodEmp, Parametro, Grupo, Valor, ValorPadrao) VALUES (1, 'UTILIZA_VENDA_ESPERA', 'PDV', 'S', 'N')");
+                using (var pdv = AbrePDV(banco))
+                {
+                    Digita(pdv, "1");
+                    string venda = Texto(pdv, "txbVenda");
+                    Digita(pdv, "", Keys.Escape);
+                    Assert.Equal("", Texto(pdv, "txbVenda"));
+                    Assert.True(Campo<Control>(pdv, "btnVendaEspera").Visible);
+
+                    int listadas = 0;
+                    Menu(pdv, "vendasEmEsperaToolStripMenuItem_Click", f =>
+                    {
+                        if (!(f is Principal.Aplicacoes.VendaEspera)) return false;
+                        listadas = Campo<DataGridView>(f, "dgvLista").Rows.Count;
+                        f.BeginInvoke(new Action(() => Chama(f, "dgvLista_CellDoubleClick", null, new DataGridViewCellEventArgs(0, 0))));
+                        return true;
+                    });
+                    Assert.Equal(1, listadas);
+                    Assert.Equal(venda, Texto(pdv, "txbVenda"));
+                    Assert.Equal(25.90m, Total(pdv));
+                }
+            }
+        }
+
+        [Fact]
+        public void J065_ComandaPendenteEscolhidaVaiParaOCampoDoProduto()
+        {
+            using (var banco = new BancoTeste())
+            {
+                foreach (var (numero, situacao) in new[] { ("12", "O"), ("13", "F") })
+                {
+                    Escalar("INSERT INTO ComandaC (NumeroComanda, Situacao, CodEmp) VALUES (@p0, @p1, 1)", numero, situacao);
+                    Escalar("INSERT INTO ComandaD (CodComandaC, Iten, PrecoTotal) VALUES ((SELECT MAX(Codigo) FROM ComandaC), 1, 9.90)");
+                }
+                using (var pdv = AbrePDV(banco))
+                {
+                    int listadas = 0;
+                    Menu(pdv, "consultaComandasPendentesToolStripMenuItem_Click", f =>
+                    {
+                        if (!(f is Principal.Aplic_Busca.PesquisaComandaPendente)) return false;
+                        listadas = Campo<DataGridView>(f, "dgvLista").Rows.Count;
+                        f.BeginInvoke(new Action(() => Chama(f, "dgvLista_CellDoubleClick", null, new DataGridViewCellEventArgs(0, 0))));
+                        return true;
+                    });
+                    Assert.Equal(1, listadas);
+                    Assert.Equal("$12", Texto(pdv, "txbProduto"));
+                }
+            }
+        }
+
+        [Fact]
+        public void J067_RecargaDeTicketNovoAtivaOTicketComOSaldo()
+        {
+            using (var banco = new BancoTeste())
+            {
+                parametros.senhausuario = "123";
+                using (var pdv = AbrePDV(banco))
+                {
+                    var d = Menu(pdv, "ticketToolStripMenuItem1_Click", f =>
+                    {
+                        if (!(f is Principal.Aplicacoes.Ticket)) return false;
+                        f.BeginInvoke(new Action(() =>
+                        {
+                            Campo<Control>(f, "txbTicket").Text = "555";
+                            Chama(f, "btnBuscar_Click", null, EventArgs.Empty);
+                            Campo<Control>(f, "txbNomeCliente").Text = "JOAO";
+                            Campo<Control>(f, "txbValor").Text = "50,00";
+                            Chama(f, "btnRecarregar_Click", null, EventArgs.Empty);
+                            f.Close();
+                        }));
+                        return true;
+                    });
+                    Assert.True(d.Contem("Recarga realizada"), string.Join("\n", d.Textos));
+                    Assert.Equal(50m, Decimal("SELECT Saldo FROM TicketC WHERE NumeroTicket = '555' AND Status = 'A' AND NomeCliente = 'JOAO'"));
+                    Assert.Equal(50m, Decimal("SELECT SUM(Valor) FROM TicketD WHERE Tipo = 'E'"));
+                }
+            }
+        }
+
+        [Fact]
+        public void J068_BaixaAReceberAbertaPeloPDVListaOsTitulosDoCliente()
+        {
+            using (var banco = new BancoTeste())
+            {
+                parametros.senhausuario = "123";
+                Escalar("INSERT INTO Cliente (Nome, cpf) VALUES ('MARIA SILVA', '12345678909')");
+                Escalar("INSERT INTO ContaReceber (CodCliente, NomeCliente, CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, Valor, Parcela, TotalParcela, TipoPagamento, CodEmp) " +
+                        "VALUES (1, 'MARIA SILVA', 1, 'VENDA', @p0, @p0, 80, 1, 1, 'CRD', 1)", DateTime.Today);
+                using (var pdv = AbrePDV(banco))
+                {
+                    int titulos = -1;
+                    Menu(pdv, "baixaReceberToolStripMenuItem_Click", f =>
+                    {
+                        if (!(f is BaixaReceber)) return false;
+                        f.BeginInvoke(new Action(() =>
+                        {
+                            Campo<Control>(f, "txbCodCliente").Text = "1";
+                            Chama(f, "txbCodCliente_Leave", null, EventArgs.Empty);
+                            Chama(f, "clienteToolStripMenuItem_Click", null, EventArgs.Empty);
+                            titulos = Campo<DataGridView>(f, "dgvCliente").Rows.Count;
+                            f.Close();
+                        }));
+                        return true;
+                    });
+                    Assert.Equal(1, titulos);
+                }
+            }
+        }
+
+        [Fact]
+        public void J069_TabelaAPrazoReprecificaOsItensEDeliveryAlternaOIndicador()
+        {
+            using (var banco = new BancoTeste())
+            {
+                int arroz = Produto("ARROZ 5KG", 25.90m);
+                Escalar("UPDATE ProdutoPreco SET PrecoVendaPrazo = 28.00 WHERE CodProduto = @p0", arroz);
+                Escalar("UPDATE Parametros_tb SET PrecoPrazoVendas = 'S', DescricaoPrecoVista = 'A VISTA', DescricaoPrecoPrazo = 'A PRAZO'");
+                using (var pdv = AbrePDV(banco))
+                {
+                    Digita(pdv, "1");
+                    Menu(pdv, "alterarTabelaDePreçoToolStripMenuItem_Click");
+                    Assert.Equal("A PRAZO", Texto(pdv, "txbPrecoPraticado"));
+                    Assert.Equal(28.00m, Decimal("SELECT PrecoTotal FROM VendaD WHERE CodigoVendaC = @p0", Texto(pdv, "txbVenda")));
+                    Assert.Equal(28.00m, Total(pdv));
+
+                    int antes = Campo<int>(pdv, "indicadorDelivery");
+                    Menu(pdv, "deliveryToolStripMenuItem_Click");
+                    Assert.NotEqual(antes, Campo<int>(pdv, "indicadorDelivery"));
+                    Assert.Equal(antes == 1, Campo<Control>(pdv, "lblDelivery").Visible);
+                }
+            }
+        }
+
+        [Fact]
+        public void J070_FuncaoNoveDoMenuDeFuncoesLancaOAcrescimoNoCaixa()
+        {
+            using (var banco = new BancoTeste())
+            {
+                using (var pdv = AbrePDV(banco))
+                {
+                    Menu(pdv, "funçõesToolStripMenuItem_Click", f =>
+                    {
+                        if (f is Principal.Aplicacoes.FuncoesPDV)
+                        {
+                            var lista = Campo<ListBox>(f, "lstFuncoes");
+                            f.BeginInvoke(new Action(() =>
+                            {
+                                foreach (var tecla in new[] { Keys.D0, Keys.D9, Keys.Enter })
+                                    Chama(f, "lstFuncoes_KeyDown", lista, new KeyEventArgs(tecla));
+                            }));
+                            return true;
+                        }
+                        return f is AcrescimoCaixa && Preenche(f, "btnConfirmar_Click", "txbValor", "20,00", "txbMotivo", "TROCO");
+                    });
+                    Assert.Equal(20m, Decimal("SELECT SUM(DIN) FROM CaixaD WHERE Tipo = 'ACRESCIMO' AND UsuarioAutorizacao = 'ADMIN'"));
+                }
+            }
+        }
     }
 }
