@@ -871,7 +871,6 @@ alinhamentoesquerda);
             emitenfce = parametroempresa.buscaParamentrosEmpresa("isnull(EmiteNFCE,0)", parametros.CodEmpresa);
             impressaonfce = parametroempresa.buscaParamentrosEmpresaString("ImpressaoNFCE", parametros.CodEmpresa);
             utilizaprecovistaprazo = parametro.buscaParamentros("PrecoPrazoVendas");
-            txbPrecoPraticado.Text = parametro.buscaParamentrosString("DescricaoPrecoVista");
             if (parametro.buscaParamentros("BaixaCartaoAutomatico"))
                 baixacartaoautomatico = "S";
 
