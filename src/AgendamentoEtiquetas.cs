@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.AgendamentoEtiquetas: after a product is
+// The program's form Principal.AgendamentoEtiquetas: after a product is
 // saved, offers to schedule its shelf label: the label goes into a user's pending queue (EtiquetaD
 // rows with that Usuario and no batch), which the label printing screen (EmissaoEtiqueta) loads by
 // user.

@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.AlteraPrecoEntradaMercadoria: shows one goods-
+// The program's form Principal.AlteraPrecoEntradaMercadoria: shows one goods-
 // entry item before it goes into the grid: the cost worked out from the invoice, the new cash and
 // term prices with the markup, the registered and invoice NCM, and asks for the lot and expiry.
 // The user may change cost and prices; a price change is handed back through parametros

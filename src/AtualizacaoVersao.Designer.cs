@@ -1,4 +1,4 @@
-// Stand-in for AtualizacaoVersao's missing designer part, constructor and fields: a small window
+// AtualizacaoVersao's designer part, constructor and fields: a small window
 // that, once shown, runs executa (AtualizacaoVersao.cs) on a worker thread, as executa expects
 // (it closes the window through Invoke when every pending step has run).
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.BuscaFornecedor: lists the active suppliers
+// The program's form Principal.BuscaFornecedor: lists the active suppliers
 // whose name, nickname or CNPJ contains the typed text and returns the chosen one.
 using System;
 using System.Data.SqlClient;

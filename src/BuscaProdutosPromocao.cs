@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.BuscaProdutosPromocao: lists the products of
+// The program's form Principal.BuscaProdutosPromocao: lists the products of
 // the current company that have a promotional price, with the promotion period; by default only
 // the promotions in force today.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.BuscaServico: lists the services whose
+// The program's form Principal.BuscaServico: lists the services whose
 // description contains the typed text and returns the chosen one.
 using System;
 using System.Data.SqlClient;

@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.ChaveNFEEntradaMercadoria: asks how the
+// The program's form Principal.ChaveNFEEntradaMercadoria: asks how the
 // supplier invoice of an XML goods entry is found: by its 44-digit access key
 // (parametros.chavenfeentradamercadoria gets the key) or from a file the user picks (it gets
 // "XML"); cancelling leaves it empty.

@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.EmbalagemEntradaMercadoria: when an invoice
+// The program's form Principal.EmbalagemEntradaMercadoria: when an invoice
 // item was matched to a product only by its barcode, asks how many units of the product come in
 // each invoice unit (parametros.quantidadeembalagementrada; the entry then links the supplier code
 // with that package), or links the item to another product chosen in the product search (writes

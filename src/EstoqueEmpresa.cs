@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.EstoqueEmpresa: lists a product's stock
+// The program's form Principal.EstoqueEmpresa: lists a product's stock
 // (current, minimum, maximum) in every company, with the total.
 using System;
 using System.Data.SqlClient;

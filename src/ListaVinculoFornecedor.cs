@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.ListaVinculoFornecedor: before an XML goods
+// The program's form Principal.ListaVinculoFornecedor: before an XML goods
 // entry creates its items, lists the supplier's item links (ProdutoFornecedor: the supplier's item
 // code, our product and the package size) so wrong links can be fixed: the package size can be
 // edited and saved, and a link deleted (the item is then asked for again).

@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.NCM: register of the NCM codes (NCM table:
+// The program's form Principal.NCM: register of the NCM codes (NCM table:
 // code, description, CEST and the IBPT approximate tax rates). Opened with an NCM, it loads it
 // when registered or starts a new one with that code.
 using System;

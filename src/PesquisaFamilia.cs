@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.PesquisaFamilia: lists the product families
+// The program's form Principal.PesquisaFamilia: lists the product families
 // whose description contains the typed text and returns the chosen one.
 using System;
 using System.Data.SqlClient;

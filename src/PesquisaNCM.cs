@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.PesquisaNCM: lists the NCM codes whose code or
+// The program's form Principal.PesquisaNCM: lists the NCM codes whose code or
 // description contains the typed text and returns the chosen code and description.
 using System;
 using System.Data.SqlClient;

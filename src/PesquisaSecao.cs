@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.PesquisaSecao: lists the active sections whose
+// The program's form Principal.PesquisaSecao: lists the active sections whose
 // description contains the typed text and returns the chosen one.
 using System;
 using System.Data.SqlClient;

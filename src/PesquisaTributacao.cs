@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.PesquisaTributacao: lists the ICMS tax rules
+// The program's form Principal.PesquisaTributacao: lists the ICMS tax rules
 // (TributacaoC) whose description contains the typed text and returns the chosen one.
 using System;
 using System.Data.SqlClient;

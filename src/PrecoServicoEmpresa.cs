@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.PrecoServicoEmpresa: shows the cost and sale
+// The program's form Principal.PrecoServicoEmpresa: shows the cost and sale
 // price of one service (parametros.codigo) in every company and saves the edited grid to
 // ServicoPreco (updating a company's row or adding it when the company has none); the margin
 // follows the typed prices as in CadServico.

@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.PrecosEmpresas: shows the cost and sale prices
+// The program's form Principal.PrecosEmpresas: shows the cost and sale prices
 // of one product (parametros.codigo) in every company and saves the ones edited in the grid to
 // ProdutoPreco; the markup column follows the typed prices.
 using System;

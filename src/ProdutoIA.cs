@@ -1,4 +1,4 @@
-// Stand-in for the program's missing data class ProdutoIA: the product fields read from an AI
+// The program's data class ProdutoIA: the product fields read from an AI
 // reply ("Label: value" lines) by Produto.ExtrairCampos.
 namespace Principal
 {

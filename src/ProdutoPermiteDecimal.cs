@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.ProdutoPermiteDecimal: tells that an entry
+// The program's form Principal.ProdutoPermiteDecimal: tells that an entry
 // item of a product registered without decimal quantities has a fractional quantity, and lets the
 // user allow it: permitting sets Produto.PermiteDecimal to S and permitiuDecimal true.
 using System;

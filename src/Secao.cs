@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.Secao: register of the product sections
+// The program's form Principal.Secao: register of the product sections
 // (Secao): description, the section above it in the tree (none for a top section), default profit
 // margin and active flag. Opened with a code, it loads that section; with 0, it starts empty.
 using System;

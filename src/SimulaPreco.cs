@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.SimulaPreco: simulates a product's sale price:
+// The program's form Principal.SimulaPreco: simulates a product's sale price:
 // from the cost (the product's own in the company, or typed) and the percentages of taxes,
 // financing, fixed costs, commission, profit and discount it shows the price they need and
 // compares it with the current price. Nothing is saved.

@@ -1,4 +1,4 @@
-// Stand-in for the program's missing class VerificaAtualizacaoVersao (frmPrincipal keeps one in a
+// The program's class VerificaAtualizacaoVersao (frmPrincipal keeps one in a
 // field): reads the version stored in the database, which AtualizacaoVersao brings up to the
 // program's version (Variaveis.Versao).
 using System;

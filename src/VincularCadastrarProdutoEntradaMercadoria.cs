@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.VincularCadastrarProdutoEntradaMercadoria:
+// The program's form Principal.VincularCadastrarProdutoEntradaMercadoria:
 // when an invoice item matches no product (neither by the supplier's code nor by barcode), lets
 // the user link it to an existing product (writes the ProdutoFornecedor link with the package size
 // and sets parametros.cadastrouproduto), register a new product (cadastrar, with

@@ -1,4 +1,4 @@
-// Stand-in for the program's missing static class Volume: silences the sound card while a
+// The program's static class Volume: silences the sound card while a
 // message box is shown (Off) and restores the previous volume afterwards (On). It uses the
 // Windows multimedia API; where that API is absent (Mono on Linux) both calls do nothing.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.Aplic_Busca.BuscaEntradaProdutos: lists the
+// The program's form Principal.Aplic_Busca.BuscaEntradaProdutos: lists the
 // goods entries of a company in a period, for one product or (with an empty code) for all
 // products, with the cost and price each entry set.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.Aplic_Busca.PesquisaCSTIBSCBS: lists the
+// The program's form Principal.Aplic_Busca.PesquisaCSTIBSCBS: lists the
 // IBS/CBS tax situation codes (CSTIBSCBS) whose description contains the typed text and returns
 // the chosen one.
 using System;

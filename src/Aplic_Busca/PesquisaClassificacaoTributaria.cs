@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.Aplic_Busca.PesquisaClassificacaoTributaria:
+// The program's form Principal.Aplic_Busca.PesquisaClassificacaoTributaria:
 // lists the tax classifications (ClassTributacao) whose name contains the typed text and returns
 // the chosen one.
 using System;

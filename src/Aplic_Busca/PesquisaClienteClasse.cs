@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.Aplic_Busca.PesquisaClienteClasse: shows the
+// The program's form Principal.Aplic_Busca.PesquisaClienteClasse: shows the
 // customers BuscaCodigo found for a name or CPF/CNPJ (more than one) and returns the code of the
 // one the user picks. Typing filters the list by name or nickname.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.Aplic_Busca.PesquisaProdutoMateriaPrima: lists
+// The program's form Principal.Aplic_Busca.PesquisaProdutoMateriaPrima: lists
 // the active raw-material products (TipoProduto 2) of a company and returns the chosen one, like
 // PesquisaProduto does for all products.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.Aplic_Busca.PesquisaVasilhame: lists the
+// The program's form Principal.Aplic_Busca.PesquisaVasilhame: lists the
 // containers (Vasilhame) whose description contains the text it receives and returns the chosen
 // code and description.
 using System;

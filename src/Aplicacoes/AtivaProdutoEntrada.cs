@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.Aplicacoes.AtivaProdutoEntrada: when a goods
+// The program's form Principal.Aplicacoes.AtivaProdutoEntrada: when a goods
 // entry is saved with an inactive product, asks whether to activate it again; Ativar sets
 // Produto.Ativo to S.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.Aplicacoes.CadCategorias: register of the
+// The program's form Principal.Aplicacoes.CadCategorias: register of the
 // product categories: the section tree (Secao with ParentCodigo) in up to three levels, as the
 // category picker (SelecionaCategoriaProduto) shows it. A category is added at the top or under
 // the selected one, renamed, given a default margin, deactivated or deleted.

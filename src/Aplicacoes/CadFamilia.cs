@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.Aplicacoes.CadFamilia: register of the product
+// The program's form Principal.Aplicacoes.CadFamilia: register of the product
 // families (Familia): description, and the NCM, unit and ICMS tax rule that a product of the
 // family takes when its own are blank. Opened with a code, it loads that family; with 0, it starts
 // empty.

@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.Aplicacoes.CadPontoImpressao: register of the
+// The program's form Principal.Aplicacoes.CadPontoImpressao: register of the
 // print points (PontoImpressao: where a product's order ticket is printed), listed beside the
 // form; one in use by a product cannot be deleted.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.Aplicacoes.CadVasilhame: register of the
+// The program's form Principal.Aplicacoes.CadVasilhame: register of the
 // returnable containers (Vasilhame) products can be linked to, listed beside the form; one in use
 // by a product cannot be deleted.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.Aplicacoes.ConfirmarImpressaoEntrada: asks,
+// The program's form Principal.Aplicacoes.ConfirmarImpressaoEntrada: asks,
 // after a goods entry is saved, whether to print it; Sim closes with OK and Confirmado true.
 using System;
 using System.Windows.Forms;

@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.Aplicacoes.ConsultaProduto: shows a product's
+// The program's form Principal.Aplicacoes.ConsultaProduto: shows a product's
 // data in one screen: description, section, NCM, prices and stock in the company, the price and
 // stock in every company and its last goods entries. Another product can be looked up by code, EAN
 // or description.

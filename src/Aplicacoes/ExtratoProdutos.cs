@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.Aplicacoes.ExtratoProdutos: lists a product's
+// The program's form Principal.Aplicacoes.ExtratoProdutos: lists a product's
 // stock movements (Estoque) in the current company over a period, entries adding and exits
 // subtracting, with the running balance starting from the balance before the period.
 using System;

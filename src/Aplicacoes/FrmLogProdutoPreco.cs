@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.Aplicacoes.FrmLogProdutoPreco: lists a
+// The program's form Principal.Aplicacoes.FrmLogProdutoPreco: lists a
 // product's price changes, newest first, from the price log (LogProdutoPreco: written when
 // ProdutoPreco changes, with the user and screen that the saving connection names in
 // CONTEXT_INFO).

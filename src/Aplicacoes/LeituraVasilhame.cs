@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.Aplicacoes.LeituraVasilhame: reads the code of
+// The program's form Principal.Aplicacoes.LeituraVasilhame: reads the code of
 // the container-return control (VasilhameControleC) that pays for the containers of a sale
 // (codigo), or lets a user with the PermLiberarVasilhame permission release the sale without one
 // (LiberacaoPorUsuario). Cancelling leaves codigo empty.

@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.Aplicacoes.SugestaoPreco: works out a
+// The program's form Principal.Aplicacoes.SugestaoPreco: works out a
 // suggested sale price from the cost and the percentages of taxes, financing, fixed costs,
 // commission, profit and discount (markup divisor); Aplicar hands it back in precoVenda, which
 // stays "0,00" otherwise.

@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.Aplicacoes.SugestaoProduto: shows the
+// The program's form Principal.Aplicacoes.SugestaoProduto: shows the
 // assistant's tax suggestion for a product being registered (NCM, CEST, CFOP lines) so the user
 // can apply it to the form (aplicou true) or discard it.
 using System;

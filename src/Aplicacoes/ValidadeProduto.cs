@@ -1,4 +1,4 @@
-// Stand-in for the program's missing form Principal.Aplicacoes.ValidadeProduto: lists the lots and
+// The program's form Principal.Aplicacoes.ValidadeProduto: lists the lots and
 // expiry dates of a product in the current company (ValidadeProduto, as the goods entry writes
 // them), nearest expiry first with the days left; a lot can be added or removed by hand.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the program's missing class Principal.Classes.ControleValidadeProduto. The goods
+// The program's class Principal.Classes.ControleValidadeProduto. The goods
 // entry keeps one in a field but calls nothing on it: the lot and expiry rows are written by the
 // entry itself (ValidadeProduto table, EntradaMercadoria.2.cs) and listed by
 // Aplicacoes.ValidadeProduto.

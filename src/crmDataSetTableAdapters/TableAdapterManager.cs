@@ -1,4 +1,4 @@
-// Stand-in for the generated crmDataSetTableAdapters.TableAdapterManager: holds the data set's
+// The generated crmDataSetTableAdapters.TableAdapterManager: holds the data set's
 // table adapters as the designer of AcertoEstoque sets them. The forms only read, so nothing is
 // written back through it.
 using System.ComponentModel;

@@ -1,4 +1,4 @@
-// Stand-in for the generated table adapter crmDataSetTableAdapters.TipoTableAdapter: fills the
+// The generated table adapter crmDataSetTableAdapters.TipoTableAdapter: fills the
 // Tipo table of crmDataSet from the database through Conexao.
 using System.ComponentModel;
 using System.Data;

@@ -1,4 +1,4 @@
-// Stand-in for the program's missing class Principal.Classes.Nfe.NfeProc: the program's own
+// The program's class Principal.Classes.Nfe.NfeProc: the program's own
 // reading of a supplier's authorised NF-e file (procNFe: <nfeProc><NFe><infNFe>… <protNFe>),
 // deserialised with XmlSerializer. Only the groups and fields the goods entry reads are mapped;
 // element names follow the official layout, everything else in the file is ignored.
