@@ -1,97 +1,22 @@
 // The program's form Principal.BuscaFornecedor: lists the active suppliers
 // whose name, nickname or CNPJ contains the typed text and returns the chosen one.
-using System;
-using System.Data.SqlClient;
-using System.Windows.Forms;
-
 namespace Principal
 {
-    public partial class BuscaFornecedor : Form
+    public class BuscaFornecedor : Aplic_Busca.PesquisaTabela
     {
-        Conexao conn = new Conexao();
-
         public BuscaFornecedor()
+            : base("Busca de Fornecedor",
+                   "select codigo, Nome, isnull(Cnpj, CPF) as Documento from Fornecedor where Inativo = 'N' and (Nome like @pesquisa or Apelido like @pesquisa or Cnpj like @pesquisa) order by Nome")
         {
-            InitializeComponent();
+            adicionaColuna("Codigo", "Código", 70);
+            adicionaColuna("Nome", "Nome", 0);
+            adicionaColuna("Cnpj", "CNPJ/CPF", 130);
         }
 
-        private void BuscaFornecedor_Load(object sender, EventArgs e)
+        /// <summary>Opens with an empty search (lists every row).</summary>
+        protected override string textoInicial()
         {
-            txbPesquisa.Text = "";
-            buscaRegistros();
-        }
-
-        /// <summary>
-        /// Active suppliers whose name, nickname or CNPJ contains the typed text.
-        /// </summary>
-        private void buscaRegistros()
-        {
-            dgvDados.Rows.Clear();
-            try
-            {
-                conn.desconectar();
-                SqlCommand cmd = new SqlCommand("select codigo, Nome, isnull(Cnpj, CPF) as Documento from Fornecedor where Inativo = 'N' and (Nome like @pesquisa or Apelido like @pesquisa or Cnpj like @pesquisa) order by Nome", conn.conectar());
-                cmd.Parameters.AddWithValue("@pesquisa", "%" + txbPesquisa.Text.Trim() + "%");
-                using (SqlDataReader dr = cmd.ExecuteReader())
-                {
-                    while (dr.Read())
-                        dgvDados.Rows.Add(dr["codigo"].ToString(), dr["Nome"].ToString(), dr["Documento"].ToString());
-                }
-            }
-            catch (Exception erro)
-            {
-                MessageBox.Show(erro.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-            finally
-            {
-                conn.desconectar();
-            }
-            lblQuantidade.Text = dgvDados.RowCount.ToString() + " registro(s)";
-        }
-
-        /// <summary>
-        /// The choice goes back through parametros.codigo (code) and parametros.pesquisa (description), read by the caller after the form closes; closing without a choice leaves parametros.codigo as the caller set it (0).
-        /// </summary>
-        private void selecionaRegistro()
-        {
-            if (dgvDados.CurrentRow == null)
-                return;
-            parametros.codigo = Convert.ToInt32(dgvDados.CurrentRow.Cells[0].Value);
-            parametros.pesquisa = Convert.ToString(dgvDados.CurrentRow.Cells[1].Value);
-            Close();
-        }
-
-        private void txbPesquisa_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return)
-            {
-                e.SuppressKeyPress = true;
-                buscaRegistros();
-                if (dgvDados.RowCount > 0)
-                    dgvDados.Focus();
-            }
-            else if (e.KeyCode == Keys.Down && dgvDados.RowCount > 0)
-                dgvDados.Focus();
-        }
-
-        private void dgvDados_DoubleClick(object sender, EventArgs e)
-        {
-            selecionaRegistro();
-        }
-
-        private void dgvDados_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return)
-            {
-                e.Handled = true;
-                selecionaRegistro();
-            }
-        }
-
-        private void BuscaFornecedor_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Escape)
-                Close();
+            return "";
         }
     }
 }

@@ -1,8 +1,8 @@
-// Designer part of BuscaServico.
+// Designer part of PesquisaTabela.
 
-namespace Principal
+namespace Principal.Aplic_Busca
 {
-    partial class BuscaServico
+    partial class PesquisaTabela
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -11,9 +11,6 @@ namespace Principal
             this.lblPesquisa = new System.Windows.Forms.Label();
             this.txbPesquisa = new System.Windows.Forms.TextBox();
             this.dgvDados = new System.Windows.Forms.DataGridView();
-            this.Codigo = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.Descricao = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.Inativo = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
             this.lblQuantidade = new System.Windows.Forms.ToolStripStatusLabel();
             ((System.ComponentModel.ISupportInitialize)(this.dgvDados)).BeginInit();
@@ -38,10 +35,6 @@ namespace Principal
             // 
             // dgvDados
             // 
-            this.dgvDados.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.Codigo,
-            this.Descricao,
-            this.Inativo});
             this.dgvDados.Location = new System.Drawing.Point(8, 52);
             this.dgvDados.Size = new System.Drawing.Size(624, 338);
             this.dgvDados.AllowUserToAddRows = false;
@@ -57,24 +50,6 @@ namespace Principal
             this.dgvDados.DoubleClick += new System.EventHandler(this.dgvDados_DoubleClick);
             this.dgvDados.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dgvDados_KeyDown);
             // 
-            // Codigo
-            // 
-            this.Codigo.HeaderText = "Código";
-            this.Codigo.Width = 70;
-            this.Codigo.Name = "Codigo";
-            // 
-            // Descricao
-            // 
-            this.Descricao.HeaderText = "Descrição";
-            this.Descricao.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-            this.Descricao.Name = "Descricao";
-            // 
-            // Inativo
-            // 
-            this.Inativo.HeaderText = "Inativo";
-            this.Inativo.Width = 60;
-            this.Inativo.Name = "Inativo";
-            // 
             // statusStrip1
             // 
             this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -89,7 +64,7 @@ namespace Principal
             this.lblQuantidade.Text = "0 registro(s)";
             this.lblQuantidade.Name = "lblQuantidade";
             // 
-            // BuscaServico
+            // PesquisaTabela
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -97,14 +72,14 @@ namespace Principal
             this.KeyPreview = true;
             this.MinimizeBox = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "Busca de Serviço";
+            this.Text = "Pesquisa";
             this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.dgvDados);
             this.Controls.Add(this.txbPesquisa);
             this.Controls.Add(this.lblPesquisa);
-            this.Name = "BuscaServico";
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.BuscaServico_KeyDown);
-            this.Load += new System.EventHandler(this.BuscaServico_Load);
+            this.Name = "PesquisaTabela";
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.PesquisaTabela_KeyDown);
+            this.Load += new System.EventHandler(this.PesquisaTabela_Load);
             this.statusStrip1.ResumeLayout(false);
             this.statusStrip1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvDados)).EndInit();
@@ -115,9 +90,6 @@ namespace Principal
         private System.Windows.Forms.Label lblPesquisa;
         private System.Windows.Forms.TextBox txbPesquisa;
         private System.Windows.Forms.DataGridView dgvDados;
-        private System.Windows.Forms.DataGridViewTextBoxColumn Codigo;
-        private System.Windows.Forms.DataGridViewTextBoxColumn Descricao;
-        private System.Windows.Forms.DataGridViewTextBoxColumn Inativo;
         private System.Windows.Forms.StatusStrip statusStrip1;
         private System.Windows.Forms.ToolStripStatusLabel lblQuantidade;
     }
