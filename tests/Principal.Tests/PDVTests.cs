@@ -181,6 +181,34 @@ namespace Principal.Tests
         }
 
         [Fact]
+        public void J058_FechaVendaEmTicketDebitaOTicketPeloNumero()
+        {
+            using (var banco = new BancoTeste())
+            {
+                Produto("ARROZ 5KG", 25.90m);
+                Escalar("INSERT INTO Cliente (Nome, TipoCliente, Inativo, BloqueiaVendaCrediario) VALUES ('MARIA TICKET', 'NORMAL', 'N', 'N')");
+                Escalar("INSERT INTO TicketC (CodCliente, CodEmp, NomeCliente, NumeroTicket, Saldo, Status, DataHoraUltimaGravacao) VALUES (1, 1, 'MARIA TICKET', '777', 30, 'A', getdate())");
+                using (var pdv = AbrePDV(banco))
+                {
+                    Digita(pdv, "1");
+                    string venda = Texto(pdv, "txbVenda");
+                    Menu(pdv, "ticketToolStripMenuItem_Click", f =>
+                    {
+                        if (!(f is Principal.Aplicacoes.FormaPagamentoPDV)) return false;
+                        Campo<Control>(f, "txbNomeClienteTicket").Text = "MARIA TICKET";
+                        Chama(f, "txbNomeClienteTicket_Leave", null, EventArgs.Empty);
+                        Campo<Control>(f, "txbTicket").Text = "777";
+                        Chama(f, "txbTicket_Leave", null, EventArgs.Empty);
+                        return Preenche(f, "btnTKT_Click", "txbValorPagoTKT", "25,90");
+                    });
+                    // the payment screen keeps the ticket's number; the sale finds the ticket by it
+                    Assert.Equal("F", Escalar("SELECT Status FROM VendaC WHERE Codigo = @p0", venda));
+                    Assert.Equal(25.90m, Decimal("SELECT SUM(d.Valor) FROM TicketD d JOIN TicketC c ON c.Codigo = d.CodTicketC WHERE c.NumeroTicket = '777' AND d.Tipo = 'S' AND d.CodVendaC = @p0", venda));
+                }
+            }
+        }
+
+        [Fact]
         public void J062_RetiraDinheiroEFechaOCaixa()
         {
             using (var banco = new BancoTeste())
