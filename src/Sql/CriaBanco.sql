@@ -1524,6 +1524,17 @@ CREATE TABLE dbo.TicketD (
 );
 GO
 
+-- O saldo do ticket é a soma dos seus lançamentos (E entra, S sai): uma venda, uma baixa ou um estorno
+-- lançado em TicketD atualiza o TicketC.Saldo que as telas conferem e imprimem
+CREATE TRIGGER dbo.TR_TicketD_AtualizaSaldoTicket ON dbo.TicketD AFTER INSERT AS
+BEGIN
+    SET NOCOUNT ON;
+    UPDATE dbo.TicketC
+    SET Saldo = (SELECT ISNULL(SUM(CASE d.Tipo WHEN 'E' THEN d.Valor WHEN 'S' THEN -d.Valor ELSE 0 END), 0) FROM dbo.TicketD d WHERE d.CodTicketC = TicketC.Codigo)
+    WHERE Codigo IN (SELECT i.CodTicketC FROM inserted i);
+END
+GO
+
 CREATE TABLE dbo.TipoNotaFiscal (
     Codigo int IDENTITY(1,1) NOT NULL CONSTRAINT PK_TipoNotaFiscal PRIMARY KEY,
     Descricao nvarchar(255),

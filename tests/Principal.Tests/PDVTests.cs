@@ -181,13 +181,14 @@ namespace Principal.Tests
         }
 
         [Fact]
-        public void J058_FechaVendaEmTicketDebitaOTicketPeloNumero()
+        public void J058_FechaVendaEmTicketDebitaOSaldoDoTicketPeloNumero()
         {
             using (var banco = new BancoTeste())
             {
                 Produto("ARROZ 5KG", 25.90m);
                 Escalar("INSERT INTO Cliente (Nome, TipoCliente, Inativo, BloqueiaVendaCrediario) VALUES ('MARIA TICKET', 'NORMAL', 'N', 'N')");
                 Escalar("INSERT INTO TicketC (CodCliente, CodEmp, NomeCliente, NumeroTicket, Saldo, Status, DataHoraUltimaGravacao) VALUES (1, 1, 'MARIA TICKET', '777', 30, 'A', getdate())");
+                Escalar("INSERT INTO TicketD (CodTicketC, Tipo, Valor, DataHora, CodEmp, CodVendaC, Data, Observacao) VALUES (1, 'E', 30, getdate(), 1, 0, getdate(), 'RECARGA')");
                 using (var pdv = AbrePDV(banco))
                 {
                     Digita(pdv, "1");
@@ -204,6 +205,7 @@ namespace Principal.Tests
                     // the payment screen keeps the ticket's number; the sale finds the ticket by it
                     Assert.Equal("F", Escalar("SELECT Status FROM VendaC WHERE Codigo = @p0", venda));
                     Assert.Equal(25.90m, Decimal("SELECT SUM(d.Valor) FROM TicketD d JOIN TicketC c ON c.Codigo = d.CodTicketC WHERE c.NumeroTicket = '777' AND d.Tipo = 'S' AND d.CodVendaC = @p0", venda));
+                    Assert.Equal(4.10m, Decimal("SELECT Saldo FROM TicketC WHERE NumeroTicket = '777'"));
                 }
             }
         }
