@@ -99,6 +99,41 @@ namespace Principal.Tests
 
         private static Func<Form, bool> PagaDinheiro(string valor) => f => f is Principal.Aplicacoes.FormaPagamentoPDV && Preenche(f, "btnDIN_Click", "txbValorPagoDIN", valor);
 
+        /// <summary>Fills the payment screen once the tick that found it has ended and clicks the method's button;
+        /// a screen the click left open is closed, so a refused payment ends the test instead of hanging it.</summary>
+        private static Func<Form, bool> Paga(string botao, Action<Form> preenche) => f =>
+        {
+            if (!(f is Principal.Aplicacoes.FormaPagamentoPDV)) return false;
+            f.BeginInvoke(new Action(() =>
+            {
+                preenche(f);
+                Chama(f, botao, null, EventArgs.Empty);
+                if (!f.IsDisposed && f.Visible) f.Close();
+            }));
+            return true;
+        };
+
+        /// <summary>Waits for what the payment screen fetches in the background (cards, PIX keys) to reach the field.</summary>
+        private static void Aguarda(Form f, string campo)
+        {
+            var limite = DateTime.Now.AddSeconds(10);
+            while (Campo<Control>(f, campo).Text == "" && DateTime.Now < limite) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+        }
+
+        private static void Parametro(string nome, string grupo, string valor) =>
+            Escalar("INSERT INTO ParametroDinamico (CodEmp, Parametro, Grupo, Valor, ValorPadrao) VALUES (1, @p0, @p1, @p2, @p2)", nome, grupo, valor);
+
+        /// <summary>Closes the sale on the screen through the menu item and checks it was recorded; returns the sale's code.</summary>
+        private static string Fecha(PDV pdv, string item, Func<Form, bool> paga)
+        {
+            string venda = Texto(pdv, "txbVenda");
+            var d = Menu(pdv, item, paga);
+            Assert.True("F".Equals(Escalar("SELECT Status FROM VendaC WHERE Codigo = @p0", venda)), string.Join("\n", d.Textos));
+            return venda;
+        }
+
+        private static object Receber(string coluna, string venda) => Escalar("SELECT " + coluna + " FROM ContaReceber WHERE CodVendaC = @p0", venda);
+
         [Fact]
         public void J057_RegistraDoisProdutosPorCodigoEUmPorEtiquetaDeBalanca()
         {
@@ -204,6 +239,212 @@ namespace Principal.Tests
                     // the payment screen keeps the ticket's number; the sale finds the ticket by it
                     Assert.Equal("F", Escalar("SELECT Status FROM VendaC WHERE Codigo = @p0", venda));
                     Assert.Equal(25.90m, Decimal("SELECT SUM(d.Valor) FROM TicketD d JOIN TicketC c ON c.Codigo = d.CodTicketC WHERE c.NumeroTicket = '777' AND d.Tipo = 'S' AND d.CodVendaC = @p0", venda));
+                }
+            }
+        }
+
+        [Fact]
+        public void J058_FechaVendasEmChequeAVistaBaixadoEAPrazoEmAberto()
+        {
+            using (var banco = new BancoTeste())
+            {
+                Produto("ARROZ 5KG", 25.90m);
+                using (var pdv = AbrePDV(banco))
+                {
+                    Digita(pdv, "1");
+                    string vista = Fecha(pdv, "toolStripMenuItem3_Click", Paga("btnCHV_Click", f =>
+                    {
+                        Campo<Control>(f, "txbValorPagoCHV").Text = "25,90";
+                        Campo<Control>(f, "txbNumeroChequeVista").Text = "000123";
+                    }));
+                    // BAIXA_CHEQUE_VISTA_AUTOMATICO is S by default: the check is settled with the sale
+                    Assert.Equal(25.90m, Convert.ToDecimal(Receber("ValorPago", vista)));
+                    Assert.Equal(("CHV", "000123"), ((string)Receber("TipoPagamento", vista), (string)Receber("NumeroCheque", vista)));
+                    Assert.Equal(25.90m, Decimal("SELECT SUM(CHV) FROM CaixaD WHERE CodVenda = @p0 AND Tipo = 'VENDA'", vista));
+
+                    Digita(pdv, "1");
+                    string prazo = Fecha(pdv, "toolStripMenuItem4_Click", Paga("btnCHP_Click", f =>
+                    {
+                        Campo<Control>(f, "txbValorPagoCHP").Text = "25,90";
+                        Campo<Control>(f, "txbNumeroChequePrazo").Text = "000124";
+                        Campo<Control>(f, "txbDiasChequePrazo").Text = "20";
+                        Chama(f, "txbDiasChequePrazo_Leave", null, EventArgs.Empty);
+                    }));
+                    Assert.Equal(DBNull.Value, Receber("ValorPago", prazo));
+                    Assert.Equal(DateTime.Today.AddDays(20), Convert.ToDateTime(Receber("DataVencimento", prazo)));
+                    Assert.Equal(25.90m, Decimal("SELECT SUM(CHP) FROM CaixaD WHERE CodVenda = @p0 AND Tipo = 'VENDA'", prazo));
+                }
+            }
+        }
+
+        [Fact]
+        public void J058_FechaVendaNoCartaoLancadoAMaoComAutorizacaoEVencimento()
+        {
+            using (var banco = new BancoTeste())
+            {
+                Produto("ARROZ 5KG", 25.90m);
+                int cartao = Convert.ToInt32(Escalar("INSERT INTO Cliente (Nome, TipoCliente, Inativo, TipoCartao, Dias) OUTPUT INSERTED.Codigo VALUES ('VISA CREDITO', 'CARTAO', 'N', 'CRÉDITO', 30)"));
+                Parametro("APRESENTAR_CARTAO_DISPONIVEIS", "PDV", "S");
+                using (var pdv = AbrePDV(banco))
+                {
+                    Digita(pdv, "1");
+                    string venda = Fecha(pdv, "toolStripMenuItem5_Click", Paga("btnCRC_Click", f =>
+                    {
+                        Aguarda(f, "txbCodCartao");
+                        Campo<Control>(f, "txbAutorizacao").Text = "654321";
+                    }));
+                    Assert.Equal(("CRC", cartao, "654321", "CRÉDITO"), ((string)Receber("TipoPagamento", venda), Convert.ToInt32(Receber("CodCliente", venda)),
+                        (string)Receber("AutorizacaoCartao", venda), (string)Receber("DebitoCredito", venda)));
+                    Assert.Equal(DateTime.Today.AddDays(30), Convert.ToDateTime(Receber("DataVencimento", venda)));
+                    // without BaixaCartaoAutomatico the card title stays open until the operator settles it
+                    Assert.Equal(DBNull.Value, Receber("ValorPago", venda));
+                    Assert.Equal(25.90m, Decimal("SELECT SUM(CRC) FROM CaixaD WHERE CodVenda = @p0 AND Tipo = 'VENDA'", venda));
+                }
+            }
+        }
+
+        [Fact]
+        public void J058_CartaoComBaixaAutomaticaCreditaAContaDoCartaoEPagaATaxa()
+        {
+            using (var banco = new BancoTeste())
+            {
+                Produto("ARROZ 5KG", 200.00m);
+                Escalar("UPDATE Parametros_tb SET BaixaCartaoAutomatico = 'S'");
+                int conta = Convert.ToInt32(Escalar("INSERT INTO ContaBancaria (Descricao, Inativo) OUTPUT INSERTED.codigo VALUES ('BANCO CARTAO', 'N')"));
+                int adquirente = Convert.ToInt32(Escalar("INSERT INTO Fornecedor (Nome) OUTPUT INSERTED.codigo VALUES ('ADQUIRENTE')"));
+                Escalar("INSERT INTO Cliente (Nome, TipoCliente, Inativo, TipoCartao, Dias, CodConta, TaxaCartao, CodFornecedor) VALUES ('MASTER DEBITO', 'CARTAO', 'N', 'DÉBITO', 1, @p0, 2.5, @p1)", conta, adquirente);
+                Parametro("APRESENTAR_CARTAO_DISPONIVEIS", "PDV", "S");
+                using (var pdv = AbrePDV(banco))
+                {
+                    Digita(pdv, "1");
+                    string venda = Fecha(pdv, "toolStripMenuItem5_Click", Paga("btnCRC_Click", f => Aguarda(f, "txbCodCartao")));
+                    string titulo = Receber("CAST(Codigo AS varchar(10))", venda).ToString();
+                    Assert.Equal(200m, Convert.ToDecimal(Receber("ValorPago", venda)));
+                    string movimento = "SELECT ValorMovimento FROM MovimentacaoBancaria WHERE CodConta = @p0 AND TipoCreditoDebito = @p1 AND TitulosBaixa = @p2 AND DataVencimento = @p3";
+                    Assert.Equal(200m, Decimal(movimento, conta, "C", titulo, DateTime.Today.AddDays(1)));
+                    // 2,5% of 200,00, paid to the card's supplier on the day the money arrives
+                    Assert.Equal(5m, Decimal(movimento, conta, "D", titulo, DateTime.Today.AddDays(1)));
+                    Assert.Equal(5m, Decimal("SELECT ValorPago FROM ContaPagar WHERE CodFornecedor = @p0 AND DataPagamento = @p1", adquirente, DateTime.Today.AddDays(1)));
+                }
+            }
+        }
+
+        [Fact]
+        public void J058_FechaVendasNoCrediarioComTituloAbertoPara30DiasEAcrescimoDoCliente()
+        {
+            using (var banco = new BancoTeste())
+            {
+                Produto("ARROZ 5KG", 25.90m);
+                string cliente = "INSERT INTO Cliente (Nome, TipoCliente, Inativo, BloqueiaVendaCrediario, LimiteCredito, AcrescimoCRD) OUTPUT INSERTED.Codigo VALUES (@p0, 'NORMAL', 'N', 'N', 1000, @p1)";
+                int ana = Convert.ToInt32(Escalar(cliente, "ANA FOLGA", "N"));
+                int beto = Convert.ToInt32(Escalar(cliente, "BETO ACRESCIMO", "S"));
+                Parametro("PECENTUAL_ACRESCIMO_VENDA_CREDIARIO", "PDV", "3");
+                Func<Form, bool> crediario(string nome) => Paga("btnCRD_Click", f =>
+                {
+                    Campo<Control>(f, "txbNomeCliente").Text = nome;
+                    Chama(f, "txbNomeCliente_Leave", null, EventArgs.Empty);
+                });
+                using (var pdv = AbrePDV(banco))
+                {
+                    Digita(pdv, "1");
+                    string venda = Fecha(pdv, "toolStripMenuItem6_Click", crediario("ANA FOLGA"));
+                    Assert.Equal(ana, Convert.ToInt32(Escalar("SELECT CodCliente FROM VendaC WHERE Codigo = @p0", venda)));
+                    Assert.Equal(("CRD", ana, 25.90m), ((string)Receber("TipoPagamento", venda), Convert.ToInt32(Receber("CodCliente", venda)), Convert.ToDecimal(Receber("Valor", venda))));
+                    Assert.Equal(DBNull.Value, Receber("ValorPago", venda));
+                    Assert.Equal(DateTime.Today.AddDays(30), Convert.ToDateTime(Receber("DataVencimento", venda)));
+                    Assert.Equal(25.90m, Decimal("SELECT SUM(CRD) FROM CaixaD WHERE CodVenda = @p0 AND Tipo = 'VENDA'", venda));
+
+                    // 3% on the customer's title: 25,90 becomes 26,68
+                    Digita(pdv, "1");
+                    venda = Fecha(pdv, "toolStripMenuItem6_Click", crediario("BETO ACRESCIMO"));
+                    Assert.Equal((beto, 26.68m), (Convert.ToInt32(Receber("CodCliente", venda)), Convert.ToDecimal(Receber("Valor", venda))));
+                    Assert.Equal(26.68m, Decimal("SELECT SUM(CRD) FROM CaixaD WHERE CodVenda = @p0 AND Tipo = 'VENDA'", venda));
+                }
+            }
+        }
+
+        [Fact]
+        public void J058_CrediarioParcialComORestanteEmDinheiroFicaNoClienteDoCrediario()
+        {
+            using (var banco = new BancoTeste())
+            {
+                Produto("ARROZ 5KG", 25.90m);
+                int ana = Convert.ToInt32(Escalar("INSERT INTO Cliente (Nome, TipoCliente, Inativo, BloqueiaVendaCrediario, LimiteCredito) OUTPUT INSERTED.Codigo VALUES ('ANA FOLGA', 'NORMAL', 'N', 'N', 1000)"));
+                using (var pdv = AbrePDV(banco))
+                {
+                    Digita(pdv, "1");
+                    string venda = Fecha(pdv, "toolStripMenuItem6_Click", Paga("btnDIN_Click", f =>
+                    {
+                        Campo<Control>(f, "txbNomeCliente").Text = "ANA FOLGA";
+                        Chama(f, "txbNomeCliente_Leave", null, EventArgs.Empty);
+                        Campo<Control>(f, "txbValorPagoCRD").Text = "10,00";
+                        Chama(f, "btnCRD_Click", null, EventArgs.Empty);
+                        Campo<Control>(f, "txbValorPagoDIN").Text = "20,00";
+                    }));
+                    // the customer of the CRD payment is the sale's customer; the change comes out of the drawer
+                    Assert.Equal(ana, Convert.ToInt32(Escalar("SELECT CodCliente FROM VendaC WHERE Codigo = @p0", venda)));
+                    Assert.Equal(10m, Decimal("SELECT Valor FROM ContaReceber WHERE CodVendaC = @p0 AND TipoPagamento = 'CRD' AND ValorPago IS NULL AND CodCliente = @p1", venda, ana));
+                    Assert.Equal(15.90m, Decimal("SELECT Valor - Troco FROM ContaReceber WHERE CodVendaC = @p0 AND TipoPagamento = 'DIN' AND ValorPago IS NOT NULL", venda));
+                    Assert.Equal((10m, 20m, 4.10m), (Decimal("SELECT SUM(CRD) FROM CaixaD WHERE CodVenda = @p0 AND Tipo = 'VENDA'", venda),
+                        Decimal("SELECT SUM(DIN) FROM CaixaD WHERE CodVenda = @p0 AND Tipo = 'VENDA'", venda), Decimal("SELECT SUM(DIN) FROM CaixaD WHERE CodVenda = @p0 AND Tipo = 'RETIRADA'", venda)));
+                }
+            }
+        }
+
+        [Fact]
+        public void J058_CrediarioDeClienteInadimplenteSoFechaComALiberacao()
+        {
+            using (var banco = new BancoTeste())
+            {
+                Produto("ARROZ 5KG", 25.90m);
+                int caio = Convert.ToInt32(Escalar("INSERT INTO Cliente (Nome, TipoCliente, Inativo, BloqueiaVendaCrediario, LimiteCredito) OUTPUT INSERTED.Codigo VALUES ('CAIO DEVEDOR', 'NORMAL', 'N', 'N', 1000)"));
+                Escalar("INSERT INTO ContaReceber (CodCliente, CodEmp, Valor, TipoPagamento, DataVencimento) VALUES (@p0, 1, 50, 'CRD', @p1)", caio, DateTime.Today.AddDays(-10));
+                using (var pdv = AbrePDV(banco))
+                {
+                    Digita(pdv, "1");
+                    string venda = Texto(pdv, "txbVenda");
+                    Func<Form, bool> paga = Paga("btnCRD_Click", f =>
+                    {
+                        Campo<Control>(f, "txbNomeCliente").Text = "CAIO DEVEDOR";
+                        Chama(f, "txbNomeCliente_Leave", null, EventArgs.Empty);
+                    });
+                    // the overdue-customer screen closed without release: the sale stays on screen, unrecorded
+                    bool avisou = false;
+                    Menu(pdv, "toolStripMenuItem6_Click", f => { avisou |= f is Principal.Aplicacoes.InadiplenciaCliente; return paga(f); });
+                    Assert.True(avisou);
+                    Assert.NotEqual("F", Escalar("SELECT Status FROM VendaC WHERE Codigo = @p0", venda));
+                    Assert.Equal(0, Convert.ToInt32(Escalar("SELECT COUNT(*) FROM ContaReceber WHERE CodVendaC = @p0", venda)));
+
+                    Fecha(pdv, "toolStripMenuItem6_Click", f => f is Principal.Aplicacoes.InadiplenciaCliente ? Preenche(f, "btnLiberar_Click") : paga(f));
+                    Assert.Equal(25.90m, Decimal("SELECT Valor FROM ContaReceber WHERE CodVendaC = @p0 AND CodCliente = @p1 AND DataPagamento IS NULL", venda, caio));
+                }
+            }
+        }
+
+        [Fact]
+        public void J058_FechaVendaNoPixLancaOCreditoEATaxaNaContaDoPix()
+        {
+            using (var banco = new BancoTeste())
+            {
+                Produto("ARROZ 5KG", 25.90m);
+                int conta = Convert.ToInt32(Escalar("INSERT INTO ContaBancaria (Descricao, Inativo) OUTPUT INSERTED.codigo VALUES ('BANCO PIX', 'N')"));
+                int pixBanco = Convert.ToInt32(Escalar("INSERT INTO Fornecedor (Nome) OUTPUT INSERTED.codigo VALUES ('BANCO PIX')"));
+                Escalar("INSERT INTO Cliente (Nome, TipoCliente, Inativo, CodConta, NomeConta, ChavePIX, NomePix, CidadePIX, DescricaoPIX, TipoPIX, TaxaCartao, CodFornecedor) " +
+                    "VALUES ('PIX LOJA', 'PIX', 'N', @p0, 'BANCO PIX', 'loja@exemplo.com', 'LOJA', 'CURITIBA', 'VENDA', '', 2, @p1)", conta, pixBanco);
+                Parametro("APRESENTAR_PIX_DISPONIVEIS", "PDV", "S");
+                Parametro("INSERE_MOVIMENTACAO_BANCARIA_PIX", "FINANEIRO", "S");
+                using (var pdv = AbrePDV(banco))
+                {
+                    Digita(pdv, "1");
+                    string venda = Fecha(pdv, "pIXToolStripMenuItem_Click", Paga("btnPIX_Click", f => Aguarda(f, "txbCodPix")));
+                    Assert.Equal(25.90m, Convert.ToDecimal(Receber("ValorPago", venda)));
+                    Assert.Equal(25.90m, Decimal("SELECT SUM(PIX) FROM CaixaD WHERE CodVenda = @p0 AND Tipo = 'VENDA'", venda));
+                    string titulo = Receber("CAST(Codigo AS varchar(10))", venda).ToString();
+                    string movimento = "SELECT ValorMovimento FROM MovimentacaoBancaria WHERE CodConta = @p0 AND TipoCreditoDebito = @p1 AND TitulosBaixa = @p2";
+                    Assert.Equal(25.90m, Decimal(movimento, conta, "C", titulo));
+                    // the PIX fee (2% of 25,90) is a paid payable to the bank and a debit on the same account
+                    Assert.Equal(0.52m, Decimal(movimento, conta, "D", titulo));
+                    Assert.Equal(0.52m, Decimal("SELECT ValorPago FROM ContaPagar WHERE CodFornecedor = @p0", pixBanco));
                 }
             }
         }
