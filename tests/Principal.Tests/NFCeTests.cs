@@ -41,21 +41,7 @@ namespace Principal.Tests
 
         private static object Chamar(object o, string metodo, params object[] args) => Apoio.Chamar(o, metodo, args);
 
-        /// <summary>A tax authority folder under the test folder, and a self-signed A1 imported as the menu opens it.</summary>
-        private static void ImportarCertificado(BancoTeste banco)
-        {
-            Environment.SetEnvironmentVariable("SEFAZ_SIMULADA", Path.Combine(banco.Caminho, "sefaz"));
-            string pfx = Path.Combine(banco.Caminho, "empresa.pfx");
-            using (var rsa = new RSACryptoServiceProvider(2048))
-                File.WriteAllBytes(pfx, Pfx("EMPRESA DEMONSTRACAO LTDA:11222333000181", rsa, "senha123"));
-            var form = new FrmImportarCertificadoA1(new Conexao(), parametros.CodEmpresa);
-            form.Show();
-            form.GetType().GetField("caminhoCertificadoSelecionado", Todos).SetValue(form, pfx);
-            Campo<TextBox>(form, "txtSenhaCertificado").Text = "senha123";
-            Campo<TextBox>(form, "txtConfirmarSenhaCertificado").Text = "senha123";
-            Dialogos.Executar(() => Chamar(form, "btnImportar_Click", form, EventArgs.Empty));
-            form.Dispose();
-        }
+        private static void ImportarCertificado(BancoTeste banco) => FiscalTests.ImportarCertificado(banco);
 
         /// <summary>A self-signed certificate with its key as PKCS#12 (Mono has no CertificateRequest).</summary>
         private static byte[] Pfx(string nome, RSA chave, string senha)
@@ -290,7 +276,7 @@ namespace Principal.Tests
         {
             // one key and one certificate a host for the whole run: Mono makes them slowly, and the
             // program gives the portal two seconds
-            private static readonly RSACryptoServiceProvider chave = new RSACryptoServiceProvider(2048);
+            private static readonly RSACryptoServiceProvider chave = FiscalTests.ChaveRsa();
             private static readonly System.Collections.Generic.Dictionary<string, X509Certificate2> certificados = new System.Collections.Generic.Dictionary<string, X509Certificate2>();
             private readonly TcpListener escuta = new TcpListener(IPAddress.Loopback, 0);
             private readonly MonoTlsSettings tls = MonoTlsSettings.DefaultSettings;
