@@ -218,8 +218,8 @@ namespace Principal.Aplicacoes
                 MessageBox.Show(erro.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            // The ticket lookup runs whenever a customer code is present, including after a failed
-            // name search left an earlier code in place.
+            // The ticket lookup runs when a customer code is present (also one an earlier search left
+            // after a failed name search) and, when tickets go by number, once that number is typed.
             if (txbCodClienteTicket.Text != "" && (pdControleTicket == "C" || txbTicket.Text != ""))
                 buscaTicket();
         }

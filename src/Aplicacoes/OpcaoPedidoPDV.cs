@@ -1375,7 +1375,6 @@ where Plataforma = @Plataforma
                 imprimirVendaFinal(codigoVenda, frmPagamento.listaPagamento);
 
                 VendaFinalizada = true;
-                codigoVendaC = codigoVenda;
                 Close();
             }
             catch (Exception ex)
