@@ -125,6 +125,10 @@ namespace Principal
             this.tipoDeNotaFiscalToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tipoDeContribuinteToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.inteligênciaTributáriaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.emissãoDeNFSeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.emailDoMDFeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.xmlParaOContadorToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.importarCFOPNCMToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.utilitáriosToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.chatIAVendasToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.jornadaDeCrescimentoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -604,7 +608,11 @@ namespace Principal
             this.tributaçãoDeServiçoToolStripMenuItem,
             this.tipoDeNotaFiscalToolStripMenuItem,
             this.tipoDeContribuinteToolStripMenuItem,
-            this.inteligênciaTributáriaToolStripMenuItem});
+            this.inteligênciaTributáriaToolStripMenuItem,
+            this.emissãoDeNFSeToolStripMenuItem,
+            this.emailDoMDFeToolStripMenuItem,
+            this.xmlParaOContadorToolStripMenuItem,
+            this.importarCFOPNCMToolStripMenuItem});
             this.fiscalToolStripMenuItem.Name = "fiscalToolStripMenuItem";
             this.fiscalToolStripMenuItem.Text = "Fiscal";
             // 
@@ -667,6 +675,30 @@ namespace Principal
             this.inteligênciaTributáriaToolStripMenuItem.Name = "inteligênciaTributáriaToolStripMenuItem";
             this.inteligênciaTributáriaToolStripMenuItem.Text = "Inteligência Tributária";
             this.inteligênciaTributáriaToolStripMenuItem.Click += new System.EventHandler(this.inteligênciaTributáriaToolStripMenuItem_Click);
+            // 
+            // emissãoDeNFSeToolStripMenuItem
+            // 
+            this.emissãoDeNFSeToolStripMenuItem.Name = "emissãoDeNFSeToolStripMenuItem";
+            this.emissãoDeNFSeToolStripMenuItem.Text = "Emissão de NFS-e";
+            this.emissãoDeNFSeToolStripMenuItem.Click += new System.EventHandler(this.emissãoDeNFSeToolStripMenuItem_Click);
+            // 
+            // emailDoMDFeToolStripMenuItem
+            // 
+            this.emailDoMDFeToolStripMenuItem.Name = "emailDoMDFeToolStripMenuItem";
+            this.emailDoMDFeToolStripMenuItem.Text = "E-mail do MDF-e";
+            this.emailDoMDFeToolStripMenuItem.Click += new System.EventHandler(this.emailDoMDFeToolStripMenuItem_Click);
+            // 
+            // xmlParaOContadorToolStripMenuItem
+            // 
+            this.xmlParaOContadorToolStripMenuItem.Name = "xmlParaOContadorToolStripMenuItem";
+            this.xmlParaOContadorToolStripMenuItem.Text = "XML para o Contador";
+            this.xmlParaOContadorToolStripMenuItem.Click += new System.EventHandler(this.xmlParaOContadorToolStripMenuItem_Click);
+            // 
+            // importarCFOPNCMToolStripMenuItem
+            // 
+            this.importarCFOPNCMToolStripMenuItem.Name = "importarCFOPNCMToolStripMenuItem";
+            this.importarCFOPNCMToolStripMenuItem.Text = "Importar CFOP/NCM";
+            this.importarCFOPNCMToolStripMenuItem.Click += new System.EventHandler(this.importarCFOPNCMToolStripMenuItem_Click);
             // 
             // utilitáriosToolStripMenuItem
             // 
@@ -1173,6 +1205,10 @@ namespace Principal
         private System.Windows.Forms.ToolStripMenuItem tipoDeNotaFiscalToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem tipoDeContribuinteToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem inteligênciaTributáriaToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem emissãoDeNFSeToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem emailDoMDFeToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem xmlParaOContadorToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem importarCFOPNCMToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem utilitáriosToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem chatIAVendasToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem jornadaDeCrescimentoToolStripMenuItem;

@@ -172,6 +172,54 @@ namespace Principal
             abreTela(() => new BuscaTributacaoProdutosInteligenciaTributaria(parametros.CodEmpresa, regime));
         }
 
+        private void emissãoDeNFSeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            abreTela(() => new EmissaoNFSe());
+        }
+
+        private void emailDoMDFeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            string numero = Microsoft.VisualBasic.Interaction.InputBox("Número do MDF-e:", "E-mail do MDF-e", "").Trim();
+            if (numero == "")
+                return;
+            try
+            {
+                string retorno = documento.enviarEmailMDFe(numero, parametros.CodEmpresa);
+                MessageBox.Show(retorno == "" ? "E-mail enviado com sucesso" : retorno, "E-mail do MDF-e", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "E-mail do MDF-e", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+        }
+
+        private void xmlParaOContadorToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var log = new System.Text.StringBuilder();
+            bool enviado = documento.envioXMLContadorNOVO(parametros.CodEmpresa, parametros.empresa, (mensagem, tipo) => log.AppendLine(tipo + ": " + mensagem));
+            MessageBox.Show(log.ToString(), enviado ? "XML enviado ao contador" : "XML não enviado ao contador", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        private void importarCFOPNCMToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // importarNCM reads the named file from C:\ObvaNo, where importarCFOP reads its own.
+            using (OpenFileDialog arquivo = new OpenFileDialog { Title = "Tabela NCM", Filter = "CSV (*.csv)|*.csv", InitialDirectory = @"C:\ObvaNo" })
+            {
+                if (arquivo.ShowDialog() != DialogResult.OK)
+                    return;
+                Importacao importacao = new Importacao();
+                importacao.importarCFOP();
+                importacao.importarNCM(System.IO.Path.GetFileName(arquivo.FileName));
+            }
+            conn.desconectar();
+            var contagem = new System.Data.SqlClient.SqlCommand("select (select count(*) from CFOP) as CFOP, (select count(*) from NCM) as NCM", conn.conectar());
+            var dr = contagem.ExecuteReader();
+            dr.Read();
+            string resultado = "Importação concluída: " + dr["CFOP"] + " CFOP e " + dr["NCM"] + " NCM cadastrados.";
+            conn.desconectar();
+            MessageBox.Show(resultado, "Importar CFOP/NCM", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
         #endregion
 
         #region Utilitários e Configuração

@@ -14,10 +14,10 @@ namespace Principal.Classes {
   public static bool CodigoNumerico(string s, int tamanho) { return Regex.IsMatch(s ?? "", "^[0-9]{" + tamanho + "}$"); }
   public static string Valor(decimal n) { return n.ToString("0.00", CultureInfo.InvariantCulture); }
   /// <summary>
-  /// The Windows zone ID is required; FindSystemTimeZoneById throws where that ID is not installed.
+  /// The Windows zone ID, or its IANA name where the system names zones that way (Mono on Linux).
   /// </summary>
   public static DateTimeOffset AgoraBrasil() {
-   var zona = TimeZoneInfo.FindSystemTimeZoneById("E. South America Standard Time"); return TimeZoneInfo.ConvertTime(DateTimeOffset.UtcNow, zona);
+   TimeZoneInfo zona; try { zona = TimeZoneInfo.FindSystemTimeZoneById("E. South America Standard Time"); } catch (TimeZoneNotFoundException) { zona = TimeZoneInfo.FindSystemTimeZoneById("America/Sao_Paulo"); } return TimeZoneInfo.ConvertTime(DateTimeOffset.UtcNow, zona);
   }
   public static string Serializar(NFSeDocumento d) { using (var w = new StringWriter(CultureInfo.InvariantCulture)) { new XmlSerializer(typeof(NFSeDocumento)).Serialize(w, d); return w.ToString(); } }
   /// <summary>

@@ -488,6 +488,7 @@ CREATE TABLE dbo.Empresa (
     DataUltimoEnvioEmailContador datetime,
     DataUltimoEnvioEmailContadorCanceladas datetime,
     Email nvarchar(255),
+    EmailContador nvarchar(255),
     EmailDANFE nvarchar(255),
     EmiteNFCE nvarchar(255),
     EmiteNFE nvarchar(255),

@@ -1174,6 +1174,10 @@ sealed class Emitter
             }
         }
         var sql = $"CREATE TABLE {Id(name)} ({string.Join(", ", parts)})";
+        // rowversion / timestamp: SQL Server writes a new value on every insert and update of the row.
+        foreach (var rv in def.ColumnDefinitions.Where(c => c.DataType is SqlDataTypeReference { SqlDataTypeOption: SqlDataTypeOption.Timestamp or SqlDataTypeOption.Rowversion }).Select(c => Id(c.ColumnIdentifier.Value)))
+            sql += $"; CREATE TRIGGER {Id(name + "_rowversion_i")} AFTER INSERT ON {Id(name)} BEGIN UPDATE {Id(name)} SET {rv} = randomblob(8) WHERE rowid = NEW.rowid; END" +
+                   $"; CREATE TRIGGER {Id(name + "_rowversion_u")} AFTER UPDATE ON {Id(name)} WHEN NEW.{rv} IS OLD.{rv} BEGIN UPDATE {Id(name)} SET {rv} = randomblob(8) WHERE rowid = NEW.rowid; END";
         foreach (var ix in def.Indexes)
             sql += $"; CREATE {(ix.Unique ? "UNIQUE " : "")}INDEX {Id(ix.Name.Value)} ON {Id(name)} ({string.Join(", ", ix.Columns.Select(c => Id(c.Column.MultiPartIdentifier.Identifiers[^1].Value) + (c.SortOrder == SortOrder.Descending ? " DESC" : "")))})";
         return sql;
