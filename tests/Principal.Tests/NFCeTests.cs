@@ -3,29 +3,21 @@ using System.Data.SqlClient;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Security;
-using System.Net.Sockets;
 using System.Reflection;
-using System.Security.Authentication;
-using System.Security.Cryptography;
-using System.Security.Cryptography.X509Certificates;
-using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using ACBrLib.BAL;
 using ACBrLib.PosPrinter;
 using Principal.Aplicacoes;
 using Principal.Classes;
-using Mono.Security.Interface;
 using Xunit;
 
 namespace Principal.Tests
 {
     /// <summary>
     /// The NFC-e (model 65) jobs: issued by the PDV after a sale is committed (J059/J088) and, in
-    /// the sales search, sent when pending and reprinted (J072), against the Unimake stand-in.
+    /// the sales search, sent when pending and reprinted (J072), against the Unimake stand-in; the
+    /// program's connectivity check reaches the tax portal through the web services stand-in (tests/run).
     /// </summary>
     public class NFCeTests
     {
@@ -42,25 +34,6 @@ namespace Principal.Tests
         private static object Chamar(object o, string metodo, params object[] args) => Apoio.Chamar(o, metodo, args);
 
         private static void ImportarCertificado(BancoTeste banco) => FiscalTests.ImportarCertificado(banco);
-
-        /// <summary>A self-signed certificate with its key as PKCS#12 (Mono has no CertificateRequest).</summary>
-        private static byte[] Pfx(string nome, RSA chave, string senha)
-        {
-            var construtor = new Mono.Security.X509.X509CertificateBuilder(3)
-            {
-                SerialNumber = new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 },
-                IssuerName = "CN=" + nome,
-                SubjectName = "CN=" + nome,
-                NotBefore = DateTime.Now.AddDays(-1),
-                NotAfter = DateTime.Now.AddYears(1),
-                SubjectPublicKey = chave,
-                Hash = "SHA256"
-            };
-            var pkcs12 = new Mono.Security.X509.PKCS12 { Password = senha };
-            pkcs12.AddCertificate(new Mono.Security.X509.X509Certificate(construtor.Sign(chave)));
-            pkcs12.AddPkcs8ShroudedKeyBag(chave);
-            return pkcs12.GetBytes();
-        }
 
         private static void Parametro(string nome, string valor)
         {
@@ -148,7 +121,6 @@ namespace Principal.Tests
             {
                 PrepararEmpresa(banco);
                 Parametro("VENDA_NFCE_OBRIGATORIO", "S");
-                using (new SefazAlcancavel())
                 using (var pdv = VendaNoPDV(banco, out int venda))
                 {
                     Assert.Equal("NFCE", Campo<Label>(pdv, "lblSAT").Text);
@@ -197,41 +169,38 @@ namespace Principal.Tests
             {
                 PrepararEmpresa(banco);
                 string venda = Venda();
-                using (new SefazAlcancavel())
+                // As the PDV leaves it with its contingency box checked: signed and stored, not sent.
+                string retorno = null;
+                Dialogos.Executar(() => new DocumentosEletronicos().emitirNFCE(1, venda, "ADMIN", "", false, true, out retorno));
+                Assert.Equal("OK", retorno);
+                Assert.Equal("PENDENTE", Ler("SELECT StatusSAT FROM VendaC WHERE Codigo = @p0", venda));
+
+                // As frmPrincipal's "Busca Vendas" item opens it; the pending notice is shown on opening.
+                var tela = new BuscaVendas("vendas", parametros.CodEmpresa, parametros.empresa, parametros.usuario, false, null);
+                var aviso = Dialogos.Executar(() => { tela.Show(); Application.DoEvents(); });
+                try
                 {
-                    // As the PDV leaves it with its contingency box checked: signed and stored, not sent.
-                    string retorno = null;
-                    Dialogos.Executar(() => new DocumentosEletronicos().emitirNFCE(1, venda, "ADMIN", "", false, true, out retorno));
-                    Assert.Equal("OK", retorno);
-                    Assert.Equal("PENDENTE", Ler("SELECT StatusSAT FROM VendaC WHERE Codigo = @p0", venda));
+                    Assert.True(aviso.Contem("1 NFC-e pendente"), string.Join("\n", aviso.Textos));
+                    Dialogos.Executar(() => Campo<Button>(tela, "btnBuscar").PerformClick());
+                    Chamar(tela, "dgvVendas_CellClick", tela, new DataGridViewCellEventArgs(0, 0));
+                    var envio = Dialogos.Executar(() => Campo<ToolStripMenuItem>(tela, "enviarNFCeToolStripMenuItem").PerformClick());
 
-                    // As frmPrincipal's "Busca Vendas" item opens it; the pending notice is shown on opening.
-                    var tela = new BuscaVendas("vendas", parametros.CodEmpresa, parametros.empresa, parametros.usuario, false, null);
-                    var aviso = Dialogos.Executar(() => { tela.Show(); Application.DoEvents(); });
-                    try
-                    {
-                        Assert.True(aviso.Contem("1 NFC-e pendente"), string.Join("\n", aviso.Textos));
-                        Dialogos.Executar(() => Campo<Button>(tela, "btnBuscar").PerformClick());
-                        Chamar(tela, "dgvVendas_CellClick", tela, new DataGridViewCellEventArgs(0, 0));
-                        var envio = Dialogos.Executar(() => Campo<ToolStripMenuItem>(tela, "enviarNFCeToolStripMenuItem").PerformClick());
+                    string mensagens = string.Join("\n", envio.Textos);
+                    Assert.True("ENVIADA" == Convert.ToString(Ler("SELECT Status FROM NotaFiscalC WHERE CodVendaC = @p0", venda)), mensagens);
+                    Assert.Equal("ENVIADA", Ler("SELECT StatusSAT FROM VendaC WHERE Codigo = @p0", venda));
+                    string chave = Convert.ToString(Ler("SELECT Chave FROM NotaFiscalC WHERE CodVendaC = @p0", venda));
+                    string protocolo = Convert.ToString(Ler("SELECT Protocolo FROM NotaFiscalC WHERE CodVendaC = @p0", venda));
+                    Assert.Equal(protocolo, XElement.Parse(Convert.ToString(Ler("SELECT XMLNFE FROM NotaFiscalC WHERE CodVendaC = @p0", venda))).Descendants(ns + "nProt").Single().Value);
+                    string danfe = Apoio.ArquivoGerado(chave + "-nfe.pdf");
+                    Assert.True(danfe != null, mensagens);
+                    File.Delete(danfe);
 
-                        string mensagens = string.Join("\n", envio.Textos);
-                        Assert.True("ENVIADA" == Convert.ToString(Ler("SELECT Status FROM NotaFiscalC WHERE CodVendaC = @p0", venda)), mensagens);
-                        Assert.Equal("ENVIADA", Ler("SELECT StatusSAT FROM VendaC WHERE Codigo = @p0", venda));
-                        string chave = Convert.ToString(Ler("SELECT Chave FROM NotaFiscalC WHERE CodVendaC = @p0", venda));
-                        string protocolo = Convert.ToString(Ler("SELECT Protocolo FROM NotaFiscalC WHERE CodVendaC = @p0", venda));
-                        Assert.Equal(protocolo, XElement.Parse(Convert.ToString(Ler("SELECT XMLNFE FROM NotaFiscalC WHERE CodVendaC = @p0", venda))).Descendants(ns + "nProt").Single().Value);
-                        string danfe = Apoio.ArquivoGerado(chave + "-nfe.pdf");
-                        Assert.True(danfe != null, mensagens);
-                        File.Delete(danfe);
-
-                        Chamar(tela, "dgvVendas_CellClick", tela, new DataGridViewCellEventArgs(0, 0));
-                        var reimpressao = Dialogos.Executar(() => Campo<ToolStripMenuItem>(tela, "reimprimirNFCeToolStripMenuItem").PerformClick());
-                        Assert.True(File.Exists(danfe), string.Join("\n", reimpressao.Textos));
-                        Assert.Contains(protocolo, Apoio.TextoPdf(danfe));
-                    }
-                    finally { tela.Close(); }
+                    Chamar(tela, "dgvVendas_CellClick", tela, new DataGridViewCellEventArgs(0, 0));
+                    var reimpressao = Dialogos.Executar(() => Campo<ToolStripMenuItem>(tela, "reimprimirNFCeToolStripMenuItem").PerformClick());
+                    Assert.True(File.Exists(danfe), string.Join("\n", reimpressao.Textos));
+                    Assert.Contains(protocolo, Apoio.TextoPdf(danfe));
                 }
+                finally { tela.Close(); }
             }
         }
 
@@ -262,121 +231,6 @@ namespace Principal.Tests
 
                 Assert.Equal(0, Convert.ToInt32(Ler("SELECT COUNT(*) FROM NotaFiscalC")));
                 Assert.Equal("1", Convert.ToString(Ler("SELECT ProximoNFCE FROM Empresa WHERE Codigo = 1")));
-            }
-        }
-
-        /// <summary>
-        /// The program checks the tax authority's portal (a fixed https address) through the system
-        /// proxy before it sends. Here http_proxy names a loopback listener that answers the tunnelled
-        /// request itself, over TLS with a certificate it makes for the host asked and that only this
-        /// process trusts, so no outside host is called; the program's HTTP client is built again by
-        /// its own factory once the setting is in place.
-        /// </summary>
-        private sealed class SefazAlcancavel : IDisposable
-        {
-            // one key and one certificate a host for the whole run: Mono makes them slowly, and the
-            // program gives the portal two seconds
-            private static readonly RSACryptoServiceProvider chave = FiscalTests.ChaveRsa();
-            private static readonly System.Collections.Generic.Dictionary<string, X509Certificate2> certificados = new System.Collections.Generic.Dictionary<string, X509Certificate2>();
-            private readonly TcpListener escuta = new TcpListener(IPAddress.Loopback, 0);
-            private readonly MonoTlsSettings tls = MonoTlsSettings.DefaultSettings;
-            private readonly X509CertificateCollection ancorasAnteriores;
-            private readonly FieldInfo cliente = typeof(DocumentosEletronicos).GetField("clienteConexao", BindingFlags.NonPublic | BindingFlags.Static);
-            private readonly object clienteAnterior;
-
-            public SefazAlcancavel()
-            {
-                escuta.Start();
-                new Thread(Atender) { IsBackground = true }.Start();
-                ancorasAnteriores = tls.TrustAnchors;
-                lock (certificados)
-                    tls.TrustAnchors = new X509CertificateCollection(certificados.Values.ToArray());
-                int porta = ((IPEndPoint)escuta.LocalEndpoint).Port;
-                // a first tunnel of our own, so TLS is ready before the program's check
-                using (var aquecimento = new TcpClient("127.0.0.1", porta))
-                using (var seguro = new SslStream(aquecimento.GetStream(), false, (o, c, cadeia, erros) => true))
-                {
-                    Escrever(aquecimento.GetStream(), "CONNECT aquecimento:443 HTTP/1.1\r\n\r\n");
-                    LerCabecalho(aquecimento.GetStream());
-                    seguro.AuthenticateAsClient("aquecimento");
-                    Escrever(seguro, "GET / HTTP/1.1\r\n\r\n");
-                    LerCabecalho(seguro);
-                }
-                Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + porta);
-                clienteAnterior = cliente.GetValue(null);
-                cliente.SetValue(null, typeof(DocumentosEletronicos).GetMethod("CriarClienteConexao", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null));
-            }
-
-            private X509Certificate2 Certificado(string host)
-            {
-                lock (certificados)
-                {
-                    if (!certificados.TryGetValue(host, out X509Certificate2 certificado))
-                        certificados.Add(host, certificado = new X509Certificate2(Pfx(host, chave, "proxy"), "proxy", X509KeyStorageFlags.Exportable));
-                    if (!tls.TrustAnchors.Contains(certificado))
-                        tls.TrustAnchors.Add(certificado);
-                    return certificado;
-                }
-            }
-
-            private void Atender()
-            {
-                while (true)
-                {
-                    TcpClient conexao;
-                    try { conexao = escuta.AcceptTcpClient(); }
-                    catch (Exception) { return; }
-                    ThreadPool.QueueUserWorkItem(_ => Tunel(conexao));
-                }
-            }
-
-            // CONNECT host:443 → 200, then TLS as that host and 200 to the request inside.
-            private void Tunel(TcpClient conexao)
-            {
-                using (conexao)
-                {
-                    try
-                    {
-                        NetworkStream rede = conexao.GetStream();
-                        string host = LerCabecalho(rede).Split(' ')[1].Split(':')[0];
-                        X509Certificate2 certificado = Certificado(host);
-                        Escrever(rede, "HTTP/1.1 200 Connection established\r\n\r\n");
-                        using (var seguro = new SslStream(rede))
-                        {
-                            seguro.AuthenticateAsServer(certificado, false, SslProtocols.Tls12, false);
-                            LerCabecalho(seguro);
-                            Escrever(seguro, "HTTP/1.1 200 OK\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
-                        }
-                    }
-                    catch (Exception) { }
-                }
-            }
-
-            private static string LerCabecalho(Stream s)
-            {
-                var lido = new StringBuilder();
-                while (!lido.ToString().EndsWith("\r\n\r\n"))
-                {
-                    int b = s.ReadByte();
-                    if (b < 0) throw new IOException("conexão encerrada");
-                    lido.Append((char)b);
-                }
-                return lido.ToString();
-            }
-
-            private static void Escrever(Stream s, string texto)
-            {
-                byte[] bytes = Encoding.ASCII.GetBytes(texto);
-                s.Write(bytes, 0, bytes.Length);
-                s.Flush();
-            }
-
-            public void Dispose()
-            {
-                escuta.Stop();
-                Environment.SetEnvironmentVariable("http_proxy", null);
-                tls.TrustAnchors = ancorasAnteriores;
-                cliente.SetValue(null, clienteAnterior);
             }
         }
     }
