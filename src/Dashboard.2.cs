@@ -23,6 +23,15 @@ namespace Principal
             InitializeComponent();
         }
 
+        /// <summary>
+        /// Mostra a aba de produtos de nome dado (tabSugestao, tabSemGiro, tabRuptura...): os avisos
+        /// da tela principal abrem o painel na lista que contam.
+        /// </summary>
+        public void mostraAba(string aba)
+        {
+            tabProdutos.SelectedTab = tabProdutos.TabPages[aba];
+        }
+
         private void Dashboard_Load(object sender, EventArgs e)
         {
             geraGraficoVendas();

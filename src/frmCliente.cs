@@ -255,6 +255,38 @@ namespace Principal
             txbUF.Text = linha["UF"].ToString();
         }
 
+        /// <summary>
+        /// CNPJ digitado para pessoa jurídica: os dados da empresa vêm da consulta pública
+        /// (ConsultaCNPJ) e preenchem o cadastro; a cidade é escolhida pelo nome como no campo.
+        /// </summary>
+        private void txbCpf_Leave(object sender, EventArgs e)
+        {
+            string cnpj = txbCpf.Text.Replace(".", "").Replace("-", "").Replace("/", "").Trim();
+            if (!txbCpf.Modified || cmbFisicaJuridica.SelectedIndex != 1 || cnpj.Length != 14)
+                return;
+            txbCpf.Modified = false;
+
+            Principal.Classes.GenericResult<Principal.Classes.EmpresaCnpj> consulta = new Principal.Classes.ConsultaCNPJ().consultaCNPJEmpresa(cnpj);
+            if (!consulta.Success || consulta.Result == null || consulta.Result.status == "ERROR")
+            {
+                MessageBox.Show("Não foi possível consultar o CNPJ na Receita! " + consulta.Json, "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+
+            Principal.Classes.EmpresaCnpj empresa = consulta.Result;
+            txbNome.Text = empresa.nome;
+            txbApelido.Text = empresa.fantasia;
+            txbEndereco.Text = empresa.logradouro;
+            txbNumeroEndereco.Text = empresa.numero;
+            txbComplementoEndereco.Text = empresa.complemento;
+            txbBairro.Text = empresa.bairro;
+            txbCEP.Text = empresa.cep;
+            txbTelefone.Text = empresa.telefone;
+            txbEmail.Text = empresa.email;
+            txbNomeCidade.Text = empresa.municipio;
+            txbNomeCidade_Leave(sender, e);
+        }
+
         private void frmCliente_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Escape)

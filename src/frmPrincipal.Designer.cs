@@ -104,7 +104,7 @@ namespace Principal
             this.baixaReceberToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.baixaCartãoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.criarBoletosToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.contaPagarImportaçãoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.conciliaçãoBancáriaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.controleMensalistaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.mensalidadesDoSistemaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.relatóriosFinanceiroToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -502,7 +502,6 @@ namespace Principal
             this.baixaReceberToolStripMenuItem,
             this.baixaCartãoToolStripMenuItem,
             this.criarBoletosToolStripMenuItem,
-            this.contaPagarImportaçãoToolStripMenuItem,
             this.controleMensalistaToolStripMenuItem,
             this.mensalidadesDoSistemaToolStripMenuItem,
             this.relatóriosFinanceiroToolStripMenuItem});
@@ -526,12 +525,6 @@ namespace Principal
             this.criarBoletosToolStripMenuItem.Name = "criarBoletosToolStripMenuItem";
             this.criarBoletosToolStripMenuItem.Text = "Criar Boletos";
             this.criarBoletosToolStripMenuItem.Click += new System.EventHandler(this.criarBoletosToolStripMenuItem_Click);
-            // 
-            // contaPagarImportaçãoToolStripMenuItem
-            // 
-            this.contaPagarImportaçãoToolStripMenuItem.Name = "contaPagarImportaçãoToolStripMenuItem";
-            this.contaPagarImportaçãoToolStripMenuItem.Text = "Conta a Pagar por Importação";
-            this.contaPagarImportaçãoToolStripMenuItem.Click += new System.EventHandler(this.contaPagarImportaçãoToolStripMenuItem_Click);
             // 
             // controleMensalistaToolStripMenuItem
             // 
@@ -570,7 +563,8 @@ namespace Principal
             this.bancosToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.cadastroContaToolStripMenuItem,
             this.movimentaçãoBancáriaToolStripMenuItem,
-            this.operaçõesToolStripMenuItem});
+            this.operaçõesToolStripMenuItem,
+            this.conciliaçãoBancáriaToolStripMenuItem});
             this.bancosToolStripMenuItem.Name = "bancosToolStripMenuItem";
             this.bancosToolStripMenuItem.Text = "Bancos";
             // 
@@ -591,6 +585,12 @@ namespace Principal
             this.operaçõesToolStripMenuItem.Name = "operaçõesToolStripMenuItem";
             this.operaçõesToolStripMenuItem.Text = "Operações";
             this.operaçõesToolStripMenuItem.Click += new System.EventHandler(this.operaçõesToolStripMenuItem_Click);
+            // 
+            // conciliaçãoBancáriaToolStripMenuItem
+            // 
+            this.conciliaçãoBancáriaToolStripMenuItem.Name = "conciliaçãoBancáriaToolStripMenuItem";
+            this.conciliaçãoBancáriaToolStripMenuItem.Text = "Conciliação Bancária";
+            this.conciliaçãoBancáriaToolStripMenuItem.Click += new System.EventHandler(this.conciliaçãoBancáriaToolStripMenuItem_Click);
             // 
             // fiscalToolStripMenuItem
             // 
@@ -881,6 +881,7 @@ namespace Principal
             this.btnSugestaoCompra.TabIndex = 1;
             this.btnSugestaoCompra.UseVisualStyleBackColor = false;
             this.btnSugestaoCompra.Visible = false;
+            this.btnSugestaoCompra.Click += new System.EventHandler(this.btnSugestaoCompra_Click);
             // 
             // btnAlertaOS
             // 
@@ -892,6 +893,7 @@ namespace Principal
             this.btnAlertaOS.TabIndex = 2;
             this.btnAlertaOS.UseVisualStyleBackColor = false;
             this.btnAlertaOS.Visible = false;
+            this.btnAlertaOS.Click += new System.EventHandler(this.btnAlertaOS_Click);
             // 
             // btnProdutoSemGiro
             // 
@@ -903,6 +905,7 @@ namespace Principal
             this.btnProdutoSemGiro.TabIndex = 3;
             this.btnProdutoSemGiro.UseVisualStyleBackColor = false;
             this.btnProdutoSemGiro.Visible = false;
+            this.btnProdutoSemGiro.Click += new System.EventHandler(this.btnProdutoSemGiro_Click);
             // 
             // btnAlertaValidade
             // 
@@ -914,6 +917,7 @@ namespace Principal
             this.btnAlertaValidade.TabIndex = 4;
             this.btnAlertaValidade.UseVisualStyleBackColor = false;
             this.btnAlertaValidade.Visible = false;
+            this.btnAlertaValidade.Click += new System.EventHandler(this.btnAlertaValidade_Click);
             // 
             // btnTitulosVencendo
             // 
@@ -1152,7 +1156,7 @@ namespace Principal
         private System.Windows.Forms.ToolStripMenuItem baixaReceberToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem baixaCartãoToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem criarBoletosToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem contaPagarImportaçãoToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem conciliaçãoBancáriaToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem controleMensalistaToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem mensalidadesDoSistemaToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem relatóriosFinanceiroToolStripMenuItem;

@@ -4,6 +4,7 @@
 // chat dock and the tutorial's fields.
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using System.Drawing;
@@ -84,12 +85,12 @@ namespace Principal
                 (baixaReceberToolStripMenuItem, "BaixaReceber", "BAIXA_RECEBER", "FINANCEIRO", "ACESSAR APLICAÇÃO DE BAIXA A RECEBER"),
                 (baixaCartãoToolStripMenuItem, "BaixaCartao", "BAIXA_CARTAO", "FINANCEIRO", "ACESSAR APLICAÇÃO DE BAIXA DE CARTÕES"),
                 (criarBoletosToolStripMenuItem, "Boleto", "BOLETO", "FINANCEIRO", "ACESSAR APLICAÇÃO DE BOLETOS"),
-                (contaPagarImportaçãoToolStripMenuItem, "ContaPagar", "CONTAS_PAGAR", "FINANCEIRO", "ACESSAR APLICAÇÃO DE CONTAS A PAGAR"),
                 (controleMensalistaToolStripMenuItem, "ControleMensalista", "CONTROLE_MENSALISTAS", "FINANCEIRO", "ACESSAR APLICAÇÃO DE CONTROLE DE MENSALISTAS"),
                 (relatóriosFinanceiroToolStripMenuItem, "RelatorioReceber", "RELATORIO_RECEBER", "FINANCEIRO", "ACESSAR OS RELATÓRIOS DE CONTAS A RECEBER"),
                 (cadastroContaToolStripMenuItem, "CadastroConta", "CADASTRO_CONTA", "BANCOS", "ACESSAR APLICAÇÃO DE CADASTRO DE CONTAS BANCÁRIAS"),
                 (movimentaçãoBancáriaToolStripMenuItem, "MovimentacaoBancaria", "MOVIMENTACAO_BANCARIA", "BANCOS", "ACESSAR APLICAÇÃO DE MOVIMENTAÇÕES BANCÁRIAS"),
                 (operaçõesToolStripMenuItem, "Operacoes", "OPERACOES", "BANCOS", "ACESSAR APLICAÇÃO DE CADASTRO DE OPERAÇÕES"),
+                (conciliaçãoBancáriaToolStripMenuItem, "ContaPagar", "CONTAS_PAGAR", "FINANCEIRO", "ACESSAR APLICAÇÃO DE CONTAS A PAGAR"),
                 (emissãoDeNFeToolStripMenuItem, "NFE", "NFE", "FISCAL", "ACESSAR APLICAÇÃO DE NOTA FISCAL"),
                 (importarCertificadoA1ToolStripMenuItem, "NFE", "NFE", "FISCAL", "ACESSAR APLICAÇÃO DE NOTA FISCAL"),
                 (exportarXMLToolStripMenuItem, "ExportarXML", "EXPORTAR_XML", "FISCAL", "ACESSAR APLICAÇÃO DE EXPORTAÇÃO DE XML"),
@@ -208,6 +209,57 @@ WHERE CodEmp = @CodEmp
             botao.Visible = qtd > 0;
             if (qtd > 0)
                 panelNotificacoes.Visible = true;
+        }
+
+        // Cada aviso abre a lista que conta: sugestão de compra e produtos sem giro nas abas do
+        // painel (Dashboard); validades e alertas de OS numa lista de escolha, e o escolhido na sua tela.
+        private void btnSugestaoCompra_Click(object sender, EventArgs e)
+        {
+            abreDashboard("tabSugestao");
+        }
+
+        private void btnProdutoSemGiro_Click(object sender, EventArgs e)
+        {
+            abreDashboard("tabSemGiro");
+        }
+
+        private void abreDashboard(string aba)
+        {
+            abreTela(() => new Dashboard());
+            Application.OpenForms.OfType<Dashboard>().First().mostraAba(aba);
+        }
+
+        private void btnAlertaValidade_Click(object sender, EventArgs e)
+        {
+            int diasAlerta;
+            if (!int.TryParse(pd.buscaParametroDinamico("DIAS_ALERTA_PRODUTO_PROXIMO_VENCIMENTO", parametros.CodEmpresa, "PRODUTO", "DIAS PARA ALERTA DE PRODUTO PRÓXIMO AO VENCIMENTO, EXEMPLO 3 DIAS, NESSE CASO SERÁ GERADO UM ALERTA QUANDO FALTAR 3 DIAS PARA O PRODUTO VENCER, PADRÃO: 0=NÃO TEM ALERTA", "0"), out diasAlerta))
+                diasAlerta = 0;
+
+            DataRow linha = SelecaoRegistro.Selecionar(this, "Produtos próximos do vencimento", SelecaoRegistro.Consultar(@"
+SELECT v.CodProduto, p.Descricao, v.Lote, CONVERT(VARCHAR(10), v.DataValidade, 103) Validade
+FROM ValidadeProduto v
+INNER JOIN Produto p ON p.Codigo = v.CodProduto
+WHERE v.CodEmp = @CodEmp
+  AND CAST(v.DataValidade AS DATE) >= CAST(GETDATE() AS DATE)
+  AND CAST(v.DataValidade AS DATE) <= CAST(DATEADD(DAY, @Dias, GETDATE()) AS DATE)
+ORDER BY v.DataValidade", "@CodEmp", parametros.CodEmpresa, "@Dias", diasAlerta));
+            if (linha != null)
+                new Aplicacoes.ValidadeProduto(linha["CodProduto"].ToString(), linha["Descricao"].ToString()).ShowDialog();
+        }
+
+        private void btnAlertaOS_Click(object sender, EventArgs e)
+        {
+            DataRow linha = SelecaoRegistro.Selecionar(this, "Alertas de OS", SelecaoRegistro.Consultar(@"
+SELECT DISTINCT c.Codigo, c.NomeCliente Cliente, c.Placa
+FROM OrdemServicoS s
+INNER JOIN OrdemServicoC c
+    ON c.Codigo = s.CodOrdemServicoC
+WHERE ISNULL(s.DiasAlerta, 0) > 0
+  AND c.Status = 'F'
+  AND CAST(s.DataAlerta AS DATE) = CAST(GETDATE() AS DATE)
+  AND c.CodEmp = @CodEmp", "@CodEmp", parametros.CodEmpresa));
+            if (linha != null)
+                new OrdemServico(posPrinter, linha["Codigo"].ToString()).Show();
         }
 
         #endregion

@@ -126,10 +126,9 @@ namespace Principal
             abreTela(() => new CriarBoletos());
         }
 
-        private void contaPagarImportaçãoToolStripMenuItem_Click(object sender, EventArgs e)
+        private void conciliaçãoBancáriaToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Sem arquivo importado a tela abre vazia, com vencimento no dia.
-            abreTela(() => new ContaPagarImportacaoArquivo(DateTime.Now.ToShortDateString(), "", "", "", ""));
+            abreTela(() => new ConciliacaoBancaria());
         }
 
         private void mensalidadesDoSistemaToolStripMenuItem_Click(object sender, EventArgs e)

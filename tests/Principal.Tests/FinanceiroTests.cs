@@ -473,6 +473,54 @@ namespace Principal.Tests
         }
     
 
+        // J118/J119: a conciliação bancária lê o OFX para a conta escolhida; o débito vira conta paga com o próprio valor, conta e FITID, e o crédito não.
+        [Fact]
+        public void ConciliacaoListaOOfxEODebitoViraContaPagaNaContaEscolhida()
+        {
+            using (var banco = new BancoTeste())
+            {
+                Executar("INSERT INTO ContaBancaria (Descricao, Inativo) VALUES ('BANCO A', 'N')");
+                Executar("INSERT INTO ContaBancaria (Descricao, Inativo) VALUES ('BANCO B', 'N')");
+                Executar("INSERT INTO PlanoContas (Codigo, Descricao) VALUES (@c, 'TARIFAS')", "@c", "2.01.001.001");
+                Executar("INSERT INTO CentroCusto (Descricao) VALUES ('ADMINISTRATIVO')");
+                Executar("INSERT INTO Fornecedor (Nome, Inativo, CodPlanoContas, CodCentroCustos) VALUES ('BANCO FORNECEDOR', 'N', @p, 1)", "@p", "2.01.001.001");
+                string arquivo = Path.Combine(banco.Caminho, "extrato.ofx");
+                File.WriteAllText(arquivo, OfxSgml);
+
+                var tela = new ConciliacaoBancaria();
+                Dialogos.Executar(() => { tela.Show(); Application.DoEvents(); });
+                var conta = Campo<ComboBox>(tela, "cmbConta");
+                conta.SelectedIndex = conta.FindStringExact("BANCO B");
+                var importacao = Dialogos.Executar(() => Invocar(tela, "btnImportarOFX_Click"), Apoio.SalvarComo(arquivo));
+                var grade = Campo<DataGridView>(tela, "dgvTransacoes");
+                Assert.True(grade.Rows.Count == 2, string.Join("\n", importacao.Textos));
+                Assert.Contains("45678-9", Campo<Label>(tela, "lblResumo").Text);
+
+                grade.CurrentCell = grade.Rows[0].Cells[0];
+                var dialogos = Dialogos.Executar(() => Invocar(tela, "btnLancarPagar_Click"), f =>
+                {
+                    if (!(f is ContaPagarImportacaoArquivo)) return false;
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        Campo<TextBox>(f, "txbFornecedor").Text = "1";
+                        Invocar(f, "txbFornecedor_Leave");
+                        Invocar(f, "btnGravar_Click");
+                    }));
+                    return true;
+                });
+
+                object pagar = Valor("SELECT Codigo FROM ContaPagar WHERE Valor = 10.50 AND ValorPago = 10.50 AND DataPagamento = '2026-03-05' AND CodConta = 2 AND NomeConta = 'BANCO B'");
+                Assert.True(pagar != null, string.Join("\n", dialogos.Textos));
+                Assert.Equal(1, Conta("MovimentacaoBancaria", "CodContaPagar = @p AND CodConta = 2 AND TipoCreditoDebito = 'D' AND ValorMovimento = 10.50 AND HistoricoID = 'A1'", "@p", pagar));
+                Assert.Equal("CONCILIADA", grade.Rows[0].Cells["colSituacao"].Value);
+
+                grade.CurrentCell = grade.Rows[1].Cells[0];
+                Assert.True(Dialogos.Executar(() => Invocar(tela, "btnLancarPagar_Click")).Contem("Somente débitos"));
+                Assert.Equal(1, Conta("ContaPagar", "1 = 1"));
+                tela.Close();
+            }
+        }
+
         // ---------- J115: boletos (a parte local; a emissão é na API do banco) ----------
 
         // Lists the day's open credit titles without a boleto of customers who take boletos, with the total; the chosen sale's titles go to EmissaoBoleto.

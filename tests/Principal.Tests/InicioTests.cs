@@ -246,6 +246,79 @@ namespace Principal.Tests
         }
     }
 
+    /// <summary>
+    /// J009/J056: each notice button of the main window opens the list it counts; J118: Bancos opens the
+    /// bank reconciliation. A window of its own, so the rows seeded here don't reach PrincipalTests' counts.
+    /// </summary>
+    public class AvisosPrincipalTests : IClassFixture<PrincipalAberto>
+    {
+        private readonly PrincipalAberto aberto;
+
+        public AvisosPrincipalTests(PrincipalAberto aberto)
+        {
+            this.aberto = aberto;
+        }
+
+        private static void Chama(object form, string metodo, params object[] args) =>
+            form.GetType().GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+
+        private void Clica(string botao, Func<Form, bool> responder = null) =>
+            Dialogos.Executar(() => Tela.Campo<Button>(aberto.Form, botao).PerformClick(), responder);
+
+        [Fact]
+        public void J009_AvisosAbremAListaQueContam()
+        {
+            Tela.Executa("INSERT INTO Produto (Descricao, Unidade, Ativo) VALUES ('LEITE', 'UN', 'S'); INSERT INTO ProdutoEstoque (CodEmp, CodProduto, EstoqueAtual, EstoqueMinimo, EstoqueMaximo, MediaVendas) VALUES (1, SCOPE_IDENTITY(), 2, 5, 20, 10)");
+            object iogurte = Tela.Executa("INSERT INTO Produto (Descricao, Unidade, Ativo) VALUES ('IOGURTE', 'UN', 'S'); SELECT CAST(SCOPE_IDENTITY() AS int)");
+            Tela.Executa("INSERT INTO ValidadeProduto (CodProduto, Lote, DataValidade, CodEmp) VALUES (@p, 'L1', @d, 1)", ("@p", iogurte), ("@d", DateTime.Today.AddDays(2)));
+            object os = Tela.Executa("INSERT INTO OrdemServicoC (Status, CodEmp, NomeCliente) VALUES ('F', 1, 'MARIA'); SELECT CAST(SCOPE_IDENTITY() AS int)");
+            Tela.Executa("INSERT INTO OrdemServicoS (CodOrdemServicoC, DiasAlerta, DataAlerta) VALUES (@o, 30, @d)", ("@o", os), ("@d", DateTime.Today));
+            new BuscaParametroDinamico().buscaParametroDinamico("DIAS_ALERTA_PRODUTO_PROXIMO_VENCIMENTO", 1, "PRODUTO", "DIAS", "0");
+            Tela.Executa("UPDATE ParametroDinamico SET Valor = '5' WHERE Parametro = 'DIAS_ALERTA_PRODUTO_PROXIMO_VENCIMENTO'");
+            // The counts of the start-up, as Load runs them.
+            Dialogos.Executar(() =>
+            {
+                Chama(aberto.Form, "buscaSugestaoCompra");
+                Chama(aberto.Form, "buscaProdutosSemGiro", 30);
+                Chama(aberto.Form, "buscaAlertaProdutoProximoVencimento", "5");
+                Chama(aberto.Form, "buscaAlertaOS");
+            });
+
+            Clica("btnSugestaoCompra");
+            Dashboard painel = aberto.Form.MdiChildren.OfType<Dashboard>().First();
+            Assert.Equal("tabSugestao", Tela.Campo<TabControl>(painel, "tabProdutos").SelectedTab.Name);
+            Assert.Contains(Tela.Campo<DataGridView>(painel, "dgvSugestaoEstoque").Rows.Cast<DataGridViewRow>(), r => r.Cells[1].Value.ToString().EndsWith("LEITE"));
+            Clica("btnProdutoSemGiro");
+            Assert.Equal("tabSemGiro", Tela.Campo<TabControl>(painel, "tabProdutos").SelectedTab.Name);
+
+            string produto = null;
+            Clica("btnAlertaValidade", f =>
+            {
+                if (!(f is Principal.Aplicacoes.ValidadeProduto)) return false;
+                produto = Tela.Campo<Label>(f, "lblProduto").Text;
+                f.Close();
+                return true;
+            });
+            Assert.Equal(iogurte + " - IOGURTE", produto);
+
+            Clica("btnAlertaOS");
+            OrdemServico ordem = Application.OpenForms.OfType<OrdemServico>().Single();
+            Assert.Equal(os.ToString(), Tela.Campo<TextBox>(ordem, "txbCodigo").Text);
+            ordem.Close();
+            painel.Close();
+        }
+
+        [Fact]
+        public void J118_BancosAbreAConciliacaoBancaria()
+        {
+            var item = Tela.Campo<ToolStripMenuItem>(aberto.Form, "conciliaçãoBancáriaToolStripMenuItem");
+            Assert.Contains(item, Tela.Campo<ToolStripMenuItem>(aberto.Form, "bancosToolStripMenuItem").DropDownItems.Cast<ToolStripItem>());
+            Dialogos.Executar(() => Chama(aberto.Form, "conciliaçãoBancáriaToolStripMenuItem_Click", item, EventArgs.Empty));
+            Form tela = aberto.Form.MdiChildren.Single(f => f is Principal.Aplicacoes.ConciliacaoBancaria);
+            tela.Close();
+        }
+    }
+
     public class SelecionaConexaoTests
     {
         [Fact]

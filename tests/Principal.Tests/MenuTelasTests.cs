@@ -417,6 +417,48 @@ namespace Principal.Tests
             }
         }
 
+        // J140: the CNPJ typed for a company is looked up through ConsultaCNPJ; with receitaws out of reach (here
+        // https_proxy names a loopback listener that drops the request) the message says so and what was typed stays.
+        [Fact]
+        public void CadastroDeClienteConsultaOCnpjDaEmpresa()
+        {
+            using (new BancoTeste())
+            {
+                var tela = abre(new frmCliente(parametros.CodEmpresa, ""));
+                var escuta = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+                escuta.Start();
+                string pedido = null;
+                new System.Threading.Thread(() =>
+                {
+                    try
+                    {
+                        using (var conexao = escuta.AcceptTcpClient())
+                            pedido = new StreamReader(conexao.GetStream()).ReadLine();
+                    }
+                    catch (Exception) { }
+                }) { IsBackground = true }.Start();
+                try
+                {
+                    Environment.SetEnvironmentVariable("https_proxy", "http://127.0.0.1:" + ((System.Net.IPEndPoint)escuta.LocalEndpoint).Port);
+                    campo<ComboBox>(tela, "cmbFisicaJuridica").SelectedIndex = 1;
+                    campo<TextBox>(tela, "txbNome").Text = "DIGITADO";
+                    var cnpj = campo<TextBox>(tela, "txbCpf");
+                    cnpj.Text = "11.222.333/0001-81";
+                    cnpj.Modified = true;
+
+                    Assert.True(chama(tela, "txbCpf_Leave").Contem("Não foi possível consultar o CNPJ"));
+                    Assert.Contains("receitaws.com.br", pedido);
+                    Assert.Equal("DIGITADO", campo<TextBox>(tela, "txbNome").Text);
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("https_proxy", null);
+                    escuta.Stop();
+                    tela.Close();
+                }
+            }
+        }
+
         // J028: receivables due in the period; the open total counts only the unpaid ones.
         [Fact]
         public void ReceberPorPeriodoSeparaPagoDeAbertoNosTotais()
