@@ -105,6 +105,7 @@ namespace Principal
             this.baixaCartãoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.criarBoletosToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.conciliaçãoBancáriaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.integraçãoScanntechToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.controleMensalistaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.mensalidadesDoSistemaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.relatóriosFinanceiroToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -676,6 +677,7 @@ namespace Principal
             this.backupToolStripMenuItem,
             this.reindexarToolStripMenuItem,
             this.exportarDadosToolStripMenuItem,
+            this.integraçãoScanntechToolStripMenuItem,
             this.logsToolStripMenuItem});
             this.utilitáriosToolStripMenuItem.Name = "utilitáriosToolStripMenuItem";
             this.utilitáriosToolStripMenuItem.Text = "Utilitários";
@@ -709,6 +711,12 @@ namespace Principal
             this.exportarDadosToolStripMenuItem.Name = "exportarDadosToolStripMenuItem";
             this.exportarDadosToolStripMenuItem.Text = "Exportar Dados";
             this.exportarDadosToolStripMenuItem.Click += new System.EventHandler(this.exportarDadosToolStripMenuItem_Click);
+            // 
+            // integraçãoScanntechToolStripMenuItem
+            // 
+            this.integraçãoScanntechToolStripMenuItem.Name = "integraçãoScanntechToolStripMenuItem";
+            this.integraçãoScanntechToolStripMenuItem.Text = "Integração Scanntech";
+            this.integraçãoScanntechToolStripMenuItem.Click += new System.EventHandler(this.integraçãoScanntechToolStripMenuItem_Click);
             // 
             // logsToolStripMenuItem
             // 
@@ -1157,6 +1165,7 @@ namespace Principal
         private System.Windows.Forms.ToolStripMenuItem baixaCartãoToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem criarBoletosToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem conciliaçãoBancáriaToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem integraçãoScanntechToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem controleMensalistaToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem mensalidadesDoSistemaToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem relatóriosFinanceiroToolStripMenuItem;

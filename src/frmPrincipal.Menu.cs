@@ -200,6 +200,11 @@ namespace Principal
             abreTela(() => new ExportarDados());
         }
 
+        private void integraçãoScanntechToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            abreTela(() => new IntegracaoScanntech());
+        }
+
         private void logsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             abreTela(() => new Log());

@@ -247,8 +247,8 @@ namespace Principal.Tests
     }
 
     /// <summary>
-    /// J009/J056: each notice button of the main window opens the list it counts; J118: Bancos opens the
-    /// bank reconciliation. A window of its own, so the rows seeded here don't reach PrincipalTests' counts.
+    /// J009/J056: each notice button of the main window opens the list it counts; J118/J142: Bancos opens the
+    /// bank reconciliation, Utilitários the Scanntech integration. A window of its own, so the rows seeded here don't reach PrincipalTests' counts.
     /// </summary>
     public class AvisosPrincipalTests : IClassFixture<PrincipalAberto>
     {
@@ -309,13 +309,19 @@ namespace Principal.Tests
         }
 
         [Fact]
-        public void J118_BancosAbreAConciliacaoBancaria()
+        public void J118_J142_BancosAbreAConciliacaoEUtilitariosAIntegracaoScanntech()
         {
-            var item = Tela.Campo<ToolStripMenuItem>(aberto.Form, "conciliaçãoBancáriaToolStripMenuItem");
-            Assert.Contains(item, Tela.Campo<ToolStripMenuItem>(aberto.Form, "bancosToolStripMenuItem").DropDownItems.Cast<ToolStripItem>());
-            Dialogos.Executar(() => Chama(aberto.Form, "conciliaçãoBancáriaToolStripMenuItem_Click", item, EventArgs.Empty));
-            Form tela = aberto.Form.MdiChildren.Single(f => f is Principal.Aplicacoes.ConciliacaoBancaria);
-            tela.Close();
+            var conciliacao = Tela.Campo<ToolStripMenuItem>(aberto.Form, "conciliaçãoBancáriaToolStripMenuItem");
+            Assert.Contains(conciliacao, Tela.Campo<ToolStripMenuItem>(aberto.Form, "bancosToolStripMenuItem").DropDownItems.Cast<ToolStripItem>());
+            var scanntech = Tela.Campo<ToolStripMenuItem>(aberto.Form, "integraçãoScanntechToolStripMenuItem");
+            Assert.Contains(scanntech, Tela.Campo<ToolStripMenuItem>(aberto.Form, "utilitáriosToolStripMenuItem").DropDownItems.Cast<ToolStripItem>());
+            Dialogos.Executar(() =>
+            {
+                Chama(aberto.Form, "conciliaçãoBancáriaToolStripMenuItem_Click", conciliacao, EventArgs.Empty);
+                Chama(aberto.Form, "integraçãoScanntechToolStripMenuItem_Click", scanntech, EventArgs.Empty);
+            });
+            aberto.Form.MdiChildren.Single(f => f is Principal.Aplicacoes.ConciliacaoBancaria).Close();
+            aberto.Form.MdiChildren.Single(f => f is Principal.Aplicacoes.IntegracaoScanntech).Close();
         }
     }
 

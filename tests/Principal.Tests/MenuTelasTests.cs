@@ -459,6 +459,51 @@ namespace Principal.Tests
             }
         }
 
+        // J142: the Scanntech integration runs the program's Scanntech class with its log on the screen; with the platform
+        // out of reach (SCANNTECH_URL names a loopback listener that drops each request) the log shows the class's own
+        // error and the finalized sale stays unsent.
+        [Fact]
+        public void IntegracaoScanntechMostraOLogEDeixaAVendaPendenteSemAPlataforma()
+        {
+            using (new BancoTeste())
+            {
+                var escuta = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+                escuta.Start();
+                var pedidos = new System.Collections.Concurrent.ConcurrentQueue<string>();
+                new System.Threading.Thread(() =>
+                {
+                    try
+                    {
+                        while (true)
+                            using (var conexao = escuta.AcceptTcpClient())
+                                pedidos.Enqueue(new StreamReader(conexao.GetStream()).ReadLine());
+                    }
+                    catch (Exception) { }
+                }) { IsBackground = true }.Start();
+                var pd = new BuscaParametroDinamico();
+                pd.buscaParametroDinamico("SCANNTECH_URL", 1, "SCANNTECH", "URL", "http://127.0.0.1:" + ((System.Net.IPEndPoint)escuta.LocalEndpoint).Port);
+                pd.buscaParametroDinamico("SCANNTECH_ID_EMPRESA", 1, "SCANNTECH", "EMPRESA", "77");
+                int venda = Convert.ToInt32(escalar("INSERT INTO VendaC (Status, Terminal, CodEmp, DataMovimento, DataHora, SubTotal, Desconto, TotalVenda) VALUES ('F', 1, 1, @p0, @p1, 10, 0, 10); SELECT CAST(SCOPE_IDENTITY() AS int)", DateTime.Today, DateTime.Now));
+                escalar("INSERT INTO VendaD (CodigoVendaC, CodProduto, CodigoBarras, NomeProduto, Quantidade, PrecoVenda, PrecoTotal, DescontoTotal) VALUES (@p0, 1, '7891234567895', 'ARROZ', 1, 10, 10, 0)", venda);
+
+                var tela = abre(new Principal.Aplicacoes.IntegracaoScanntech());
+                try
+                {
+                    pressiona(tela, "btnSincronizar");
+                    string log = campo<TextBox>(tela, "txbLog").Text;
+                    Assert.Contains("ERRO SCANNTECH", log);
+                    Assert.Contains("Falha HTTP ou de comunicacao", log);
+                    Assert.Contains("POST /api-minoristas/api/v2/minoristas/77/locales/1/cajas/1/movimientos/lotes HTTP/1.1", pedidos);
+                    Assert.Equal("N", escalar("SELECT ISNULL(EnviadoScanntech, 'N') FROM VendaC WHERE Codigo = @p0", venda));
+                }
+                finally
+                {
+                    escuta.Stop();
+                    tela.Close();
+                }
+            }
+        }
+
         // J028: receivables due in the period; the open total counts only the unpaid ones.
         [Fact]
         public void ReceberPorPeriodoSeparaPagoDeAbertoNosTotais()
