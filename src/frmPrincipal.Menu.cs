@@ -126,10 +126,9 @@ namespace Principal
             abreTela(() => new CriarBoletos());
         }
 
-        private void contaPagarImportaçãoToolStripMenuItem_Click(object sender, EventArgs e)
+        private void conciliaçãoBancáriaToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Sem arquivo importado a tela abre vazia, com vencimento no dia.
-            abreTela(() => new ContaPagarImportacaoArquivo(DateTime.Now.ToShortDateString(), "", "", "", ""));
+            abreTela(() => new ConciliacaoBancaria());
         }
 
         private void mensalidadesDoSistemaToolStripMenuItem_Click(object sender, EventArgs e)
@@ -247,6 +246,11 @@ namespace Principal
         private void exportarDadosToolStripMenuItem_Click(object sender, EventArgs e)
         {
             abreTela(() => new ExportarDados());
+        }
+
+        private void integraçãoScanntechToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            abreTela(() => new IntegracaoScanntech());
         }
 
         private void logsToolStripMenuItem_Click(object sender, EventArgs e)

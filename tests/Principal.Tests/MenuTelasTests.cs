@@ -417,6 +417,93 @@ namespace Principal.Tests
             }
         }
 
+        // J140: the CNPJ typed for a company is looked up through ConsultaCNPJ; with receitaws out of reach (here
+        // https_proxy names a loopback listener that drops the request) the message says so and what was typed stays.
+        [Fact]
+        public void CadastroDeClienteConsultaOCnpjDaEmpresa()
+        {
+            using (new BancoTeste())
+            {
+                var tela = abre(new frmCliente(parametros.CodEmpresa, ""));
+                var escuta = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+                escuta.Start();
+                string pedido = null;
+                new System.Threading.Thread(() =>
+                {
+                    try
+                    {
+                        using (var conexao = escuta.AcceptTcpClient())
+                            pedido = new StreamReader(conexao.GetStream()).ReadLine();
+                    }
+                    catch (Exception) { }
+                }) { IsBackground = true }.Start();
+                try
+                {
+                    Environment.SetEnvironmentVariable("https_proxy", "http://127.0.0.1:" + ((System.Net.IPEndPoint)escuta.LocalEndpoint).Port);
+                    campo<ComboBox>(tela, "cmbFisicaJuridica").SelectedIndex = 1;
+                    campo<TextBox>(tela, "txbNome").Text = "DIGITADO";
+                    var cnpj = campo<TextBox>(tela, "txbCpf");
+                    cnpj.Text = "11.222.333/0001-81";
+                    cnpj.Modified = true;
+
+                    Assert.True(chama(tela, "txbCpf_Leave").Contem("Não foi possível consultar o CNPJ"));
+                    Assert.Contains("receitaws.com.br", pedido);
+                    Assert.Equal("DIGITADO", campo<TextBox>(tela, "txbNome").Text);
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("https_proxy", null);
+                    escuta.Stop();
+                    tela.Close();
+                }
+            }
+        }
+
+        // J142: the Scanntech integration runs the program's Scanntech class with its log on the screen; with the platform
+        // out of reach (SCANNTECH_URL names a loopback listener that drops each request) the log shows the class's own
+        // error and the finalized sale stays unsent.
+        [Fact]
+        public void IntegracaoScanntechMostraOLogEDeixaAVendaPendenteSemAPlataforma()
+        {
+            using (new BancoTeste())
+            {
+                var escuta = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+                escuta.Start();
+                var pedidos = new System.Collections.Concurrent.ConcurrentQueue<string>();
+                new System.Threading.Thread(() =>
+                {
+                    try
+                    {
+                        while (true)
+                            using (var conexao = escuta.AcceptTcpClient())
+                                pedidos.Enqueue(new StreamReader(conexao.GetStream()).ReadLine());
+                    }
+                    catch (Exception) { }
+                }) { IsBackground = true }.Start();
+                var pd = new BuscaParametroDinamico();
+                pd.buscaParametroDinamico("SCANNTECH_URL", 1, "SCANNTECH", "URL", "http://127.0.0.1:" + ((System.Net.IPEndPoint)escuta.LocalEndpoint).Port);
+                pd.buscaParametroDinamico("SCANNTECH_ID_EMPRESA", 1, "SCANNTECH", "EMPRESA", "77");
+                int venda = Convert.ToInt32(escalar("INSERT INTO VendaC (Status, Terminal, CodEmp, DataMovimento, DataHora, SubTotal, Desconto, TotalVenda) VALUES ('F', 1, 1, @p0, @p1, 10, 0, 10); SELECT CAST(SCOPE_IDENTITY() AS int)", DateTime.Today, DateTime.Now));
+                escalar("INSERT INTO VendaD (CodigoVendaC, CodProduto, CodigoBarras, NomeProduto, Quantidade, PrecoVenda, PrecoTotal, DescontoTotal) VALUES (@p0, 1, '7891234567895', 'ARROZ', 1, 10, 10, 0)", venda);
+
+                var tela = abre(new Principal.Aplicacoes.IntegracaoScanntech());
+                try
+                {
+                    pressiona(tela, "btnSincronizar");
+                    string log = campo<TextBox>(tela, "txbLog").Text;
+                    Assert.Contains("ERRO SCANNTECH", log);
+                    Assert.Contains("Falha HTTP ou de comunicacao", log);
+                    Assert.Contains("POST /api-minoristas/api/v2/minoristas/77/locales/1/cajas/1/movimientos/lotes HTTP/1.1", pedidos);
+                    Assert.Equal("N", escalar("SELECT ISNULL(EnviadoScanntech, 'N') FROM VendaC WHERE Codigo = @p0", venda));
+                }
+                finally
+                {
+                    escuta.Stop();
+                    tela.Close();
+                }
+            }
+        }
+
         // J028: receivables due in the period; the open total counts only the unpaid ones.
         [Fact]
         public void ReceberPorPeriodoSeparaPagoDeAbertoNosTotais()
