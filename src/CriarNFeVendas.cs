@@ -238,7 +238,8 @@ namespace Principal
             DataTable itens = SelecaoRegistro.Consultar("SELECT d.CodProduto, d.NomeProduto, ISNULL(d.Unidade, p.Unidade) Unidade, ISNULL(d.Quantidade, 0) Quantidade, " +
                 "ISNULL(d.PrecoVenda, 0) PrecoVenda, ISNULL(d.PrecoTotal, 0) PrecoTotal, ISNULL(d.DescontoTotal, 0) DescontoTotal, d.CodigoVendaC, p.NCM, p.CEST, p.CSTPISCOFINS, p.EAN, " +
                 "b.CFOP, b.CSOSN, ISNULL(b.ICMS, 0) ICMS, ISNULL(b.RedICMS, 0) RedICMS, ISNULL(b.ICMSST, 0) ICMSST, ISNULL(b.RedICMSST, 0) RedICMSST, ISNULL(b.IVA, 0) IVA, " +
-                "ISNULL(b.IPI, 0) IPI, b.CSTIPI, cf.Descricao DescricaoCFOP FROM VendaD d INNER JOIN Produto p ON p.Codigo = d.CodProduto " +
+                "ISNULL(b.IPI, 0) IPI, b.CSTIPI, cf.Descricao DescricaoCFOP, ISNULL((SELECT MAX(n.AliqEstIBPTax) FROM NCM n WHERE n.NCM = p.NCM), 0) AliqEstIBPTax, " +
+                "ISNULL((SELECT MAX(n.AliqNacIBPTax) FROM NCM n WHERE n.NCM = p.NCM), 0) AliqNacIBPTax FROM VendaD d INNER JOIN Produto p ON p.Codigo = d.CodProduto " +
                 "LEFT JOIN TributacaoD b ON b.CodTributacaoC = p.CodTributacao AND b.CodEmp = @CodEmp AND b.UF = @UF AND b.CodTipoNotaFiscal = 1 AND b.CodTipoContribuinte = @CodTipoContribuinte " +
                 "LEFT JOIN CFOP cf ON cf.CFOP = b.CFOP WHERE d.CodigoVendaC IN (" + string.Join(", ", nomes) + ") ORDER BY d.CodigoVendaC, d.Iten", parametrosItens.ToArray());
 
@@ -321,10 +322,10 @@ namespace Principal
                 comando.Parameters.AddWithValue("@FisicaJuridica", cliente["FisicaJuridica"].ToString());
                 comando.Parameters.AddWithValue("@CodVendaC", vendas[0]);
                 comando.CommandText = "INSERT INTO NotaFiscalC(NumeroNota, Serie, ModeloNota, Status, CodCliente, NomeCliente, CPF, RG, ContribuinteICMS, Finalidade, TotalProdutos, Desconto, TotalNota, " +
-                    "BaseICMS, ValorICMS, BaseICMSST, ValorICMSST, ValorIPI, OutrasDespesas, ValorFrete, DadosAdicionais, CodEmp, DataHora, Usuario, CodTipoNotaFiscal, NomeTipoNotaFiscal, " +
+                    "BaseICMS, ValorICMS, BaseICMSST, ValorICMSST, ValorIPI, TotalIPIDevolvido, OutrasDespesas, ValorFrete, DadosAdicionais, CodEmp, DataHora, Usuario, CodTipoNotaFiscal, NomeTipoNotaFiscal, " +
                     "CodDestinoOperacao, NomeDestinoOperacao, NaturezaOperacao, Endereco, Cidade, Bairro, Estado, CodTipoContribuinte, NomeTipoContribuinte, NumeroEndereco, CEP, Email, IBGE, " +
                     "FisicaJuridica, DataHoraEmissao, DataHoraSaida, DataEmissao, ClienteFornecedor, EntradaSaida, CodVendaC) VALUES (@NumeroNota, @Serie, 'NFE', 'PENDENTE', @CodCliente, " +
-                    "@NomeCliente, @CPF, @RG, @ContribuinteICMS, 'NORMAL', @TotalProdutos, @Desconto, @TotalNota, 0, 0, 0, 0, 0, 0, 0, @DadosAdicionais, @CodEmp, getdate(), @Usuario, 1, " +
+                    "@NomeCliente, @CPF, @RG, @ContribuinteICMS, 'NORMAL', @TotalProdutos, @Desconto, @TotalNota, 0, 0, 0, 0, 0, 0, 0, 0, @DadosAdicionais, @CodEmp, getdate(), @Usuario, 1, " +
                     "@NomeTipoNotaFiscal, @CodDestinoOperacao, @NomeDestinoOperacao, 'VENDA', @Endereco, @Cidade, @Bairro, @Estado, @CodTipoContribuinte, @NomeTipoContribuinte, " +
                     "@NumeroEndereco, @CEP, @Email, @IBGE, @FisicaJuridica, getdate(), getdate(), getdate(), 'C', 'S', @CodVendaC); SELECT CAST(SCOPE_IDENTITY() AS int);";
                 int codigoNota = Convert.ToInt32(comando.ExecuteScalar());
@@ -365,10 +366,13 @@ namespace Principal
                     comando.Parameters.AddWithValue("@CEST", item["CEST"].ToString());
                     comando.Parameters.AddWithValue("@EAN", item["EAN"].ToString());
                     comando.Parameters.AddWithValue("@CodVendaC", item["CodigoVendaC"]);
+                    // Tributos aproximados (IBPT) do item, como a emissão de NF-e os calcula.
+                    comando.Parameters.AddWithValue("@ImpEstUn", Convert.ToDecimal(item["AliqEstIBPTax"]) * precoTotal / 100);
+                    comando.Parameters.AddWithValue("@ImpNaciUN", Convert.ToDecimal(item["AliqNacIBPTax"]) * precoTotal / 100);
                     comando.CommandText = "INSERT INTO NotaFiscalD(CodNotaFiscalC, NumeroNota, CodProduto, NomeProduto, Quantidade, PrecoUnitario, PrecoTotal, CSOSN, ICMS, ICMSST, CSTPisCofins, " +
-                        "IPI, NCM, CFOP, DescricaoCFOP, CodEmp, Unidade, RedICMS, RedICMSST, IVA, CSTIPI, BaseICMS, ValorICMS, BaseICMSST, ValorICMSST, CEST, EAN, CodVendaC) " +
+                        "IPI, NCM, CFOP, DescricaoCFOP, CodEmp, Unidade, RedICMS, RedICMSST, IVA, CSTIPI, BaseICMS, ValorICMS, BaseICMSST, ValorICMSST, CEST, EAN, CodVendaC, ImpEstUn, ImpNaciUN, PercIPIDevolvido, ValorIPIDevolvido) " +
                         "VALUES (@CodNotaFiscalC, @NumeroNota, @CodProduto, @NomeProduto, @Quantidade, @PrecoUnitario, @PrecoTotal, @CSOSN, @ICMS, @ICMSST, @CSTPisCofins, " +
-                        "@IPI, @NCM, @CFOP, @DescricaoCFOP, @CodEmp, @Unidade, @RedICMS, @RedICMSST, @IVA, @CSTIPI, @BaseICMS, @ValorICMS, 0, 0, @CEST, @EAN, @CodVendaC)";
+                        "@IPI, @NCM, @CFOP, @DescricaoCFOP, @CodEmp, @Unidade, @RedICMS, @RedICMSST, @IVA, @CSTIPI, @BaseICMS, @ValorICMS, 0, 0, @CEST, @EAN, @CodVendaC, @ImpEstUn, @ImpNaciUN, 0, 0)";
                     comando.ExecuteNonQuery();
                 }
 
@@ -411,9 +415,16 @@ namespace Principal
 
             MessageBox.Show("NF-e " + numero + " criada como pendente. Confira e envie na emissão de NF-e.", "NF-e", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
-            // A conferência, a assinatura e o envio ficam com a tela de emissão de NF-e.
+            // A conferência, a assinatura e o envio ficam com a tela de emissão de NF-e, que se fecha
+            // no Load (com o seu aviso) quando a empresa não emite NF-e.
             EmissaoNFE emissao = new EmissaoNFE(numero.ToString());
-            emissao.Show();
+            try
+            {
+                emissao.Show();
+            }
+            catch (ObjectDisposedException)
+            {
+            }
         }
     }
 }
