@@ -107,7 +107,7 @@ namespace Principal
                 comando.Parameters.AddWithValue("@Nome", txbNome.Text.Trim());
                 comando.Parameters.AddWithValue("@Apelido", txbApelido.Text.Trim() == "" ? txbNome.Text.Trim() : txbApelido.Text.Trim());
                 comando.Parameters.AddWithValue("@FisicaJuridica", fisicaJuridica);
-                comando.Parameters.AddWithValue("@Cpf", txbCpf.Text.Trim());
+                comando.Parameters.AddWithValue("@Cpf", documento);
                 comando.Parameters.AddWithValue("@RG", txbRG.Text.Trim());
                 comando.Parameters.AddWithValue("@ContribuinteICMS", cmbContribuinteICMS.Text);
                 comando.Parameters.AddWithValue("@CodTipoContribuinte", cmbTipoContribuinte.SelectedValue ?? (object)DBNull.Value);
