@@ -365,6 +365,7 @@ namespace Principal.Tests
 
                 Assert.Equal(29m, EstoqueAtual(produto));
                 Assert.Equal(24m, Convert.ToDecimal(Escalar("SELECT Quantidade FROM EntradaD WHERE CodProduto = @p0", produto)));
+                Assert.Equal(60m, Convert.ToDecimal(Escalar("SELECT CustoUnitarioNota FROM EntradaD WHERE CodProduto = @p0", produto)));
                 Assert.Equal(5m, Convert.ToDecimal(Escalar("SELECT PrecoCusto FROM ProdutoPreco WHERE CodProduto = @p0 AND CodEmp = 1", produto)));
                 Assert.Equal(9m, Convert.ToDecimal(Escalar("SELECT PrecoVenda FROM ProdutoPreco WHERE CodProduto = @p0 AND CodEmp = 1", produto)));
                 Assert.Equal(Chave, Escalar("SELECT ChaveXML FROM EntradaC WHERE NumeroNota = 4567"));
