@@ -740,8 +740,9 @@ namespace Principal.Classes
                         conn.desconectar();
                         conn.conectar();
                         // In contingency the note is stored signed but not transmitted. The status
-                        // is PENDENTE with an empty protocol and the issue date set to now.
-                        comando.CommandText = "update NotaFiscalC set Status = 'PENDENTE', Protocolo = '', XMLNFE = @Xml, DataEmissao = getdate(), DataHoraEmissao = getdate() where CodVendaC = @Venda and CodEmp = @Empresa and ModeloNota = 'NFCE'";
+                        // is CONTINGENCIA, which the hourly resend (enviaNFCEContingencia) looks
+                        // for, with an empty protocol and the issue date set to now.
+                        comando.CommandText = "update NotaFiscalC set Status = 'CONTINGENCIA', Protocolo = '', XMLNFE = @Xml, DataEmissao = getdate(), DataHoraEmissao = getdate() where CodVendaC = @Venda and CodEmp = @Empresa and ModeloNota = 'NFCE'";
                         comando.Parameters.Clear();
                         comando.Parameters.AddWithValue("@Xml", xmlAssinado);
                         comando.Parameters.AddWithValue("@Venda", codigovenda);
@@ -752,7 +753,7 @@ namespace Principal.Classes
 
                         conn.desconectar();
                         conn.conectar();
-                        comando.CommandText = "update VendaC set StatusSAT = 'PENDENTE', TipoFiscal = 'NFCE' where Codigo =  @Venda";
+                        comando.CommandText = "update VendaC set StatusSAT = 'CONTINGENCIA', TipoFiscal = 'NFCE' where Codigo =  @Venda";
                         comando.Parameters.Clear();
                         comando.Parameters.AddWithValue("@Venda", codigovenda);
                         comando.ExecuteNonQuery();

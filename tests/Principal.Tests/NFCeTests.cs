@@ -199,10 +199,14 @@ namespace Principal.Tests
                 string venda = Venda();
                 using (new SefazAlcancavel())
                 {
-                    // As the PDV leaves it with its contingency box checked: signed and stored, not sent.
+                    // As the PDV leaves it with its contingency box checked (signed and stored, not sent), then
+                    // put back to PENDENTE as the hourly resend does with a note the authority did not take
+                    // (MarcarNFCEComoPendente).
                     string retorno = null;
                     Dialogos.Executar(() => new DocumentosEletronicos().emitirNFCE(1, venda, "ADMIN", "", false, true, out retorno));
                     Assert.Equal("OK", retorno);
+                    Ler("UPDATE NotaFiscalC SET Status = 'PENDENTE' WHERE CodVendaC = @p0 AND ModeloNota = 'NFCE'", venda);
+                    Ler("UPDATE VendaC SET StatusSAT = 'PENDENTE' WHERE Codigo = @p0", venda);
                     Assert.Equal("PENDENTE", Ler("SELECT StatusSAT FROM VendaC WHERE Codigo = @p0", venda));
 
                     // As frmPrincipal's "Busca Vendas" item opens it; the pending notice is shown on opening.
@@ -231,6 +235,32 @@ namespace Principal.Tests
                         Assert.Contains(protocolo, Apoio.TextoPdf(danfe));
                     }
                     finally { tela.Close(); }
+                }
+            }
+        }
+
+        [Fact]
+        public void NFCeEmContingenciaEnviadaPelaTarefaHorariaQuandoAAutoridadeResponde()
+        {
+            using (var banco = new BancoTeste())
+            {
+                PrepararEmpresa(banco);
+                string venda = Venda();
+                using (new SefazAlcancavel())
+                {
+                    // issued offline (the PDV's contingency box): signed and stored, not sent
+                    string retorno = null;
+                    Dialogos.Executar(() => new DocumentosEletronicos().emitirNFCE(1, venda, "ADMIN", "", false, true, out retorno));
+                    Assert.Equal("OK", retorno);
+                    Assert.Equal("", Ler("SELECT Protocolo FROM NotaFiscalC WHERE CodVendaC = @p0", venda));
+
+                    // the body of frmPrincipal's hourly task
+                    var envio = Dialogos.Executar(() => new DocumentosEletronicos().enviaNFCEContingencia(parametros.CodEmpresa, out retorno));
+                    Assert.True(retorno == "OK", retorno + "\n" + string.Join("\n", envio.Textos));
+                    Assert.Equal("ENVIADA", Ler("SELECT Status FROM NotaFiscalC WHERE CodVendaC = @p0", venda));
+                    Assert.Equal("ENVIADA", Ler("SELECT StatusSAT FROM VendaC WHERE Codigo = @p0", venda));
+                    string protocolo = Convert.ToString(Ler("SELECT Protocolo FROM NotaFiscalC WHERE CodVendaC = @p0", venda));
+                    Assert.Equal(protocolo, XElement.Parse(Convert.ToString(Ler("SELECT XMLNFE FROM NotaFiscalC WHERE CodVendaC = @p0", venda))).Descendants(ns + "nProt").Single().Value);
                 }
             }
         }
