@@ -33,6 +33,7 @@ namespace Principal.Aplicacoes
         string emailPagador = "";
         string cpfPagador = "";
         string chavePix = "";
+        string telefonePagador = "";
         string idCobranca = "";
         IPixCobrancaProvider provedor;
         bool consultando = false;
@@ -91,6 +92,10 @@ namespace Principal.Aplicacoes
                     cpfPagador = dr["CPFMercadoPago"].ToString().Trim();
                     chavePix = dr["ChavePIX"].ToString().Trim();
                 }
+                // O pagador da cobrança é a empresa (NomeCliente): o telefone é o do seu cadastro.
+                cmd = new SqlCommand("SELECT Telefone FROM Empresa WHERE Codigo = @Codigo", conn.conectar());
+                cmd.Parameters.AddWithValue("@Codigo", codigoEmpresa);
+                telefonePagador = System.Text.RegularExpressions.Regex.Replace(Convert.ToString(cmd.ExecuteScalar()), @"\D", "");
             }
             finally
             {
@@ -127,6 +132,8 @@ namespace Principal.Aplicacoes
                 NomeCliente = parametros.empresa,
                 EmailCliente = emailPagador,
                 DocumentoCliente = cpfPagador,
+                DddCliente = telefonePagador.Length > 2 ? telefonePagador.Substring(0, 2) : "",
+                TelefoneCliente = telefonePagador.Length > 2 ? telefonePagador.Substring(2) : "",
                 NomeItem = "VENDA PDV",
                 SolicitacaoPagador = "VENDA PDV"
             });

@@ -139,6 +139,29 @@ namespace Principal.Tests
         }
 
         [Fact]
+        public void PixPagBankEnviaACobrancaComOTelefoneDaEmpresa()
+        {
+            using (new BancoTeste())
+            {
+                parametros.empresa = Convert.ToString(Banco("SELECT Razao FROM Empresa WHERE Codigo = 1"));
+                int pix = Insere("INSERT INTO Cliente (Nome, TipoCliente, Inativo, ChavePIX, TipoPIX, TokenMercadoPago, EmailMercadoPago, CPFMercadoPago) OUTPUT INSERTED.Codigo " +
+                    "VALUES ('PIX PAGBANK', 'PIX', 'N', 'loja@exemplo.com', 'PagBank', 'TOKEN-PAGBANK', 'loja@exemplo.com', '123.456.789-09')");
+
+                var cobranca = new QRCodePixDinamico("27,50", pix, 1, true);
+                var avisos = Dialogos.Executar(() =>
+                {
+                    cobranca.Show();
+                    Aguarda(() => Campo<Label>(cobranca, "lblSituacao").Text != "Gerando a cobrança..." && Campo<Label>(cobranca, "lblSituacao").Text != "");
+                    cobranca.Close();
+                });
+
+                // sem o DDD e o telefone a cobrança era recusada antes do envio; sem o banco aqui, vale a mensagem do próprio envio
+                Assert.False(avisos.Contem("DddCliente"), string.Join(" / ", avisos.Textos));
+                Assert.NotEqual("Gerando a cobrança...", Campo<Label>(cobranca, "lblSituacao").Text);
+            }
+        }
+
+        [Fact]
         public void TicketSoPagaAteOSaldoEGuardaONumero()
         {
             using (new BancoTeste())
