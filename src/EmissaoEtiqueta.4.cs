@@ -1067,35 +1067,6 @@ namespace Principal
 
                 acbrEtq.Ativar();
 
-                if (new int[] { 1, 2 }.Contains(comboBoxModelo.SelectedIndex))
-                {
-                    try
-                    {
-                        // QUANTIDADE DE LINHAS GRID
-                        for (int i = 0; i < dgvProduto.Rows.Count; i++)
-                        {
-                            acbrEtq.ImprimirTexto(ETQOrientacao.orNormal, 2, 1, 2, 2, 3, "BISCOITO REC 33G", 0, false);
-                            acbrEtq.ImprimirTexto(ETQOrientacao.orNormal, 2, 1, 1, 6, 3, "CHOC BRANCO", 0, false);
-                            acbrEtq.ImprimirBarras(ETQOrientacao.orNormal, TipoCodBarra.barEAN13, 2, 2, 8, 3, "7896003701685", 10, ETQBarraExibeCodigo.becPadrao);
-
-                            acbrEtq.ImprimirTexto(ETQOrientacao.orNormal, 2, 1, 2, 2, 32, "BISCOITO RECH 33G", 0, false);
-                            acbrEtq.ImprimirTexto(ETQOrientacao.orNormal, 2, 1, 1, 6, 32, "CHOC BRANCO", 0, false);
-                            acbrEtq.ImprimirBarras(ETQOrientacao.orNormal, TipoCodBarra.barEAN13, 2, 2, 8, 32, "7896003701685", 10, ETQBarraExibeCodigo.becPadrao);
-
-                            acbrEtq.ImprimirTexto(ETQOrientacao.orNormal, 2, 1, 2, 2, 61, "BISCOITO RECH 33G", 0, false);
-                            acbrEtq.ImprimirTexto(ETQOrientacao.orNormal, 2, 1, 1, 6, 61, "CHOC BRANCO", 0, false);
-                            acbrEtq.ImprimirBarras(ETQOrientacao.orNormal, TipoCodBarra.barEAN13, 2, 2, 8, 61, "7896003701685", 10, ETQBarraExibeCodigo.becPadrao);
-
-                            acbrEtq.Imprimir((int)numericUpDownCopias.Value, (int)numericUpDownAvancoEtq.Value);
-                        }
-
-                    }
-                    catch (Exception ex)
-                    {
-                        MessageBox.Show(ex.Message);
-                    }
-                }
-                else
                 {
                     // Rows are consumed three at a time, as explained for TERMICA_3COLUNAS_ARGOX.
                     try
@@ -1282,35 +1253,6 @@ namespace Principal
 
                 acbrEtq.Ativar();
 
-                if (new int[] { 1, 2 }.Contains(comboBoxModelo.SelectedIndex))
-                {
-                    try
-                    {
-                        // QUANTIDADE DE LINHAS GRID
-                        for (int i = 0; i < dgvProduto.Rows.Count; i++)
-                        {
-                            acbrEtq.ImprimirTexto(ETQOrientacao.orNormal, 2, 1, 2, 2, 3, "BISCOITO REC 33G", 0, false);
-                            acbrEtq.ImprimirTexto(ETQOrientacao.orNormal, 2, 1, 1, 6, 3, "CHOC BRANCO", 0, false);
-                            acbrEtq.ImprimirBarras(ETQOrientacao.orNormal, TipoCodBarra.barEAN13, 2, 2, 8, 3, "7896003701685", 10, ETQBarraExibeCodigo.becPadrao);
-
-                            acbrEtq.ImprimirTexto(ETQOrientacao.orNormal, 2, 1, 2, 2, 32, "BISCOITO RECH 33G", 0, false);
-                            acbrEtq.ImprimirTexto(ETQOrientacao.orNormal, 2, 1, 1, 6, 32, "CHOC BRANCO", 0, false);
-                            acbrEtq.ImprimirBarras(ETQOrientacao.orNormal, TipoCodBarra.barEAN13, 2, 2, 8, 32, "7896003701685", 10, ETQBarraExibeCodigo.becPadrao);
-
-                            acbrEtq.ImprimirTexto(ETQOrientacao.orNormal, 2, 1, 2, 2, 61, "BISCOITO RECH 33G", 0, false);
-                            acbrEtq.ImprimirTexto(ETQOrientacao.orNormal, 2, 1, 1, 6, 61, "CHOC BRANCO", 0, false);
-                            acbrEtq.ImprimirBarras(ETQOrientacao.orNormal, TipoCodBarra.barEAN13, 2, 2, 8, 61, "7896003701685", 10, ETQBarraExibeCodigo.becPadrao);
-
-                            acbrEtq.Imprimir((int)numericUpDownCopias.Value, (int)numericUpDownAvancoEtq.Value);
-                        }
-
-                    }
-                    catch (Exception ex)
-                    {
-                        MessageBox.Show(ex.Message);
-                    }
-                }
-                else
                 {
                     try
                     {
@@ -1407,35 +1349,6 @@ namespace Principal
 
                 acbrEtq.Ativar();
 
-                if (new int[] { 1, 2 }.Contains(comboBoxModelo.SelectedIndex))
-                {
-                    try
-                    {
-                        // QUANTIDADE DE LINHAS GRID
-                        for (int i = 0; i < dgvProduto.Rows.Count; i++)
-                        {
-                            acbrEtq.ImprimirTexto(ETQOrientacao.orNormal, 2, 1, 2, 2, 3, "BISCOITO REC 33G", 0, false);
-                            acbrEtq.ImprimirTexto(ETQOrientacao.orNormal, 2, 1, 1, 6, 3, "CHOC BRANCO", 0, false);
-                            acbrEtq.ImprimirBarras(ETQOrientacao.orNormal, TipoCodBarra.barEAN13, 2, 2, 8, 3, "7896003701685", 10, ETQBarraExibeCodigo.becPadrao);
-
-                            acbrEtq.ImprimirTexto(ETQOrientacao.orNormal, 2, 1, 2, 2, 32, "BISCOITO RECH 33G", 0, false);
-                            acbrEtq.ImprimirTexto(ETQOrientacao.orNormal, 2, 1, 1, 6, 32, "CHOC BRANCO", 0, false);
-                            acbrEtq.ImprimirBarras(ETQOrientacao.orNormal, TipoCodBarra.barEAN13, 2, 2, 8, 32, "7896003701685", 10, ETQBarraExibeCodigo.becPadrao);
-
-                            acbrEtq.ImprimirTexto(ETQOrientacao.orNormal, 2, 1, 2, 2, 61, "BISCOITO RECH 33G", 0, false);
-                            acbrEtq.ImprimirTexto(ETQOrientacao.orNormal, 2, 1, 1, 6, 61, "CHOC BRANCO", 0, false);
-                            acbrEtq.ImprimirBarras(ETQOrientacao.orNormal, TipoCodBarra.barEAN13, 2, 2, 8, 61, "7896003701685", 10, ETQBarraExibeCodigo.becPadrao);
-
-                            acbrEtq.Imprimir((int)numericUpDownCopias.Value, (int)numericUpDownAvancoEtq.Value);
-                        }
-
-                    }
-                    catch (Exception ex)
-                    {
-                        MessageBox.Show(ex.Message);
-                    }
-                }
-                else
                 {
                     try
                     {
@@ -2706,35 +2619,6 @@ namespace Principal
 
                 acbrEtq.Ativar();
 
-                if (new int[] { 1, 2 }.Contains(comboBoxModelo.SelectedIndex))
-                {
-                    try
-                    {
-                        // QUANTIDADE DE LINHAS GRID
-                        for (int i = 0; i < dgvProduto.Rows.Count; i++)
-                        {
-                            acbrEtq.ImprimirTexto(ETQOrientacao.orNormal, 2, 1, 2, 2, 3, "BISCOITO REC 33G", 0, false);
-                            acbrEtq.ImprimirTexto(ETQOrientacao.orNormal, 2, 1, 1, 6, 3, "CHOC BRANCO", 0, false);
-                            acbrEtq.ImprimirBarras(ETQOrientacao.orNormal, TipoCodBarra.barEAN13, 2, 2, 8, 3, "7896003701685", 10, ETQBarraExibeCodigo.becPadrao);
-
-                            acbrEtq.ImprimirTexto(ETQOrientacao.orNormal, 2, 1, 2, 2, 32, "BISCOITO RECH 33G", 0, false);
-                            acbrEtq.ImprimirTexto(ETQOrientacao.orNormal, 2, 1, 1, 6, 32, "CHOC BRANCO", 0, false);
-                            acbrEtq.ImprimirBarras(ETQOrientacao.orNormal, TipoCodBarra.barEAN13, 2, 2, 8, 32, "7896003701685", 10, ETQBarraExibeCodigo.becPadrao);
-
-                            acbrEtq.ImprimirTexto(ETQOrientacao.orNormal, 2, 1, 2, 2, 61, "BISCOITO RECH 33G", 0, false);
-                            acbrEtq.ImprimirTexto(ETQOrientacao.orNormal, 2, 1, 1, 6, 61, "CHOC BRANCO", 0, false);
-                            acbrEtq.ImprimirBarras(ETQOrientacao.orNormal, TipoCodBarra.barEAN13, 2, 2, 8, 61, "7896003701685", 10, ETQBarraExibeCodigo.becPadrao);
-
-                            acbrEtq.Imprimir((int)numericUpDownCopias.Value, (int)numericUpDownAvancoEtq.Value);
-                        }
-
-                    }
-                    catch (Exception ex)
-                    {
-                        MessageBox.Show(ex.Message);
-                    }
-                }
-                else
                 {
                     try
                     {

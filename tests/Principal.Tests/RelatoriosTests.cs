@@ -654,6 +654,31 @@ namespace Principal.Tests
         }
 
         [Fact]
+        public void J106_EtiquetasTermicasNaArgoxLevamOsProdutosDaGrade()
+        {
+            using (var banco = new BancoTeste())
+            {
+                int arroz = ProdutoEtiqueta("ARROZ TIPO 1 5KG", "ARROZ 5KG", 24.9m);
+                int cafe = ProdutoEtiqueta("CAFE TORRADO 500G", "CAFE 500G", 17.5m);
+                string arquivo = System.IO.Path.Combine(banco.Caminho, "etq.txt");
+                Consultar("insert into ModeloEtiquetaHabilitado (NomeModelo, Ativo, DataCadastro, CodEmp) values ('TERMICA_3COLUNAS', 'S', getdate(), 1)");
+
+                var d = ImprimirEtiquetas("TERMICA_3COLUNAS", new[] { arroz, cafe }, tela =>
+                {
+                    Campo<ComboBox>(tela, "cbbPortas").Text = arquivo;
+                    Campo<ComboBox>(tela, "comboBoxModelo").SelectedIndex = 1;
+                });
+
+                Assert.DoesNotContain(d.Textos, t => !t.StartsWith("Configura"));
+                string[] comandos = System.IO.File.ReadAllLines(arquivo);
+                Assert.Contains(comandos, l => l.StartsWith("TEXTO") && l.EndsWith("texto=\"ARROZ 5KG\""));
+                Assert.Contains(comandos, l => l.StartsWith("TEXTO") && l.EndsWith("texto=\"CAFE 500G\""));
+                Assert.Equal(new[] { arroz.ToString("0000"), cafe.ToString("0000") },
+                    comandos.Where(l => l.StartsWith("BARRAS")).Select(l => l.Substring(l.IndexOf("codigo=\"") + 8).TrimEnd('"')));
+            }
+        }
+
+        [Fact]
         public void J106_EtiquetasPimacoA4ECartazNoPdfComOCodigoDeBarrasDoProduto()
         {
             using (var banco = new BancoTeste())
