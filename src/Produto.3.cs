@@ -184,6 +184,7 @@ namespace Principal
             }
             // atualiza rich com produto analisado
             atualizaInformacoesDescricao();
+            buscaSugestaoFiscalProduto();
         }
 
         /// <summary>

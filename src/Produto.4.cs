@@ -633,6 +633,11 @@ namespace Principal
             }
         }
 
+        private async void btnImagemPromocional_Click(object sender, EventArgs e)
+        {
+            await ChamarGerarImagemPromocionalAsync();
+        }
+
         private void groupBox1_Enter(object sender, EventArgs e)
         {
 

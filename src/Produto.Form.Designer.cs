@@ -227,6 +227,7 @@ namespace Principal
             this.btnBaixarImagem = new System.Windows.Forms.Button();
             this.btnAdicionarComputador = new System.Windows.Forms.Button();
             this.btnLimparImagem = new System.Windows.Forms.Button();
+            this.btnImagemPromocional = new System.Windows.Forms.Button();
             this.linkVideoTutorial = new System.Windows.Forms.LinkLabel();
             this.label55 = new System.Windows.Forms.Label();
             this.txbMarca = new System.Windows.Forms.TextBox();
@@ -635,6 +636,7 @@ namespace Principal
             // tabImagem
             // 
             this.tabImagem.Controls.Add(this.linkVideoTutorial);
+            this.tabImagem.Controls.Add(this.btnImagemPromocional);
             this.tabImagem.Controls.Add(this.btnLimparImagem);
             this.tabImagem.Controls.Add(this.btnAdicionarComputador);
             this.tabImagem.Controls.Add(this.btnBaixarImagem);
@@ -2391,6 +2393,16 @@ namespace Principal
             this.btnLimparImagem.TabIndex = 179;
             this.btnLimparImagem.Click += new System.EventHandler(this.btnLimparImagem_Click);
             // 
+            // btnImagemPromocional
+            // 
+            this.btnImagemPromocional.Location = new System.Drawing.Point(734, 50);
+            this.btnImagemPromocional.Size = new System.Drawing.Size(140, 23);
+            this.btnImagemPromocional.Text = "Imagem Promocional";
+            this.btnImagemPromocional.UseVisualStyleBackColor = true;
+            this.btnImagemPromocional.Name = "btnImagemPromocional";
+            this.btnImagemPromocional.TabIndex = 198;
+            this.btnImagemPromocional.Click += new System.EventHandler(this.btnImagemPromocional_Click);
+            // 
             // linkVideoTutorial
             // 
             this.linkVideoTutorial.Location = new System.Drawing.Point(336, 84);
@@ -2837,6 +2849,7 @@ namespace Principal
         private System.Windows.Forms.Button btnBaixarImagem;
         private System.Windows.Forms.Button btnAdicionarComputador;
         private System.Windows.Forms.Button btnLimparImagem;
+        private System.Windows.Forms.Button btnImagemPromocional;
         private System.Windows.Forms.LinkLabel linkVideoTutorial;
         private System.Windows.Forms.Label label55;
         private System.Windows.Forms.TextBox txbMarca;

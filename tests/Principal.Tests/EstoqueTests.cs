@@ -253,6 +253,74 @@ namespace Principal.Tests
             }
         }
 
+        // URL_API_IA aponta para esta escuta: ela guarda o caminho e o corpo do pedido e responde 503 (serviço fora do ar).
+        static System.Threading.Tasks.Task<string> PedidoIA()
+        {
+            var porta = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            porta.Start();
+            string url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)porta.LocalEndpoint).Port + "/v1/";
+            porta.Stop();
+            var servidor = new System.Net.HttpListener();
+            servidor.Prefixes.Add(url);
+            servidor.Start();
+            Escalar("INSERT INTO ParametroDinamico (CodEmp, Parametro, Grupo, Descricao, Valor, ValorPadrao) VALUES (0, 'URL_API_IA', 'IA', 'URL', @p0, '')", url);
+            return servidor.GetContextAsync().ContinueWith(t =>
+            {
+                string pedido = t.Result.Request.Url.AbsolutePath + " " + new StreamReader(t.Result.Request.InputStream).ReadToEnd();
+                t.Result.Response.StatusCode = 503;
+                t.Result.Response.Close();
+                servidor.Close();
+                return pedido;
+            });
+        }
+
+        [Fact]
+        public void Produto_DescricaoPedeASugestaoFiscalDaIAQuandoOParametroEstaLigado()
+        {
+            using (new BancoTeste())
+            {
+                Escalar("INSERT INTO ParametroDinamico (CodEmp, Parametro, Grupo, Descricao, Valor, ValorPadrao) VALUES (1, 'BUSCA_SUGESTAO_FISCAL_IA_CADASTRO_PRODUTO', 'PRODUTO', 'IA', 'S', 'N')");
+                var pedido = PedidoIA();
+                var form = new Produto();
+                Dialogos.Executar(() => form.Show());
+                Campo<TextBox>(form, "txbDescricao").Text = "QUEIJO COALHO";
+                var d = Dialogos.Executar(() => Chamar(form, "txbDescricao_Leave"));
+                Assert.True(pedido.Wait(15000), string.Join("\n", d.Textos));
+                Assert.StartsWith("/v1/chat/completions", pedido.Result);
+                Assert.Contains("Produto: QUEIJO COALHO", pedido.Result);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void Produto_BotaoDaAbaImagemPedeAImagemPromocionalDoProduto()
+        {
+            using (new BancoTeste())
+            {
+                var pedido = PedidoIA();
+                var saida = new StringWriter();
+                TextWriter console = Console.Out;
+                Console.SetOut(saida);
+                try
+                {
+                    var form = new Produto();
+                    Dialogos.Executar(() => form.Show());
+                    Campo<TextBox>(form, "txbDescricao").Text = "QUEIJO COALHO";
+                    Campo<TabControl>(form, "tabProduto").SelectedTab = Campo<TabPage>(form, "tabImagem");
+                    Dialogos.Executar(() =>
+                    {
+                        Campo<Button>(form, "btnImagemPromocional").PerformClick();
+                        Apoio.Esperar(() => saida.ToString().Contains("Erro"), 15000);
+                    });
+                    Assert.StartsWith("/v1/images/generations", pedido.Result);
+                    Assert.Contains("Produto: QUEIJO COALHO", pedido.Result);
+                    Assert.Contains("Erro: Serviço de IA respondeu 503", saida.ToString());
+                    form.Close();
+                }
+                finally { Console.SetOut(console); }
+            }
+        }
+
         static int Fornecedor(string cnpj)
         {
             object plano = "2.01";
