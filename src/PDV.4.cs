@@ -875,6 +875,17 @@ alinhamentoesquerda);
             if (parametro.buscaParamentros("BaixaCartaoAutomatico"))
                 baixacartaoautomatico = "S";
 
+            // Pedidos do app: com a API do balcão configurada (parametros.EndpointBalcao), os pendentes
+            // são consultados ao abrir o PDV e a cada 15 segundos e aparecem no botão PEDIDOS NO APP.
+            if (parametros.EndpointBalcao != "")
+            {
+                EstilizarBotaoIntegracao();
+                timerIntegracao = new System.Windows.Forms.Timer(components) { Interval = 15000 };
+                timerIntegracao.Tick += (s, e) => buscaIntegracoes();
+                timerIntegracao.Start();
+                buscaIntegracoes();
+            }
+
             // Eight digits, as in BaixaReceber: terminal 3 becomes "00000003". A terminal that is
             // empty or not a number throws here, after every other setting.
             pdNumeroTermilanTEF = int.Parse(txbTerminal.Text).ToString("D8");

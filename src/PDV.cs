@@ -223,6 +223,7 @@ namespace Principal
         /// </summary>
         int qtdVendasEspera = 2;
         System.Windows.Forms.Timer timerPiscaIntegracao;
+        System.Windows.Forms.Timer timerIntegracao;
         bool estadoPisca = false;        
         string pdVendaEspera = "";
         string pdImprimeFichaProduto = "";

@@ -762,6 +762,46 @@ namespace Principal.Tests
         }
 
         [Fact]
+        public void J064_ComAAPIDoBalcaoConfiguradaOPDVConsultaOsPedidosPendentesDoApp()
+        {
+            using (var banco = new BancoTeste())
+            {
+                // parametros.EndpointBalcao aponta para esta escuta, que guarda o pedido e responde 503 (API fora do ar)
+                var porta = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+                porta.Start();
+                string url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)porta.LocalEndpoint).Port + "/";
+                porta.Stop();
+                var servidor = new System.Net.HttpListener();
+                servidor.Prefixes.Add(url);
+                servidor.Start();
+                var pedido = servidor.GetContextAsync().ContinueWith(t =>
+                {
+                    string corpo = t.Result.Request.Url.AbsolutePath + " " + new StreamReader(t.Result.Request.InputStream).ReadToEnd();
+                    t.Result.Response.StatusCode = 503;
+                    t.Result.Response.Close();
+                    return corpo;
+                });
+                parametros.EndpointBalcao = url;
+                try
+                {
+                    using (var pdv = AbrePDV(banco))
+                    {
+                        Assert.True(pedido.Wait(15000));
+                        Assert.StartsWith("/api/integracoes/buscar-pendentes", pedido.Result);
+                        Assert.Contains("\"codEmp\":\"1\"", pedido.Result);
+                        Assert.Contains("\"codUsuario\":\"ADMIN\"", pedido.Result);
+                        Assert.True(Campo<Timer>(pdv, "timerIntegracao").Enabled);
+                    }
+                }
+                finally
+                {
+                    parametros.EndpointBalcao = "";
+                    servidor.Close();
+                }
+            }
+        }
+
+        [Fact]
         public void J070_FuncaoNoveDoMenuDeFuncoesLancaOAcrescimoNoCaixa()
         {
             using (var banco = new BancoTeste())
