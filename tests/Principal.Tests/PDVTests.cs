@@ -452,6 +452,36 @@ namespace Principal.Tests
         }
 
         [Fact]
+        public void J058_CartaoPeloSiTefFechaComONSUEImprimeOComprovante()
+        {
+            using (var banco = new BancoTeste())
+            {
+                Produto("ARROZ 5KG", 25.90m);
+                Escalar("INSERT INTO Cliente (Nome, TipoCliente, Inativo, TipoCartao, Dias) VALUES ('MASTER CREDITO', 'CARTAO', 'N', 'CRÉDITO', 30)");
+                Parametro("APRESENTAR_CARTAO_DISPONIVEIS", "PDV", "S");
+                Parametro("IP_TEF", "TEF", "127.0.0.1");
+                Parametro("NUMERO_EMPRESA_TEF", "TEF", "00000000");
+                Parametro("NUMERO_TERMINAIS_UTILIZA_TEF", "TEF", "1");
+                Parametro("UTILIZA_IMPRESSAO_CENTRALIZADOR", "PDV", "S");
+                string spool = Path.Combine(banco.Caminho, "posprinter.txt");
+                new IniFile(Path.Combine(banco.Caminho, "Centralizador.ini")).IniWriteValue("PDV", "PORTA", spool);
+                using (var pdv = AbrePDV(banco))
+                {
+                    new Principal.Classes.ImpressaoACBR().salvarConfiguracaoImpressora(Campo<ACBrPosPrinter>(pdv, "posPrinter"));
+                    Digita(pdv, "1");
+                    string venda = Fecha(pdv, "toolStripMenuItem5_Click", Paga("btnCRC_Click", f => Aguarda(f, "txbCodCartao")));
+                    string nsu = (string)Receber("NSUHost", venda);
+                    Assert.Matches("^[0-9]{9}$", nsu);
+                    Assert.Equal(("MASTERCARD", "000001"), ((string)Receber("Bandeira", venda), (string)Receber("NSUPos", venda)));
+                    string impresso = File.ReadAllText(spool);
+                    Assert.Contains("VIA DO CLIENTE", impresso);
+                    Assert.Contains("NSU HOST " + nsu, impresso);
+                    Assert.Contains("VALOR R$ 25,90", impresso);
+                }
+            }
+        }
+
+        [Fact]
         public void J062_RetiraDinheiroEFechaOCaixa()
         {
             using (var banco = new BancoTeste())
