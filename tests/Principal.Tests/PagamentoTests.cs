@@ -40,8 +40,8 @@ namespace Principal.Tests
             while (!pronto() && DateTime.Now < limite) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
         }
 
-        private static void Parametro(string nome, string valor) =>
-            Banco("INSERT INTO ParametroDinamico (CodEmp, Parametro, Valor, ValorPadrao, Grupo, Descricao) VALUES (1, @p0, @p1, @p1, 'PDV', @p0)", nome, valor);
+        private static void Parametro(string nome, string valor, string grupo = "PDV") =>
+            Banco("INSERT INTO ParametroDinamico (CodEmp, Parametro, Valor, ValorPadrao, Grupo, Descricao) VALUES (1, @p0, @p1, @p1, @p2, @p0)", nome, valor, grupo);
 
         private static int Cliente(string nome, string tipo, decimal? limite = null) =>
             Insere("INSERT INTO Cliente (Nome, TipoCliente, Inativo, BloqueiaVendaCrediario, LimiteCredito) OUTPUT INSERTED.Codigo VALUES (@p0, @p1, 'N', 'N', @p2)",
@@ -50,8 +50,8 @@ namespace Principal.Tests
         // Como o PDV abre a tela: forma, total em texto, terminal, empresa, usuário e venda.
         private static string Avisos = "";
 
-        // As janelas abertas de dentro de uma resposta são respondidas por um Dialogos próprio.
-        private static FormaPagamentoPDV Paga(string forma, string total, Func<FormaPagamentoPDV, bool> preenche)
+        // As janelas abertas de dentro de uma resposta são respondidas por um Dialogos próprio (responde, quando dado, escolhe as que ficam).
+        private static FormaPagamentoPDV Paga(string forma, string total, Func<FormaPagamentoPDV, bool> preenche, Func<Form, bool> responde = null)
         {
             var pagar = new FormaPagamentoPDV(forma, total, "1", parametros.CodEmpresa, parametros.usuario, "10");
             Avisos = "";
@@ -60,7 +60,7 @@ namespace Principal.Tests
                 if (f != pagar) return false;
                 bool fechou = false;
                 string erro = "";
-                Avisos = string.Join(" / ", Dialogos.Executar(() => { try { fechou = preenche(pagar); } catch (Exception e) { erro = e.ToString(); } }).Textos) + erro;
+                Avisos = string.Join(" / ", Dialogos.Executar(() => { try { fechou = preenche(pagar); } catch (Exception e) { erro = e.ToString(); } }, responde).Textos) + erro;
                 return fechou;
             });
             return pagar;
@@ -109,6 +109,37 @@ namespace Principal.Tests
                 var pago = pagar.listaPagamento.Single();
                 Assert.Equal(("CRC", cartao.ToString(), "654321", "27,50"), (pago.tipoPagamento, pago.codCliente, pago.autorizacaoCartao, pago.valorPago));
                 Assert.Equal(DateTime.Today.AddDays(30).ToString("dd/MM/yyyy"), pago.dataVencimento);
+            }
+        }
+
+        [Fact]
+        public void CartaoPelaPayGoGuardaNSUBandeiraEComprovantes()
+        {
+            using (new BancoTeste())
+            {
+                Insere("INSERT INTO Cliente (Nome, TipoCliente, Inativo, TipoCartao, Dias) OUTPUT INSERTED.Codigo VALUES ('MASTER CREDITO', 'CARTAO', 'N', 'CRÉDITO', 30)");
+                Parametro("APRESENTAR_CARTAO_DISPONIVEIS", "S");
+                Parametro("NUMERO_EMPRESA_TEF", "00000000", "TEF");
+                Parametro("NUMERO_TERMINAIS_UTILIZA_TEF", "1", "TEF");
+                Parametro("PAYGO_PONTO_CAPTURA", "12345", "TEF");
+                Parametro("PAYGO_AMBIENTE", "127.0.0.1:17500", "TEF");
+                Parametro("PAYGO_CNPJ_INSTALACAO", "11222333000181", "TEF");
+
+                // a tela da PayGo faz a transação ao aparecer e se fecha sozinha
+                var pagar = Paga("CRT", "27,50", p =>
+                {
+                    Aguarda(() => Campo<Control>(p, "txbCodCartao").Text != "");
+                    Aciona(p, "btnCRC_Click");
+                    return true;
+                }, f => f is PagamentoPayGoTEF);
+
+                Assert.True(pagar.finalizouPagamento, Avisos);
+                var pago = pagar.listaPagamento.Single();
+                Assert.Equal(("CRC", "MASTERCARD", "000001"), (pago.tipoPagamento, pago.bandeira, pago.NSUTef));
+                Assert.Matches("^[0-9]{9}$", pago.NSUHost);
+                Assert.Matches("^[0-9]{6}$", pago.autorizacaoCartao);
+                Assert.Contains("VALOR R$ 27,50", pago.comprovanteCartaoCliente);
+                Assert.Contains("VIA DO ESTABELECIMENTO", pago.comprovanteCartaoEstabelecimento);
             }
         }
 
