@@ -97,10 +97,10 @@ namespace Principal.Tests
         }
 
         // Abre a baixa a receber como o menu a abre, busca o cliente 1 e lista os títulos em aberto.
-        private static BaixaReceber AbreBaixaReceber(BancoTeste banco)
+        private static BaixaReceber AbreBaixaReceber(BancoTeste banco, ACBrLib.PosPrinter.ACBrPosPrinter impressora = null)
         {
             File.AppendAllText(Path.Combine(banco.Caminho, "Parametros.ini"), "[CAIXA]\r\nTerminal=1\r\n");
-            var tela = new BaixaReceber(1, null);
+            var tela = new BaixaReceber(1, impressora);
             tela.Show();
             Campo<TextBox>(tela, "txbCodCliente").Text = "1";
             Invocar(tela, "txbCodCliente_Leave");
@@ -279,6 +279,48 @@ namespace Principal.Tests
                 Assert.Equal(1, Conta("TicketD", "CodTicketC = 1 AND Tipo = 'S' AND Valor = 100"));
                 Assert.Equal(1, Conta("BaixaReceber", "FormaPagamento = 'TKT' AND ValorBaixa = 100"));
                 Assert.Equal(1, Conta("CAIXAD", "Tipo = 'RECEBIMENTO' AND TKT = 100"));
+            }
+        }
+
+        [Fact]
+        public void BaixaNoCartaoPeloTEFGravaONSUEImprimeAsDuasVias()
+        {
+            using (var banco = new BancoTeste())
+            {
+                AbreCaixa();
+                int titulo = SemeiaTitulo(-5);
+                Executar("INSERT INTO Cliente (Nome, TipoCliente, Inativo, TipoCartao, Dias) VALUES ('MASTER CREDITO', 'CARTAO', 'N', 'CRÉDITO', 30)");
+                Parametro("IP_TEF", "TEF", "127.0.0.1");
+                Parametro("NUMERO_EMPRESA_TEF", "TEF", "00000000");
+                Parametro("NUMERO_TERMINAIS_UTILIZA_TEF", "TEF", "1");
+                Parametro("UTILIZA_IMPRESSAO_CENTRALIZADOR", "PDV", "S");
+                string spool = Path.Combine(banco.Caminho, "posprinter.txt");
+                new IniFile(Path.Combine(banco.Caminho, "Centralizador.ini")).IniWriteValue("PDV", "PORTA", spool);
+                var impressora = new ACBrLib.PosPrinter.ACBrPosPrinter("", "");
+                new ImpressaoACBR().salvarConfiguracaoImpressora(impressora);
+
+                BaixaReceber tela = null;
+                Dialogos.Executar(() => tela = AbreBaixaReceber(banco, impressora));
+                Marca(tela, 0);
+                var responder = Responder(new List<string>(), "100,00", f => Campo<ComboBox>(f, "cmbCartao").SelectedIndex = 0);
+                // o cartão de crédito chega ao TEF pelo tipo do cadastro; o menu do SiTef pergunta a modalidade (2 = crédito)
+                var d = Dialogos.Executar(() => Invocar(tela, "cartãoToolStripMenuItem_Click"), f =>
+                {
+                    if (!f.Text.StartsWith("TEF") || !f.Controls.OfType<TextBox>().Any()) return responder(f);
+                    f.Controls.OfType<TextBox>().First().Text = "2";
+                    Clicar(f, "OK");
+                    return true;
+                });
+                tela.Close();
+
+                Assert.Equal(100m, Valor("SELECT ValorPago FROM ContaReceber WHERE Codigo = @c AND DataPagamento IS NOT NULL", "@c", titulo));
+                object nsu = Valor("SELECT NSUHost FROM ContaReceber WHERE TipoPagamento = 'CRC' AND Bandeira = 'MASTERCARD' AND NSUPos = '000001' AND Valor = 100");
+                Assert.True(nsu is string, string.Join("\n", d.Textos));
+                string impresso = File.ReadAllText(spool);
+                Assert.Contains("VIA DO CLIENTE", impresso);
+                Assert.Contains("VIA DO ESTABELECIMENTO", impresso);
+                Assert.Contains("NSU HOST " + nsu, impresso);
+                Assert.Contains("VALOR R$ 100,00", impresso);
             }
         }
 
