@@ -98,7 +98,6 @@ namespace Principal.Aplicacoes
             int continua = 0;
             while (retorno == CONTINUA)
             {
-                Array.Clear(buffer, 0, buffer.Length);
                 retorno = ContinuaFuncaoSiTefInterativo(ref comando, ref tipoCampo, ref tamMinimo, ref tamMaximo, buffer, buffer.Length, continua);
                 if (retorno != CONTINUA)
                     break;
@@ -119,6 +118,7 @@ namespace Principal.Aplicacoes
         int trataComando(int comando, int tipoCampo, short tamMaximo, byte[] buffer)
         {
             string texto = Encoding.Default.GetString(buffer).TrimEnd('\0');
+            Array.Clear(buffer, 0, buffer.Length);   // depois de ler: a resposta escrita abaixo vai à biblioteca na próxima chamada
             switch (comando)
             {
                 case 0:

@@ -143,6 +143,56 @@ namespace Principal.Tests
         }
 
         [Fact]
+        public void ReimpressaoDoTEFPedeONSUETrazAsDuasViasDaTransacao()
+        {
+            using (var banco = new BancoTeste())
+            {
+                new IniFile(Path.Combine(banco.Caminho, "Parametros.ini")).IniWriteValue("CAIXA", "Terminal", "1");
+                var pd = new BuscaParametroDinamico();
+                pd.buscaParametroDinamico("IP_TEF", 1, "TEF", "", "127.0.0.1");
+                pd.buscaParametroDinamico("NUMERO_EMPRESA_TEF", 1, "TEF", "", "00000000");
+                pd.buscaParametroDinamico("UTILIZA_IMPRESSAO_CENTRALIZADOR", 1, "PDV", "", "S");
+                string spool = Path.Combine(banco.Caminho, "posprinter.txt");
+                new IniFile(Path.Combine(banco.Caminho, "Centralizador.ini")).IniWriteValue("PDV", "PORTA", spool);
+                var posPrinter = new ACBrPosPrinter("", "");
+                new ImpressaoACBR().salvarConfiguracaoImpressora(posPrinter);
+
+                // a venda paga no cartão pelo TEF, com o NSU gravado no título como o PDV o grava
+                var tef = new TEF();
+                Dialogos.Executar(() => Assert.True(tef.geraTEF("00000000", "00000001", "127.0.0.1", "1", "", 10.00, "C", "MASTER CREDITO", 1)));
+                string venda = criaVenda("1", "CLIENTE TEF", "10,00", 7);
+                escalar("UPDATE ContaReceber SET TipoPagamento = 'CRC', Bandeira = @p0, NSUHost = @p1, NSUPos = @p2, DebitoCredito = 'CRÉDITO' WHERE CodVendaC = @p3",
+                    tef.bandeira, tef.nsuHost, tef.nsuTEF, venda);
+                File.Delete(spool);
+
+                var tela = abreBusca(posPrinter);
+                try
+                {
+                    busca(tela, "1", DateTime.Today);
+                    chama(tela, "dgvVendas_CellClick", tela, new DataGridViewCellEventArgs(0, 0));
+                    // o SiTef pede o NSU da transação a reimprimir
+                    var d = Dialogos.Executar(() => campo<ToolStripMenuItem>(tela, "reimprimirTEFToolStripMenuItem").PerformClick(), f =>
+                    {
+                        if (f is Principal.Aplicacoes.PagamentoTEF) return true;
+                        var nsu = f.Controls.OfType<TextBox>().FirstOrDefault();
+                        if (nsu == null) return false;
+                        nsu.Text = tef.nsuHost;
+                        f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                        return true;
+                    });
+                    Assert.True(File.Exists(spool), string.Join("\n", d.Textos));
+                    string texto = File.ReadAllText(spool);
+                    Assert.Contains("REIMPRESSAO", texto);
+                    Assert.Contains("VIA DO CLIENTE", texto);
+                    Assert.Contains("VIA DO ESTABELECIMENTO", texto);
+                    Assert.Contains("AUTORIZACAO " + tef.autorizacao, texto);
+                    Assert.Contains("VALOR R$ 10,00", texto);
+                }
+                finally { tela.Close(); }
+            }
+        }
+
+        [Fact]
         public void CancelamentoDevolveEstoqueEstornaCaixaENaoCancelaDuasVezes()
         {
             using (var banco = new BancoTeste())
