@@ -193,6 +193,33 @@ namespace Principal.Tests
         }
 
         [Fact]
+        public void EnviarSATGravaONumeroEAChaveDoCupomEAVendaFicaEnviada()
+        {
+            using (var banco = new BancoTeste())
+            {
+                new IniFile(Path.Combine(banco.Caminho, "Parametros.ini")).IniWriteValue("CAIXA", "Terminal", "1");
+                escalar("UPDATE Empresa SET Cnpj = '11.222.333/0001-81', IE = '111.222.333.444', RegimeEmpresa = 'SN', CNPJSoftwareHouse = '16716114000172', AssinaturaSoftwareHouse = 'SGR-SAT SISTEMA DE GESTAO E RETAGUARDA DO SAT' WHERE Codigo = 1");
+                new BuscaParametroDinamico().buscaParametroDinamico("CODIGO_ATIVACAO_SAT", 1, "SAT", "", "12345678");
+                string venda = criaVenda("1", "CLIENTE SAT", "10,00", 7);
+
+                var tela = abreBusca();
+                try
+                {
+                    busca(tela, "1", DateTime.Today);
+                    chama(tela, "dgvVendas_CellClick", tela, new DataGridViewCellEventArgs(0, 0));
+                    var d = Dialogos.Executar(() => campo<ToolStripMenuItem>(tela, "enviarSATToolStripMenuItem").PerformClick());
+
+                    Assert.True("ENVIADA".Equals(escalar("SELECT StatusSAT FROM VendaC WHERE Codigo = @p0", int.Parse(venda))), string.Join("\n", d.Textos));
+                    string chave = (string)escalar("SELECT Chave FROM NotaFiscalC WHERE CodVendaC = @p0 AND ModeloNota = 'SAT' AND Status = 'ENVIADA'", venda);
+                    Assert.Matches("^35[0-9]{4}1122233300018159[0-9]{22}$", chave);
+                    Assert.Equal(int.Parse(chave.Substring(31, 6)), Convert.ToInt32(escalar("SELECT NumeroNota FROM NotaFiscalC WHERE Chave = @p0", chave)));
+                    Assert.Contains("<vCFe>10.00</vCFe>", (string)escalar("SELECT XMLNFE FROM NotaFiscalC WHERE Chave = @p0", chave));
+                }
+                finally { tela.Close(); }
+            }
+        }
+
+        [Fact]
         public void CancelamentoDevolveEstoqueEstornaCaixaENaoCancelaDuasVezes()
         {
             using (var banco = new BancoTeste())
