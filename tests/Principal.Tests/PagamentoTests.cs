@@ -130,7 +130,7 @@ namespace Principal.Tests
                 {
                     Aguarda(() => Campo<Control>(p, "txbCodCartao").Text != "");
                     Aciona(p, "btnCRC_Click");
-                    return true;
+                    return p.finalizouPagamento;   // recusado, a tela fica aberta e o Dialogos a fecha
                 }, f => f is PagamentoPayGoTEF);
 
                 Assert.True(pagar.finalizouPagamento, Avisos);
