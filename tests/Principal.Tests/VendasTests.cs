@@ -143,6 +143,83 @@ namespace Principal.Tests
         }
 
         [Fact]
+        public void ReimpressaoDoTEFPedeONSUETrazAsDuasViasDaTransacao()
+        {
+            using (var banco = new BancoTeste())
+            {
+                new IniFile(Path.Combine(banco.Caminho, "Parametros.ini")).IniWriteValue("CAIXA", "Terminal", "1");
+                var pd = new BuscaParametroDinamico();
+                pd.buscaParametroDinamico("IP_TEF", 1, "TEF", "", "127.0.0.1");
+                pd.buscaParametroDinamico("NUMERO_EMPRESA_TEF", 1, "TEF", "", "00000000");
+                pd.buscaParametroDinamico("UTILIZA_IMPRESSAO_CENTRALIZADOR", 1, "PDV", "", "S");
+                string spool = Path.Combine(banco.Caminho, "posprinter.txt");
+                new IniFile(Path.Combine(banco.Caminho, "Centralizador.ini")).IniWriteValue("PDV", "PORTA", spool);
+                var posPrinter = new ACBrPosPrinter("", "");
+                new ImpressaoACBR().salvarConfiguracaoImpressora(posPrinter);
+
+                // a venda paga no cartão pelo TEF, com o NSU gravado no título como o PDV o grava
+                var tef = new TEF();
+                Dialogos.Executar(() => Assert.True(tef.geraTEF("00000000", "00000001", "127.0.0.1", "1", "", 10.00, "C", "MASTER CREDITO", 1)));
+                string venda = criaVenda("1", "CLIENTE TEF", "10,00", 7);
+                escalar("UPDATE ContaReceber SET TipoPagamento = 'CRC', Bandeira = @p0, NSUHost = @p1, NSUPos = @p2, DebitoCredito = 'CRÉDITO' WHERE CodVendaC = @p3",
+                    tef.bandeira, tef.nsuHost, tef.nsuTEF, venda);
+                File.Delete(spool);
+
+                var tela = abreBusca(posPrinter);
+                try
+                {
+                    busca(tela, "1", DateTime.Today);
+                    chama(tela, "dgvVendas_CellClick", tela, new DataGridViewCellEventArgs(0, 0));
+                    // o SiTef pede o NSU da transação a reimprimir
+                    var d = Dialogos.Executar(() => campo<ToolStripMenuItem>(tela, "reimprimirTEFToolStripMenuItem").PerformClick(), f =>
+                    {
+                        if (f is Principal.Aplicacoes.PagamentoTEF) return true;
+                        var nsu = f.Controls.OfType<TextBox>().FirstOrDefault();
+                        if (nsu == null) return false;
+                        nsu.Text = tef.nsuHost;
+                        f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                        return true;
+                    });
+                    Assert.True(File.Exists(spool), string.Join("\n", d.Textos));
+                    string texto = File.ReadAllText(spool);
+                    Assert.Contains("REIMPRESSAO", texto);
+                    Assert.Contains("VIA DO CLIENTE", texto);
+                    Assert.Contains("VIA DO ESTABELECIMENTO", texto);
+                    Assert.Contains("AUTORIZACAO " + tef.autorizacao, texto);
+                    Assert.Contains("VALOR R$ 10,00", texto);
+                }
+                finally { tela.Close(); }
+            }
+        }
+
+        [Fact]
+        public void EnviarSATGravaONumeroEAChaveDoCupomEAVendaFicaEnviada()
+        {
+            using (var banco = new BancoTeste())
+            {
+                new IniFile(Path.Combine(banco.Caminho, "Parametros.ini")).IniWriteValue("CAIXA", "Terminal", "1");
+                escalar("UPDATE Empresa SET Cnpj = '11.222.333/0001-81', IE = '111.222.333.444', RegimeEmpresa = 'SN', CNPJSoftwareHouse = '16716114000172', AssinaturaSoftwareHouse = 'SGR-SAT SISTEMA DE GESTAO E RETAGUARDA DO SAT' WHERE Codigo = 1");
+                new BuscaParametroDinamico().buscaParametroDinamico("CODIGO_ATIVACAO_SAT", 1, "SAT", "", "12345678");
+                string venda = criaVenda("1", "CLIENTE SAT", "10,00", 7);
+
+                var tela = abreBusca();
+                try
+                {
+                    busca(tela, "1", DateTime.Today);
+                    chama(tela, "dgvVendas_CellClick", tela, new DataGridViewCellEventArgs(0, 0));
+                    var d = Dialogos.Executar(() => campo<ToolStripMenuItem>(tela, "enviarSATToolStripMenuItem").PerformClick());
+
+                    Assert.True("ENVIADA".Equals(escalar("SELECT StatusSAT FROM VendaC WHERE Codigo = @p0", int.Parse(venda))), string.Join("\n", d.Textos));
+                    string chave = (string)escalar("SELECT Chave FROM NotaFiscalC WHERE CodVendaC = @p0 AND ModeloNota = 'SAT' AND Status = 'ENVIADA'", venda);
+                    Assert.Matches("^35[0-9]{4}1122233300018159[0-9]{22}$", chave);
+                    Assert.Equal(int.Parse(chave.Substring(31, 6)), Convert.ToInt32(escalar("SELECT NumeroNota FROM NotaFiscalC WHERE Chave = @p0", chave)));
+                    Assert.Contains("<vCFe>10.00</vCFe>", (string)escalar("SELECT XMLNFE FROM NotaFiscalC WHERE Chave = @p0", chave));
+                }
+                finally { tela.Close(); }
+            }
+        }
+
+        [Fact]
         public void CancelamentoDevolveEstoqueEstornaCaixaENaoCancelaDuasVezes()
         {
             using (var banco = new BancoTeste())
