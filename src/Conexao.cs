@@ -15,6 +15,7 @@ namespace Principal
     public class Conexao
     {
         private SqlConnection con = new SqlConnection();
+        private readonly string stringConexao;
         private readonly bool banconuvem = false;
 
         // The database is checked (and created when missing) once per process.
@@ -52,6 +53,7 @@ namespace Principal
                 parametros.banco = banco;
                 con.ConnectionString = "Data Source=" + servidor + ";Initial Catalog=" + banco + ";User ID=sa;Password=SUA_SENHA;Min Pool Size=5;Max Pool Size=300;Connect Timeout=120;MultipleActiveResultSets=True;";
             }
+            stringConexao = con.ConnectionString;
         }
 
         /// <summary>
@@ -80,7 +82,7 @@ namespace Principal
             {
                 try
                 {
-                    con = new SqlConnection(con.ConnectionString);
+                    con = new SqlConnection(stringConexao);
                     con.Open();
                 }
                 catch (Exception ex)

@@ -817,6 +817,7 @@ namespace Principal
                     if (pdVendaEspera == "S")
                     {
                         LimpaTela();
+                        e.Handled = true;
                         return;
                     }
                 }

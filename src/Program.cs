@@ -54,7 +54,9 @@ namespace Principal
 
             if (parametros.versaobanco < parametros.versaoatual)
             {
-                Application.Run(new AtualizacaoVersao());
+                AtualizacaoVersao atualizacao = new AtualizacaoVersao();
+                Application.Run(atualizacao);
+                atualizacao.Close();
                 parametros.versaobanco = verificaVersao.buscaVersaoBanco();
                 if (parametros.versaobanco < parametros.versaoatual)
                 {

@@ -646,7 +646,7 @@ namespace Principal
             }
 
             Liberacao frm = new Liberacao();
-            frm.ShowDialog();
+            Application.Run(frm);
 
             liberacaoAberta = false;
             return;

@@ -173,6 +173,7 @@ namespace Principal.AssistenteIA
 
             // Eventos - chamam avanço manual como fallback
             assistente.ProximoPasso += (s, ev) => ProximoPasso();
+            assistente.PassoAnterior += (s, ev) => PassoAnterior();
             // Both concluding and skipping go through FinalizarTutorial, so a skipped nested
             // tutorial still resumes its parent.
             assistente.TutorialConcluido += (s, ev) => FinalizarTutorial();
@@ -238,10 +239,16 @@ namespace Principal.AssistenteIA
                             RemoverDestaque(controleNormal);
                             ultimoControleDestacado = null;
 
-                            // Se não tem tutorial interno, avança automaticamente
+                            // Se não tem tutorial interno, avança automaticamente; se tem, ele começa na
+                            // tela que o clique abriu e, ao terminar, retoma este tutorial
                             if (!passo.TemTutorialInterno)
                             {
                                 ProximoPasso();
+                            }
+                            else
+                            {
+                                TutorialInternoAguardando = passo.TutorialInternoId;
+                                IniciarTutorialInternoAguardando();
                             }
                         };
                         controleNormal.Click += handler;
@@ -273,10 +280,16 @@ namespace Principal.AssistenteIA
                             RemoverDestaqueMenu(menuItem);
                             ultimoMenuDestacado = null;
 
-                            // Se não tem tutorial interno, avança automaticamente
+                            // Se não tem tutorial interno, avança automaticamente; se tem, ele começa na
+                            // tela que o clique abriu e, ao terminar, retoma este tutorial
                             if (!passo.TemTutorialInterno)
                             {
                                 ProximoPasso();
+                            }
+                            else
+                            {
+                                TutorialInternoAguardando = passo.TutorialInternoId;
+                                IniciarTutorialInternoAguardando();
                             }
                         };
                         menuItem.Click += handler;
@@ -371,6 +384,31 @@ namespace Principal.AssistenteIA
                 ExecutarPassoAtual();
                 // Garante que o foco volta para o formulário principal após atualizar o balão
                 DevolverFocoFormularioPrincipal();
+            }
+        }
+
+        private static void PassoAnterior()
+        {
+            RemoverUltimoDestaque();
+            passoAtualIndex--;
+            ExecutarPassoAtual();
+            DevolverFocoFormularioPrincipal();
+        }
+
+        // A tela (Name do formulário) em que cada tutorial interno acontece
+        private static readonly Dictionary<string, string> telasTutorialInterno = new Dictionary<string, string>
+        {
+            { "tutorial-cadastro-produto", "Produto" },
+            { "tutorial-cadastro-cliente", "frmCliente" },
+            { "tutorial-pdv", "PDV" }
+        };
+
+        private static void IniciarTutorialInternoAguardando()
+        {
+            Form tela = Application.OpenForms[telasTutorialInterno[TutorialInternoAguardando]];
+            if (tela != null)
+            {
+                IniciarTutorial(TutorialInternoAguardando, tela);
             }
         }
 

@@ -409,6 +409,11 @@ CREATE TABLE dbo.ControleMensalista (
 );
 GO
 
+CREATE TABLE dbo.CRMProdutos (
+    CodProduto int
+);
+GO
+
 CREATE TABLE dbo.CSTIBSCBS (
     Codigo nvarchar(10),
     Descricao nvarchar(max)
@@ -2248,8 +2253,12 @@ INSERT INTO dbo.UsuarioPermissao (CodUsuario, Permissao, Tipo, Chave, Grupo, Des
 GO
 
 -- Versão do banco e situação do sistema
-INSERT INTO dbo.Parametros_tb (Versao, SistemaBloqueado, DescricaoPrecoVista, DescricaoPrecoPrazo)
-VALUES (261006, N'N', N'A VISTA', N'A PRAZO');
+INSERT INTO dbo.Parametros_tb (Versao, SistemaBloqueado, DescricaoPrecoVista, DescricaoPrecoPrazo, QuantidadeRegistrosProdutosBusca)
+VALUES (261006, N'N', N'A VISTA', N'A PRAZO', 200);
+GO
+
+-- Cliente 1 = CONSUMIDOR: as vendas sem cliente informado são gravadas com CodCliente 1
+INSERT INTO dbo.Cliente (Nome, Inativo, TipoCliente) VALUES (N'CONSUMIDOR', N'N', N'NORMAL');
 GO
 -- Tipos de nota fiscal (o código 2 = DEVOLUCAO é usado fixo pela emissão de NF-e de devolução)
 INSERT INTO dbo.TipoNotaFiscal (Descricao, SaidaEntrada, MovimentaEstoque, PrecoConsiderar) VALUES

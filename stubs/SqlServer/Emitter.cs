@@ -1174,6 +1174,15 @@ sealed class Emitter
             }
         }
         var sql = $"CREATE TABLE {Id(name)} ({string.Join(", ", parts)})";
+        // rowversion / timestamp: SQL Server gives the row a new database-wide value on each INSERT and UPDATE
+        foreach (var cd in def.ColumnDefinitions.Where(c => c.DataType is SqlDataTypeReference { SqlDataTypeOption: SqlDataTypeOption.Timestamp or SqlDataTypeOption.Rowversion }
+                                                         || c.DataType is UserDataTypeReference u && u.Name.BaseIdentifier.Value.Equals("rowversion", StringComparison.OrdinalIgnoreCase)))
+        {
+            var col = Id(cd.ColumnIdentifier.Value);
+            var set = $"BEGIN UPDATE {Id(name)} SET {col} = tsql_rowversion() WHERE rowid = NEW.rowid; END";
+            sql += $"; CREATE TRIGGER {Id("__rowversion_" + name + "_" + cd.ColumnIdentifier.Value + "_i")} AFTER INSERT ON {Id(name)} FOR EACH ROW {set}";
+            sql += $"; CREATE TRIGGER {Id("__rowversion_" + name + "_" + cd.ColumnIdentifier.Value + "_u")} AFTER UPDATE ON {Id(name)} FOR EACH ROW WHEN NEW.{col} IS OLD.{col} {set}";
+        }
         foreach (var ix in def.Indexes)
             sql += $"; CREATE {(ix.Unique ? "UNIQUE " : "")}INDEX {Id(ix.Name.Value)} ON {Id(name)} ({string.Join(", ", ix.Columns.Select(c => Id(c.Column.MultiPartIdentifier.Identifiers[^1].Value) + (c.SortOrder == SortOrder.Descending ? " DESC" : "")))})";
         return sql;

@@ -152,6 +152,15 @@ static class Functions
     static readonly ConcurrentDictionary<string, SqlType> TypeCache = new(StringComparer.OrdinalIgnoreCase);
     public static SqlType T(string s) => s == null ? null : TypeCache.GetOrAdd(s, x => SqlType.Parse(x));
 
+    // rowversion: 8 bytes, big-endian, rising across the server's life (started from the clock, so above any earlier run's values)
+    static long rowVersion = DateTime.UtcNow.Ticks;
+    static byte[] RowVersion()
+    {
+        var b = BitConverter.GetBytes(Interlocked.Increment(ref rowVersion));
+        if (BitConverter.IsLittleEndian) Array.Reverse(b);
+        return b;
+    }
+
     public static void Register(SqliteConnection c)
     {
         c.CreateCollation("TSQL", (x, y) => Compare(x, y));
@@ -179,6 +188,7 @@ static class Functions
         c.CreateFunction("tsql_checksum", (object[] a) => (long)string.Join("\u0001", a.Select(x => Fold(Str(Nz(x)) ?? ""))).GetHashCode(), isDeterministic: false);
         c.CreateFunction("tsql_concat_ws", (object[] a) => a.Length == 0 ? null : string.Join(Str(Nz(a[0])) ?? "", a.Skip(1).Select(x => Str(Nz(x))).Where(x => x != null)), isDeterministic: true);
         c.CreateFunction("tsql_add", (object a, object b) => Add(a, b), isDeterministic: true);
+        c.CreateFunction("tsql_rowversion", () => RowVersion(), isDeterministic: false);
         c.CreateFunction("like", (object p, object v) => Nz(p) == null || Nz(v) == null ? (bool?)null : Like(Str(v), Str(p), null), isDeterministic: true);
         c.CreateFunction("like", (object p, object v, object e) => Nz(p) == null || Nz(v) == null ? (bool?)null : Like(Str(v), Str(p), Str(e)?.FirstOrDefault()), isDeterministic: true);
         c.CreateFunction("upper", (object s) => Str(s)?.ToUpperInvariant(), isDeterministic: true);

@@ -107,6 +107,28 @@ namespace Principal.Tests
         }
 
         [Fact]
+        public void J137_ReindexacaoRodaDeNovoNaMesmaTela()
+        {
+            using (new BancoTeste())
+            {
+                var reindexar = new Reindexar();
+                var d = Dialogos.Executar(() =>
+                {
+                    reindexar.Show();
+                    for (int vez = 0; vez < 2; vez++)
+                    {
+                        Campo<Button>(reindexar, "btnIniciar").PerformClick();
+                        Esperar(() => !Campo<bool>(reindexar, "executando"));
+                    }
+                }, ResponderSim);
+                reindexar.Close();
+
+                Assert.False(d.Contem("ConnectionString"), string.Join("\n", d.Textos));
+                Assert.Equal(2, Convert.ToInt32(Consultar("select count(*) from LogReindexacao where Tipo = 'FIM'")));
+            }
+        }
+
+        [Fact]
         public void J138_TabelaExportadaParaExcelCsvETxt()
         {
             using (var banco = new BancoTeste())
@@ -240,6 +262,73 @@ namespace Principal.Tests
                     Chamar(outraVez, "IniciarTutorial");
                 Assert.False(GerenciadorTutorial.TutorialEmExecucao);
                 Assert.Empty(Application.OpenForms.OfType<FrmAssistenteIA>());
+            }
+        }
+
+        [Fact]
+        public void J011_AnteriorVoltaAoPassoDestacadoAntes()
+        {
+            using (new BancoTeste())
+            {
+                var principal = new frmPrincipal();
+                var menu = Campo<MenuStrip>(principal, "menuStrip1");
+                var cadastros = Campo<ToolStripMenuItem>(principal, "cadastrosToolStripMenuItem");
+                Dialogos.Executar(() =>
+                {
+                    Chamar(principal, "IniciarTutorial");
+                    var assistente = Application.OpenForms.OfType<FrmAssistenteIA>().Single();
+                    Button proximo = Campo<Button>(assistente, "btnProximo");
+                    for (int passo = 0; passo < 4; passo++)
+                        proximo.PerformClick();
+                    Assert.Equal(System.Drawing.Color.Yellow, cadastros.BackColor);
+
+                    Campo<Button>(assistente, "btnAnterior").PerformClick();
+                    Assert.Equal(System.Drawing.Color.Yellow, ((Control)menu).BackColor);
+                    Assert.NotEqual(System.Drawing.Color.Yellow, cadastros.BackColor);
+
+                    Campo<Button>(assistente, "btnPular").PerformClick();
+                }, ResponderSim);
+                principal.Dispose();
+                Assert.False(GerenciadorTutorial.TutorialEmExecucao);
+            }
+        }
+
+        [Fact]
+        public void J011_CliqueNoProdutoIniciaOTutorialDoCadastroERetomaOInicialAoTerminar()
+        {
+            // the main window shown as Main shows it (its user has the Produtos module), the tour started as its Load starts it
+            using (var aberto = new PrincipalAberto())
+            {
+                Consultar("update Parametros_tb set BoasVindasTrial = 'N'");
+                int cadastrarProduto = PassosTutorial.ObterTutorialInicial().FindIndex(p => p.Id == "cadastrar-produto");
+                string interno = null, retomado = null;
+                Dialogos.Executar(() =>
+                {
+                    Chamar(aberto.Form, "IniciarTutorial");
+                    var assistente = Application.OpenForms.OfType<FrmAssistenteIA>().Single();
+                    for (int passo = 0; passo < cadastrarProduto; passo++)
+                        Campo<Button>(assistente, "btnProximo").PerformClick();
+
+                    Campo<Button>(aberto.Form, "btnProduto").PerformClick();
+                    Assert.Single(aberto.Form.MdiChildren.OfType<Produto>());
+                    assistente = Application.OpenForms.OfType<FrmAssistenteIA>().Single(f => f.Visible);
+                    interno = Campo<Label>(assistente, "lblMensagem").Text;
+
+                    Campo<Button>(assistente, "btnPular").PerformClick();
+                    assistente = Application.OpenForms.OfType<FrmAssistenteIA>().Single(f => f.Visible);
+                    retomado = Campo<Label>(assistente, "lblMensagem").Text;
+                    Campo<Button>(assistente, "btnPular").PerformClick();
+                    aberto.Form.MdiChildren.OfType<Produto>().Single().Close();
+                }, ResponderSim);
+                // the menus that the passed steps open 1,5 s later are closed before the window goes
+                DateTime menusAbertos = DateTime.Now.AddSeconds(2);
+                Esperar(() => DateTime.Now > menusAbertos);
+                foreach (ToolStripMenuItem menu in Campo<MenuStrip>(aberto.Form, "menuStrip1").Items.OfType<ToolStripMenuItem>())
+                    menu.HideDropDown();
+
+                Assert.StartsWith("Vamos aprender a cadastrar um produto", interno);
+                Assert.StartsWith("Muito bem! Agora você já sabe como cadastrar produtos", retomado);
+                Assert.False(GerenciadorTutorial.TutorialEmExecucao);
             }
         }
     }

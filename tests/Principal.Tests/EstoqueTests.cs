@@ -253,6 +253,25 @@ namespace Principal.Tests
             }
         }
 
+        [Fact]
+        public void Produto_SemMovimentoEExcluido()
+        {
+            using (new BancoTeste())
+            {
+                int codigo = NovoProduto("QUEIJO MINAS");
+                Escalar("INSERT INTO ProdutoPreco (CodEmp, CodProduto, PrecoCusto, PrecoVenda, PrecoVendaPrazo, PrecoPromocao) VALUES (1, @p0, 1, 5, 5, 0)", codigo);
+                var form = new Produto();
+                Dialogos.Executar(() => form.Show());
+                Campo<TextBox>(form, "txbCodigo").Text = codigo.ToString();
+                Dialogos.Executar(() => Chamar(form, "txbCodigo_Leave"));
+                Assert.Equal("QUEIJO MINAS", Campo<TextBox>(form, "txbDescricao").Text);
+                var d = Dialogos.Executar(() => Chamar(form, "excluirToolStripMenuItem_Click"), Apoio.ResponderSim);
+                form.Close();
+                Assert.True(d.Contem("Cadastro Excluido com Sucesso"), string.Join("\n", d.Textos));
+                Assert.Equal(0, Convert.ToInt32(Escalar("SELECT COUNT(*) FROM Produto WHERE Codigo = @p0", codigo)));
+            }
+        }
+
         static int Fornecedor(string cnpj)
         {
             object plano = "2.01";
@@ -414,7 +433,6 @@ namespace Principal.Tests
         {
             using (new BancoTeste())
             {
-                Escalar("UPDATE Parametros_tb SET QuantidadeRegistrosProdutosBusca = 50");
                 int arroz = ProdutoBalanca("ARROZ BRANCO", 3, "U", "ARROZ", 6m, 0);
                 Escalar("UPDATE ProdutoPreco SET PrecoPromocao = 5, DataInicioPromocao = @p1, DataFimPromocao = @p2 WHERE CodProduto = @p0", arroz, DateTime.Today.AddDays(-1), DateTime.Today.AddDays(1));
                 Escalar("UPDATE ProdutoEstoque SET EstoqueAtual = 12 WHERE CodProduto = @p0", arroz);

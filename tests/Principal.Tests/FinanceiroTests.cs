@@ -74,11 +74,10 @@ namespace Principal.Tests
             return Convert.ToInt32(Valor("SELECT COUNT(*) FROM " + tabela + " WHERE " + condicao, pares));
         }
 
-        // Cliente 1 com um título a receber de 100,00 vencido há diasVencido dias (negativo: a vencer).
+        // Cliente 1 (o CONSUMIDOR do banco novo, aqui MARIA DA SILVA) com um título a receber de 100,00 vencido há diasVencido dias (negativo: a vencer).
         private static int SemeiaTitulo(int diasVencido, decimal valor = 100m)
         {
-            if (Conta("Cliente", "Codigo = 1") == 0)
-                Executar("INSERT INTO Cliente (Nome, cpf, TipoCliente) VALUES (@nome, @cpf, 'CLIENTE')", "@nome", "MARIA DA SILVA", "@cpf", "12345678909");
+            Executar("UPDATE Cliente SET Nome = @nome, cpf = @cpf, TipoCliente = 'CLIENTE' WHERE Codigo = 1", "@nome", "MARIA DA SILVA", "@cpf", "12345678909");
             Executar("INSERT INTO ContaReceber (CodCliente, NomeCliente, CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, Valor, Parcela, TotalParcela, TipoPagamento, CodEmp) " +
                      "VALUES (1, @nome, 1, 'VENDA', @movimento, @vencimento, @valor, 1, 1, 'CRD', 1)",
                      "@nome", "MARIA DA SILVA", "@movimento", DateTime.Today.AddDays(-40), "@vencimento", DateTime.Today.AddDays(-diasVencido), "@valor", valor);
@@ -401,9 +400,9 @@ namespace Principal.Tests
             using (new BancoTeste())
             {
                 Executar("INSERT INTO Fornecedor (Nome, Inativo) VALUES ('OPERADORA', 'N')");
-                Executar("INSERT INTO Cliente (Nome, TipoCliente, TipoCartao, TaxaCartao, CodConta, Dias, CodFornecedor, CodCentroCusto, CodPlanoContas) VALUES ('VISA', 'CARTAO', 'C', 2.5, 1, 30, 1, 1, '2.01.001.001')");
+                object visa = Valor("INSERT INTO Cliente (Nome, TipoCliente, TipoCartao, TaxaCartao, CodConta, Dias, CodFornecedor, CodCentroCusto, CodPlanoContas) VALUES ('VISA', 'CARTAO', 'C', 2.5, 1, 30, 1, 1, '2.01.001.001'); SELECT CAST(SCOPE_IDENTITY() AS int)");
 
-                new Financeiro().baixaCartaoAutomatico("1", "55", "1.234,56", 1, "ADMIN", "7");
+                new Financeiro().baixaCartaoAutomatico(visa.ToString(), "55", "1.234,56", 1, "ADMIN", "7");
 
                 DateTime credito = DateTime.Today.AddDays(30);
                 Assert.Equal(1, Conta("MovimentacaoBancaria", "CodConta = 1 AND TipoCreditoDebito = 'C' AND ValorMovimento = 1234.56 AND DataVencimento = @d AND TitulosBaixa = '7'", "@d", credito));
@@ -481,13 +480,13 @@ namespace Principal.Tests
         {
             using (new BancoTeste())
             {
-                Executar("INSERT INTO Cliente (Nome, cpf) VALUES ('ANA', '12345678909')");
-                Executar("INSERT INTO Cliente (Nome, cpf, EmiteBoleto) VALUES ('SEM BOLETO', '98765432100', 'N')");
+                object ana = Valor("INSERT INTO Cliente (Nome, cpf) VALUES ('ANA', '12345678909'); SELECT CAST(SCOPE_IDENTITY() AS int)");
+                object semBoleto = Valor("INSERT INTO Cliente (Nome, cpf, EmiteBoleto) VALUES ('SEM BOLETO', '98765432100', 'N'); SELECT CAST(SCOPE_IDENTITY() AS int)");
                 string titulo = "INSERT INTO ContaReceber (CodCliente, CodVendaC, DataMovimento, DataVencimento, Valor, TipoPagamento, CodEmp, CodBoletoBancario, ValorPago) VALUES (@c, @v, @h, @h, @valor, 'CRD', 1, @b, @pago)";
-                Executar(titulo, "@c", 1, "@v", 501, "@h", DateTime.Today, "@valor", 100m, "@b", DBNull.Value, "@pago", DBNull.Value);
-                Executar(titulo, "@c", 1, "@v", 502, "@h", DateTime.Today, "@valor", 50m, "@b", 7, "@pago", DBNull.Value);
-                Executar(titulo, "@c", 1, "@v", 503, "@h", DateTime.Today, "@valor", 30m, "@b", DBNull.Value, "@pago", 30m);
-                Executar(titulo, "@c", 2, "@v", 504, "@h", DateTime.Today, "@valor", 20m, "@b", DBNull.Value, "@pago", DBNull.Value);
+                Executar(titulo, "@c", ana, "@v", 501, "@h", DateTime.Today, "@valor", 100m, "@b", DBNull.Value, "@pago", DBNull.Value);
+                Executar(titulo, "@c", ana, "@v", 502, "@h", DateTime.Today, "@valor", 50m, "@b", 7, "@pago", DBNull.Value);
+                Executar(titulo, "@c", ana, "@v", 503, "@h", DateTime.Today, "@valor", 30m, "@b", DBNull.Value, "@pago", 30m);
+                Executar(titulo, "@c", semBoleto, "@v", 504, "@h", DateTime.Today, "@valor", 20m, "@b", DBNull.Value, "@pago", DBNull.Value);
 
                 var tela = new CriarBoletos();
                 try

@@ -198,25 +198,27 @@ namespace Principal.Tests
         }
 
         [Fact]
-        public void J007_LiberacaoAutomaticaDoUsuarioLogadoLiberaOPedidoDoPDV()
+        public void J007_LiberacaoAutomaticaDoUsuarioLogadoLiberaOPedidoDoPDVComAJanelaPrincipalUsavel()
         {
             parametros.usuario = "CAIXA";
             parametros.senhausuario = "1";
             Tela.Executa("INSERT INTO UsuarioPermissao (CodUsuario, Permissao, Valor) SELECT Codigo, 'LiberaInadiplencia', 'S' FROM Usuario WHERE Usuario = 'CAIXA'");
             string pedido = new LiberacaoAutomatica().insereLiberacaoAutomatica("INADIMPLÊNCIA", parametros.CodEmpresa, "CLIENTE EM ATRASO", "1", "OPERADOR");
             int listados = -1;
-            // The method abreMenu starts with Task.Run, run here on the window's thread.
-            Dialogos.Executar(() => aberto.Form.GetType().GetMethod("LiberacaoAutomaticaAsync", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(aberto.Form, null), f =>
+            // Started as abreMenu starts it: Task.Run, off the window's thread.
+            var tarefa = System.Threading.Tasks.Task.Run(() => Chama(aberto.Form, "LiberacaoAutomaticaAsync"));
+            Liberacao liberacao = null;
+            Apoio.Esperar(() => (liberacao = Application.OpenForms.OfType<Liberacao>().FirstOrDefault()) != null && liberacao.Visible);
+            bool principalUsavel = aberto.Form.Enabled;
+            liberacao.BeginInvoke(new Action(() =>
             {
-                if (!(f is Liberacao)) return false;
-                f.BeginInvoke(new Action(() =>
-                {
-                    listados = Tela.Campo<DataGridView>(f, "dgvLiberacoes").Rows.Count;
-                    Chama(f, "btnLiberar_Click", null, EventArgs.Empty);
-                    f.Close();
-                }));
-                return true;
-            });
+                listados = Tela.Campo<DataGridView>(liberacao, "dgvLiberacoes").Rows.Count;
+                Chama(liberacao, "btnLiberar_Click", null, EventArgs.Empty);
+                liberacao.Close();
+            }));
+            Apoio.Esperar(() => tarefa.IsCompleted);
+            Assert.True(principalUsavel);
+            Assert.True(aberto.Form.Enabled);
             Assert.Equal(1, listados);
             Assert.Equal("L", Tela.Executa("SELECT Status FROM LiberacaoAutomatica WHERE Codigo = @c", ("@c", pedido)));
             Assert.Equal("CAIXA", Tela.Executa("SELECT UsuarioLiberacao FROM LiberacaoAutomatica WHERE Codigo = @c", ("@c", pedido)));

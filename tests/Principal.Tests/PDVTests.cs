@@ -394,6 +394,53 @@ namespace Principal.Tests
         }
 
         [Fact]
+        public void VendaSemClienteFicaNoClienteConsumidor()
+        {
+            using (var banco = new BancoTeste())
+            {
+                Produto("ARROZ 5KG", 25.90m);
+                Escalar("INSERT INTO Cliente (Nome, TipoCliente, Inativo) VALUES ('MARIA PRIMEIRA', 'NORMAL', 'N')");
+                using (var pdv = AbrePDV(banco))
+                {
+                    Digita(pdv, "1");
+                    string venda = Fecha(pdv, "toolStripMenuItem6_Click", PagaDinheiro("30,00"));
+                    Assert.Equal("CONSUMIDOR", Escalar("SELECT c.Nome FROM VendaC v INNER JOIN Cliente c ON c.Codigo = v.CodCliente WHERE v.Codigo = @p0", venda));
+                }
+            }
+        }
+
+        [Fact]
+        public void ClienteCadastradoNoPDVEEncontradoNoCrediario()
+        {
+            using (var banco = new BancoTeste())
+            {
+                Produto("ARROZ 5KG", 25.90m);
+                using (var pdv = AbrePDV(banco))
+                {
+                    parametros.senhausuario = "123";
+                    var cadastro = Menu(pdv, "cadastroDeClienteToolStripMenuItem_Click", f => f is CadClienteBasico && Preenche(f, "btnGravar_Click", "txbNome", "JOSE DO PDV"));
+                    Assert.True(cadastro.Contem("cadastrado com sucesso"), string.Join("\n", cadastro.Textos));
+                    int jose = Convert.ToInt32(Escalar("SELECT Codigo FROM Cliente WHERE Nome = 'JOSE DO PDV'"));
+                    Digita(pdv, "1");
+                    string codigo = null;
+                    var d = Menu(pdv, "toolStripMenuItem6_Click", f =>
+                    {
+                        if (!(f is Principal.Aplicacoes.FormaPagamentoPDV)) return false;
+                        f.BeginInvoke(new Action(() =>
+                        {
+                            Campo<Control>(f, "txbNomeCliente").Text = "JOSE DO PDV";
+                            Chama(f, "txbNomeCliente_Leave", null, EventArgs.Empty);
+                            codigo = Texto(f, "txbCodCliente");
+                            f.Close();
+                        }));
+                        return true;
+                    });
+                    Assert.True(jose.ToString() == codigo, string.Join("\n", d.Textos));
+                }
+            }
+        }
+
+        [Fact]
         public void J058_CrediarioDeClienteInadimplenteSoFechaComALiberacao()
         {
             using (var banco = new BancoTeste())
@@ -648,6 +695,27 @@ namespace Principal.Tests
                     Assert.Equal(1, listadas);
                     Assert.Equal(venda, Texto(pdv, "txbVenda"));
                     Assert.Equal(25.90m, Total(pdv));
+                }
+            }
+        }
+
+        [Fact]
+        public void EscQueDeixaAVendaEmEsperaNaoPerguntaASaidaDoPDV()
+        {
+            using (var banco = new BancoTeste())
+            {
+                Produto("ARROZ 5KG", 25.90m);
+                Escalar("INSERT INTO ParametroDinamico (CodEmp, Parametro, Grupo, Valor, ValorPadrao) VALUES (1, 'UTILIZA_VENDA_ESPERA', 'PDV', 'S', 'N')");
+                using (var pdv = AbrePDV(banco))
+                {
+                    Digita(pdv, "1");
+                    // Esc pressed in the product box, as the window receives it: the form's KeyDown first (KeyPreview), then the box's.
+                    var produto = Campo<TextBox>(pdv, "txbProduto");
+                    var tecla = Message.Create(produto.Handle, 0x0100, (IntPtr)Keys.Escape, IntPtr.Zero);
+                    var d = Dialogos.Executar(() => typeof(Control).GetMethod("WndProc", Todos).Invoke(produto, new object[] { tecla }), Responde());
+                    Assert.Equal("", Texto(pdv, "txbVenda"));
+                    Assert.Empty(d.Textos);
+                    Assert.False(pdv.IsDisposed);
                 }
             }
         }

@@ -226,7 +226,13 @@ namespace Principal.Tests
                         Assert.Equal("-35,00", Campo<Control>(f, "txbTotal").Text);
                         Dialogos.Executar(() => Aciona(f, "btnFinalizar_Click"), g =>
                         {
-                            if (g is PesquisaCliente) Aciona(g, "selecionaCliente");
+                            if (g is PesquisaCliente)
+                            {
+                                // the picker lists the seeded CONSUMIDOR too
+                                var grade = Campo<DataGridView>(g, "dgvCliente");
+                                grade.CurrentCell = grade.Rows.Cast<DataGridViewRow>().Single(r => r.Cells.Cast<DataGridViewCell>().Any(c => "MARIA TROCA".Equals(c.Value))).Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                                Aciona(g, "selecionaCliente");
+                            }
                             return false;
                         });
                     }
