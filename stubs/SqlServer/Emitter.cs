@@ -1174,10 +1174,15 @@ sealed class Emitter
             }
         }
         var sql = $"CREATE TABLE {Id(name)} ({string.Join(", ", parts)})";
-        // rowversion / timestamp: SQL Server writes a new value on every insert and update of the row.
-        foreach (var rv in def.ColumnDefinitions.Where(c => c.DataType is SqlDataTypeReference { SqlDataTypeOption: SqlDataTypeOption.Timestamp or SqlDataTypeOption.Rowversion }).Select(c => Id(c.ColumnIdentifier.Value)))
-            sql += $"; CREATE TRIGGER {Id(name + "_rowversion_i")} AFTER INSERT ON {Id(name)} BEGIN UPDATE {Id(name)} SET {rv} = randomblob(8) WHERE rowid = NEW.rowid; END" +
-                   $"; CREATE TRIGGER {Id(name + "_rowversion_u")} AFTER UPDATE ON {Id(name)} WHEN NEW.{rv} IS OLD.{rv} BEGIN UPDATE {Id(name)} SET {rv} = randomblob(8) WHERE rowid = NEW.rowid; END";
+        // rowversion / timestamp: SQL Server gives the row a new database-wide value on each INSERT and UPDATE
+        foreach (var cd in def.ColumnDefinitions.Where(c => c.DataType is SqlDataTypeReference { SqlDataTypeOption: SqlDataTypeOption.Timestamp or SqlDataTypeOption.Rowversion }
+                                                         || c.DataType is UserDataTypeReference u && u.Name.BaseIdentifier.Value.Equals("rowversion", StringComparison.OrdinalIgnoreCase)))
+        {
+            var col = Id(cd.ColumnIdentifier.Value);
+            var set = $"BEGIN UPDATE {Id(name)} SET {col} = tsql_rowversion() WHERE rowid = NEW.rowid; END";
+            sql += $"; CREATE TRIGGER {Id("__rowversion_" + name + "_" + cd.ColumnIdentifier.Value + "_i")} AFTER INSERT ON {Id(name)} FOR EACH ROW {set}";
+            sql += $"; CREATE TRIGGER {Id("__rowversion_" + name + "_" + cd.ColumnIdentifier.Value + "_u")} AFTER UPDATE ON {Id(name)} FOR EACH ROW WHEN NEW.{col} IS OLD.{col} {set}";
+        }
         foreach (var ix in def.Indexes)
             sql += $"; CREATE {(ix.Unique ? "UNIQUE " : "")}INDEX {Id(ix.Name.Value)} ON {Id(name)} ({string.Join(", ", ix.Columns.Select(c => Id(c.Column.MultiPartIdentifier.Identifiers[^1].Value) + (c.SortOrder == SortOrder.Descending ? " DESC" : "")))})";
         return sql;
