@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.IO.Compression;
 using System.Windows.Forms;
 using System.Linq;
@@ -669,7 +669,7 @@ namespace Principal
             dgvProduto.Rows.Add(new Object[] {iten, codigoproduto, descricaoproduto, unidade, precocusto.ToString("N3"), qtd.ToString("N3"), precocustototal.ToString("N3"),
                         novoprecocusto.ToString("N2"), novoprecovenda.ToString("N2"), novamargem.ToString("N2"), estoqueAtual.ToString("N2"), desconto.ToString("N2"),
                         precocusto.ToString("N2"), lote, datavalidade, precoVendaPrazo.ToString("N2"), baseIPI.ToString("N2"), valorIPI.ToString("N2"), baseICMS.ToString("N2"),
-                        valorICMS.ToString("N2"), cfop, cst, valorICMSST, valorFCP, Convert.ToDecimal(custoUnitarioNota, CultureInfo.InvariantCulture).ToString("N2"), "0", custoAtual.ToString("N2"), estoqueAtualGrid.ToString("N3") });
+                        valorICMS.ToString("N2"), cfop, cst, Convert.ToDecimal(valorICMSST, CultureInfo.InvariantCulture).ToString("N2"), Convert.ToDecimal(valorFCP, CultureInfo.InvariantCulture).ToString("N2"), Convert.ToDecimal(custoUnitarioNota, CultureInfo.InvariantCulture).ToString("N2"), "0", custoAtual.ToString("N2"), estoqueAtualGrid.ToString("N3") });
             dgvProduto.ClearSelection();
             itenrodape += 1;
             iten += 1;

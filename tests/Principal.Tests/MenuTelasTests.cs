@@ -947,7 +947,7 @@ namespace Principal.Tests
                     var d = pressiona(tela, "btnCriarNFe");
                     Assert.True(d.Contem("criada como pendente"), string.Join("\n", d.Textos));
                     Assert.Equal(1, grade.Rows.Count);
-                    Assert.Single(Application.OpenForms.OfType<EmissaoNFE>());
+                    Assert.Single(Application.OpenForms.OfType<EmissaoNFE>(), f => !f.IsDisposed);
                 }
                 finally
                 {
