@@ -15,10 +15,13 @@ public class Resposta
     public static Resposta Texto(int status, string texto, string tipo = "text/plain; charset=utf-8") =>
         new() { Status = status, TipoConteudo = tipo, Corpo = Encoding.UTF8.GetBytes(texto) };
 
-    public static Resposta Json(int status, JsonNode json) => Texto(status, json?.ToJsonString() ?? "null", "application/json; charset=utf-8");
+    // UTF-8 as the services send it, not \u escapes
+    private static readonly JsonSerializerOptions opcoes = new() { Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
+
+    public static Resposta Json(int status, JsonNode json) => Texto(status, json?.ToJsonString(opcoes) ?? "null", "application/json; charset=utf-8");
 
     /// <summary>An object serialised as JSON (anonymous types welcome).</summary>
-    public static Resposta Json(int status, object valor) => Texto(status, JsonSerializer.Serialize(valor), "application/json; charset=utf-8");
+    public static Resposta Json(int status, object valor) => Texto(status, JsonSerializer.Serialize(valor, opcoes), "application/json; charset=utf-8");
 
     public static Resposta Bytes(int status, byte[] corpo, string tipo) => new() { Status = status, TipoConteudo = tipo, Corpo = corpo };
 

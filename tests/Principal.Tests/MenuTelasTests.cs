@@ -417,45 +417,44 @@ namespace Principal.Tests
             }
         }
 
-        // J140: the CNPJ typed for a company is looked up through ConsultaCNPJ; with receitaws out of reach (here
-        // https_proxy names a loopback listener that drops the request) the message says so and what was typed stays.
+        // J140: the CNPJ typed for a company is looked up through ConsultaCNPJ at receitaws (the web stand-in, whose register
+        // the test fills): wrong check digits are refused with the service's message and what was typed stays; a registered
+        // company fills the customer register, its city chosen by name.
         [Fact]
         public void CadastroDeClienteConsultaOCnpjDaEmpresa()
         {
             using (new BancoTeste())
             {
+                escalar("INSERT INTO Cidade (Nome, UF, IBGE) VALUES ('CAMPINAS', 'SP', '3509502')");
+                using (var web = new System.Net.WebClient { Encoding = System.Text.Encoding.UTF8 })
+                    web.UploadString("http://127.0.0.1:" + Environment.GetEnvironmentVariable("PRINCIPAL_SERVICOS_PORT") + "/_receitaws/11222333000181",
+                        "{\"nome\":\"ACME COMERCIO DE TINTAS LTDA\",\"fantasia\":\"ACME TINTAS\",\"logradouro\":\"RUA DAS FLORES\",\"numero\":\"120\"," +
+                        "\"complemento\":\"SALA 2\",\"bairro\":\"CENTRO\",\"municipio\":\"CAMPINAS\",\"uf\":\"SP\",\"cep\":\"13.010-000\"," +
+                        "\"telefone\":\"(19) 3232-1000\",\"email\":\"contato@acme.com.br\",\"situacao\":\"ATIVA\"}");
                 var tela = abre(new frmCliente(parametros.CodEmpresa, ""));
-                var escuta = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-                escuta.Start();
-                string pedido = null;
-                new System.Threading.Thread(() =>
-                {
-                    try
-                    {
-                        using (var conexao = escuta.AcceptTcpClient())
-                            pedido = new StreamReader(conexao.GetStream()).ReadLine();
-                    }
-                    catch (Exception) { }
-                }) { IsBackground = true }.Start();
                 try
                 {
-                    Environment.SetEnvironmentVariable("https_proxy", "http://127.0.0.1:" + ((System.Net.IPEndPoint)escuta.LocalEndpoint).Port);
                     campo<ComboBox>(tela, "cmbFisicaJuridica").SelectedIndex = 1;
                     campo<TextBox>(tela, "txbNome").Text = "DIGITADO";
                     var cnpj = campo<TextBox>(tela, "txbCpf");
+                    cnpj.Text = "11.222.333/0001-82";
+                    cnpj.Modified = true;
+                    var d = chama(tela, "txbCpf_Leave");
+                    Assert.True(d.Contem("Não foi possível consultar o CNPJ") && d.Contem("CNPJ inválido"), string.Join("\n", d.Textos));
+                    Assert.Equal("DIGITADO", campo<TextBox>(tela, "txbNome").Text);
+
                     cnpj.Text = "11.222.333/0001-81";
                     cnpj.Modified = true;
-
-                    Assert.True(chama(tela, "txbCpf_Leave").Contem("Não foi possível consultar o CNPJ"));
-                    Assert.Contains("receitaws.com.br", pedido);
-                    Assert.Equal("DIGITADO", campo<TextBox>(tela, "txbNome").Text);
+                    d = chama(tela, "txbCpf_Leave");
+                    Assert.True(campo<TextBox>(tela, "txbNome").Text == "ACME COMERCIO DE TINTAS LTDA", string.Join("\n", d.Textos));
+                    Assert.Equal("ACME TINTAS", campo<TextBox>(tela, "txbApelido").Text);
+                    Assert.Equal("RUA DAS FLORES", campo<TextBox>(tela, "txbEndereco").Text);
+                    Assert.Equal("120", campo<TextBox>(tela, "txbNumeroEndereco").Text);
+                    Assert.Equal("contato@acme.com.br", campo<TextBox>(tela, "txbEmail").Text);
+                    Assert.Equal("SP", campo<TextBox>(tela, "txbUF").Text);
+                    Assert.NotEqual("", campo<TextBox>(tela, "txbCodCidade").Text);
                 }
-                finally
-                {
-                    Environment.SetEnvironmentVariable("https_proxy", null);
-                    escuta.Stop();
-                    tela.Close();
-                }
+                finally { tela.Close(); }
             }
         }
 
