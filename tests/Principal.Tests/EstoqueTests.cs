@@ -492,5 +492,41 @@ namespace Principal.Tests
                 finally { servidor.Close(); }
             }
         }
+
+        // J099 (the AI tax suggestion): the product's description goes to the AI service of URL_API_IA (the web stand-in's /ia/),
+        // its suggestion is shown and, applied, fills the NCM (registered when new) and the taxation whose name holds its CFOP.
+        [Fact]
+        public void Produto_SugestaoFiscalDaIAPreencheNcmETributacao()
+        {
+            using (new BancoTeste())
+            {
+                var pd = new Principal.Classes.BuscaParametroDinamico();
+                pd.buscaParametroDinamico("BUSCA_SUGESTAO_FISCAL_IA_CADASTRO_PRODUTO", 1, "PRODUTO", "", "S");
+                pd.buscaParametroDinamico("URL_API_IA", 0, "IA", "", "http://127.0.0.1:" + Environment.GetEnvironmentVariable("PRINCIPAL_SERVICOS_PORT") + "/ia/v1/");
+                pd.buscaParametroDinamico("CHAVE_API_IA", 0, "IA", "", File.ReadAllText(Path.Combine(Environment.GetEnvironmentVariable("PRINCIPAL_SERVICOS_DADOS"), "ia", "chave.txt")).Trim());
+                int tributacao = Convert.ToInt32(Escalar("INSERT INTO TributacaoC (Descricao) VALUES ('VENDA 5102 TRIBUTADO 18'); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+                var form = new Produto();
+                Dialogos.Executar(() => form.Show());
+                try
+                {
+                    Campo<TextBox>(form, "txbDescricao").Text = "ARROZ BRANCO TIPO 1 5KG";
+                    string sugestao = null;
+                    var d = Dialogos.Executar(() => form.GetType().GetMethod("buscaSugestaoFiscalProduto", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null), f =>
+                    {
+                        if (!(f is Principal.Aplicacoes.SugestaoProduto)) return false;
+                        sugestao = Campo<RichTextBox>(f, "rtbSugestao").Text;
+                        Campo<Button>(f, "btnAplicar").PerformClick();
+                        return true;
+                    });
+                    Assert.True(sugestao != null, string.Join("\n", d.Textos));
+                    Assert.Contains("NCM: 10063021", sugestao);
+                    Assert.Equal("10063021", Campo<TextBox>(form, "txbNCM").Text);
+                    Assert.StartsWith("Arroz", Campo<TextBox>(form, "txbDescricaoNCM").Text);
+                    Assert.Equal(tributacao.ToString(), Campo<TextBox>(form, "txbCodTributacao").Text);
+                    Assert.StartsWith("Arroz", (string)Escalar("SELECT Descricao FROM NCM WHERE NCM = '10063021'"));
+                }
+                finally { form.Close(); }
+            }
+        }
 }
 }
