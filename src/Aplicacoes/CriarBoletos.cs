@@ -748,7 +748,7 @@ WHERE vc.Codigo = @CodigoVenda";
                 // character Windows forbids in file names removed. For example "A/B: LTDA" becomes
                 // "AB LTDA.pdf". If the generator wrote the file anywhere else or under another
                 // name, the send stops here.
-                string pdfPath = @"C:\ObvaNo\" + nomeArquivoPdf;
+                string pdfPath = Path.Combine("C:" + Path.DirectorySeparatorChar, "ObvaNo", nomeArquivoPdf);
 
                 if (!File.Exists(pdfPath))
                 {

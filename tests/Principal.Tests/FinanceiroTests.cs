@@ -563,5 +563,49 @@ namespace Principal.Tests
                 finally { tela.Close(); }
             }
         }
+
+        // J115 (the boleto by WhatsApp): with the WhatsGW key set, an already registered boleto's PDF goes to the customer's mobile
+        // through WhatsGW (the web stand-in), which keeps the message and its attachment in its outbox.
+        [Fact]
+        public void BoletoRegistradoEnviadoPeloWhatsGwComOPdf()
+        {
+            using (new BancoTeste())
+            {
+                Apoio.PastaObvaNo();
+                string dados = Environment.GetEnvironmentVariable("PRINCIPAL_SERVICOS_DADOS");
+                var pd = new BuscaParametroDinamico();
+                pd.buscaParametroDinamico("CHAVE_TOKEN_WHATS_GW", 1, "API_WHATSGW", "", File.ReadAllText(Path.Combine(dados, "whatsgw", "chave.txt")).Trim());
+                pd.buscaParametroDinamico("NUMERO_TELEFONE_WHATS_GW", 1, "API_WHATSGW", "", "5511900000000");
+                Executar("INSERT INTO Cliente (Nome, cpf, Celular) VALUES ('ANA SOUZA', '12345678909', '(019) 99876-5432')");
+                Executar("INSERT INTO BoletoBancario (Descricao, Instrucao, Multa, Mora) VALUES ('CARTEIRA PROPRIA', 'NAO RECEBER APOS 30 DIAS', 2, '1')");
+                int venda = Convert.ToInt32(Valor("INSERT INTO VendaC (CodCliente, Status, CodEmp, DataMovimento, TotalVenda) VALUES (1, 'F', 1, @h, 100); SELECT CAST(SCOPE_IDENTITY() AS int)", "@h", DateTime.Today));
+                Executar("INSERT INTO ContaReceber (CodCliente, CodVendaC, DataMovimento, DataVencimento, Valor, TipoPagamento, CodEmp, CodBoletoBancario, NossoNumero, CodigoBarras, LinhaDigitavel) " +
+                    "VALUES (1, @v, @h, @h, 100, 'CRD', 1, 1, '12345670000000123', '00194165900000100000000001234567000000012317', '00190000090123456700400000123174416590000010000')", "@v", venda, "@h", DateTime.Today);
+
+                var tela = new CriarBoletos();
+                try
+                {
+                    Dialogos.Executar(() => tela.Show());
+                    Campo<ComboBox>(tela, "cmbStatus").Text = "EMITIDOS";
+                    Dialogos.Executar(() => Invocar(tela, "btnBuscar_Click"));
+                    var grade = Campo<DataGridView>(tela, "dgvVendas");
+                    tela.GetType().GetMethod("dgvVendas_CellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tela, new object[] { grade, new DataGridViewCellEventArgs(0, 0) });
+                    // the send is awaited behind the wait window, closed just before the message
+                    var d = Dialogos.Executar(() => { Invocar(tela, "btnBoletoWhatsApp_Click"); Apoio.Esperar(() => !Application.OpenForms.OfType<AguardeCarregando>().Any()); });
+                    Assert.True(d.Contem("Boleto enviado com sucesso pelo WhatsApp"), string.Join("\n", d.Textos));
+
+                    string saida = Path.Combine(dados, "whatsgw", "saida");
+                    string mensagem = Directory.GetFiles(saida, "*.json").Select(File.ReadAllText).Single(m => m.Contains("BOLETO_" + venda + "_"));
+                    var campos = Newtonsoft.Json.Linq.JObject.Parse(mensagem);
+                    Assert.Equal("5519998765432", (string)campos["contact_phone_number"]);
+                    Assert.Equal("5511900000000", (string)campos["phone_number"]);
+                    Assert.Contains("Olá, ANA SOUZA", (string)campos["message_caption"]);
+                    Assert.Equal("ANA SOUZA.pdf", (string)campos["message_body_filename"]);
+                    byte[] pdf = File.ReadAllBytes(Path.Combine(saida, (string)campos["arquivo"]));
+                    Assert.Equal("%PDF", System.Text.Encoding.ASCII.GetString(pdf, 0, 4));
+                }
+                finally { tela.Close(); }
+            }
+        }
 }
 }
