@@ -331,5 +331,37 @@ namespace Principal.Tests
                 Assert.False(GerenciadorTutorial.TutorialEmExecucao);
             }
         }
+
+        // J134: the AI chat asks the AI service of URL_API_IA (the web stand-in's /ia/): with a wrong CHAVE_API_IA the refusal
+        // is shown and the question not counted; with the service's key the answer, built from the question, is shown and counted.
+        [Fact]
+        public void J134_ChatIARespondeComAChaveDoServicoERecusaAChaveErrada()
+        {
+            using (new BancoTeste())
+            {
+                var pd = new Principal.Classes.BuscaParametroDinamico();
+                pd.buscaParametroDinamico("BUSCA_INFORMACOES_IA", 1, "GERAL", "", "N");
+                pd.buscaParametroDinamico("URL_API_IA", 0, "IA", "", "http://127.0.0.1:" + Environment.GetEnvironmentVariable("PRINCIPAL_SERVICOS_PORT") + "/ia/v1/");
+                pd.buscaParametroDinamico("CHAVE_API_IA", 0, "IA", "", "sk-errada");
+                ChatIAVendas chat = null;
+                Dialogos.Executar(() => { chat = new ChatIAVendas(); chat.Show(); });
+                var conversa = Campo<RichTextBox>(chat, "rtbConversa");
+                try
+                {
+                    Campo<TextBox>(chat, "txtMensagem").Text = "QUAL PRODUTO MAIS VENDEU?";
+                    Dialogos.Executar(() => { Chamar(chat, "btnEnviar_Click", chat, EventArgs.Empty); Esperar(() => conversa.Text.Contains("Erro:")); });
+                    Assert.Contains("Serviço de IA respondeu 401", conversa.Text);
+                    Assert.Equal(0, Convert.ToInt32(Consultar("select isnull(QtdInteracoesIAHoje, 0) from Empresa where Codigo = 1")));
+
+                    string chave = File.ReadAllText(Path.Combine(Environment.GetEnvironmentVariable("PRINCIPAL_SERVICOS_DADOS"), "ia", "chave.txt")).Trim();
+                    Consultar("update ParametroDinamico set Valor = @p0 where Parametro = 'CHAVE_API_IA'", chave);
+                    Campo<TextBox>(chat, "txtMensagem").Text = "QUAL PRODUTO MAIS VENDEU?";
+                    Dialogos.Executar(() => { Chamar(chat, "btnEnviar_Click", chat, EventArgs.Empty); Esperar(() => conversa.Text.Contains("Sobre \"")); });
+                    Assert.Contains("Sobre \"QUAL PRODUTO MAIS VENDEU?\"", conversa.Text);
+                    Assert.Equal(1, Convert.ToInt32(Consultar("select QtdInteracoesIAHoje from Empresa where Codigo = 1")));
+                }
+                finally { chat.Close(); }
+            }
+        }
     }
 }
