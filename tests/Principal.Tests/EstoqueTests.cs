@@ -275,24 +275,6 @@ namespace Principal.Tests
         }
 
         [Fact]
-        public void Produto_DescricaoPedeASugestaoFiscalDaIAQuandoOParametroEstaLigado()
-        {
-            using (new BancoTeste())
-            {
-                Escalar("INSERT INTO ParametroDinamico (CodEmp, Parametro, Grupo, Descricao, Valor, ValorPadrao) VALUES (1, 'BUSCA_SUGESTAO_FISCAL_IA_CADASTRO_PRODUTO', 'PRODUTO', 'IA', 'S', 'N')");
-                var pedido = PedidoIA();
-                var form = new Produto();
-                Dialogos.Executar(() => form.Show());
-                Campo<TextBox>(form, "txbDescricao").Text = "QUEIJO COALHO";
-                var d = Dialogos.Executar(() => Chamar(form, "txbDescricao_Leave"));
-                Assert.True(pedido.Wait(15000), string.Join("\n", d.Textos));
-                Assert.StartsWith("/v1/chat/completions", pedido.Result);
-                Assert.Contains("Produto: QUEIJO COALHO", pedido.Result);
-                form.Close();
-            }
-        }
-
-        [Fact]
         public void Produto_BotaoDaAbaImagemPedeAImagemPromocionalDoProduto()
         {
             using (new BancoTeste())
@@ -597,7 +579,7 @@ namespace Principal.Tests
                 {
                     Campo<TextBox>(form, "txbDescricao").Text = "ARROZ BRANCO TIPO 1 5KG";
                     string sugestao = null;
-                    var d = Dialogos.Executar(() => form.GetType().GetMethod("buscaSugestaoFiscalProduto", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null), f =>
+                    var d = Dialogos.Executar(() => Chamar(form, "txbDescricao_Leave"), f =>
                     {
                         if (!(f is Principal.Aplicacoes.SugestaoProduto)) return false;
                         sugestao = Campo<RichTextBox>(f, "rtbSugestao").Text;
@@ -614,5 +596,5 @@ namespace Principal.Tests
                 finally { form.Close(); }
             }
         }
-}
+    }
 }

@@ -617,11 +617,11 @@ namespace Principal.Tests
                 var pd = new BuscaParametroDinamico();
                 pd.buscaParametroDinamico("CHAVE_TOKEN_WHATS_GW", 1, "API_WHATSGW", "", File.ReadAllText(Path.Combine(dados, "whatsgw", "chave.txt")).Trim());
                 pd.buscaParametroDinamico("NUMERO_TELEFONE_WHATS_GW", 1, "API_WHATSGW", "", "5511900000000");
-                Executar("INSERT INTO Cliente (Nome, cpf, Celular) VALUES ('ANA SOUZA', '12345678909', '(019) 99876-5432')");
+                int cliente = Convert.ToInt32(Valor("INSERT INTO Cliente (Nome, cpf, Celular) VALUES ('ANA SOUZA', '12345678909', '(019) 99876-5432'); SELECT CAST(SCOPE_IDENTITY() AS int)"));
                 Executar("INSERT INTO BoletoBancario (Descricao, Instrucao, Multa, Mora) VALUES ('CARTEIRA PROPRIA', 'NAO RECEBER APOS 30 DIAS', 2, '1')");
-                int venda = Convert.ToInt32(Valor("INSERT INTO VendaC (CodCliente, Status, CodEmp, DataMovimento, TotalVenda) VALUES (1, 'F', 1, @h, 100); SELECT CAST(SCOPE_IDENTITY() AS int)", "@h", DateTime.Today));
+                int venda = Convert.ToInt32(Valor("INSERT INTO VendaC (CodCliente, Status, CodEmp, DataMovimento, TotalVenda) VALUES (@c, 'F', 1, @h, 100); SELECT CAST(SCOPE_IDENTITY() AS int)", "@c", cliente, "@h", DateTime.Today));
                 Executar("INSERT INTO ContaReceber (CodCliente, CodVendaC, DataMovimento, DataVencimento, Valor, TipoPagamento, CodEmp, CodBoletoBancario, NossoNumero, CodigoBarras, LinhaDigitavel) " +
-                    "VALUES (1, @v, @h, @h, 100, 'CRD', 1, 1, '12345670000000123', '00194165900000100000000001234567000000012317', '00190000090123456700400000123174416590000010000')", "@v", venda, "@h", DateTime.Today);
+                    "VALUES (@c, @v, @h, @h, 100, 'CRD', 1, 1, '12345670000000123', '00194165900000100000000001234567000000012317', '00190000090123456700400000123174416590000010000')", "@c", cliente, "@v", venda, "@h", DateTime.Today);
 
                 var tela = new CriarBoletos();
                 try
