@@ -1,5 +1,5 @@
 // Stands in for the outside web services the program calls (see README): an HTTP proxy on a loopback port.
-// Usage: dotnet ServicosStandIn.dll <port> <dataFolder>
+// Usage: dotnet ServicosStandIn.dll <port> <dataFolder> [<smtpPort>] (the SMTP stand-in, Smtp.cs, on that second port)
 using System.Net;
 using System.Net.Security;
 using System.Net.Sockets;
@@ -37,6 +37,7 @@ public static class Program
             servicos.Add((IServico)Activator.CreateInstance(tipo));
         var escuta = new TcpListener(IPAddress.Loopback, porta);
         escuta.Start();
+        if (args.Length > 2) Smtp.Escutar(int.Parse(args[2]), autoridade);
         Console.WriteLine($"ServicosStandIn em 127.0.0.1:{porta}, dados em {Dados}: " +
             string.Join(", ", servicos.Select(s => s.GetType().Name + " [" + string.Join(" ", s.Hosts.Concat(s.Prefixos)) + "]")));
         while (true)

@@ -604,5 +604,42 @@ namespace Principal.Tests
                 finally { tela.Close(); }
             }
         }
+
+        // J116: a C6 boleto the bank already registered is drawn here and e-mailed to the customer through the company's SMTP (the stand-in's), PDF attached.
+        [Fact]
+        public void BoletoRegistradoEnviadoPorEmailAoClienteComOPdf()
+        {
+            using (new BancoTeste())
+            {
+                Executar("UPDATE Empresa SET SMTPEmail = 'localhost', PortaEmail = @p, SSLEmail = 'N', UsuarioEmail = 'cobranca@empresa.example', SenhaEmail = 'senha' WHERE Codigo = 1",
+                    "@p", Environment.GetEnvironmentVariable("PRINCIPAL_SMTP_PORT"));
+                object ana = Valor("INSERT INTO Cliente (Nome, cpf, Email) VALUES ('ANA BOLETO', '12345678909', 'ana@cliente.example'); SELECT CAST(SCOPE_IDENTITY() AS int)");
+                object venda = Valor("INSERT INTO VendaC (CodCliente, NomeCliente, CodEmp, Status) VALUES (@c, 'ANA BOLETO', 1, 'F'); SELECT CAST(SCOPE_IDENTITY() AS int)", "@c", ana);
+                object boleto = Valor("INSERT INTO BoletoBancario (Descricao, Banco) VALUES ('C6', 'cobBancoC6'); SELECT CAST(SCOPE_IDENTITY() AS int)");
+                Executar("INSERT INTO ContaReceber (CodCliente, CodVendaC, DataMovimento, DataVencimento, Valor, TipoPagamento, CodEmp, CodBoletoBancario, NossoNumero, CodigoBarras, LinhaDigitavel) " +
+                    "VALUES (@c, @v, @h, @h, 50, 'CRD', 1, @b, '123', '33691999900000050000000000000000000000000001', '33690.00000 00000.000000 00000.000001 1 99990000005000')",
+                    "@c", ana, "@v", venda, "@h", DateTime.Today, "@b", boleto);
+                var pasta = Directory.CreateDirectory(Path.Combine(Environment.GetEnvironmentVariable("PRINCIPAL_SERVICOS_DADOS"), "smtp"));
+                var antes = new HashSet<string>(pasta.GetFiles("*.eml").Select(f => f.FullName));
+
+                Apoio.PastaObvaNo();
+
+                var tela = new CriarBoletos();
+                try
+                {
+                    Dialogos.Executar(() => tela.Show());
+                    Campo<ComboBox>(tela, "cmbStatus").Text = "EMITIDOS";
+                    Dialogos.Executar(() => Invocar(tela, "btnBuscar_Click"));
+                    var grade = Campo<DataGridView>(tela, "dgvVendas");
+                    tela.GetType().GetMethod("dgvVendas_CellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tela, new object[] { grade, new DataGridViewCellEventArgs(0, 0) });
+                    var d = Dialogos.Executar(() => Invocar(tela, "btnEnviarBoletoEmail_Click"));
+                    Assert.True(d.Contem("Email enviado com sucesso!"), string.Join("\n", d.Textos));
+                }
+                finally { tela.Close(); }
+                string eml = File.ReadAllText(pasta.GetFiles("*.eml").Single(f => !antes.Contains(f.FullName)).FullName);
+                Assert.Contains("To: ana@cliente.example", eml);
+                Assert.Contains("filename=\"ANA BOLETO.pdf\"", eml);
+            }
+        }
 }
 }
