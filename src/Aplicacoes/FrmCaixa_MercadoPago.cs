@@ -1,7 +1,7 @@
 // Written from its callers (Aplicacoes/MensalidadeProximoVencimento.cs, Aplicacoes/PagamentosObvaNo.cs):
 // the Mercado Pago PIX payment dialog of the fee check, missing from the first commit. It talks to
 // the Mercado Pago API itself (api.mercadopago.com, /v1/payments), as the program's other Mercado
-// Pago code does; there is no stand-in for that host. Only an "approved" answer from the API sets
+// Pago code does. Only an "approved" answer from the API sets
 // parametros.pagoupix: any failure, refusal or cancel leaves it false.
 using System;
 using System.Drawing;

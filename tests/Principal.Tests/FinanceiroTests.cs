@@ -521,6 +521,44 @@ namespace Principal.Tests
             }
         }
 
+        // J118: o período do Mercado Pago lista, na conta do cadastro PIX Mercado Pago, os pagamentos aprovados (o pago pela chamada de pagamento do serviço, não o que segue pendente).
+        [Fact]
+        public void ConciliacaoMercadoPagoListaOPagamentoPagoDoPeriodo()
+        {
+            using (new BancoTeste())
+            {
+                Executar("INSERT INTO ContaBancaria (Descricao, Inativo) VALUES ('MERCADO PAGO', 'N')");
+                object pix = Valor("INSERT INTO Cliente (Nome, TipoCliente, Inativo, CodConta, NomeConta, ChavePIX, TipoPIX, TokenMercadoPago, EmailMercadoPago, CPFMercadoPago) OUTPUT INSERTED.Codigo " +
+                    "VALUES ('PIX MP', 'PIX', 'N', 1, 'MERCADO PAGO', 'loja@exemplo.com', 'MercadoPago', @t, 'cliente@exemplo.com', '12345678909')",
+                    "@t", "APP_USR-6543210987654321-654321-fedcba9876543210fedcba9876543210-987654321");
+                // duas cobranças PIX geradas pelo QR dinâmico do programa; só a primeira é paga
+                Func<string, string> cobra = valor =>
+                {
+                    parametros.idmercadopago = "";
+                    var qr = new QRCodePixDinamico(valor, Convert.ToInt32(pix), 1, false);
+                    var d = Dialogos.Executar(() => { qr.Show(); Apoio.Esperar(() => Campo<Label>(qr, "lblSituacao").Text.StartsWith("Aguardando") || Campo<Label>(qr, "lblSituacao").Text.StartsWith("Não")); qr.Close(); });
+                    Assert.True(parametros.idmercadopago != "", string.Join("\n", d.Textos));
+                    return parametros.idmercadopago;
+                };
+                string pago = cobra("27,50");
+                cobra("13,00");
+                using (var servico = new System.Net.WebClient { Proxy = null })
+                    servico.UploadString("http://127.0.0.1:" + Environment.GetEnvironmentVariable("PRINCIPAL_SERVICOS_PORT") + "/_pagar/" + pago, "");
+
+                var tela = new ConciliacaoBancaria();
+                try
+                {
+                    Dialogos.Executar(() => { tela.Show(); Application.DoEvents(); });
+                    var leitura = Dialogos.Executar(() => Invocar(tela, "btnMercadoPago_Click"));
+                    var grade = Campo<DataGridView>(tela, "dgvTransacoes");
+                    Assert.True(grade.Rows.Count == 1, string.Join("\n", leitura.Textos));
+                    Assert.Equal(new object[] { DateTime.Today.ToShortDateString(), pago, "CREDIT", "27,50", "PENDENTE" },
+                        new[] { "colData", "colDocumento", "colTipo", "colValor", "colSituacao" }.Select(c => grade.Rows[0].Cells[c].Value));
+                }
+                finally { tela.Close(); }
+            }
+        }
+
         // ---------- J115: boletos (a parte local; a emissão é na API do banco) ----------
 
         // Lists the day's open credit titles without a boleto of customers who take boletos, with the total; the chosen sale's titles go to EmissaoBoleto.
@@ -559,6 +597,36 @@ namespace Principal.Tests
                     });
                     Assert.True(titulos == 1, string.Join("\n", d.Textos));
                     Assert.True(d.Contem("Nenhuma configuração de boleto"), string.Join("\n", d.Textos));
+                }
+                finally { tela.Close(); }
+            }
+        }
+
+        // J116: o título da venda registrado como boleto no Sicredi (token pela x-api-key e código de acesso da configuração): guarda o nosso número do banco e o PDF do banco é baixado.
+        [Fact]
+        public void SicrediRegistraOBoletoDoTituloDaVendaEBaixaOPdf()
+        {
+            using (new BancoTeste())
+            {
+                Executar("INSERT INTO Cliente (Nome, cpf, Endereco, NomeCidade, UF, CEP, Email) VALUES ('ANA SILVA', '12345678909', 'RUA DAS FLORES 10', 'CURITIBA', 'PR', '80000-000', 'ana@exemplo.com')");
+                object venda = Valor("INSERT INTO VendaC (CodCliente, NomeCliente, Status, TotalVenda, CodEmp) OUTPUT INSERTED.Codigo VALUES (1, 'ANA SILVA', 'F', 100, 1)");
+                Executar("INSERT INTO ContaReceber (CodCliente, CodVendaC, DataMovimento, DataVencimento, Valor, TipoPagamento, CodEmp) VALUES (1, @v, @h, @d, 100, 'CRD', 1)",
+                    "@v", venda, "@h", DateTime.Today, "@d", DateTime.Today.AddDays(30));
+                Executar("INSERT INTO ContaBancaria (Descricao, Agencia, DigitoAgencia, Conta, Inativo) VALUES ('SICREDI', '0714', '03', '12345', 'N')");
+                object boleto = Valor("INSERT INTO BoletoBancario (Descricao, Banco, ClienteID, ClienteSecret, CodConta) OUTPUT INSERTED.Codigo VALUES ('SICREDI', 'cobSicred', @chave, 'ACESSO-0714-12345', 1)",
+                    "@chave", "6f1c2a4e-3b5d-4c7e-9f80-1a2b3c4d5e6f");
+                Apoio.PastaObvaNo();
+
+                var tela = new EmissaoBoleto(venda.ToString(), 1, "");
+                try
+                {
+                    Dialogos.Executar(() => { tela.Show(); Application.DoEvents(); });
+                    // depois do PDF baixado a emissão o abre (Process.Start), o que o Mono não faz: a mensagem é respondida e a tela relista o título
+                    var emissao = Dialogos.Executar(() => Invocar(tela, "btnEmitir_Click"));
+                    object nossoNumero = Valor("SELECT NossoNumero FROM ContaReceber WHERE CodVendaC = @v AND CodBoletoBancario = @b", "@v", venda, "@b", boleto);
+                    Assert.True(nossoNumero is string n && n.Length == 9, string.Join("\n", emissao.Textos));
+                    Assert.Equal(nossoNumero, Campo<DataGridView>(tela, "dgvTitulos").Rows[0].Cells[3].Value);
+                    Assert.Contains((string)nossoNumero, Apoio.TextoPdf(Apoio.ArquivoGerado("ANA SILVA.pdf")));
                 }
                 finally { tela.Close(); }
             }

@@ -451,6 +451,56 @@ namespace Principal.Tests
             }
         }
 
+        // J117: a conta PIX do Mercado Pago cobra pelo QR dinâmico; a venda só fecha depois que o pagamento é confirmado (a chamada de pagamento do serviço).
+        [Fact]
+        public void J117_PixDinamicoMercadoPagoFechaAVendaSoDepoisDePago()
+        {
+            using (var banco = new BancoTeste())
+            {
+                Produto("ARROZ 5KG", 25.90m);
+                int conta = Convert.ToInt32(Escalar("INSERT INTO ContaBancaria (Descricao, Inativo) OUTPUT INSERTED.codigo VALUES ('MERCADO PAGO', 'N')"));
+                Escalar("INSERT INTO Cliente (Nome, TipoCliente, Inativo, CodConta, NomeConta, ChavePIX, NomePix, CidadePIX, DescricaoPIX, TipoPIX, TokenMercadoPago, EmailMercadoPago, CPFMercadoPago) " +
+                    "VALUES ('PIX MP', 'PIX', 'N', @p0, 'MERCADO PAGO', 'loja@exemplo.com', 'LOJA', 'CURITIBA', 'VENDA', 'MercadoPago', @p1, 'cliente@exemplo.com', '12345678909')",
+                    conta, "APP_USR-1234567890123456-123456-0123456789abcdef0123456789abcdef-123456789");
+                Parametro("APRESENTAR_PIX_DISPONIVEIS", "PDV", "S");
+                using (var pdv = AbrePDV(banco))
+                {
+                    Digita(pdv, "1");
+                    string venda = Texto(pdv, "txbVenda");
+                    string copiaECola = "", statusAntes = "";
+                    bool abertaAntes = false;
+                    Func<Form, bool> qrCode = f =>
+                    {
+                        if (!(f is Principal.Aplicacoes.QRCodePixDinamico)) return false;
+                        var espera = new Timer { Interval = 100 };
+                        DateTime inicio = DateTime.Now, aguardando = DateTime.MinValue;
+                        espera.Tick += (s, e) =>
+                        {
+                            if (f.IsDisposed || DateTime.Now > inicio.AddSeconds(40)) { espera.Dispose(); if (!f.IsDisposed) f.Close(); return; }
+                            if (Texto(f, "lblSituacao") != "Aguardando o pagamento...") return;
+                            if (aguardando == DateTime.MinValue) aguardando = DateTime.Now;
+                            // passada uma consulta (3 s) a cobrança segue em aberto e a venda também
+                            if (DateTime.Now < aguardando.AddSeconds(4)) return;
+                            espera.Dispose();
+                            copiaECola = Texto(f, "txbCopiaECola");
+                            abertaAntes = f.Visible && !Campo<bool>(f, "Pago");
+                            statusAntes = Escalar("SELECT Status FROM VendaC WHERE Codigo = @p0", venda).ToString();
+                            using (var servico = new System.Net.WebClient { Proxy = null })
+                                servico.UploadString("http://127.0.0.1:" + Environment.GetEnvironmentVariable("PRINCIPAL_SERVICOS_PORT") + "/_pagar/" + parametros.idmercadopago, "");
+                        };
+                        espera.Start();
+                        return true;
+                    };
+                    var paga = Paga("btnPIX_Click", f => Aguarda(f, "txbCodPix"));
+                    Fecha(pdv, "pIXToolStripMenuItem_Click", f => qrCode(f) || paga(f));
+                    Assert.True(abertaAntes);
+                    Assert.NotEqual("F", statusAntes);
+                    Assert.StartsWith("000201010212", copiaECola);
+                    Assert.Equal(25.90m, Decimal("SELECT SUM(PIX) FROM CaixaD WHERE CodVenda = @p0 AND Tipo = 'VENDA'", venda));
+                }
+            }
+        }
+
         [Fact]
         public void J062_RetiraDinheiroEFechaOCaixa()
         {
