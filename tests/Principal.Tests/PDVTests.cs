@@ -549,7 +549,7 @@ namespace Principal.Tests
         }
 
         [Fact]
-        public void J058_CartaoPeloSiTefFechaComONSUEImprimeOComprovante()
+        public void J058_CartaoPeloSiTefFechaComONSUEImprimeAsDuasVias()
         {
             using (var banco = new BancoTeste())
             {
@@ -560,6 +560,7 @@ namespace Principal.Tests
                 Parametro("NUMERO_EMPRESA_TEF", "TEF", "00000000");
                 Parametro("NUMERO_TERMINAIS_UTILIZA_TEF", "TEF", "1");
                 Parametro("UTILIZA_IMPRESSAO_CENTRALIZADOR", "PDV", "S");
+                Parametro("IMPRIME_VIA_ESTABELECIMENTO_TEF", "PDV", "S");
                 string spool = Path.Combine(banco.Caminho, "posprinter.txt");
                 new IniFile(Path.Combine(banco.Caminho, "Centralizador.ini")).IniWriteValue("PDV", "PORTA", spool);
                 using (var pdv = AbrePDV(banco))
@@ -572,6 +573,7 @@ namespace Principal.Tests
                     Assert.Equal(("MASTERCARD", "000001"), ((string)Receber("Bandeira", venda), (string)Receber("NSUPos", venda)));
                     string impresso = File.ReadAllText(spool);
                     Assert.Contains("VIA DO CLIENTE", impresso);
+                    Assert.Contains("VIA DO ESTABELECIMENTO", impresso);
                     Assert.Contains("NSU HOST " + nsu, impresso);
                     Assert.Contains("VALOR R$ 25,90", impresso);
                 }
