@@ -433,7 +433,8 @@ namespace Principal.Classes
                     if (!string.IsNullOrWhiteSpace(retorno.pdf_base64))
                     {
                         string caminhoPdf = SalvarPdfBase64C6(retorno.pdf_base64, @"C:\ObvaNo\Boletos", nomeCliente);
-                        System.Diagnostics.Process.Start(caminhoPdf);
+                        // Sem leitor de PDF associado, não bloqueia a emissão já registrada no banco.
+                        try { System.Diagnostics.Process.Start(caminhoPdf); } catch { }
                     }
                 }
 

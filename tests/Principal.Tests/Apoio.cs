@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using Xunit;
 
 namespace Principal.Tests
 {
@@ -76,6 +77,26 @@ namespace Principal.Tests
             string pasta = Path.Combine(Environment.CurrentDirectory, "C:", "ObvaNo");
             Directory.CreateDirectory(pasta);
             return pasta;
+        }
+
+        /// <summary>
+        /// The company's certificate for a bank's API (banco.crt and banco.key in the current folder, CN nome; without extensions, as
+        /// Mono's HttpClientHandler sends only a client certificate that has none) and the OpenSSL
+        /// stand-in tests/run names (PRINCIPAL_OPENSSL) in the program's C:\ObvaNo\OpenSSL, as ./start puts them (see that file).
+        /// Returns the crt and key paths.
+        /// </summary>
+        public static string[] CertificadoBanco(string nome)
+        {
+            PastaObvaNo();
+            var processo = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("/bin/sh", "-c '" +
+                "mkdir -p C:/ObvaNo/OpenSSL C:/ObvaNo/Certificados C:/ObvaNo/Boletos && cp \"$PRINCIPAL_OPENSSL\" C:/ObvaNo/OpenSSL/ && " +
+                "ln -s C:/ObvaNo/OpenSSL/openssl.exe \"C:\\ObvaNo\\OpenSSL\\openssl.exe\" && for d in Certificados Boletos; do ln -s C:/ObvaNo/$d \"C:\\ObvaNo\\$d\"; done && " +
+                "openssl genrsa -out banco.key 2048 && openssl req -new -key banco.key -subj \"/CN=$1\" | openssl x509 -req -signkey banco.key -days 30 -out banco.crt' sh '" + nome + "'")
+                { UseShellExecute = false, RedirectStandardError = true });
+            processo.StandardError.ReadToEnd();
+            processo.WaitForExit();
+            Assert.Equal(0, processo.ExitCode);
+            return new[] { Path.Combine(Environment.CurrentDirectory, "banco.crt"), Path.Combine(Environment.CurrentDirectory, "banco.key") };
         }
 
         /// <summary>The file of that name the program wrote under the current folder, or null.</summary>

@@ -563,5 +563,65 @@ namespace Principal.Tests
                 finally { tela.Close(); }
             }
         }
+
+        // ---------- J116: boleto registrado na API do banco (Inter e C6, TLS mútuo) ----------
+
+        // A sale of ANA with one 100,00 credit title, and the bank's boleto configuration with the company's certificate; returns the sale.
+        private static string VendaComBoleto(string banco, string clienteId)
+        {
+            string[] certificado = Apoio.CertificadoBanco("LOJA TESTE LTDA");
+            Executar("INSERT INTO Cliente (Nome, cpf, Email, Endereco, NumeroEndereco, Bairro, NomeCidade, UF, CEP) VALUES ('ANA', '12345678909', 'ana@exemplo.com', 'RUA A', '10', 'CENTRO', 'CURITIBA', 'PR', '80010000')");
+            int venda = Apoio.Inserir("INSERT INTO VendaC (CodCliente, NomeCliente, CodEmp, Status, DataMovimento, FormaPagamento, TotalVenda) VALUES (1, 'ANA', 1, 'F', @p0, 'CRD', 100)", DateTime.Today);
+            Executar("INSERT INTO ContaReceber (CodCliente, NomeCliente, CodVendaC, DataMovimento, DataVencimento, Valor, TipoPagamento, CodEmp) VALUES (1, 'ANA', @v, @h, @vence, 100, 'CRD', 1)",
+                     "@v", venda, "@h", DateTime.Today, "@vence", DateTime.Today.AddDays(30));
+            int conta = Apoio.Inserir("INSERT INTO ContaBancaria (Descricao, Inativo) VALUES ('BANCO', 'N')");
+            Executar("INSERT INTO BoletoBancario (Banco, Descricao, ClienteID, ClienteSecret, ArquivoCRT, ArquivoKEY, CodConta, Instrucao, Multa, Mora) VALUES (@b, 'BOLETO', @id, 'segredo', @crt, @key, @conta, 'NAO RECEBER APOS 30 DIAS', 2, '1')",
+                     "@b", banco, "@id", clienteId, "@crt", certificado[0], "@key", certificado[1], "@conta", conta);
+            return venda.ToString();
+        }
+
+        // EmissaoBoleto emits the sale's titles with its only configuration and answers the success message; returns what it showed.
+        private static Dialogos EmiteBoleto(string venda)
+        {
+            var tela = new EmissaoBoleto(venda, 1, "");
+            try { return Dialogos.Executar(() => { tela.Show(); Invocar(tela, "btnEmitir_Click"); }); }
+            finally { tela.Close(); }
+        }
+
+        // J116: the Inter boleto of a sale's title, registered through the bank's API (token and charge over mutual TLS with the
+        // company's certificate, converted by C:\ObvaNo\OpenSSL): the title gets the charge's code and PIX code and the PDF is saved.
+        [Fact]
+        public void J116_BoletoInterDaVendaRegistraOTituloEGuardaOPdf()
+        {
+            using (new BancoTeste())
+            {
+                string venda = VendaComBoleto("cobBancoInter", "1234567-inter");
+                var d = EmiteBoleto(venda);
+                Assert.True(d.Contem("Boleto emitido com sucesso"), string.Join("\n", d.Textos));
+                Assert.True(Valor("SELECT NossoNumero FROM ContaReceber WHERE CodVendaC = @v", "@v", venda).ToString().Length == 36);
+                Assert.StartsWith("000201", Valor("SELECT PixCopiaECola FROM ContaReceber WHERE CodVendaC = @v", "@v", venda).ToString());
+                Assert.Equal(1, Conta("VendaC", "Codigo = @v AND CodBoletoBancario = 1", "@v", venda));
+                string pdf = Apoio.TextoPdf(Apoio.ArquivoGerado("ANA.pdf"));
+                Assert.Contains("Pagador: ANA - CPF/CNPJ 12345678909", pdf);
+                Assert.Contains("Linha digitavel: 0779", pdf);
+            }
+        }
+
+        // J116: the C6 boleto of a sale's title: the title gets its nosso número, barcode and typed line and the returned PDF is saved.
+        [Fact]
+        public void J116_BoletoC6DaVendaRegistraOTituloEGuardaOPdf()
+        {
+            using (new BancoTeste())
+            {
+                string venda = VendaComBoleto("cobBancoC6", "7654321-c6");
+                var d = EmiteBoleto(venda);
+                Assert.True(d.Contem("Boleto emitido com sucesso"), string.Join("\n", d.Textos));
+                string linha = Valor("SELECT LinhaDigitavel FROM ContaReceber WHERE CodVendaC = @v", "@v", venda).ToString();
+                Assert.Equal(47, linha.Length);
+                Assert.StartsWith("3369", Valor("SELECT CodigoBarras FROM ContaReceber WHERE CodVendaC = @v", "@v", venda).ToString());
+                string pdf = Apoio.TextoPdf(Apoio.ArquivoGerado("ANA.pdf"));
+                Assert.Contains("Linha digitavel: " + linha, pdf);
+            }
+        }
 }
 }
