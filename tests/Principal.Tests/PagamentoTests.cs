@@ -296,5 +296,62 @@ namespace Principal.Tests
                 Assert.Equal("CAFE 500G 19,90 SIM 5,000", mostrado);
             }
         }
-    }
+    
+        // The web stand-in's own calls (its ledger of charges and its pay call), straight to it.
+        private static string Servicos(string metodo, string caminho)
+        {
+            using (var web = new System.Net.WebClient { Proxy = null })
+            {
+                string url = "http://127.0.0.1:" + Environment.GetEnvironmentVariable("PRINCIPAL_SERVICOS_PORT") + caminho;
+                return metodo == "POST" ? web.UploadString(url, "") : web.DownloadString(url);
+            }
+        }
+
+        // J117: a dynamic PIX at C6 Bank (token and cob over mutual TLS with the company's certificate): the QR code screen shows the
+        // charge's BR Code and keeps waiting while it is open; once the stand-in's pay call marks it paid the PIX payment closes with its txid.
+        [Fact]
+        public void J117_PixDinamicoC6FicaEmAbertoAteSerPagoEFechaOPagamento()
+        {
+            using (new BancoTeste())
+            {
+                string[] certificado = Apoio.CertificadoBanco("LOJA TESTE LTDA");
+                int conta = Insere("INSERT INTO ContaBancaria (Descricao, Inativo) OUTPUT INSERTED.codigo VALUES ('C6 BANK', 'N')");
+                Insere("INSERT INTO Cliente (Nome, TipoCliente, Inativo, CodConta, NomeConta, ChavePIX, NomePix, CidadePIX, DescricaoPIX, TipoPIX) OUTPUT INSERTED.Codigo " +
+                    "VALUES ('PIX C6', 'PIX', 'N', @p0, 'C6 BANK', 'loja@exemplo.com', 'LOJA', 'CURITIBA', 'VENDA', 'C6Bank')", conta);
+                Parametro("APRESENTAR_PIX_DISPONIVEIS", "S");
+                string[] credenciais = { "PIX_CLIENT_ID", "c6-pix-001", "PIX_CLIENT_SECRET", "segredo", "PIX_ARQUIVO_CRT", certificado[0], "PIX_ARQUIVO_KEY", certificado[1] };
+                for (int i = 0; i < credenciais.Length; i += 2)
+                    Banco("INSERT INTO ParametroDinamico (CodEmp, Parametro, Valor, ValorPadrao, Grupo, Descricao) VALUES (1, @p0, @p1, @p1, 'PIX', @p0)", credenciais[i], credenciais[i + 1]);
+
+                var pagar = new FormaPagamentoPDV("PIX", "27,50", "1", parametros.CodEmpresa, parametros.usuario, "10");
+                string txid = "", copiaECola = "", antes = "";
+                var d = Dialogos.Executar(() => pagar.ShowDialog(), f =>
+                {
+                    if (f == pagar)
+                        f.BeginInvoke(new Action(() => { Aguarda(() => Campo<Control>(pagar, "txbCodPix").Text != ""); Aciona(pagar, "btnPIX_Click"); }));
+                    else if (f is QRCodePixDinamico)
+                        f.BeginInvoke(new Action(() =>
+                        {
+                            Apoio.Esperar(() => Campo<TextBox>(f, "txbCopiaECola").Text != "" || !f.Visible);
+                            copiaECola = Campo<TextBox>(f, "txbCopiaECola").Text;
+                            txid = Campo<string>(f, "idCobranca");
+                            // two queries (every 3 s) see it open
+                            for (var ate = DateTime.Now.AddSeconds(7); DateTime.Now < ate && f.Visible;) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+                            antes = f.Visible + " " + ((QRCodePixDinamico)f).Pago + " " + Campo<Label>(f, "lblSituacao").Text;
+                            Servicos("POST", "/_pagar/" + txid);
+                        }));
+                    else
+                        return false;
+                    return true;
+                });
+
+                Assert.StartsWith("000201", copiaECola);
+                Assert.Equal("True False Aguardando o pagamento...", antes);
+                Assert.True(pagar.finalizouPagamento, string.Join("\n", d.Textos));
+                var pago = pagar.listaPagamento.Single();
+                Assert.Equal(("PIX", txid, "27,50"), (pago.tipoPagamento, pago.txIDPix, pago.valorPago));
+                Assert.Equal("PAGA", (string)Newtonsoft.Json.Linq.JArray.Parse(Servicos("GET", "/_cobrancas?servico=c6")).Single(c => (string)c["id"] == txid)["status"]);
+            }
+        }
+}
 }
