@@ -437,6 +437,7 @@ namespace Principal.Tests
                     }
                     catch (Exception) { }
                 }) { IsBackground = true }.Start();
+                string proxy = Environment.GetEnvironmentVariable("https_proxy");
                 try
                 {
                     Environment.SetEnvironmentVariable("https_proxy", "http://127.0.0.1:" + ((System.Net.IPEndPoint)escuta.LocalEndpoint).Port);
@@ -452,7 +453,7 @@ namespace Principal.Tests
                 }
                 finally
                 {
-                    Environment.SetEnvironmentVariable("https_proxy", null);
+                    Environment.SetEnvironmentVariable("https_proxy", proxy);
                     escuta.Stop();
                     tela.Close();
                 }

@@ -328,17 +328,23 @@ namespace Principal.Tests
                 var d = Dialogos.Executar(() => pagar.ShowDialog(), f =>
                 {
                     if (f == pagar)
-                        f.BeginInvoke(new Action(() => { Aguarda(() => Campo<Control>(pagar, "txbCodPix").Text != ""); Aciona(pagar, "btnPIX_Click"); }));
+                        f.BeginInvoke(new Action(() =>
+                        {
+                            Aguarda(() => Campo<Control>(pagar, "txbCodPix").Text != "");
+                            Aciona(pagar, "btnPIX_Click");
+                            if (pagar.Visible) pagar.Close();
+                        }));
                     else if (f is QRCodePixDinamico)
                         f.BeginInvoke(new Action(() =>
                         {
-                            Apoio.Esperar(() => Campo<TextBox>(f, "txbCopiaECola").Text != "" || !f.Visible);
+                            Aguarda(() => Campo<TextBox>(f, "txbCopiaECola").Text != "" || !f.Visible);
                             copiaECola = Campo<TextBox>(f, "txbCopiaECola").Text;
                             txid = Campo<string>(f, "idCobranca");
                             // two queries (every 3 s) see it open
                             for (var ate = DateTime.Now.AddSeconds(7); DateTime.Now < ate && f.Visible;) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
                             antes = f.Visible + " " + ((QRCodePixDinamico)f).Pago + " " + Campo<Label>(f, "lblSituacao").Text;
-                            Servicos("POST", "/_pagar/" + txid);
+                            if (txid != "") Servicos("POST", "/_pagar/" + txid);
+                            else f.Close();
                         }));
                     else
                         return false;
