@@ -105,10 +105,10 @@ public class C6 : IServico
         };
     }
 
-    private static byte[] Pdf(JsonObject c) => BoletoPdf.Gerar([
-        "C6 Bank - 336 - Boleto de cobranca", "Beneficiario: " + c["beneficiario"], "Pagador: " + c["pagador"], "Referencia: " + c["external_reference"],
-        "Nosso numero: " + c["our_number"], "Vencimento: " + c["due_date"], "Valor: " + ((decimal)c["valor"]).ToString("0.00", CultureInfo.InvariantCulture),
-        "Linha digitavel: " + c["digitable_line"], "Codigo de barras: " + c["barcode"]]);
+    private static byte[] Pdf(JsonObject c) => BoletoPdf.Gerar("336 - C6 BANK", [
+        "Beneficiario: " + c["beneficiario"], "Pagador: " + c["pagador"], "Referencia: " + c["external_reference"],
+        "Nosso numero: " + c["our_number"], "Vencimento: " + c["due_date"], "Valor: " + ((decimal)c["valor"]).ToString("0.00", CultureInfo.InvariantCulture)],
+        (string)c["digitable_line"], (string)c["barcode"]);
 
     /// <summary>An immediate charge (cob) to the key given, with its dynamic BR Code; txid from the path (PUT) or new (POST).</summary>
     private static Resposta CriarPix(Requisicao r, string cliente, string txid)

@@ -31,11 +31,11 @@ public class Inter : IServico
         if (r.Metodo != "GET" || cobranca == null || (string)cobranca["servico"] != "inter" || (string)cobranca["cliente"] != cliente)
             return Erro(404, "Cobrança não encontrada", "nenhuma cobrança " + r.Caminho);
         if (partes.Length == 2 && partes[1] == "pdf")
-            return Resposta.Json(200, new { pdf = Convert.ToBase64String(BoletoPdf.Gerar([
-                "Banco Inter S.A. - 077 - Boleto de cobranca", "Beneficiario: " + cobranca["beneficiario"], "Pagador: " + cobranca["pagador"],
+            return Resposta.Json(200, new { pdf = Convert.ToBase64String(BoletoPdf.Gerar("077 - BANCO INTER", [
+                "Beneficiario: " + cobranca["beneficiario"], "Pagador: " + cobranca["pagador"],
                 "Seu numero: " + cobranca["seuNumero"], "Nosso numero: " + cobranca["nossoNumero"], "Vencimento: " + cobranca["dataVencimento"],
-                "Valor: " + ((decimal)cobranca["valor"]).ToString("0.00"), "Linha digitavel: " + cobranca["linhaDigitavel"],
-                "Codigo de barras: " + cobranca["codigoBarras"], "Pix copia e cola: " + cobranca["pixCopiaECola"]])) });
+                "Valor: " + ((decimal)cobranca["valor"]).ToString("0.00"), "Pix copia e cola: " + cobranca["pixCopiaECola"]],
+                (string)cobranca["linhaDigitavel"], (string)cobranca["codigoBarras"])) });
         bool paga = Cobrancas.Paga(cobranca);
         return Resposta.Json(200, new
         {

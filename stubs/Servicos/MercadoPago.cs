@@ -32,7 +32,7 @@ public class MercadoPago : IServico
             var boleto = m.Success ? Cobrancas.Ler(m.Groups[1].Value) : null;
             return boleto == null || (string)boleto["servico"] != Servico || (string)boleto["payment_method_id"] != "bolbradesco"
                 ? Resposta.Texto(404, "boleto não encontrado")
-                : Resposta.Bytes(200, Sicredi.PdfBoleto("237 - BANCO BRADESCO (MERCADO PAGO)", [
+                : Resposta.Bytes(200, BoletoPdf.Gerar("237 - BANCO BRADESCO (MERCADO PAGO)", [
                     "Pagador: " + boleto["payer"]?["first_name"] + " " + boleto["payer"]?["last_name"] + " - " + boleto["payer"]?["identification"]?["number"],
                     "Vencimento: " + DateTime.Parse((string)boleto["vencimento"], CultureInfo.InvariantCulture).ToString("dd/MM/yyyy"),
                     "Valor: R$ " + ((decimal)boleto["valor"]).ToString("N2", new NumberFormatInfo { NumberDecimalSeparator = ",", NumberGroupSeparator = "." }),
