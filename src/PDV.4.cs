@@ -877,7 +877,9 @@ alinhamentoesquerda);
                 baixacartaoautomatico = "S";
 
             // Pedidos do app: com a API do balcão configurada (parametros.EndpointBalcao), os pendentes
-            // são consultados ao abrir o PDV e a cada 15 segundos e aparecem no botão PEDIDOS NO APP.
+            // são consultados ao abrir o PDV e a cada 15 segundos e aparecem no botão PEDIDOS NO APP;
+            // sem ela, com AVISO_PEDIDOS_INTEGRACAO_PDV = S, os pendentes de VendaIntegracaoC são
+            // contados no banco (busca_integracao) e aparecem no mesmo botão como Delivery (n).
             if (parametros.EndpointBalcao != "")
             {
                 EstilizarBotaoIntegracao();
@@ -886,6 +888,8 @@ alinhamentoesquerda);
                 timerIntegracao.Start();
                 buscaIntegracoes();
             }
+            else if (parametrodinamico.buscaParametroDinamico("AVISO_PEDIDOS_INTEGRACAO_PDV", parametros.CodEmpresa, "PDV", "MOSTRA NO PDV OS PEDIDOS DE INTEGRAÇÃO (DELIVERY, APP) PENDENTES, CONTADOS NO BANCO A CADA 15 SEGUNDOS, QUANDO NÃO HÁ API DO BALCÃO. S = SIM, N = NÃO. PADRÃO = N", "N") == "S")
+                busca_integracao();
 
             // Eight digits, as in BaixaReceber: terminal 3 becomes "00000003". A terminal that is
             // empty or not a number throws here, after every other setting.

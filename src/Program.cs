@@ -102,7 +102,8 @@ namespace Principal
 
         /// <summary>
         /// A empresa logada é a primeira empresa ativa; o código no cadastro da software house vem
-        /// de Parametros.ini [EMPRESA] CODIGOEMPRESAOBVANO, gravado pela verificação da licença.
+        /// de Parametros.ini [EMPRESA] CODIGOEMPRESAOBVANO, gravado pela verificação da licença; o
+        /// endereço da API do app Balcão, do parâmetro dinâmico ENDPOINT_BALCAO.
         /// </summary>
         static void buscaEmpresa()
         {
@@ -121,6 +122,10 @@ namespace Principal
 
             IniFile ini = new IniFile(Path.Combine(Environment.CurrentDirectory, "Parametros.ini"));
             int.TryParse(ini.IniReadValue("EMPRESA", "CODIGOEMPRESAOBVANO"), out parametros.codigoEmpresaObvaNo);
+
+            // A API do app Balcão, onde o PDV consulta os pedidos pendentes do app; vazio = não consulta.
+            parametros.EndpointBalcao = new BuscaParametroDinamico().buscaParametroDinamico("ENDPOINT_BALCAO", parametros.CodEmpresa, "INTEGRACAO",
+                "ENDEREÇO DA API DO APP BALCÃO, TERMINADO EM / (EXEMPLO: https://servidor/). VAZIO = O PDV NÃO CONSULTA OS PEDIDOS DO APP", "").Trim();
         }
 
         /// <summary>

@@ -952,6 +952,22 @@ namespace Principal.Tests
         }
 
         [Fact]
+        public void J064_SemAAPIDoBalcaoOPDVContaNoBancoOsPedidosDeIntegracaoPendentes()
+        {
+            using (var banco = new BancoTeste())
+            {
+                Parametro("AVISO_PEDIDOS_INTEGRACAO_PDV", "PDV", "S");
+                Escalar("INSERT INTO VendaIntegracaoC (ID, Plataforma, Cliente, Total, Situacao, CodEmp, Data) VALUES ('APP-1', 'BALCAO', 'MARIA', 12.50, 'P', 1, GETDATE())");
+                using (var pdv = AbrePDV(banco))
+                {
+                    var botao = Campo<Button>(pdv, "btnIntegracao");
+                    Apoio.Esperar(() => botao.Visible, 20000);
+                    Assert.Equal("Delivery (1)", botao.Text);
+                }
+            }
+        }
+
+        [Fact]
         public void J070_FuncaoNoveDoMenuDeFuncoesLancaOAcrescimoNoCaixa()
         {
             using (var banco = new BancoTeste())
