@@ -26,6 +26,8 @@ public static class Program
 
     public static int Main(string[] args)
     {
+        // the formats of the answers stay the invariant ones whatever LANG says (ICU is on for SqlClient, Balcao.cs)
+        System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.DefaultThreadCurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
         if (args.Length < 2 || !int.TryParse(args[0], out int porta))
         {
             Console.Error.WriteLine("uso: ServicosStandIn <porta> <pastaDados>");
