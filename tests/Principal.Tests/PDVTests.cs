@@ -912,41 +912,30 @@ namespace Principal.Tests
         }
 
         [Fact]
-        public void J064_ComAAPIDoBalcaoConfiguradaOPDVConsultaOsPedidosPendentesDoApp()
+        public void J064_ComAAPIDoBalcaoConfiguradaOPDVMostraOsPedidosPendentesDoApp()
         {
             using (var banco = new BancoTeste())
             {
-                // parametros.EndpointBalcao aponta para esta escuta, que guarda o pedido e responde 503 (API fora do ar)
-                var porta = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-                porta.Start();
-                string url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)porta.LocalEndpoint).Port + "/";
-                porta.Stop();
-                var servidor = new System.Net.HttpListener();
-                servidor.Prefixes.Add(url);
-                servidor.Start();
-                var pedido = servidor.GetContextAsync().ContinueWith(t =>
-                {
-                    string corpo = t.Result.Request.Url.AbsolutePath + " " + new StreamReader(t.Result.Request.InputStream).ReadToEnd();
-                    t.Result.Response.StatusCode = 503;
-                    t.Result.Response.Close();
-                    return corpo;
-                });
-                parametros.EndpointBalcao = url;
+                // A API do app (stand-in, /balcao/) lê os pedidos pendentes do banco desta loja.
+                string balcao = Path.Combine(Environment.GetEnvironmentVariable("PRINCIPAL_SERVICOS_DADOS"), "balcao");
+                Directory.CreateDirectory(balcao);
+                File.WriteAllText(Path.Combine(balcao, "conexao.txt"), "Server=127.0.0.1," + Environment.GetEnvironmentVariable("PRINCIPAL_SQL_PORT") + ";Database=" + banco.Banco + ";User Id=sa;Password=x;Encrypt=False");
+                Parametro("ENDPOINT_BALCAO", "INTEGRACAO", "http://127.0.0.1:" + Environment.GetEnvironmentVariable("PRINCIPAL_SERVICOS_PORT") + "/balcao/");
+                Escalar("INSERT INTO VendaIntegracaoC (ID, Plataforma, Cliente, Total, Situacao, CodEmp, Data) VALUES ('APP-1', 'BALCAO', 'MARIA', 12.50, 'P', 1, GETDATE()), ('APP-2', 'BALCAO', 'JOSE', 8.00, 'F', 1, GETDATE())");
+                typeof(Program).GetMethod("buscaEmpresa", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
                 try
                 {
                     using (var pdv = AbrePDV(banco))
                     {
-                        Assert.True(pedido.Wait(15000));
-                        Assert.StartsWith("/api/integracoes/buscar-pendentes", pedido.Result);
-                        Assert.Contains("\"codEmp\":\"1\"", pedido.Result);
-                        Assert.Contains("\"codUsuario\":\"ADMIN\"", pedido.Result);
+                        var botao = Campo<Button>(pdv, "btnIntegracao");
+                        Apoio.Esperar(() => botao.Visible, 20000);
+                        Assert.Equal("(1) PEDIDOS NO APP", botao.Text);
                         Assert.True(Campo<Timer>(pdv, "timerIntegracao").Enabled);
                     }
                 }
                 finally
                 {
                     parametros.EndpointBalcao = "";
-                    servidor.Close();
                 }
             }
         }
