@@ -49,8 +49,8 @@ namespace Principal
                         return;
                     }
                 }
-                comando = new SqlCommand("INSERT INTO Cliente (Nome, cpf, Telefone, Email, FisicaJuridica, Inativo, TipoCliente, DataHoraUltimaGravacao, UsuarioUltimaGravacao) OUTPUT INSERTED.Codigo " +
-                    "VALUES (@Nome, @cpf, @Telefone, @Email, @FisicaJuridica, 'N', 'NORMAL', getdate(), @Usuario)", conn.conectar());
+                comando = new SqlCommand("INSERT INTO Cliente (Nome, cpf, Telefone, Email, FisicaJuridica, Inativo, TipoCliente, BloqueiaVendaCrediario, DataHoraUltimaGravacao, UsuarioUltimaGravacao) OUTPUT INSERTED.Codigo " +
+                    "VALUES (@Nome, @cpf, @Telefone, @Email, @FisicaJuridica, 'N', 'NORMAL', 'N', getdate(), @Usuario)", conn.conectar());
                 comando.Parameters.AddWithValue("@Nome", nome);
                 comando.Parameters.AddWithValue("@cpf", cpf);
                 comando.Parameters.AddWithValue("@Telefone", txbTelefone.Text.Trim());

@@ -410,7 +410,7 @@ namespace Principal.Tests
         }
 
         [Fact]
-        public void ClienteCadastradoNoPDVEEncontradoNoCrediario()
+        public void ClienteCadastradoNoPDVEEncontradoNoCrediarioENoTicket()
         {
             using (var banco = new BancoTeste())
             {
@@ -431,11 +431,15 @@ namespace Principal.Tests
                             Campo<Control>(f, "txbNomeCliente").Text = "JOSE DO PDV";
                             Chama(f, "txbNomeCliente_Leave", null, EventArgs.Empty);
                             codigo = Texto(f, "txbCodCliente");
+                            // the ticket's customer, by code
+                            Campo<Control>(f, "txbNomeClienteTicket").Text = jose.ToString();
+                            Chama(f, "txbNomeClienteTicket_Leave", null, EventArgs.Empty);
+                            codigo += "/" + Texto(f, "txbCodClienteTicket");
                             f.Close();
                         }));
                         return true;
                     });
-                    Assert.True(jose.ToString() == codigo, string.Join("\n", d.Textos));
+                    Assert.True(jose + "/" + jose == codigo, string.Join("\n", d.Textos));
                 }
             }
         }
