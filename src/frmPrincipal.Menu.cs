@@ -15,7 +15,8 @@ namespace Principal
     {
         private void abreTela<T>(Func<T> criaTela) where T : Form
         {
-            T aberta = Application.OpenForms.OfType<T>().FirstOrDefault();
+            // Mono keeps a screen that closed itself in its Load in OpenForms, disposed.
+            T aberta = Application.OpenForms.OfType<T>().FirstOrDefault(f => !f.IsDisposed);
             if (aberta != null)
             {
                 aberta.BringToFront();
@@ -24,7 +25,15 @@ namespace Principal
 
             T tela = criaTela();
             tela.MdiParent = this;
-            tela.Show();
+            try
+            {
+                tela.Show();
+            }
+            catch (Exception) when (tela.IsDisposed)
+            {
+                // The screen closed itself in its Load (EmissaoNFE when the company does not issue
+                // NF-e); under Mono its MDI Show then fails.
+            }
         }
 
         #region Cadastros

@@ -179,6 +179,19 @@ namespace Principal.Tests
             form.GetType().GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
 
         [Fact]
+        public void TelaQueSeFechouAoAbrirAbreDeNovoPeloMenu()
+        {
+            Tela.Executa("UPDATE Empresa SET EmiteNFE = 'N'");
+            var dialogos = Dialogos.Executar(() => Chama(aberto.Form, "emissãoDeNFeToolStripMenuItem_Click", null, EventArgs.Empty));
+            Assert.True(dialogos.Contem("não configurado para emissão de NFe"), string.Join("\n", dialogos.Textos));
+            Tela.Executa("UPDATE Empresa SET EmiteNFE = 'S'");
+            Dialogos.Executar(() => Chama(aberto.Form, "emissãoDeNFeToolStripMenuItem_Click", null, EventArgs.Empty));
+            Form nfe = aberto.Form.MdiChildren.Single(f => f is EmissaoNFE);
+            Assert.True(nfe.Visible);
+            Dialogos.Executar(() => nfe.Close());
+        }
+
+        [Fact]
         public void J005_CargaAutomaticaDaBalancaGravaOArquivoNaPastaDoIni()
         {
             object secao = Tela.Executa("INSERT INTO Secao (Descricao) VALUES ('FRIOS'); SELECT CAST(SCOPE_IDENTITY() AS int)");
