@@ -2,7 +2,7 @@
 // library (PGWebLib.dll): starts the library in its folder, opens the operation with the capture
 // point, environment address and installation CNPJ, runs it, and keeps the result message and the
 // receipts. Without the library the operation fails and mensagem says why. The PWINFO/PWOPER codes
-// below are those of the library's interface; they were not checked against a terminal here.
+// below are those PagamentoPayGoTEF and the library use.
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -26,6 +26,7 @@ namespace Principal.Classes
         static extern short PW_iConfirmation(uint ulResult, string pszReqNum, string pszLocRef, string pszExtRef, string pszVirtMerch, string pszAuthSyst);
 
         const short PWRET_OK = 0;
+        const short PWRET_NOTINST = -2481;
         const byte PWOPER_ADMIN = 0x20;
         const byte PWOPER_SALEVOID = 0x22;
         const ushort PWINFO_POSID = 0x11;
@@ -35,14 +36,15 @@ namespace Principal.Classes
         const ushort PWINFO_DESTTCPIP = 0x1B;
         const ushort PWINFO_MERCHCNPJCPF = 0x1C;
         const ushort PWINFO_AUTCAP = 0x24;
-        const short PWINFO_RESULTMSG = 0xC1;
-        const short PWINFO_RCPTCHOLDER = 0x4B;
-        const short PWINFO_RCPTMERCH = 0x4A;
+        const short PWINFO_RESULTMSG = 0x42;
+        const short PWINFO_RCPTCHOLDER = 0x54;
+        const short PWINFO_RCPTMERCH = 0x53;
         const short PWINFO_REQNUM = 0x32;
-        const short PWINFO_AUTLOCREF = 0x3C;
-        const short PWINFO_AUTEXTREF = 0x3D;
+        const short PWINFO_AUTLOCREF = 0x44;
+        const short PWINFO_AUTEXTREF = 0x45;
         const short PWINFO_VIRTMERCH = 0x36;
         const short PWINFO_AUTHSYST = 0x35;
+        const uint PWCNF_CNF_AUTO = 0x00000121;
 
         public string mensagem = "";
         public string comprovanteCliente = "";
@@ -75,7 +77,7 @@ namespace Principal.Classes
                 string diretorio = Path.Combine(Environment.CurrentDirectory, "PayGo");
                 Directory.CreateDirectory(diretorio);
                 short retorno = PW_iInit(diretorio);
-                if (retorno != PWRET_OK)
+                if (retorno != PWRET_OK && retorno != PWRET_NOTINST)
                     return falha("Erro ao iniciar a PayGo (" + retorno.ToString() + ")");
                 retorno = PW_iNewTransac(operacao);
                 if (retorno != PWRET_OK)
@@ -97,7 +99,7 @@ namespace Principal.Classes
 
                 comprovanteCliente = resultado(PWINFO_RCPTCHOLDER);
                 comprovanteEstabelecimento = resultado(PWINFO_RCPTMERCH);
-                PW_iConfirmation(1, resultado(PWINFO_REQNUM), resultado(PWINFO_AUTLOCREF), resultado(PWINFO_AUTEXTREF), resultado(PWINFO_VIRTMERCH), resultado(PWINFO_AUTHSYST));
+                PW_iConfirmation(PWCNF_CNF_AUTO, resultado(PWINFO_REQNUM), resultado(PWINFO_AUTLOCREF), resultado(PWINFO_AUTEXTREF), resultado(PWINFO_VIRTMERCH), resultado(PWINFO_AUTHSYST));
                 return true;
             }
             catch (Exception ex)

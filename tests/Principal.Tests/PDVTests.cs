@@ -833,6 +833,23 @@ namespace Principal.Tests
         }
 
         [Fact]
+        public void J066_AdministracaoPayGoInstalaOPontoDeCapturaDoTerminal()
+        {
+            using (var banco = new BancoTeste())
+            {
+                Parametro("PAYGO_PONTO_CAPTURA", "TEF", "12345");
+                Parametro("PAYGO_AMBIENTE", "TEF", "127.0.0.1:17500");
+                Parametro("PAYGO_CNPJ_INSTALACAO", "TEF", "11222333000181");
+                using (var pdv = AbrePDV(banco))
+                {
+                    var d = Menu(pdv, "configuraTEFPayGoToolStripMenuItem_Click");
+                    Assert.True(d.Contem("PayGo configurado com sucesso"), string.Join("\n", d.Textos));
+                    Assert.Contains("POSID=12345", File.ReadAllText(Path.Combine(banco.Caminho, "PayGo", "instalacao.txt")));
+                }
+            }
+        }
+
+        [Fact]
         public void J067_RecargaDeTicketNovoAtivaOTicketComOSaldo()
         {
             using (var banco = new BancoTeste())

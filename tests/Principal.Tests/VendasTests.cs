@@ -193,6 +193,51 @@ namespace Principal.Tests
         }
 
         [Fact]
+        public void CancelamentoDaVendaNoCartaoPelaPayGoCancelaATransacaoEImprimeOComprovante()
+        {
+            using (var banco = new BancoTeste())
+            {
+                new IniFile(Path.Combine(banco.Caminho, "Parametros.ini")).IniWriteValue("CAIXA", "Terminal", "1");
+                var pd = new BuscaParametroDinamico();
+                pd.buscaParametroDinamico("PAYGO_PONTO_CAPTURA", 1, "TEF", "", "12345");
+                pd.buscaParametroDinamico("PAYGO_AMBIENTE", 1, "TEF", "", "127.0.0.1:17500");
+                pd.buscaParametroDinamico("PAYGO_CNPJ_INSTALACAO", 1, "TEF", "", "11222333000181");
+                pd.buscaParametroDinamico("UTILIZA_IMPRESSAO_CENTRALIZADOR", 1, "PDV", "", "S");
+                string spool = Path.Combine(banco.Caminho, "posprinter.txt");
+                new IniFile(Path.Combine(banco.Caminho, "Centralizador.ini")).IniWriteValue("PDV", "PORTA", spool);
+                var posPrinter = new ACBrPosPrinter("", "");
+                new ImpressaoACBR().salvarConfiguracaoImpressora(posPrinter);
+                parametros.senhausuario = "123";
+
+                // a venda paga no cartão pela tela da PayGo, com o NSU gravado no título como o PDV o grava
+                string venda = criaVenda("1", "CLIENTE PAYGO", "10,00", 7);
+                var paygo = new Principal.Aplicacoes.PagamentoPayGoTEF("12345", "1", "127.0.0.1:17500", "11222333000181", venda, 10.00, "C", "MASTER CREDITO", 1);
+                Dialogos.Executar(() => paygo.ShowDialog());
+                Assert.True(paygo.aprovada);
+                escalar("UPDATE ContaReceber SET TipoPagamento = 'CRC', Bandeira = @p0, NSUHost = @p1, NSUPos = @p2, DebitoCredito = 'CRÉDITO' WHERE CodVendaC = @p3",
+                    paygo.bandeira, paygo.nsuHost, paygo.nsuTEF, venda);
+
+                var tela = abreBusca(posPrinter);
+                try
+                {
+                    busca(tela, "1", DateTime.Today);
+                    chama(tela, "dgvVendas_CellClick", tela, new DataGridViewCellEventArgs(0, 0));
+                    var d = Dialogos.Executar(() => chama(tela, "excluirVendaSelecionadaToolStripMenuItem_Click", tela, EventArgs.Empty),
+                        f => respondeUsuarioSenha(f) || respondeSim(f));
+
+                    Assert.True(1 == (int)escalar("SELECT COUNT(*) FROM VendaCancelamentoC WHERE CodVendaC = @p0", int.Parse(venda)), string.Join("\n", d.Textos));
+                    Assert.Equal(0, (int)escalar("SELECT COUNT(*) FROM VendaC WHERE Codigo = @p0", int.Parse(venda)));
+                    Assert.StartsWith("1;" + paygo.nsuTEF + ";", File.ReadAllLines(Path.Combine(banco.Caminho, "PayGo", "transacoes.txt")).Single(l => l.EndsWith(";X;0")));
+                    string texto = File.ReadAllText(spool);
+                    Assert.Contains("CANCELAMENTO DE VENDA", texto);
+                    Assert.Contains("VIA DO ESTABELECIMENTO", texto);
+                    Assert.Contains("VALOR R$ 10,00", texto);
+                }
+                finally { tela.Close(); }
+            }
+        }
+
+        [Fact]
         public void EnviarSATGravaONumeroEAChaveDoCupomEAVendaFicaEnviada()
         {
             using (var banco = new BancoTeste())
