@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Principal.Aplicacoes;
@@ -87,8 +88,31 @@ namespace Principal.Tests
             return true;
         }
 
-        private static void Parametro(string nome, string valor) =>
-            Banco("INSERT INTO ParametroDinamico (CodEmp, Parametro, Valor, ValorPadrao, Grupo, Descricao) VALUES (1, @p0, @p1, @p1, 'PDV', @p0)", nome, valor);
+        private static void Parametro(string nome, string valor, string grupo = "PDV") =>
+            Banco("INSERT INTO ParametroDinamico (CodEmp, Parametro, Valor, ValorPadrao, Grupo, Descricao) VALUES (1, @p0, @p1, @p1, @p2, @p0)", nome, valor, grupo);
+
+        [Fact]
+        public void J076_PedidoAprovadoNaTelaChegaAApiDoDeliveryComASituacao()
+        {
+            using (new BancoTeste())
+            {
+                int pizza = Pizza();
+                string servicos = "http://127.0.0.1:" + Environment.GetEnvironmentVariable("PRINCIPAL_SERVICOS_PORT");
+                Banco("UPDATE Empresa SET CNPJ = '11.222.333/0001-81'");
+                Parametro("URL_API_STATUS_DELIVERY", servicos + "/delivery/status", "DELIVERY");
+                Parametro("TOKEN_API_STATUS_DELIVERY", "token-da-loja", "DELIVERY");
+                Importa("401", "E", "P", DateTime.Now, pizza);
+
+                var pedido = new OpcaoPedidoPDV("Ifood", "401", "1", null, null);
+                Dialogos.Executar(() => pedido.ShowDialog(), Responde);
+
+                Assert.Contains("Pedido aprovado.", string.Join("\n", avisos));
+                Newtonsoft.Json.Linq.JToken recebido = null;
+                Apoio.Esperar(() => (recebido = Newtonsoft.Json.Linq.JArray.Parse(new System.Net.WebClient().DownloadString(servicos + "/_delivery/pedidos?cnpj=11222333000181"))
+                    .FirstOrDefault(p => (string)p["Plataforma"] == "Ifood" && (string)p["ID"] == "401")) != null);
+                Assert.Equal("A APROVADO 1", recebido["Situacao"] + " " + recebido["Status"] + " " + recebido["Terminal"]);
+            }
+        }
 
         [Fact]
         public void PedidoImportadoAprovadoEFinalizadoEmDinheiroViraVendaDoCaixa()
@@ -98,7 +122,7 @@ namespace Principal.Tests
                 int pizza = Pizza();
                 Banco("INSERT INTO CaixaC (CodEmp, Terminal, Status, data, DataHoraAbertura) VALUES (1, '1', 'A', getdate(), getdate())");
                 Parametro("PERGUNTA_IMPRESSAO_PDV", "NU");
-                // Sem o CNPJ da empresa o PDV só avisa que não enviou a situação à nuvem (a API não tem substituto aqui).
+                // Sem o CNPJ da empresa o PDV só avisa que não enviou a situação à nuvem.
                 Banco("UPDATE Empresa SET CNPJ = NULL");
                 Importa("101", "E", "P", DateTime.Now, pizza);
 
