@@ -382,14 +382,16 @@ namespace Principal.Tests
 
         const string Chave = "35260122333444000155550010000045671000045678";
 
-        static string NotaFornecedor(string vencimento) =>
+        const string Icms102 = "<ICMSSN102><orig>0</orig><CSOSN>102</CSOSN></ICMSSN102>";
+
+        static string NotaFornecedor(string vencimento, string icms = Icms102, string st = "0.00", string fcpSt = "0.00", string vNF = "120.00") =>
             "<nfeProc xmlns=\"http://www.portalfiscal.inf.br/nfe\" versao=\"4.00\"><NFe><infNFe Id=\"NFe" + Chave + "\" versao=\"4.00\">" +
             "<ide><cUF>35</cUF><natOp>VENDA DE MERCADORIA</natOp><mod>55</mod><serie>1</serie><nNF>4567</nNF><dhEmi>2026-01-10T10:00:00-03:00</dhEmi></ide>" +
             "<emit><CNPJ>22333444000155</CNPJ><xNome>DISTRIBUIDORA SUL</xNome><enderEmit><xLgr>RUA A</xLgr><nro>1</nro><xBairro>CENTRO</xBairro><xMun>SANTOS</xMun><UF>SP</UF><CEP>11000000</CEP></enderEmit><IE>123</IE></emit>" +
             "<det nItem=\"1\"><prod><cProd>A77</cProd><cEAN>SEM GTIN</cEAN><xProd>LEITE INTEGRAL CX 12</xProd><NCM>04012010</NCM><CFOP>5102</CFOP><uCom>CX</uCom>" +
-            "<qCom>2.0000</qCom><vUnCom>60.00</vUnCom><vProd>120.00</vProd></prod><imposto><ICMS><ICMSSN102><orig>0</orig><CSOSN>102</CSOSN></ICMSSN102></ICMS></imposto></det>" +
-            "<total><ICMSTot><vBC>0.00</vBC><vICMS>0.00</vICMS><vST>0.00</vST><vProd>120.00</vProd><vFrete>0.00</vFrete><vDesc>0.00</vDesc><vIPI>0.00</vIPI><vOutro>0.00</vOutro><vNF>120.00</vNF></ICMSTot></total>" +
-            "<cobr><dup><nDup>001</nDup><dVenc>" + vencimento + "</dVenc><vDup>120.00</vDup></dup></cobr></infNFe></NFe>" +
+            "<qCom>2.0000</qCom><vUnCom>60.00</vUnCom><vProd>120.00</vProd></prod><imposto><ICMS>" + icms + "</ICMS></imposto></det>" +
+            "<total><ICMSTot><vBC>0.00</vBC><vICMS>0.00</vICMS><vST>" + st + "</vST><vFCPST>" + fcpSt + "</vFCPST><vProd>120.00</vProd><vFrete>0.00</vFrete><vDesc>0.00</vDesc><vIPI>0.00</vIPI><vOutro>0.00</vOutro><vNF>" + vNF + "</vNF></ICMSTot></total>" +
+            "<cobr><dup><nDup>001</nDup><dVenc>" + vencimento + "</dVenc><vDup>" + vNF + "</vDup></dup></cobr></infNFe></NFe>" +
             "<protNFe><infProt><tpAmb>2</tpAmb><chNFe>" + Chave + "</chNFe><nProt>135260000000001</nProt><cStat>100</cStat></infProt></protNFe></nfeProc>";
 
         [Fact]
@@ -440,6 +442,51 @@ namespace Principal.Tests
                 Assert.Equal(Chave, Escalar("SELECT ChaveXML FROM EntradaC WHERE NumeroNota = 4567"));
                 Assert.Equal(120m, Convert.ToDecimal(Escalar("SELECT SUM(Valor) FROM ContaPagar WHERE CodFornecedor = @p0", fornecedor)));
                 Assert.Equal(DateTime.Today.AddDays(28), Convert.ToDateTime(Escalar("SELECT DataVencimento FROM ContaPagar WHERE CodFornecedor = @p0", fornecedor)));
+                form.Dispose();
+            }
+        }
+
+        // An ICMS10 item (CST 10, ICMS with ST): its ST and FCP-ST come into the grid's columns 22/23, are added to the
+        // cost and are recorded with the entry's item.
+        [Fact]
+        public void EntradaPorXml_ItemIcms10GravaIcmsStEFcpSomadosAoCusto()
+        {
+            using (var banco = new BancoTeste())
+            {
+                int fornecedor = Fornecedor("22.333.444/0001-55");
+                Escalar("UPDATE Fornecedor SET Cpf = Cnpj WHERE Codigo = @p0", fornecedor);
+                int produto = ProdutoBalanca("LEITE INTEGRAL 1L", 1, "U", "LEITE", 6m, 0);
+                Escalar("INSERT INTO ProdutoFornecedor (CodFornecedor, CodProduto, CodProdutoFornecedor, NomeFornecedor, QuantidadeEmbalagem) VALUES (@p0, @p1, 'A77', 'DISTRIBUIDORA SUL', 12)", fornecedor, produto);
+                string pasta = Path.Combine(banco.Caminho, "C:", "ObvaNo", "Documentos Eletronicos", "XML Fornecedor");
+                Directory.CreateDirectory(pasta);
+                File.WriteAllText(Path.Combine(pasta, Chave + "-procNFe.xml"), NotaFornecedor(DateTime.Today.AddDays(28).ToString("yyyy-MM-dd"),
+                    "<ICMS10><orig>0</orig><CST>10</CST><modBC>3</modBC><vBC>120.00</vBC><pICMS>18.00</pICMS><vICMS>21.60</vICMS>" +
+                    "<modBCST>4</modBCST><pMVAST>40.00</pMVAST><vBCST>168.00</vBCST><pICMSST>18.00</pICMSST><vICMSST>8.64</vICMSST>" +
+                    "<vBCFCPST>168.00</vBCFCPST><pFCPST>2.00</pFCPST><vFCPST>3.36</vFCPST></ICMS10>", "8.64", "3.36", "132.00"));
+
+                EntradaMercadoria form = null;
+                var d = Dialogos.Executar(() =>
+                {
+                    form = EntradaMercadoria.Abrir(true, Chave);
+                    var grade = Campo<DataGridView>(form, "dgvProduto");
+                    for (int i = 0; i < 400 && grade.RowCount == 0; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                }, f =>
+                {
+                    if (!(f is AlteraPrecoEntradaMercadoria))
+                        return false;
+                    Campo<TextBox>(f, "txbPrecoVenda").Text = "9,00";
+                    f.BeginInvoke((Action)(() => Chamar(f, "btnConfirmar_Click")));
+                    return true;
+                });
+                Assert.True(Campo<DataGridView>(form, "dgvProduto").RowCount == 1, string.Join("\n", d.Textos));
+                d = Dialogos.Executar(() => Chamar(form, "salvarToolStripMenuItem_Click"));
+                Assert.False(d.Contem("rro"), string.Join("\n", d.Textos));
+
+                Assert.Equal(8.64m, Convert.ToDecimal(Escalar("SELECT ValorICMSST FROM EntradaD WHERE CodProduto = @p0", produto)));
+                Assert.Equal(3.36m, Convert.ToDecimal(Escalar("SELECT ValorFCP FROM EntradaD WHERE CodProduto = @p0", produto)));
+                Assert.Equal(21.6m, Convert.ToDecimal(Escalar("SELECT ValorICMS FROM EntradaD WHERE CodProduto = @p0", produto)));
+                Assert.Equal("10", Escalar("SELECT CST FROM EntradaD WHERE CodProduto = @p0", produto));
+                Assert.Equal(5.5m, Convert.ToDecimal(Escalar("SELECT PrecoCusto FROM ProdutoPreco WHERE CodProduto = @p0 AND CodEmp = 1", produto)));
                 form.Dispose();
             }
         }
