@@ -292,7 +292,7 @@ namespace Principal.Tests
                     Dialogos.Executar(() =>
                     {
                         Campo<Button>(form, "btnImagemPromocional").PerformClick();
-                        Apoio.Esperar(() => saida.ToString().Contains("Erro"), 15000);
+                        Apoio.Esperar(() => saida.ToString().Contains("Erro: "), 15000);
                     });
                     Assert.StartsWith("/v1/images/generations", pedido.Result);
                     Assert.Contains("Produto: QUEIJO COALHO", pedido.Result);
