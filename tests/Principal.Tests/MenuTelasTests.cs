@@ -503,6 +503,45 @@ namespace Principal.Tests
             }
         }
 
+        // J142: with SCANNTECH_* pointed at the web stand-in, yesterday's finished sale goes in its register's batch and is
+        // marked sent, that day's closing follows, and the accepted promotion registered at the stand-in is written with its
+        // products for the PDV.
+        [Fact]
+        public void IntegracaoScanntechEnviaAVendaEOFechamentoELeAsPromocoes()
+        {
+            using (new BancoTeste())
+            {
+                string servicos = "http://127.0.0.1:" + Environment.GetEnvironmentVariable("PRINCIPAL_SERVICOS_PORT");
+                var pd = new BuscaParametroDinamico();
+                pd.buscaParametroDinamico("SCANNTECH_URL", 1, "SCANNTECH", "URL", servicos + "/scanntech");
+                pd.buscaParametroDinamico("SCANNTECH_ID_EMPRESA", 1, "SCANNTECH", "EMPRESA", "142");
+                pd.buscaParametroDinamico("SCANNTECH_USUARIO", 1, "SCANNTECH", "USUARIO", "loja142");
+                pd.buscaParametroDinamico("SCANNTECH_SENHA", 1, "SCANNTECH", "SENHA", "s3nha");
+                int venda = Convert.ToInt32(escalar("INSERT INTO VendaC (Status, Terminal, CodEmp, DataMovimento, DataHora, SubTotal, Desconto, TotalVenda) VALUES ('F', 3, 1, @p0, @p1, 12, 0, 12); SELECT CAST(SCOPE_IDENTITY() AS int)", DateTime.Today.AddDays(-1), DateTime.Today.AddDays(-1).AddHours(10)));
+                escalar("INSERT INTO VendaD (CodigoVendaC, CodProduto, CodigoBarras, NomeProduto, Quantidade, PrecoVenda, PrecoTotal, DescontoTotal) VALUES (@p0, 1, '7891234567895', 'ARROZ', 2, 6, 12, 0)", venda);
+                escalar("INSERT INTO ContaReceber (CodVendaC, CodEmp, TipoPagamento, Valor, DebitoCredito, Troco) VALUES (@p0, 1, 'DIN', 20, 'D', 8)", venda);
+                using (var web = new System.Net.WebClient { Encoding = System.Text.Encoding.UTF8 })
+                    web.UploadString(servicos + "/_scanntech/142/1/promociones",
+                        "{\"id\":9001,\"titulo\":\"LEVE 3 PAGUE 2\",\"tipo\":\"LLEVA_PAGA\",\"limitePromocionesPorTicket\":2,\"vigenciaDesde\":\"" + DateTime.Today.ToString("yyyy-MM-dd") +
+                        "\",\"vigenciaHasta\":\"" + DateTime.Today.AddDays(7).ToString("yyyy-MM-dd") + "\",\"detalles\":{\"paga\":2,\"condiciones\":{\"items\":[{\"cantidad\":3," +
+                        "\"articulos\":[{\"nombre\":\"ARROZ\",\"codigoBarras\":\"7891234567895\"}]}]}}}");
+
+                var tela = abre(new Principal.Aplicacoes.IntegracaoScanntech());
+                try
+                {
+                    pressiona(tela, "btnSincronizar");
+                    string log = campo<TextBox>(tela, "txbLog").Text;
+                    Assert.True("S" == (string)escalar("SELECT EnviadoScanntech FROM VendaC WHERE Codigo = @p0", venda), log);
+                    string caixa = Path.Combine(Environment.GetEnvironmentVariable("PRINCIPAL_SERVICOS_DADOS"), "scanntech", "142", "1", "caja3");
+                    Assert.Contains("\"numero\":\"" + venda + "\"", File.ReadAllText(Directory.GetFiles(Path.Combine(caixa, "lotes")).Single()));
+                    Assert.Contains("\"montoVentaLiquida\":12", File.ReadAllText(Path.Combine(caixa, "cierres", DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd") + ".json")));
+                    Assert.Equal(2, Convert.ToInt32(escalar("SELECT Paga FROM PromocoesScanntechC WHERE ID = 9001 AND Status = 'A'")));
+                    Assert.Equal(3m, (decimal)escalar("SELECT Quantidade FROM PromocoesscanntechD d JOIN PromocoesScanntechC c ON c.Codigo = d.CodPromocoesScanntechC WHERE c.ID = 9001 AND d.EAN = '7891234567895'"));
+                }
+                finally { tela.Close(); }
+            }
+        }
+
         // J028: receivables due in the period; the open total counts only the unpaid ones.
         [Fact]
         public void ReceberPorPeriodoSeparaPagoDeAbertoNosTotais()
