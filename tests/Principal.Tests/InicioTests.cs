@@ -189,6 +189,7 @@ namespace Principal.Tests
             Form nfe = aberto.Form.MdiChildren.Single(f => f is EmissaoNFE);
             Assert.True(nfe.Visible);
             Dialogos.Executar(() => nfe.Close());
+            Tela.Executa("UPDATE Empresa SET EmiteNFE = 'N'");
         }
 
         [Fact]
