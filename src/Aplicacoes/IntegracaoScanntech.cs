@@ -12,7 +12,8 @@ namespace Principal.Aplicacoes
     /// Integração Scanntech da empresa pela classe Scanntech, com o seu LogIntegracao na tela: atende
     /// os pedidos de reenvio (vendas voltam a pendentes, fechamentos são reenviados), envia as vendas
     /// finalizadas ainda não enviadas em um lote por caixa, envia o fechamento do dia anterior de cada
-    /// caixa e grava as promoções aceitas (PromocoesScanntechC/D e Beneficios, que o PDV aplica),
+    /// caixa, precedido em um lote dos cancelamentos de vendas já enviadas que ele conta, e grava as
+    /// promoções aceitas (PromocoesScanntechC/D e Beneficios, que o PDV aplica),
     /// desativando as rejeitadas. Endereço e credenciais nos parâmetros dinâmicos do grupo SCANNTECH.
     /// </summary>
     public partial class IntegracaoScanntech : Form
@@ -83,8 +84,19 @@ namespace Principal.Aplicacoes
                     "@CodEmp", codigoEmpresa, "@Data", DateTime.Today.AddDays(-1)).Rows)
                     fechamentos.Add(new Scanntech.retornoReenvio { CodigoCaja = Convert.ToInt32(caixa["Terminal"]), Fecha = DateTime.Today.AddDays(-1) });
                 foreach (var fechamento in fechamentos)
+                {
+                    List<Scanntech.VendaJson> cancelamentos = SelecaoRegistro.Consultar("SELECT CodVendaC FROM VendaCancelamentoC WHERE CodEmp = @CodEmp AND Terminal = @Terminal AND DataMovimento = @Data " +
+                        "AND Status = 'F' AND VendaEnviadaScanntechAnteriormente = 'S' ORDER BY CodVendaC", "@CodEmp", codigoEmpresa, "@Terminal", fechamento.CodigoCaja ?? 0, "@Data", fechamento.Fecha.Date)
+                        .Rows.Cast<DataRow>().Select(c => scanntech.criarCancelamentoVendas(c["CodVendaC"].ToString())).ToList();
+                    if (cancelamentos.Count > 0)
+                    {
+                        if (!scanntech.enviaLoteVendasScanntech(url, empresa, int.Parse(loja), usuario, senha, cancelamentos, fechamento.CodigoCaja ?? 0).Success)
+                            continue;
+                        registra("Cancelamentos enviados: caixa " + fechamento.CodigoCaja + ", " + cancelamentos.Count + " cancelamento(s)");
+                    }
                     if (scanntech.enviaFechamento(url, empresa, int.Parse(loja), usuario, senha, fechamento.CodigoCaja ?? 0, fechamento.Fecha.ToString("yyyy-MM-dd"), codigoEmpresa, "").Success)
                         registra("Fechamento enviado: caixa " + fechamento.CodigoCaja + " em " + fechamento.Fecha.ToShortDateString());
+                }
 
                 var aceitas = scanntech.ConsultaPromocao(url, empresa, loja, usuario, senha);
                 if (aceitas.Success && aceitas.Result.results != null)

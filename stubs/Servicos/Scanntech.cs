@@ -13,9 +13,11 @@ namespace ServicosStandIn;
 /// Basic credentials: a user of a company (minorista) is bound to the password it first came with (another is refused 401).
 /// Under scanntech/{minorista}/{local} of the data folder it keeps each accepted batch (caja{n}/lotes/{idLote}.json), each
 /// movement by its number (caja{n}/movimientos/{numero}.json, a resent one replaces it) and each daily closing
-/// (caja{n}/cierres/{fecha}.json). A batch with a malformed movement is refused whole (400, with the movement's error).
-/// The resend requests come from what it holds: a closing that counts more movements or sales than it holds asks for the
-/// movements of that day, a past day with movements and no closing, or fewer than it holds, asks for the closing.
+/// (caja{n}/cierres/{fecha}.json). A batch with a malformed movement, or with a cancellation (cancelacion, numero "-N") of a
+/// sale N it doesn't hold, is refused whole (400, with the movement's error); a sale with its cancellation counts no more
+/// as a sale. The resend requests come from what it holds: a closing that counts more movements, cancellations, sales or
+/// cancelled amount than it holds asks for the movements of that day, a past day with movements and no closing, or fewer
+/// than it holds, asks for the closing.
 /// Promotions are its own register, promociones/{id}.json, put in by POST /_scanntech/{minorista}/{local}/promociones
 /// (the promotion as the API gives it, with "estado" ACEPTADA, the default, or RECHAZADA; an id is given when missing).
 /// </summary>
@@ -135,6 +137,8 @@ public class Scanntech : IServico
             string erro = ErroMovimento(v);
             if (erro == null && movimentos.Count(o => o?["numero"]?.ToString() == v["numero"].ToString()) > 1)
                 erro = "numero repetido no lote";
+            if (erro == null && (bool)v["cancelacion"] && !File.Exists(Path.Combine(pastaCaja, "movimientos", v["numero"].ToString()[1..] + ".json")))
+                erro = "venda " + v["numero"].ToString()[1..] + " não recebida";
             if (erro != null)
                 erros.Add(new JsonObject { ["fecha"] = v?["fecha"]?.DeepClone(), ["numero"] = v?["numero"]?.DeepClone(), ["error"] = new JsonObject { ["appErrorCode"] = "INVALID_MOVEMENT", ["url"] = url, ["message"] = erro } });
         }
@@ -178,8 +182,10 @@ public class Scanntech : IServico
             foreach (string dia in porDia.Keys.Union(fechamentos.Keys).OrderBy(d => d))
             {
                 var movimentos = porDia.GetValueOrDefault(dia, []);
-                int quantidade = movimentos.Count;
-                decimal vendas = movimentos.Where(v => !(bool)v["cancelacion"]).Sum(v => Numero(v["total"]) ?? 0);
+                var cancelamentos = movimentos.Where(v => (bool)v["cancelacion"]).ToList();
+                var validas = movimentos.Where(v => !(bool)v["cancelacion"] && !cancelamentos.Any(c => c["numero"].ToString() == "-" + v["numero"])).ToList();
+                int quantidade = validas.Count + cancelamentos.Count;
+                decimal vendas = validas.Sum(v => Numero(v["total"]) ?? 0), cancelado = cancelamentos.Sum(v => Numero(v["total"]) ?? 0);
                 bool pede;
                 if (!fechamentos.TryGetValue(dia, out var f))
                     pede = !pedirMovimentos && string.CompareOrdinal(dia, DateTime.Today.ToString("yyyy-MM-dd")) < 0;
@@ -187,7 +193,11 @@ public class Scanntech : IServico
                 {
                     int diferenca = quantidade.CompareTo((int)Numero(f["cantidadMovimientos"]));
                     if (diferenca == 0)
-                        diferenca = Math.Abs(vendas - Numero(f["montoVentaLiquida"]).Value) < 0.01m * Math.Max(quantidade, 1) ? 0 : vendas.CompareTo(Numero(f["montoVentaLiquida"]).Value);
+                        diferenca = cancelamentos.Count.CompareTo((int)Numero(f["cantidadCancelationes"]));
+                    if (diferenca == 0)
+                        diferenca = Compara(vendas, Numero(f["montoVentaLiquida"]).Value, quantidade);
+                    if (diferenca == 0)
+                        diferenca = Compara(cancelado, Numero(f["montoCancelaciones"]).Value, cancelamentos.Count);
                     pede = pedirMovimentos ? diferenca < 0 : diferenca > 0;
                 }
                 if (pede)
@@ -195,6 +205,10 @@ public class Scanntech : IServico
             }
         }
     }
+
+    /// <summary>An amount held against the closing's, equal within a cent a movement.</summary>
+    private static int Compara(decimal tido, decimal contado, int quantidade) =>
+        Math.Abs(tido - contado) < 0.01m * Math.Max(quantidade, 1) ? 0 : tido.CompareTo(contado);
 
     private static Resposta RegistraPromocao(string pasta, JsonObject promocao)
     {

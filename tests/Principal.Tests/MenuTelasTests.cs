@@ -542,6 +542,55 @@ namespace Principal.Tests
             }
         }
 
+        // J142: a sale already sent and then cancelled on the sales screen goes to the platform as its cancellation ("-N") in
+        // a batch before the closing that counts it.
+        [Fact]
+        public void IntegracaoScanntechEnviaOCancelamentoDaVendaJaEnviadaAntesDoFechamento()
+        {
+            using (new BancoTeste())
+            {
+                string servicos = "http://127.0.0.1:" + Environment.GetEnvironmentVariable("PRINCIPAL_SERVICOS_PORT");
+                var pd = new BuscaParametroDinamico();
+                pd.buscaParametroDinamico("SCANNTECH_URL", 1, "SCANNTECH", "URL", servicos + "/scanntech");
+                pd.buscaParametroDinamico("SCANNTECH_ID_EMPRESA", 1, "SCANNTECH", "EMPRESA", "143");
+                pd.buscaParametroDinamico("SCANNTECH_USUARIO", 1, "SCANNTECH", "USUARIO", "loja143");
+                pd.buscaParametroDinamico("SCANNTECH_SENHA", 1, "SCANNTECH", "SENHA", "s3nha");
+                int arroz = produto("ARROZ", 6m, 4m, 10);
+                int venda(decimal total)
+                {
+                    int codigo = Convert.ToInt32(escalar("INSERT INTO VendaC (Status, Terminal, CodEmp, DataMovimento, DataHora, SubTotal, Desconto, TotalVenda, FormaPagamento) VALUES ('F', 3, 1, @p0, @p1, @p2, 0, @p2, 'DIN'); SELECT CAST(SCOPE_IDENTITY() AS int)", DateTime.Today.AddDays(-1), DateTime.Today.AddDays(-1).AddHours(10), total));
+                    escalar("INSERT INTO VendaD (CodigoVendaC, CodProduto, CodigoBarras, NomeProduto, Quantidade, PrecoVenda, PrecoTotal, DescontoTotal, Iten) VALUES (@p0, @p1, '7891234567895', 'ARROZ', @p2 / 6, 6, @p2, 0, 1)", codigo, arroz, total);
+                    escalar("INSERT INTO ContaReceber (CodVendaC, CodEmp, TipoPagamento, Valor, DebitoCredito, Troco) VALUES (@p0, 1, 'DIN', @p1, 'D', 0)", codigo, total);
+                    return codigo;
+                }
+                int cancelada = venda(12m);
+                venda(6m);
+
+                var tela = abre(new Principal.Aplicacoes.IntegracaoScanntech());
+                var vendas = abre(new Vendas(null, null));
+                try
+                {
+                    pressiona(tela, "btnSincronizar");
+                    campo<TextBox>(vendas, "txbCodigo").Text = cancelada.ToString();
+                    chama(vendas, "txbCodigo_Leave");
+                    var d = clica(vendas, "toolExcluir", login("ADMIN", "123"));
+                    Assert.True(d.Contem("Venda Cancelada com Sucesso"), string.Join("\n", d.Textos));
+
+                    pressiona(tela, "btnSincronizar");
+                    string log = campo<TextBox>(tela, "txbLog").Text;
+                    Assert.True(log.Contains("Cancelamentos enviados: caixa 3, 1 cancelamento(s)"), log);
+                    string caixa = Path.Combine(Environment.GetEnvironmentVariable("PRINCIPAL_SERVICOS_DADOS"), "scanntech", "143", "1", "caja3");
+                    Assert.Contains("\"cancelacion\":true", File.ReadAllText(Path.Combine(caixa, "movimientos", "-" + cancelada + ".json")));
+                    Assert.Contains("\"cantidadCancelationes\":1", File.ReadAllText(Path.Combine(caixa, "cierres", DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd") + ".json")));
+                }
+                finally
+                {
+                    vendas.Close();
+                    tela.Close();
+                }
+            }
+        }
+
         // J028: receivables due in the period; the open total counts only the unpaid ones.
         [Fact]
         public void ReceberPorPeriodoSeparaPagoDeAbertoNosTotais()
