@@ -54,18 +54,14 @@ public class Inter : IServico
     /// <summary>client_credentials: a client id is bound to the secret it first came with (kept in the data folder).</summary>
     private static Resposta Token(Requisicao r)
     {
-        var form = r.Texto.Split('&', StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split('='))
-            .ToDictionary(p => Uri.UnescapeDataString(p[0]), p => Uri.UnescapeDataString(p.Length > 1 ? p[1].Replace('+', ' ') : ""));
+        var form = r.Formulario;
         string id = form.GetValueOrDefault("client_id"), segredo = form.GetValueOrDefault("client_secret");
         if (form.GetValueOrDefault("grant_type") != "client_credentials" || string.IsNullOrEmpty(id) || string.IsNullOrEmpty(segredo))
             return Resposta.Json(400, new { error = "invalid_request", error_description = "grant_type client_credentials, client_id e client_secret são obrigatórios" });
         string arquivo = Path.Combine(Program.Pasta("inter"), "clientes.json");
         lock (tokens)
         {
-            var clientes = File.Exists(arquivo) ? JsonNode.Parse(File.ReadAllText(arquivo)).AsObject() : new JsonObject();
-            clientes[id] ??= segredo;
-            File.WriteAllText(arquivo, clientes.ToJsonString());
-            if ((string)clientes[id] != segredo)
+            if (!Credenciais.Confere(arquivo, id, segredo))
                 return Resposta.Json(401, new { error = "invalid_client", error_description = "client_id ou client_secret inválido" });
             string token = Guid.NewGuid().ToString("N");
             tokens[token] = (id, DateTime.Now.AddHours(1));

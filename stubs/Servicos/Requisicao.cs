@@ -19,6 +19,8 @@ public class Requisicao
     public X509Certificate2 CertificadoCliente;
 
     public string Texto => Encoding.UTF8.GetString(Corpo);
+    /// <summary>The fields of a form body (application/x-www-form-urlencoded).</summary>
+    public Dictionary<string, string> Formulario => Campos(Texto);
     public JsonNode Json => JsonNode.Parse(Texto);
     public string Cabecalho(string nome) => Cabecalhos.TryGetValue(nome, out var v) ? v : null;
 
@@ -49,11 +51,7 @@ public class Requisicao
         int q = alvo.IndexOf('?');
         r.Caminho = Uri.UnescapeDataString(q < 0 ? alvo : alvo[..q]);
         if (q >= 0)
-            foreach (var par in alvo[(q + 1)..].Split('&', StringSplitOptions.RemoveEmptyEntries))
-            {
-                int i = par.IndexOf('=');
-                r.Consulta[Uri.UnescapeDataString(i < 0 ? par : par[..i])] = i < 0 ? "" : Uri.UnescapeDataString(par[(i + 1)..].Replace('+', ' '));
-            }
+            r.Consulta = Campos(alvo[(q + 1)..]);
         if (r.Metodo == "CONNECT") return r;
         if (string.Equals(r.Cabecalho("Expect"), "100-continue", StringComparison.OrdinalIgnoreCase))
             Resposta.Escrever(s, "HTTP/1.1 100 Continue\r\n\r\n");
@@ -68,6 +66,18 @@ public class Requisicao
         else if (int.TryParse(r.Cabecalho("Content-Length"), out int tamanho))
             r.Corpo = Bytes(s, tamanho);
         return r;
+    }
+
+    /// <summary>The name=value pairs of a query string or form body, decoded.</summary>
+    private static Dictionary<string, string> Campos(string texto)
+    {
+        var campos = new Dictionary<string, string>();
+        foreach (var par in texto.Split('&', StringSplitOptions.RemoveEmptyEntries))
+        {
+            int i = par.IndexOf('=');
+            campos[Uri.UnescapeDataString(i < 0 ? par : par[..i])] = i < 0 ? "" : Uri.UnescapeDataString(par[(i + 1)..].Replace('+', ' '));
+        }
+        return campos;
     }
 
     private static byte[] Bytes(Stream s, int n)

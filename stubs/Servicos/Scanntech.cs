@@ -87,16 +87,8 @@ public class Scanntech : IServico
             catch (FormatException) { }
         if (usuario == null)
             return Erro(401, "UNAUTHORIZED", url, "Credenciais ausentes");
-        string arquivo = Path.Combine(Program.Pasta("scanntech"), minorista, "usuarios.json");
-        Directory.CreateDirectory(Path.GetDirectoryName(arquivo));
-        var usuarios = File.Exists(arquivo) ? JsonNode.Parse(File.ReadAllText(arquivo)).AsObject() : new JsonObject();
         string hash = Convert.ToHexString(SHA256.HashData(Encoding.UTF8.GetBytes(senha)));
-        if (usuarios[usuario] == null)
-        {
-            usuarios[usuario] = hash;
-            File.WriteAllText(arquivo, usuarios.ToJsonString());
-        }
-        else if ((string)usuarios[usuario] != hash)
+        if (!Credenciais.Confere(Path.Combine(Program.Pasta("scanntech"), minorista, "usuarios.json"), usuario, hash))
             return Erro(401, "UNAUTHORIZED", url, "Usuário ou senha inválidos");
         return null;
     }

@@ -53,8 +53,7 @@ public class Sicredi : IServico
 
     private Resposta Token(Requisicao r)
     {
-        var campos = r.Texto.Split('&', StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split('=', 2))
-            .ToDictionary(p => Uri.UnescapeDataString(p[0]), p => p.Length > 1 ? Uri.UnescapeDataString(p[1].Replace('+', ' ')) : "");
+        var campos = r.Formulario;
         string chave = r.Cabecalho("x-api-key") ?? "", usuario = campos.GetValueOrDefault("username") ?? "", senha = campos.GetValueOrDefault("password") ?? "";
         if (!Guid.TryParseExact(chave, "D", out _))
             return Erro(401, "x-api-key inválida");
@@ -63,15 +62,8 @@ public class Sicredi : IServico
         if (usuario.Length != 9 || !usuario.All(char.IsDigit) || senha == "")
             return Resposta.Json(401, new { error = "invalid_grant", error_description = "Invalid user credentials" });
         string hash = Convert.ToHexString(SHA256.HashData(Encoding.UTF8.GetBytes(senha)));
-        lock (trava)
-        {
-            string arquivo = Path.Combine(Program.Pasta(Servico), "acessos.json");
-            var acessos = File.Exists(arquivo) ? JsonNode.Parse(File.ReadAllText(arquivo)).AsObject() : new JsonObject();
-            if (acessos[usuario] != null && (string)acessos[usuario] != hash)
-                return Resposta.Json(401, new { error = "invalid_grant", error_description = "Invalid user credentials" });
-            acessos[usuario] = hash;
-            File.WriteAllText(arquivo, acessos.ToJsonString());
-        }
+        if (!Credenciais.Confere(Path.Combine(Program.Pasta(Servico), "acessos.json"), usuario, hash))
+            return Resposta.Json(401, new { error = "invalid_grant", error_description = "Invalid user credentials" });
         string token = Convert.ToHexString(RandomNumberGenerator.GetBytes(24)).ToLowerInvariant();
         tokens[token] = (chave, usuario, DateTime.Now.AddMinutes(5));
         return Resposta.Json(200, new { access_token = token, token_type = "bearer", refresh_token = Convert.ToHexString(RandomNumberGenerator.GetBytes(24)).ToLowerInvariant(), expires_in = 300, refresh_expires_in = 1800, scope = "cobranca" });

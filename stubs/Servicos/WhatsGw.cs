@@ -1,5 +1,4 @@
 // Stands in for the WhatsGW gateway (app.whatsgw.com.br/api/WhatsGw/Send, CriarBoletos' boleto by WhatsApp).
-using System.Net;
 using System.Security.Cryptography;
 using System.Text.Json.Nodes;
 
@@ -26,8 +25,7 @@ public class WhatsGw : IServico
     {
         if (r.Metodo != "POST" || r.Caminho != "/api/WhatsGw/Send")
             return Resposta.Texto(404, "não encontrado: " + r.Caminho);
-        var campos = r.Texto.Split('&', StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split('=', 2))
-            .ToDictionary(p => WebUtility.UrlDecode(p[0]), p => p.Length > 1 ? WebUtility.UrlDecode(p[1]) : "");
+        var campos = r.Formulario;
         string Campo(string nome) => campos.GetValueOrDefault(nome) ?? "";
         if (Campo("apikey") != File.ReadAllText(ArquivoChave).Trim())
             return Resposta.Json(401, new { result = "error", message = "apikey inválida" });
