@@ -155,8 +155,8 @@ namespace Principal.Classes
         }
 
         /// <summary>
-        /// Comprovante do cancelamento da venda, lido de VendaCancelamentoC/D, para onde a venda
-        /// cancelada é copiada. Erros não são mostrados.
+        /// Comprovante do cancelamento da venda, lido de VendaC/VendaD: o chamador imprime antes de
+        /// copiar a venda para VendaCancelamentoC/D e de excluí-la. Erros não são mostrados.
         /// </summary>
         public void impressaoCancelamentoVendaACBR(string codigoVenda, ACBrPosPrinter posPrinter)
         {
@@ -166,17 +166,14 @@ namespace Principal.Classes
                     quantidadeLinhasFinalImpressao = int.Parse(iniCentralizador.IniReadValue("PDV", "LINHASFINALIMPRESSAO"));
                 cortaPapelImpressora = iniCentralizador.IniReadValue("PDV", "CORTA_PAPEL");
 
-                string usuarioCancelamento = "", dataCancelamento = "", cliente = "", terminal = "";
+                string usuarioCancelamento = parametros.usuario, cliente = "", terminal = "";
                 float totalVenda = 0;
                 conn.desconectar();
-                SqlCommand comando = new SqlCommand("select UsuarioCancelamento, CONVERT(VARCHAR(10), DataHoraCancelamento, 103) + ' ' + convert(VARCHAR(8), DataHoraCancelamento, 14) as DataHoraCancelamento, " +
-                    "NomeCliente, Terminal, isnull(TotalVenda,0) TotalVenda from VendaCancelamentoC where CodVendaC = @codigo", conn.conectar());
+                SqlCommand comando = new SqlCommand("select NomeCliente, Terminal, isnull(TotalVenda,0) TotalVenda from VendaC where Codigo = @codigo", conn.conectar());
                 comando.Parameters.AddWithValue("@codigo", codigoVenda ?? "");
                 SqlDataReader dr = comando.ExecuteReader();
                 while (dr.Read())
                 {
-                    usuarioCancelamento = dr["UsuarioCancelamento"].ToString();
-                    dataCancelamento = dr["DataHoraCancelamento"].ToString();
                     cliente = dr["NomeCliente"].ToString();
                     terminal = dr["Terminal"].ToString();
                     totalVenda = float.Parse(dr["TotalVenda"].ToString());
@@ -188,7 +185,7 @@ namespace Principal.Classes
                 str += "</linha_dupla>\n";
                 str += "</c><n> " + parametros.empresa + "</N>\n";
                 str += "</c><n> Venda: " + codigoVenda + "   PDV: " + terminal + "</N>\n";
-                str += "</c><n> Cancelada em: " + (dataCancelamento != "" ? dataCancelamento : DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss")) + "</N>\n";
+                str += "</c><n> Cancelada em: " + DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + "</N>\n";
                 str += "</c><n> Usuário: " + usuarioCancelamento + "</N>\n";
                 str += "</c><n> Cliente: " + cliente + "</N>\n";
                 str += "</linha_simples>\n";
@@ -196,7 +193,7 @@ namespace Principal.Classes
                 str += "</linha_simples>\n";
 
                 conn.desconectar();
-                SqlCommand comandoItens = new SqlCommand("select CodProduto, NomeProduto, isnull(Quantidade,0) Quantidade, isnull(PrecoVenda,0) PrecoVenda, isnull(PrecoTotal,0) PrecoTotal from VendaCancelamentoD where CodVendaC = @codigo order by Iten", conn.conectar());
+                SqlCommand comandoItens = new SqlCommand("select CodProduto, NomeProduto, isnull(Quantidade,0) Quantidade, isnull(PrecoVenda,0) PrecoVenda, isnull(PrecoTotal,0) PrecoTotal from VendaD where CodigoVendaC = @codigo order by Iten", conn.conectar());
                 comandoItens.Parameters.AddWithValue("@codigo", codigoVenda ?? "");
                 SqlDataReader dr2 = comandoItens.ExecuteReader();
                 while (dr2.Read())

@@ -230,6 +230,10 @@ namespace Principal.Tests
                     Assert.StartsWith("1;" + paygo.nsuTEF + ";", File.ReadAllLines(Path.Combine(banco.Caminho, "PayGo", "transacoes.txt")).Single(l => l.EndsWith(";X;0")));
                     string texto = File.ReadAllText(spool);
                     Assert.Contains("CANCELAMENTO DE VENDA", texto);
+                    // o comprovante do cancelamento traz o cliente, os itens e o total da venda cancelada
+                    Assert.Contains("Cliente: CLIENTE PAYGO", texto);
+                    Assert.Contains("7-PRODUTO 7", texto);
+                    Assert.Contains("Total Cancelado: R$ 10,00", texto);
                     Assert.Contains("VIA DO ESTABELECIMENTO", texto);
                     Assert.Contains("VALOR R$ 10,00", texto);
                 }
