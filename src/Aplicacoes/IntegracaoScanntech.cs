@@ -83,6 +83,7 @@ namespace Principal.Aplicacoes
                 foreach (DataRow caixa in SelecaoRegistro.Consultar("SELECT DISTINCT Terminal FROM VendaC WHERE CodEmp = @CodEmp AND DataMovimento = @Data AND EnviadoScanntech = 'S'",
                     "@CodEmp", codigoEmpresa, "@Data", DateTime.Today.AddDays(-1)).Rows)
                     fechamentos.Add(new Scanntech.retornoReenvio { CodigoCaja = Convert.ToInt32(caixa["Terminal"]), Fecha = DateTime.Today.AddDays(-1) });
+                fechamentos = fechamentos.GroupBy(f => new { f.CodigoCaja, f.Fecha.Date }).Select(f => f.First()).ToList();
                 foreach (var fechamento in fechamentos)
                 {
                     List<Scanntech.VendaJson> cancelamentos = SelecaoRegistro.Consultar("SELECT CodVendaC FROM VendaCancelamentoC WHERE CodEmp = @CodEmp AND Terminal = @Terminal AND DataMovimento = @Data " +

@@ -535,6 +535,7 @@ namespace Principal.Tests
                     string caixa = Path.Combine(Environment.GetEnvironmentVariable("PRINCIPAL_SERVICOS_DADOS"), "scanntech", "142", "1", "caja3");
                     Assert.Contains("\"numero\":\"" + venda + "\"", File.ReadAllText(Directory.GetFiles(Path.Combine(caixa, "lotes")).Single()));
                     Assert.Contains("\"montoVentaLiquida\":12", File.ReadAllText(Path.Combine(caixa, "cierres", DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd") + ".json")));
+                    Assert.True(log.Split('\n').Count(l => l.Contains("Fechamento enviado: caixa 3 em " + DateTime.Today.AddDays(-1).ToShortDateString())) == 1, log);
                     Assert.Equal(2, Convert.ToInt32(escalar("SELECT Paga FROM PromocoesScanntechC WHERE ID = 9001 AND Status = 'A'")));
                     Assert.Equal(3m, (decimal)escalar("SELECT Quantidade FROM PromocoesscanntechD d JOIN PromocoesScanntechC c ON c.Codigo = d.CodPromocoesScanntechC WHERE c.ID = 9001 AND d.EAN = '7891234567895'"));
                 }
