@@ -140,7 +140,7 @@ namespace Principal.Classes
             {
                 BoletoAPI api = new BoletoAPI();
                 string arquivo = bancoVenda == "cobBancoInter" ? api.GerarPdfBoletoVenda(codigoVendaC, codigoEmpresa) : api.GerarPdfBoletoSicrediVenda(codigoVendaC, codigoEmpresa);
-                if (!File.Exists(arquivo))
+                if (!File.Exists(arquivo.Replace('\\', Path.DirectorySeparatorChar)))   // o Sicredi devolve C:\ObvaNo\nome.pdf; no Mono a barra invertida só vale ao abrir o arquivo
                     return arquivo;
                 buscaDados(codigoVendaC, codigoEmpresa, codigoOrdemC);
                 caminho = arquivo;

@@ -90,7 +90,7 @@ namespace Principal.Tests
             PastaObvaNo();
             var processo = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("/bin/sh", "-c '" +
                 "mkdir -p C:/ObvaNo/OpenSSL C:/ObvaNo/Certificados C:/ObvaNo/Boletos && cp \"$PRINCIPAL_OPENSSL\" C:/ObvaNo/OpenSSL/ && " +
-                "ln -s C:/ObvaNo/OpenSSL/openssl.exe \"C:\\ObvaNo\\OpenSSL\\openssl.exe\" && for d in Certificados Boletos; do ln -s C:/ObvaNo/$d \"C:\\ObvaNo\\$d\"; done && " +
+                "ln -s C:/ObvaNo/OpenSSL/openssl.exe \"C:\\ObvaNo\\OpenSSL\\openssl.exe\" && for d in Certificados Boletos; do ln -s C:/ObvaNo/$d \"C:\\ObvaNo\\\\$d\"; done && ln -s C:/ObvaNo \"C:\\ObvaNo\" && " +
                 "openssl genrsa -out banco.key 2048 && openssl req -new -key banco.key -subj \"/CN=$1\" | openssl x509 -req -signkey banco.key -days 30 -out banco.crt' sh '" + nome + "'")
                 { UseShellExecute = false, RedirectStandardError = true });
             processo.StandardError.ReadToEnd();

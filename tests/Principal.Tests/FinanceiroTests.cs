@@ -729,14 +729,7 @@ namespace Principal.Tests
         {
             using (new BancoTeste())
             {
-                object ana = Valor("INSERT INTO Cliente (Nome, cpf, Endereco, NomeCidade, UF, CEP, Email) OUTPUT INSERTED.Codigo VALUES ('ANA SILVA', '12345678909', 'RUA DAS FLORES 10', 'CURITIBA', 'PR', '80000-000', 'ana@exemplo.com')");
-                object venda = Valor("INSERT INTO VendaC (CodCliente, NomeCliente, Status, TotalVenda, CodEmp) OUTPUT INSERTED.Codigo VALUES (@c, 'ANA SILVA', 'F', 100, 1)", "@c", ana);
-                Executar("INSERT INTO ContaReceber (CodCliente, CodVendaC, DataMovimento, DataVencimento, Valor, TipoPagamento, CodEmp) VALUES (@c, @v, @h, @d, 100, 'CRD', 1)",
-                    "@c", ana, "@v", venda, "@h", DateTime.Today, "@d", DateTime.Today.AddDays(30));
-                Executar("INSERT INTO ContaBancaria (Descricao, Agencia, DigitoAgencia, Conta, Inativo) VALUES ('SICREDI', '0714', '03', '12345', 'N')");
-                object boleto = Valor("INSERT INTO BoletoBancario (Descricao, Banco, ClienteID, ClienteSecret, CodConta) OUTPUT INSERTED.Codigo VALUES ('SICREDI', 'cobSicred', @chave, 'ACESSO-0714-12345', 1)",
-                    "@chave", "6f1c2a4e-3b5d-4c7e-9f80-1a2b3c4d5e6f");
-                Apoio.PastaObvaNo();
+                object venda = VendaSicredi(out object boleto);
 
                 var tela = new EmissaoBoleto(venda.ToString(), 1, "");
                 try
@@ -751,6 +744,62 @@ namespace Principal.Tests
                 }
                 finally { tela.Close(); }
             }
+        }
+
+        // A venda de ANA SILVA (ana@exemplo.com) com um título de 100,00 a prazo e a configuração de boleto Sicredi (boleto); devolve a venda.
+        private static object VendaSicredi(out object boleto)
+        {
+            object ana = Valor("INSERT INTO Cliente (Nome, cpf, Endereco, NomeCidade, UF, CEP, Email) OUTPUT INSERTED.Codigo VALUES ('ANA SILVA', '12345678909', 'RUA DAS FLORES 10', 'CURITIBA', 'PR', '80000-000', 'ana@exemplo.com')");
+            object venda = Valor("INSERT INTO VendaC (CodCliente, NomeCliente, Status, TotalVenda, CodEmp) OUTPUT INSERTED.Codigo VALUES (@c, 'ANA SILVA', 'F', 100, 1)", "@c", ana);
+            Executar("INSERT INTO ContaReceber (CodCliente, CodVendaC, DataMovimento, DataVencimento, Valor, TipoPagamento, CodEmp) VALUES (@c, @v, @h, @d, 100, 'CRD', 1)",
+                "@c", ana, "@v", venda, "@h", DateTime.Today, "@d", DateTime.Today.AddDays(30));
+            Executar("INSERT INTO ContaBancaria (Descricao, Agencia, DigitoAgencia, Conta, Inativo) VALUES ('SICREDI', '0714', '03', '12345', 'N')");
+            boleto = Valor("INSERT INTO BoletoBancario (Descricao, Banco, ClienteID, ClienteSecret, CodConta) OUTPUT INSERTED.Codigo VALUES ('SICREDI', 'cobSicred', @chave, 'ACESSO-0714-12345', 1)",
+                "@chave", "6f1c2a4e-3b5d-4c7e-9f80-1a2b3c4d5e6f");
+            Apoio.PastaObvaNo();
+            return venda;
+        }
+
+        // J115 (the boleto by e-mail): the Inter and the Sicredi boleto of a sale, registered at the bank, go from Criar Boletos to the
+        // customer through the company's SMTP (the stand-in's) with the bank's PDF, which both save in C:\ObvaNo under the customer's name.
+        [Fact]
+        public void J115_BoletoInterEnviadoPorEmailComOPdf()
+        {
+            using (new BancoTeste())
+                BoletoEnviadoPorEmail(VendaComBoleto("cobBancoInter", "1234567-inter"), "ANA.pdf");
+        }
+
+        [Fact]
+        public void J115_BoletoSicrediEnviadoPorEmailComOPdf()
+        {
+            using (new BancoTeste())
+                BoletoEnviadoPorEmail(VendaSicredi(out _).ToString(), "ANA SILVA.pdf");
+        }
+
+        // Emits the sale's boleto (its title due in 30 days), sends it by e-mail from Criar Boletos and finds the mail to ana@exemplo.com with pdf attached.
+        private static void BoletoEnviadoPorEmail(string venda, string pdf)
+        {
+            var emissao = EmiteBoleto(venda);
+            Executar("UPDATE Empresa SET SMTPEmail = 'localhost', PortaEmail = @p, SSLEmail = 'N', UsuarioEmail = 'cobranca@empresa.example', SenhaEmail = 'senha' WHERE Codigo = 1",
+                "@p", Environment.GetEnvironmentVariable("PRINCIPAL_SMTP_PORT"));
+            var pasta = Directory.CreateDirectory(Path.Combine(Environment.GetEnvironmentVariable("PRINCIPAL_SERVICOS_DADOS"), "smtp"));
+            var antes = new HashSet<string>(pasta.GetFiles("*.eml").Select(f => f.FullName));
+            var tela = new CriarBoletos();
+            try
+            {
+                Dialogos.Executar(() => tela.Show());
+                Campo<ComboBox>(tela, "cmbStatus").Text = "EMITIDOS";
+                Campo<TextBox>(tela, "dateFim").Text = DateTime.Today.AddDays(30).ToShortDateString();
+                Dialogos.Executar(() => Invocar(tela, "btnBuscar_Click"));
+                var grade = Campo<DataGridView>(tela, "dgvVendas");
+                tela.GetType().GetMethod("dgvVendas_CellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tela, new object[] { grade, new DataGridViewCellEventArgs(0, 0) });
+                var d = Dialogos.Executar(() => Invocar(tela, "btnEnviarBoletoEmail_Click"));
+                Assert.True(d.Contem("enviado"), string.Join("\n", emissao.Textos.Concat(d.Textos)));
+            }
+            finally { tela.Close(); }
+            string eml = File.ReadAllText(pasta.GetFiles("*.eml").Single(f => !antes.Contains(f.FullName)).FullName);
+            Assert.Contains("To: ana@exemplo.com", eml);
+            Assert.Contains("filename=" + pdf, eml.Replace("\"", ""));   // quoted only when the name has a space
         }
 
         // ---------- J116: boleto registrado na API do banco (Inter e C6, TLS mútuo) ----------
