@@ -222,7 +222,9 @@ namespace Principal.Tests
             // Started as abreMenu starts it: Task.Run, off the window's thread.
             var tarefa = System.Threading.Tasks.Task.Run(() => Chama(aberto.Form, "LiberacaoAutomaticaAsync"));
             Liberacao liberacao = null;
-            Apoio.Esperar(() => (liberacao = Application.OpenForms.OfType<Liberacao>().FirstOrDefault()) != null && liberacao.Visible);
+            // the waits don't pump this thread's windows, so only Liberacao's thread runs a message loop meanwhile (Mono's X11
+            // driver, driven by two loops at once, has crashed this test host)
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => (liberacao = Application.OpenForms.OfType<Liberacao>().FirstOrDefault()) != null && liberacao.Visible, 30000));
             bool principalUsavel = aberto.Form.Enabled;
             liberacao.BeginInvoke(new Action(() =>
             {
@@ -230,7 +232,7 @@ namespace Principal.Tests
                 Chama(liberacao, "btnLiberar_Click", null, EventArgs.Empty);
                 liberacao.Close();
             }));
-            Apoio.Esperar(() => tarefa.IsCompleted);
+            Assert.True(tarefa.Wait(30000));
             Assert.True(principalUsavel);
             Assert.True(aberto.Form.Enabled);
             Assert.Equal(1, listados);
