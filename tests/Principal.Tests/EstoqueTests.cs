@@ -409,23 +409,9 @@ namespace Principal.Tests
                 Directory.CreateDirectory(pasta);
                 File.WriteAllText(Path.Combine(pasta, Chave + "-procNFe.xml"), NotaFornecedor(DateTime.Today.AddDays(28).ToString("yyyy-MM-dd")));
 
-                EntradaMercadoria form = null;
-                var d = Dialogos.Executar(() =>
-                {
-                    form = EntradaMercadoria.Abrir(true, Chave);
-                    var grade = Campo<DataGridView>(form, "dgvProduto");
-                    for (int i = 0; i < 400 && grade.RowCount == 0; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
-                }, f =>
-                {
-                    if (!(f is AlteraPrecoEntradaMercadoria))
-                        return false;
-                    Campo<TextBox>(f, "txbPrecoVenda").Text = "9,00";
-                    f.BeginInvoke((Action)(() => Chamar(f, "btnConfirmar_Click")));
-                    return true;
-                });
-                Assert.True(Campo<DataGridView>(form, "dgvProduto").RowCount == 1, string.Join("\n", d.Textos));
+                EntradaMercadoria form = AbreEntradaPorXml();
                 Assert.Equal(fornecedor.ToString(), Campo<TextBox>(form, "txbCodFornecedor").Text);
-                d = Dialogos.Executar(() => Chamar(form, "salvarToolStripMenuItem_Click"), f =>
+                var d = Dialogos.Executar(() => Chamar(form, "salvarToolStripMenuItem_Click"), f =>
                 {
                     if (!(f is Principal.Aplicacoes.ContaPagarEntradaMercadoria))
                         return false;
@@ -446,6 +432,27 @@ namespace Principal.Tests
             }
         }
 
+        // Opens the entry of the supplier's XML Chave as the XML import does, answering the sale price dialog with 9,00; returns it with its one item in the grid.
+        private static EntradaMercadoria AbreEntradaPorXml()
+        {
+            EntradaMercadoria form = null;
+            var d = Dialogos.Executar(() =>
+            {
+                form = EntradaMercadoria.Abrir(true, Chave);
+                var grade = Campo<DataGridView>(form, "dgvProduto");
+                for (int i = 0; i < 400 && grade.RowCount == 0; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            }, f =>
+            {
+                if (!(f is AlteraPrecoEntradaMercadoria))
+                    return false;
+                Campo<TextBox>(f, "txbPrecoVenda").Text = "9,00";
+                f.BeginInvoke((Action)(() => Chamar(f, "btnConfirmar_Click")));
+                return true;
+            });
+            Assert.True(Campo<DataGridView>(form, "dgvProduto").RowCount == 1, string.Join("\n", d.Textos));
+            return form;
+        }
+
         // An ICMS10 item (CST 10, ICMS with ST): its ST and FCP-ST come into the grid's columns 22/23, are added to the
         // cost and are recorded with the entry's item.
         [Fact]
@@ -464,22 +471,8 @@ namespace Principal.Tests
                     "<modBCST>4</modBCST><pMVAST>40.00</pMVAST><vBCST>168.00</vBCST><pICMSST>18.00</pICMSST><vICMSST>8.64</vICMSST>" +
                     "<vBCFCPST>168.00</vBCFCPST><pFCPST>2.00</pFCPST><vFCPST>3.36</vFCPST></ICMS10>", "8.64", "3.36", "132.00"));
 
-                EntradaMercadoria form = null;
-                var d = Dialogos.Executar(() =>
-                {
-                    form = EntradaMercadoria.Abrir(true, Chave);
-                    var grade = Campo<DataGridView>(form, "dgvProduto");
-                    for (int i = 0; i < 400 && grade.RowCount == 0; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
-                }, f =>
-                {
-                    if (!(f is AlteraPrecoEntradaMercadoria))
-                        return false;
-                    Campo<TextBox>(f, "txbPrecoVenda").Text = "9,00";
-                    f.BeginInvoke((Action)(() => Chamar(f, "btnConfirmar_Click")));
-                    return true;
-                });
-                Assert.True(Campo<DataGridView>(form, "dgvProduto").RowCount == 1, string.Join("\n", d.Textos));
-                d = Dialogos.Executar(() => Chamar(form, "salvarToolStripMenuItem_Click"));
+                EntradaMercadoria form = AbreEntradaPorXml();
+                var d = Dialogos.Executar(() => Chamar(form, "salvarToolStripMenuItem_Click"));
                 Assert.False(d.Contem("rro"), string.Join("\n", d.Textos));
 
                 Assert.Equal(8.64m, Convert.ToDecimal(Escalar("SELECT ValorICMSST FROM EntradaD WHERE CodProduto = @p0", produto)));

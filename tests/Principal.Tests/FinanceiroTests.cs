@@ -693,34 +693,15 @@ namespace Principal.Tests
         {
             using (new BancoTeste())
             {
-                Executar("UPDATE Empresa SET SMTPEmail = 'localhost', PortaEmail = @p, SSLEmail = 'N', UsuarioEmail = 'cobranca@empresa.example', SenhaEmail = 'senha' WHERE Codigo = 1",
-                    "@p", Environment.GetEnvironmentVariable("PRINCIPAL_SMTP_PORT"));
                 object ana = Valor("INSERT INTO Cliente (Nome, cpf, Email) VALUES ('ANA BOLETO', '12345678909', 'ana@cliente.example'); SELECT CAST(SCOPE_IDENTITY() AS int)");
                 object venda = Valor("INSERT INTO VendaC (CodCliente, NomeCliente, CodEmp, Status) VALUES (@c, 'ANA BOLETO', 1, 'F'); SELECT CAST(SCOPE_IDENTITY() AS int)", "@c", ana);
                 object boleto = Valor("INSERT INTO BoletoBancario (Descricao, Banco) VALUES ('C6', 'cobBancoC6'); SELECT CAST(SCOPE_IDENTITY() AS int)");
                 Executar("INSERT INTO ContaReceber (CodCliente, CodVendaC, DataMovimento, DataVencimento, Valor, TipoPagamento, CodEmp, CodBoletoBancario, NossoNumero, CodigoBarras, LinhaDigitavel) " +
                     "VALUES (@c, @v, @h, @h, 50, 'CRD', 1, @b, '123', '33691999900000050000000000000000000000000001', '33690.00000 00000.000000 00000.000001 1 99990000005000')",
                     "@c", ana, "@v", venda, "@h", DateTime.Today, "@b", boleto);
-                var pasta = Directory.CreateDirectory(Path.Combine(Environment.GetEnvironmentVariable("PRINCIPAL_SERVICOS_DADOS"), "smtp"));
-                var antes = new HashSet<string>(pasta.GetFiles("*.eml").Select(f => f.FullName));
-
                 Apoio.PastaObvaNo();
 
-                var tela = new CriarBoletos();
-                try
-                {
-                    Dialogos.Executar(() => tela.Show());
-                    Campo<ComboBox>(tela, "cmbStatus").Text = "EMITIDOS";
-                    Dialogos.Executar(() => Invocar(tela, "btnBuscar_Click"));
-                    var grade = Campo<DataGridView>(tela, "dgvVendas");
-                    tela.GetType().GetMethod("dgvVendas_CellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tela, new object[] { grade, new DataGridViewCellEventArgs(0, 0) });
-                    var d = Dialogos.Executar(() => Invocar(tela, "btnEnviarBoletoEmail_Click"));
-                    Assert.True(d.Contem("Email enviado com sucesso!"), string.Join("\n", d.Textos));
-                }
-                finally { tela.Close(); }
-                string eml = File.ReadAllText(pasta.GetFiles("*.eml").Single(f => !antes.Contains(f.FullName)).FullName);
-                Assert.Contains("To: ana@cliente.example", eml);
-                Assert.Contains("filename=\"ANA BOLETO.pdf\"", eml);
+                EnviaBoletoPorEmail(null, "Email enviado com sucesso!", "ana@cliente.example", "\"ANA BOLETO.pdf\"");
             }
         }
         // J116: o título da venda registrado como boleto no Sicredi (token pela x-api-key e código de acesso da configuração): guarda o nosso número do banco e o PDF do banco é baixado.
@@ -766,20 +747,20 @@ namespace Principal.Tests
         public void J115_BoletoInterEnviadoPorEmailComOPdf()
         {
             using (new BancoTeste())
-                BoletoEnviadoPorEmail(VendaComBoleto("cobBancoInter", "1234567-inter"), "ANA.pdf");
+                EnviaBoletoPorEmail(EmiteBoleto(VendaComBoleto("cobBancoInter", "1234567-inter")), "Boleto enviado por e-mail com sucesso!", "ana@exemplo.com", "ANA.pdf");
         }
 
         [Fact]
         public void J115_BoletoSicrediEnviadoPorEmailComOPdf()
         {
             using (new BancoTeste())
-                BoletoEnviadoPorEmail(VendaSicredi(out _).ToString(), "ANA SILVA.pdf");
+                EnviaBoletoPorEmail(EmiteBoleto(VendaSicredi(out _).ToString()), "Email enviado com sucesso!", "ana@exemplo.com", "\"ANA SILVA.pdf\"");
         }
 
-        // Emits the sale's boleto (its title due in 30 days), sends it by e-mail from Criar Boletos and finds the mail to ana@exemplo.com with pdf attached.
-        private static void BoletoEnviadoPorEmail(string venda, string pdf)
+        // Criar Boletos sends the issued boleto of the listed sale (titles due up to 30 days ahead) by e-mail through the company's SMTP (the
+        // stand-in's): shows mensagem and the new mail goes to destinatario with the PDF attached as anexo (Mono quotes a name with a space).
+        private static void EnviaBoletoPorEmail(Dialogos emissao, string mensagem, string destinatario, string anexo)
         {
-            var emissao = EmiteBoleto(venda);
             Executar("UPDATE Empresa SET SMTPEmail = 'localhost', PortaEmail = @p, SSLEmail = 'N', UsuarioEmail = 'cobranca@empresa.example', SenhaEmail = 'senha' WHERE Codigo = 1",
                 "@p", Environment.GetEnvironmentVariable("PRINCIPAL_SMTP_PORT"));
             var pasta = Directory.CreateDirectory(Path.Combine(Environment.GetEnvironmentVariable("PRINCIPAL_SERVICOS_DADOS"), "smtp"));
@@ -794,12 +775,12 @@ namespace Principal.Tests
                 var grade = Campo<DataGridView>(tela, "dgvVendas");
                 tela.GetType().GetMethod("dgvVendas_CellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tela, new object[] { grade, new DataGridViewCellEventArgs(0, 0) });
                 var d = Dialogos.Executar(() => Invocar(tela, "btnEnviarBoletoEmail_Click"));
-                Assert.True(d.Contem("enviado"), string.Join("\n", emissao.Textos.Concat(d.Textos)));
+                Assert.True(d.Contem(mensagem), string.Join("\n", (emissao?.Textos ?? Enumerable.Empty<string>()).Concat(d.Textos)));
             }
             finally { tela.Close(); }
             string eml = File.ReadAllText(pasta.GetFiles("*.eml").Single(f => !antes.Contains(f.FullName)).FullName);
-            Assert.Contains("To: ana@exemplo.com", eml);
-            Assert.Contains("filename=" + pdf, eml.Replace("\"", ""));   // quoted only when the name has a space
+            Assert.Contains("To: " + destinatario, eml);
+            Assert.Contains("filename=" + anexo, eml);
         }
 
         // ---------- J116: boleto registrado na API do banco (Inter e C6, TLS mútuo) ----------

@@ -503,6 +503,18 @@ namespace Principal.Tests
             }
         }
 
+        // Points SCANNTECH_* at the web stand-in's Scanntech service as company empresa (user "loja" + empresa); returns the stand-in's address.
+        private static string scanntechNoServico(string empresa)
+        {
+            string servicos = "http://127.0.0.1:" + Environment.GetEnvironmentVariable("PRINCIPAL_SERVICOS_PORT");
+            var pd = new BuscaParametroDinamico();
+            pd.buscaParametroDinamico("SCANNTECH_URL", 1, "SCANNTECH", "URL", servicos + "/scanntech");
+            pd.buscaParametroDinamico("SCANNTECH_ID_EMPRESA", 1, "SCANNTECH", "EMPRESA", empresa);
+            pd.buscaParametroDinamico("SCANNTECH_USUARIO", 1, "SCANNTECH", "USUARIO", "loja" + empresa);
+            pd.buscaParametroDinamico("SCANNTECH_SENHA", 1, "SCANNTECH", "SENHA", "s3nha");
+            return servicos;
+        }
+
         // J142: with SCANNTECH_* pointed at the web stand-in, yesterday's finished sale goes in its register's batch and is
         // marked sent, that day's closing follows, and the accepted promotion registered at the stand-in is written with its
         // products for the PDV.
@@ -511,12 +523,7 @@ namespace Principal.Tests
         {
             using (new BancoTeste())
             {
-                string servicos = "http://127.0.0.1:" + Environment.GetEnvironmentVariable("PRINCIPAL_SERVICOS_PORT");
-                var pd = new BuscaParametroDinamico();
-                pd.buscaParametroDinamico("SCANNTECH_URL", 1, "SCANNTECH", "URL", servicos + "/scanntech");
-                pd.buscaParametroDinamico("SCANNTECH_ID_EMPRESA", 1, "SCANNTECH", "EMPRESA", "142");
-                pd.buscaParametroDinamico("SCANNTECH_USUARIO", 1, "SCANNTECH", "USUARIO", "loja142");
-                pd.buscaParametroDinamico("SCANNTECH_SENHA", 1, "SCANNTECH", "SENHA", "s3nha");
+                string servicos = scanntechNoServico("142");
                 int venda = Convert.ToInt32(escalar("INSERT INTO VendaC (Status, Terminal, CodEmp, DataMovimento, DataHora, SubTotal, Desconto, TotalVenda) VALUES ('F', 3, 1, @p0, @p1, 12, 0, 12); SELECT CAST(SCOPE_IDENTITY() AS int)", DateTime.Today.AddDays(-1), DateTime.Today.AddDays(-1).AddHours(10)));
                 escalar("INSERT INTO VendaD (CodigoVendaC, CodProduto, CodigoBarras, NomeProduto, Quantidade, PrecoVenda, PrecoTotal, DescontoTotal) VALUES (@p0, 1, '7891234567895', 'ARROZ', 2, 6, 12, 0)", venda);
                 escalar("INSERT INTO ContaReceber (CodVendaC, CodEmp, TipoPagamento, Valor, DebitoCredito, Troco) VALUES (@p0, 1, 'DIN', 20, 'D', 8)", venda);
@@ -550,12 +557,7 @@ namespace Principal.Tests
         {
             using (new BancoTeste())
             {
-                string servicos = "http://127.0.0.1:" + Environment.GetEnvironmentVariable("PRINCIPAL_SERVICOS_PORT");
-                var pd = new BuscaParametroDinamico();
-                pd.buscaParametroDinamico("SCANNTECH_URL", 1, "SCANNTECH", "URL", servicos + "/scanntech");
-                pd.buscaParametroDinamico("SCANNTECH_ID_EMPRESA", 1, "SCANNTECH", "EMPRESA", "143");
-                pd.buscaParametroDinamico("SCANNTECH_USUARIO", 1, "SCANNTECH", "USUARIO", "loja143");
-                pd.buscaParametroDinamico("SCANNTECH_SENHA", 1, "SCANNTECH", "SENHA", "s3nha");
+                scanntechNoServico("143");
                 int arroz = produto("ARROZ", 6m, 4m, 10);
                 int venda(decimal total)
                 {
