@@ -492,12 +492,12 @@ namespace Principal
                 using (IDataReader dr = comandoLimite.ExecuteReader())
                 {
 
-                    dr.Read();
-                    float estoque = float.Parse(dr["EstoqueAtual"].ToString());
+                    bool temLinha = dr.Read();
+                    float estoque = temLinha ? float.Parse(dr["EstoqueAtual"].ToString()) : 0;
 
                     // Shown with three decimals, while the Atual calculation writes two.
                     txbEstoqueAtual.Text = estoque.ToString("N3");
-                    if (dr["EstoqueCongelado"].ToString() == "S")
+                    if (temLinha && dr["EstoqueCongelado"].ToString() == "S")
                         lblEstoqueCongelado.Visible = true;
                     else
                         lblEstoqueCongelado.Visible = false;
