@@ -619,7 +619,7 @@ OR (@Codigo IS NULL AND CHARINDEX(@Texto, Descricao)>0) ORDER BY Descricao;", Ab
                         MessageBoxDefaultButton.Button1).ToString().ToUpper() == "YES") { this.Close(); }
                     else { MessageBox.Show("Cuidado, você pode perder a Tributação", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information); }
                 }
-                else { LimparEditor(); txtCodigo.Text = ""; txtCodigo.Focus(); }
+                else if (PodeDescartar()) { NovoCadastro(); txtCodigo.Focus(); }
             }
             // Enter is turned into Tab (Shift+Enter into Shift+Tab) to move between fields.
             // KeyPreview lets the form see these keys first.
