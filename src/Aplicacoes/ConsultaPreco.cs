@@ -118,7 +118,7 @@ namespace Principal.Aplicacoes
             // 15% of the light colour over white. With the default (104,156,185): R = 255*0.85 +
             // 104*0.15 = 232, G = 240, B = 244.
             lblProduto.BackColor = MisturarCores(Color.White, corClara, 0.15f);
-            lblProduto.ForeColor = corClara.GetBrightness() < 0.5f ? Color.White : Color.FromArgb(20, 55, 70);
+            lblProduto.ForeColor = lblProduto.BackColor.GetBrightness() < 0.5f ? Color.White : Color.FromArgb(20, 55, 70);
             txbPrecoVenda.BackColor = corCampoPreco;
             txbPrecoVenda.ForeColor = corTextoCampo;
             txbEstoqueAtual.BackColor = corCampoPreco;
@@ -273,7 +273,7 @@ namespace Principal.Aplicacoes
 
         private void ConsultaPreco_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Escape)
+            if ((e.KeyCode == Keys.Return && !txbProduto.Focused) || e.KeyCode == Keys.Escape)
             {
                 Close();
             }
