@@ -54,12 +54,14 @@ namespace Principal.Aplicacoes
                 conn.conectar();
                 using (IDataReader rdsCFOP = cmdSelectCFOP.ExecuteReader())
                 {
-                    rdsCFOP.Read();
+                    if (rdsCFOP.Read())
+                    {
                     txbCodPlanoContas.Text = rdsCFOP["CodPlanoContas"].ToString();
                     txbDescricaoPlanoContas.Text = campo.buscaCampoTabela("Descricao", "PlanoContas", txbCodPlanoContas.Text);
 
                     txbCodCentroCusto.Text = rdsCFOP["CodCentroCustos"].ToString();
                     txbDescricaoCentroCusto.Text = campo.buscaCampoTabela("Descricao", "CentroCusto", txbCodCentroCusto.Text);
+                    }
                 }
                 // The document number is only set when a supplier code was given.
                 txbDocumento.Text = numeroNotaFiscal.ToString();
@@ -420,7 +422,7 @@ namespace Principal.Aplicacoes
                 // The unrounded share is kept for every installment, and the N2 display does the
                 // rounding. Example: 100,00 in 3 gives 33,3333… for each, shown as 33,33.
                 valorParcela = valorTotal / qtdParcelas;
-                var valorParcelaRounded = Math.Round(valorTotal / qtdParcelas, 2);
+                var valorParcelaRounded = Math.Round(valorTotal / qtdParcelas, 2, MidpointRounding.AwayFromZero);
                 // This is the rounding remainder of the whole split. Example: 100,00 - 33,33 × 3 =
                 // 0,01.
                 var result = valorTotal - (valorParcelaRounded * qtdParcelas);
