@@ -473,7 +473,7 @@ namespace Principal.Aplicacoes
                 comando.CommandText = "INSERT INTO ContaPagar(DataMovimento, DataVencimento, CodFornecedor, NomeFornecedor, Valor, Parcela, " +
                 "TotalParcela, Observacao, DataPagamento, ValorPago, CodEmp, DataHoraUltimaGravacao, UsuarioUltimaGravacao, CodCentroCusto, CodPlanoContas, Documento, Cheque) " +
                 "VALUES (@DataMovimento, @DataVencimento, @CodFornecedor, @NomeFornecedor, @Valor, '1', '1', @Observacao, @DataPagamento, @ValorPago, @CodEmp," +
-                " getdate(), @Usuario, @CodCentroCusto, @CodPlanoContas, '', '')";
+                " getdate(), @Usuario, @CodCentroCusto, @CodPlanoContas, '', ''); SELECT SCOPE_IDENTITY()";
                 comando.Parameters.AddWithValue("@DataMovimento", dataInclusao);
                 comando.Parameters.AddWithValue("@DataVencimento", dataVencto);
                 comando.Parameters.AddWithValue("@CodFornecedor", txbCodFornecedor.Text);
@@ -486,12 +486,11 @@ namespace Principal.Aplicacoes
                 comando.Parameters.AddWithValue("@Usuario", usuario ?? "");
                 comando.Parameters.AddWithValue("@CodCentroCusto", txbCodCentroCusto.Text);
                 comando.Parameters.AddWithValue("@CodPlanoContas", txbCodPlanoContas.Text);
-                comando.ExecuteNonQuery();
+                int codigoPagar = Convert.ToInt32(comando.ExecuteScalar());
                 conn.desconectar();
 
-                // The row just inserted is found as the highest Codigo for this company, and the
+                // The code of the row just inserted is returned by the insert itself, and the
                 // payment update and the bank movement below are both tied to that code.
-                int codigoPagar = buscaCodigoPagar();
                 conn.desconectar();
                 conn.conectar();
                 comando.Parameters.Clear();
