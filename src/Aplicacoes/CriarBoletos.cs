@@ -415,7 +415,7 @@ namespace Principal.Aplicacoes
         /// </summary>
         private void dgvVendas_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (dgvVendas.Rows.Count > 0)
+            if (dgvVendas.Rows.Count > 0 && e.RowIndex >= 0)
             {
                 codigoBoletoBancario = dgvVendas.Rows[e.RowIndex].Cells[7].Value.ToString();
                 codigovenda = int.Parse(dgvVendas.Rows[e.RowIndex].Cells[1].Value.ToString());
