@@ -341,6 +341,7 @@ namespace Principal.Aplicacoes
             }
             catch (Exception)
             {
+                throw;
             }
 
             return dados;
@@ -422,6 +423,7 @@ namespace Principal.Aplicacoes
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -444,8 +446,9 @@ namespace Principal.Aplicacoes
                 foreach (DataRow row in dados.Rows)
                 {
                     // Null and DBNull both become "". Any ";" inside a value is turned into "," so
-                    // it cannot create an extra column. Values are not quoted.
-                    var valores = row.ItemArray.Select(val => val?.ToString() ?? "").Select(val => val.Replace(";", ","));
+                    // it cannot create an extra column, and line breaks become spaces so they cannot
+                    // split a record. Values are not quoted.
+                    var valores = row.ItemArray.Select(val => val?.ToString() ?? "").Select(val => val.Replace(";", ",").Replace("\r", " ").Replace("\n", " "));
                     sw.WriteLine(string.Join(";", valores));
 
                     registrosProcessados++;
@@ -477,8 +480,8 @@ namespace Principal.Aplicacoes
                 foreach (DataRow row in dados.Rows)
                 {
                     // Any "|" inside a value is replaced by a space so it cannot create an extra
-                    // column.
-                    var valores = row.ItemArray.Select(val => val?.ToString() ?? "").Select(val => val.Replace("|", " "));
+                    // column, and line breaks become spaces so they cannot split a record.
+                    var valores = row.ItemArray.Select(val => val?.ToString() ?? "").Select(val => val.Replace("|", " ").Replace("\r", " ").Replace("\n", " "));
                     sw.WriteLine(string.Join("|", valores));
 
                     registrosProcessados++;
