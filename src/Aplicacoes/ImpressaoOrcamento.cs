@@ -103,7 +103,8 @@ namespace Principal.Aplicacoes
             }
             // Settings are written only for a count above zero. Zero gets the same message as an
             // empty box.
-            if (int.Parse(txbCopias.Text) > 0)
+            int qtdCopias;
+            if (int.TryParse(txbCopias.Text, out qtdCopias) && qtdCopias > 0)
             {
                 ini.IniWriteValue("IMPRESSORAORCAMENTO", "IMPRESSORA", cbTipodeImpressao.Text);
                 ini.IniWriteValue("IMPRESSORAORCAMENTO", "COPIAS", txbCopias.Text);
