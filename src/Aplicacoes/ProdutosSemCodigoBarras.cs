@@ -65,6 +65,7 @@ namespace Principal.Aplicacoes
             }
             catch (Exception ex)
             {
+                _produtos = null;
                 MessageBox.Show("Nao foi possivel carregar os produtos sem codigo de barras.\n\n" + ex.Message, "Erro ao carregar", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
