@@ -452,7 +452,7 @@ namespace Principal.Aplicacoes
                 var nota = repositorio.CarregarEntrada(
                     empresa,
                     codigoEntrada,
-                    cnpjEmpresa,
+                    this.cnpjEmpresa,
                     cnpjFornecedor,
                     notaAtual);
 
