@@ -302,9 +302,9 @@ namespace Principal.Aplicacoes
             decimal aliquotaCofins)
         {
             // Dates reach every query as yyyy-MM-dd text for their BETWEEN filters, which include
-            // both ends.
+            // both ends; the end carries the last instant of its day, so that whole day is in.
             string inicioYmd = dataInicial.ToString("yyyy-MM-dd");
-            string fimYmd = dataFinal.ToString("yyyy-MM-dd");
+            string fimYmd = dataFinal.ToString("yyyy-MM-dd") + "T23:59:59.997";
             // If no company row is found, the fields stay empty strings and the file name has no
             // CNPJ.
             EmpresaSped empresa = ObterEmpresa(codigoEmpresa);
@@ -516,7 +516,7 @@ namespace Principal.Aplicacoes
                 SELECT DISTINCT p.Codigo, p.Descricao, ISNULL(e.EAN, 'SEM GTIN') EAN,
                        p.Unidade, p.NCM, ISNULL(n.CEST, '') CEST
                 FROM Produto p
-                LEFT JOIN EAN e ON e.CodProduto = p.Codigo
+                LEFT JOIN (SELECT CodProduto, MIN(EAN) EAN FROM EAN GROUP BY CodProduto) e ON e.CodProduto = p.Codigo
                 LEFT JOIN NCM n ON n.NCM = p.NCM
                 WHERE p.Codigo IN (
                     SELECT d.CodProduto
@@ -1104,17 +1104,17 @@ namespace Principal.Aplicacoes
 
         private string FmtNum(decimal valor)
         {
-            // Invariant culture writes a dot as the decimal separator, and "0.##" drops trailing
-            // zeros: 3.00 becomes "3", 0.65 stays "0.65", 1234.567 becomes "1234.57". No thousands
+            // The decimal separator is written as a comma, and "0.##" drops trailing
+            // zeros: 3.00 becomes "3", 0.65 becomes "0,65", 1234.567 becomes "1234,57". No thousands
             // separator is written.
-            return valor.ToString("0.##", cultura);
+            return valor.ToString("0.##", cultura).Replace(".", ",");
         }
 
         private void SpedContribuicoes_KeyDown(object sender, KeyEventArgs e)
         {
             // 27 is the Escape key value. KeyPreview lets the form see it before the focused
             // control does.
-            if (e.KeyValue.Equals(27))
+            if (e.KeyValue.Equals(27) && btnCancelar.Enabled)
                 Close();
         }
 
