@@ -274,7 +274,7 @@ namespace Principal.Aplicacoes
             // The string forms are what the period queries receive as @ini and @fim. The DateTime
             // forms go to records that carry dates directly.
             string dataIni = dataInicial.ToString("yyyy-MM-dd");
-            string dataFim = dataFinal.ToString("yyyy-MM-dd");
+            string dataFim = dataFinal.ToString("yyyy-MM-dd") + "T23:59:59.997";
 
             SpedBuilder sped = new SpedBuilder();
 
@@ -471,7 +471,7 @@ namespace Principal.Aplicacoes
                 SELECT DISTINCT p.Codigo, p.Descricao, ISNULL(ean.EAN, 'SEM GTIN') EAN,
                        p.Unidade, p.NCM, ISNULL(n.CEST, '') CEST
                 FROM Produto p
-                LEFT JOIN EAN ean ON ean.CodProduto = p.Codigo
+                LEFT JOIN (SELECT CodProduto, MIN(EAN) EAN FROM EAN GROUP BY CodProduto) ean ON ean.CodProduto = p.Codigo
                 LEFT JOIN NCM n ON n.NCM = p.NCM
                 WHERE p.Codigo IN (
                     SELECT d.CodProduto
@@ -986,7 +986,7 @@ namespace Principal.Aplicacoes
         {
             // KeyValue 27 is Keys.Escape. KeyPreview on the form lets this fire whichever control
             // has focus.
-            if (e.KeyValue.Equals(27))
+            if (e.KeyValue.Equals(27) && btnCancelar.Enabled)
                 Close();
         }
 
