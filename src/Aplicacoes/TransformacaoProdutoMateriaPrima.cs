@@ -78,8 +78,8 @@ namespace Principal.Aplicacoes
                             dados.Read();
                             fim_1 = dados[0].ToString();
                             fim_2 = dados[1].ToString();
-                            fim_3 = float.Parse(dados[3].ToString());
-                            fim_4 = float.Parse(dados[2].ToString());
+                            float.TryParse(dados[3].ToString(), out fim_3);
+                            float.TryParse(dados[2].ToString(), out fim_4);
                         }
                     }
                     catch (Exception)
@@ -219,8 +219,8 @@ namespace Principal.Aplicacoes
                                 dados.Read();
                                 fim_1 = dados[0].ToString();
                                 fim_2 = dados[1].ToString();
-                                fim_3 = float.Parse(dados[3].ToString());
-                                fim_4 = float.Parse(dados[2].ToString());
+                                float.TryParse(dados[3].ToString(), out fim_3);
+                                float.TryParse(dados[2].ToString(), out fim_4);
                             }
                         }
                         catch (Exception)
