@@ -265,7 +265,7 @@ namespace Principal.Aplicacoes
                         // inserindo gasto de troco
                         if (decimal.Parse(listaPagamento[i].trocoPagamentoMaior) > 0)
                         {
-                            if (!geraTrocoPagamentos("CHV", codigovenda.ToString(), listaPagamento[i].trocoPagamentoMaior)) return;
+                            if (!geraTrocoPagamentos("CHV", codigovenda.ToString(), listaPagamento[i].trocoPagamentoMaior)) MessageBox.Show("Não gravou o troco do pagamento, entre em contato com o suporte!");
                         }
 
                         try
@@ -317,7 +317,7 @@ namespace Principal.Aplicacoes
                         // inserindo gasto de troco
                         if (decimal.Parse(listaPagamento[i].trocoPagamentoMaior) > 0)
                         {
-                            if (!geraTrocoPagamentos("CHP", codigovenda.ToString(), listaPagamento[i].trocoPagamentoMaior)) return;
+                            if (!geraTrocoPagamentos("CHP", codigovenda.ToString(), listaPagamento[i].trocoPagamentoMaior)) MessageBox.Show("Não gravou o troco do pagamento, entre em contato com o suporte!");
                         }
 
                         try
@@ -361,18 +361,16 @@ namespace Principal.Aplicacoes
                                 "VALUES ('1','VENDA', getdate(), '" + datavecto + "', '" + int.Parse(listaPagamento[i].codCliente) + "',"
                                 + "@NomeCliente, '" + auxvalorpago + "', '1', '1', 'VENDA PDV',  '" + datavecto + "', '" + auxvalorpago + "' ,'CRC','"
                                 + parametros.CodEmpresa + "', '" + codigovenda + "', getdate(), '" + parametros.usuario + "', "
-                                + "@AutorizacaoCartao, '" + codigotroca + "', '" + auxtroco + "', '" + tipocartao + "', @NSUHost, @NSUPos, @Bandeira)";
+                                + "@AutorizacaoCartao, '" + codigotroca + "', '" + auxtroco + "', '" + tipocartao + "', @NSUHost, @NSUPos, @Bandeira); SELECT CAST(SCOPE_IDENTITY() AS int)";
                             comando.Parameters.Clear();
                             comando.Parameters.AddWithValue("@NomeCliente", listaPagamento[i].nomeCliente ?? "");
                             comando.Parameters.AddWithValue("@AutorizacaoCartao", listaPagamento[i].autorizacaoCartao ?? "");
                             comando.Parameters.AddWithValue("@NSUHost", listaPagamento[i].NSUHost ?? "");
                             comando.Parameters.AddWithValue("@NSUPos", listaPagamento[i].NSUTef ?? "");
                             comando.Parameters.AddWithValue("@Bandeira", listaPagamento[i].bandeira ?? "");
-                            comando.ExecuteNonQuery();
+                            int codreceber = Convert.ToInt32(comando.ExecuteScalar());
 
                             conn.desconectar();
-
-                            int codreceber = buscaCodigoReceber();
 
                             Financeiro finan = new Financeiro();
                             finan.baixaCartaoAutomatico(listaPagamento[i].codCliente, codigovenda.ToString(), listaPagamento[i].valorPago, parametros.CodEmpresa, parametros.usuario, codreceber.ToString());
@@ -416,7 +414,7 @@ namespace Principal.Aplicacoes
                         // inserindo gasto de troco
                         if (decimal.Parse(listaPagamento[i].trocoPagamentoMaior) > 0)
                         {
-                            if (!geraTrocoPagamentos("CRC", codigovenda.ToString(), listaPagamento[i].trocoPagamentoMaior)) return;
+                            if (!geraTrocoPagamentos("CRC", codigovenda.ToString(), listaPagamento[i].trocoPagamentoMaior)) MessageBox.Show("Não gravou o troco do pagamento, entre em contato com o suporte!");
                         }
 
                         try
@@ -475,20 +473,18 @@ namespace Principal.Aplicacoes
                             "TipoPagamento, CodEmp, CodVendaC, " +
                             "DataHoraUltimaGravacao, UsuarioUltimaGravacao, ValorPago, DataPagamento, CodTrocaC) " +
                             "VALUES ('1','VENDA', getdate(), '" + datavecto + "', '" + int.Parse(listaPagamento[i].codCliente) + "', @NomeCliente, '" + auxvalorpago + "', '1', '1', 'VENDA PDV', 'PIX', " +
-                            "'" + parametros.CodEmpresa + "', '" + codigovenda + "', getdate(), '" + parametros.usuario + "', '" + auxvalorpago + "', '" + datavecto + "', '" + codigotroca + "')";
+                            "'" + parametros.CodEmpresa + "', '" + codigovenda + "', getdate(), '" + parametros.usuario + "', '" + auxvalorpago + "', '" + datavecto + "', '" + codigotroca + "'); SELECT CAST(SCOPE_IDENTITY() AS int)";
                         comando.Parameters.Clear();
                         comando.Parameters.AddWithValue("@NomeCliente", listaPagamento[i].nomeCliente ?? "");
-                        comando.ExecuteNonQuery();
+                        int codreceber = Convert.ToInt32(comando.ExecuteScalar());
 
                         conn.desconectar();
 
-                        int codreceber = buscaCodigoReceber();
-
-                        // buscando do banco o saldo atual dessa conta
-                        string saldoanterior = buscaSaldoAnterior(int.Parse(listaPagamento[i].codContaPIX));
-
                         if (inserepixmovimentacaobancaria == "S")
                         {
+                            // buscando do banco o saldo atual dessa conta
+                            string saldoanterior = buscaSaldoAnterior(int.Parse(listaPagamento[i].codContaPIX));
+
                             conn.desconectar();
 
                             conn.conectar();
@@ -517,7 +513,7 @@ namespace Principal.Aplicacoes
                         // inserindo gasto de troco
                         if (decimal.Parse(listaPagamento[i].trocoPagamentoMaior) > 0)
                         {
-                            if (!geraTrocoPagamentos("PIX", codigovenda.ToString(), listaPagamento[i].trocoPagamentoMaior)) return;
+                            if (!geraTrocoPagamentos("PIX", codigovenda.ToString(), listaPagamento[i].trocoPagamentoMaior)) MessageBox.Show("Não gravou o troco do pagamento, entre em contato com o suporte!");
                         }
 
                         try
