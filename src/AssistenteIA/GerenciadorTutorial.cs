@@ -17,6 +17,7 @@ namespace Principal.AssistenteIA
         private static Form formularioAtual;
         private static Control ultimoControleDestacado;
         private static ToolStripMenuItem ultimoMenuDestacado;
+        private static Action removerHandlerPendente;
         public static bool TutorialEmExecucao { get; private set; }
 
         public static string TutorialInternoAguardando { get; set; }
@@ -230,8 +231,8 @@ namespace Principal.AssistenteIA
                         EventHandler handler = null;
                         // The handler captures itself so it can unsubscribe on the first click; a
                         // second click on the same control then does not advance again. If the
-                        // step is left another way (the assistant's next button), this handler
-                        // stays attached and a later click still runs it.
+                        // step is left another way (the assistant's next button), the handler
+                        // is detached when the highlight is cleared.
                         handler = (s, e) =>
                         {
                             Debug.WriteLine("[GERENCIADOR] Controle clicado: " + controleNormal.Name);
@@ -252,6 +253,7 @@ namespace Principal.AssistenteIA
                             }
                         };
                         controleNormal.Click += handler;
+                        removerHandlerPendente = () => { controleNormal.Click -= handler; };
                     }
                 }
                 else if (controle is ToolStripMenuItem menuItem)
@@ -271,7 +273,7 @@ namespace Principal.AssistenteIA
                     {
                         EventHandler handler = null;
                         // Same self-removing pattern as for controls; the handler fires once per
-                        // subscription and is not removed when the step is left without clicking
+                        // subscription and is also removed when the step is left without clicking
                         // the menu.
                         handler = (s, e) =>
                         {
@@ -293,6 +295,7 @@ namespace Principal.AssistenteIA
                             }
                         };
                         menuItem.Click += handler;
+                        removerHandlerPendente = () => { menuItem.Click -= handler; };
                     }
                 }
             }
@@ -469,6 +472,13 @@ namespace Principal.AssistenteIA
         /// </summary>
         private static void RemoverUltimoDestaque()
         {
+            // Desregistra o handler de clique do passo anterior, se ainda estiver ligado
+            if (removerHandlerPendente != null)
+            {
+                removerHandlerPendente();
+                removerHandlerPendente = null;
+            }
+
             // Remove destaque de controle normal
             if (ultimoControleDestacado != null)
             {
