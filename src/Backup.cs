@@ -20,6 +20,7 @@ namespace Principal
         private bool cancelamentoSolicitado;
         private string cientebackup = string.Empty;
         private string arquivoBackupAtual = string.Empty;
+        private string erroBackupAtual;
 
         public Backup()
         {
@@ -192,6 +193,7 @@ namespace Principal
                 // With this set, server errors of severity 16 or lower arrive through InfoMessage
                 // instead of being thrown as exceptions.
                 conexaoBackup.FireInfoMessageEventOnUserErrors = true;
+                erroBackupAtual = null;
                 conexaoBackup.InfoMessage += ConexaoBackup_InfoMessage;
 
                 if (conexaoBackup.State != System.Data.ConnectionState.Open)
@@ -207,6 +209,8 @@ namespace Principal
                     comandoBackupAtual = command;
                     await command.ExecuteNonQueryAsync();
                     comandoBackupAtual = null;
+                    if (erroBackupAtual != null)
+                        throw new InvalidOperationException(erroBackupAtual);
                 }
             }
             finally
@@ -225,6 +229,11 @@ namespace Principal
         /// </summary>
         private void ConexaoBackup_InfoMessage(object sender, SqlInfoMessageEventArgs e)
         {
+            foreach (SqlError erro in e.Errors)
+            {
+                if (erro.Class > 10 && erroBackupAtual == null)
+                    erroBackupAtual = erro.Message;
+            }
             MatchCollection correspondencias = Regex.Matches(
                 e.Message,
                 @"(?<percentual>\d+)\s*(percent|por cento)",
@@ -509,7 +518,7 @@ FROM parametros_tb";
         private static string FormatarTempo(TimeSpan tempo)
         {
             if (tempo.TotalHours >= 1)
-                return ((int)tempo.TotalHours).ToString("00") + tempo.ToString(@":mm\:ss");
+                return ((int)tempo.TotalHours).ToString("00") + tempo.ToString(@"\:mm\:ss");
 
             return tempo.ToString(@"mm\:ss");
         }
