@@ -169,10 +169,10 @@ namespace Principal
                                 date1 = DateTime.Parse(dgvCliente.Rows[cb.RowIndex].Cells[5].Value.ToString());
                                 vencimentofamaopg = date1.ToString("yyyy-MM-dd");
 
-                                // TotalDin2 is never changed inside the loop, so this test gives
-                                // the same result for every row. The real stop on a shortfall is
-                                // the break in the partial branch.
-                                if (TotalDin2 > 0 || baixa.Desconto > 0)
+                                // A title is taken while unallocated cash remains. Once it has
+                                // gone to zero or below, it is taken only if the discount still
+                                // covers it.
+                                if (trocoDin2 > 0 || (baixa.Desconto > 0 && trocoDin2 + baixa.Desconto >= float.Parse(dgvCliente.Rows[cb.RowIndex].Cells[6].Value.ToString())))
                                 {
                                     //guarda codigo par baixar depois
                                     codigoselecionado = codigoselecionado + dgvCliente.Rows[cb.RowIndex].Cells[2].Value.ToString() + ",";
@@ -180,7 +180,7 @@ namespace Principal
                                     // This is the cash still unallocated plus the whole discount.
                                     // For example, 30 left plus a 5 discount gives 35. A title
                                     // worth more than this cannot be settled in full.
-                                    double trocodin = Math.Round((TotalDin2 + double.Parse(baixa.Desconto.ToString("N2"))), 2);
+                                    double trocodin = Math.Round((trocoDin2 + double.Parse(baixa.Desconto.ToString("N2"))), 2);
                                     double valordupli = double.Parse(dgvCliente.Rows[cb.RowIndex].Cells[6].Value.ToString());
 
 
@@ -205,10 +205,10 @@ namespace Principal
                                             String valorPago = trocoDin2.ToString();
                                             valorPago = valorPago.Replace(".", "");
                                             valorPago = valorPago.Replace(',', '.');
-                                            // This is the balance for the new title. For example,
-                                            // a title of 100 with 30 of cash left gives a new
-                                            // title of 70.
-                                            float valorrestante = float.Parse(dgvCliente.Rows[cb.RowIndex].Cells[6].Value.ToString()) - trocoDin2;
+                                            // This is the balance for the new title, less the
+                                            // discount. For example, a title of 100 with 30 of cash
+                                            // left and no discount gives a new title of 70.
+                                            float valorrestante = float.Parse(dgvCliente.Rows[cb.RowIndex].Cells[6].Value.ToString()) - trocoDin2 - baixa.Desconto;
                                             String vr = valorrestante.ToString();
                                             vr = vr.Replace(".", "");
                                             vr = vr.Replace(',', '.');
