@@ -148,9 +148,9 @@ namespace Principal
 
                         data1 = data.ToString("yyyy-MM-dd");
 
-                        // A title is taken while paid money remains. It is also taken whenever a
-                        // discount exists, even after restante has gone to zero or below.
-                        if (restante > 0 || baixa.Desconto > 0)
+                        // A title is taken while paid money remains. Once restante has gone to
+                        // zero or below, it is taken only if the discount still covers it.
+                        if (restante > 0 || (baixa.Desconto > 0 && restante + baixa.Desconto >= float.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString())))
                         {
                             // Codes build up as "12,15," and the trailing comma is trimmed after
                             // the loop.
@@ -191,7 +191,7 @@ namespace Principal
                                     pagar = pagar.Replace(".", "");
                                     pagar = pagar.Replace(',', '.');
 
-                                    float difDinheiro = float.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString()) - restante;
+                                    float difDinheiro = float.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString()) - restante - baixa.Desconto;
 
                                     string dif = difDinheiro.ToString();
 
@@ -265,7 +265,7 @@ namespace Principal
                             }
 
                             // The full title value is subtracted. restante can go negative, and
-                            // that stops later titles unless a discount exists.
+                            // that stops later titles unless the discount covers them.
                             restante = restante - float.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString());
 
                             string valorfinalduplicata = "";
@@ -655,8 +655,8 @@ namespace Principal
                         data = DateTime.Parse(dgvCliente.Rows[chk.RowIndex].Cells[5].Value.ToString());
                         data1 = data.ToString("yyyy-MM-dd");
 
-                        // A title is taken while money remains, or whenever a discount exists.
-                        if (restante > 0 || baixa.Desconto > 0)
+                        // A title is taken while money remains, or when the discount still covers it.
+                        if (restante > 0 || (baixa.Desconto > 0 && restante + baixa.Desconto >= float.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString())))
                         {
                             codigoselecionado = codigoselecionado + dgvCliente.Rows[chk.RowIndex].Cells[2].Value.ToString() + ",";
 
@@ -685,7 +685,7 @@ namespace Principal
                                     string pagar = restante.ToString();
                                     pagar = pagar.Replace(".", "");
                                     pagar = pagar.Replace(',', '.');
-                                    float difDinheiro = float.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString()) - restante;
+                                    float difDinheiro = float.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString()) - restante - baixa.Desconto;
 
                                     string dif = difDinheiro.ToString();
                                     dif = dif.Replace(".", "");
