@@ -664,9 +664,9 @@ namespace Principal
                     while (read.Read()) {
 
                         // valortotalvenda adds the face value of every loaded row, paid or not.
-                        float valor = float.Parse(read["Valor"].ToString());
+                        decimal valor = decimal.Parse(read["Valor"].ToString());
 
-                        valortotalvenda = valor + valortotalvenda;
+                        valortotalvenda = (float)valor + valortotalvenda;
                         float valorpago;
                         // A null ValorPago comes back as an empty string and counts as 0.
                         if (read["ValorPago"].ToString() == "") {
@@ -786,9 +786,9 @@ namespace Principal
                       if (read.HasRows) {
                           while (read.Read()) {
 
-                              float valor = float.Parse(read["Valor"].ToString());
+                              decimal valor = decimal.Parse(read["Valor"].ToString());
 
-                              valortotalvenda = valor + valortotalvenda;
+                              valortotalvenda = (float)valor + valortotalvenda;
                               float valorpago;
                               if (read["ValorPago"].ToString() == "") {
                                   valorpago = 0;
@@ -894,9 +894,9 @@ namespace Principal
                       if (read.HasRows) {
                           while (read.Read()) {
 
-                              float valor = float.Parse(read["Valor"].ToString());
+                              decimal valor = decimal.Parse(read["Valor"].ToString());
 
-                              valortotalvenda = valor + valortotalvenda;
+                              valortotalvenda = (float)valor + valortotalvenda;
                               float valorpago;
                               if (read["ValorPago"].ToString() == "") {
                                   valorpago = 0;
@@ -905,7 +905,7 @@ namespace Principal
                                   valorpago = float.Parse(read["ValorPago"].ToString());
                               }
 
-                              float valorapagar = valor;
+                              decimal valorapagar = valor;
                               float pagoAmais = 0;
 
                               dgvCliente.Rows.Add(null,
@@ -963,9 +963,9 @@ namespace Principal
                       if (read.HasRows) {
                           while (read.Read()) {
 
-                              float valor = float.Parse(read["Valor"].ToString());
+                              decimal valor = decimal.Parse(read["Valor"].ToString());
 
-                              valortotalvenda = valor + valortotalvenda;
+                              valortotalvenda = (float)valor + valortotalvenda;
                               // The credit-offset button appears once any listed open title has
                               // type CRE.
                               if (read["TipoPagamento"].ToString() == "CRE")
