@@ -255,17 +255,17 @@ namespace Principal
             comando.CommandText = "select isnull(SUM(ValorMovimento),0) Valor from movimentacaobancaria where estornado = 'N' and tipocreditodebito = 'C' and CodConta = '" + codigoconta + "'";
             SqlDataReader reader = comando.ExecuteReader();
             reader.Read();
-            float credito = float.Parse(reader["Valor"].ToString());
+            decimal credito = decimal.Parse(reader["Valor"].ToString());
             conn.desconectar();
             conn.conectar();
             comando.CommandText = "select isnull(SUM(ValorMovimento),0) Valor from movimentacaobancaria where estornado = 'N' and tipocreditodebito = 'D' and CodConta = '" + codigoconta + "'";
             SqlDataReader reader2 = comando.ExecuteReader();
             reader2.Read();
-            float debito = float.Parse(reader2["Valor"].ToString());
+            decimal debito = decimal.Parse(reader2["Valor"].ToString());
             conn.desconectar();
             // The balance covers only movements that were not reversed: credits minus debits of
             // this account.
-            float saldo = credito - debito;
+            decimal saldo = credito - debito;
             string valores = saldo.ToString();
             // The balance is returned as a SQL decimal literal, assuming the current culture
             // writes ',' as the decimal separator. Example: 1234,5 becomes "1234.5".
