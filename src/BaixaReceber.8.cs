@@ -227,7 +227,7 @@ namespace Principal
                         novoVencimento = DateTime.Parse(dgvCliente.Rows[chk.RowIndex].Cells[5].Value.ToString()).ToString("yyyy-MM-dd"); ;
                    
                         //Verifica se o valor esta zerado
-                        if (valorselencionado > 0 || baixa.Desconto > 0)
+                        if (valorselencionado > 0 || (baixa.Desconto > 0 && double.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString()) <= Math.Round(valorselencionado + double.Parse(baixa.Desconto.ToString("N2")), 2)))
                         {
 
                             // These are the comma-separated codes of settled titles, stored in the
@@ -253,7 +253,7 @@ namespace Principal
 
 
                                 //Verifica valor pago 
-                                float calc1 = float.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString()) - valorselencionado;
+                                float calc1 = float.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString()) - valorselencionado - baixa.Desconto;
                                 string calc2 = calc1.ToString();
                                 calc2 = calc2.Replace(".", "");
                                 calc2 = calc2.Replace(',', '.');
