@@ -137,12 +137,14 @@ namespace Principal {
                             datapagamento = data.ToString("yyyy-MM-dd");
 
                             String valortabela = "";
-                            if (valorpago > 0 || baixa.Desconto > 0) {
+                            if (valorpago > 0) {
 
 
                                 codigoselecionado = codigoselecionado + dgvCliente.Rows[cb.RowIndex].Cells[2].Value.ToString() + ",";
+                                // This installment's share of the discount, as recorded below.
+                                float descontoparcela = float.Parse(dgvCliente.Rows[cb.RowIndex].Cells[6].Value.ToString()) * desconto / valororiginal;
                                 //criar laço para ver se o campo valorpago for maior que valorpago + desconto, ai atualiza com o desconto senão diminui e baixa o restante
-                                double valortabela3 = Math.Round(valorpago + double.Parse(baixa.Desconto.ToString("N2")), 2);
+                                double valortabela3 = Math.Round(valorpago + descontoparcela, 2);
                                 double valorparcelaembaixa = double.Parse(dgvCliente.Rows[cb.RowIndex].Cells[6].Value.ToString());
                                 //Aqui vamos verificar se é o último elemento e se a condição para que o valor é igual ao recebido no cliente
                                 if (float.Parse(dgvCliente.Rows[cb.RowIndex].Cells[6].Value.ToString()) <= baixa.TotalBaixaDIN && valorparcelaembaixa > valortabela3) {
@@ -159,7 +161,7 @@ namespace Principal {
                                     valortabela = valorpago.ToString();
                                     valortabela = valortabela.Replace(".", "");
                                     valortabela = valortabela.Replace(',', '.');
-                                    float restante = float.Parse(dgvCliente.Rows[cb.RowIndex].Cells[6].Value.ToString()) - valorpago;
+                                    float restante = float.Parse(dgvCliente.Rows[cb.RowIndex].Cells[6].Value.ToString()) - valorpago - descontoparcela;
                                     String restante2 = restante.ToString();
                                     restante2 = restante2.Replace(".", "");
                                     restante2 = restante2.Replace(',', '.');
@@ -206,10 +208,10 @@ namespace Principal {
                                     break;
                                 }
                                 // Carries the rest of the payment to the next ticked row by
-                                // subtracting this installment's full value. Once it reaches zero
-                                // or below and there is no discount, the check above skips the
-                                // remaining rows, and they are also left out of codigoselecionado.
-                                valorpago -= float.Parse(dgvCliente.Rows[cb.RowIndex].Cells[6].Value.ToString());
+                                // subtracting this installment's value less its discount share. Once it
+                                // reaches zero or below, the check above skips the remaining rows,
+                                // and they are also left out of codigoselecionado.
+                                valorpago = (float)Math.Round(valorpago - (float.Parse(dgvCliente.Rows[cb.RowIndex].Cells[6].Value.ToString()) - descontoparcela), 2);
                                 string caracteres4tabela = "";
 
                                 // Discount and surcharge exclude each other here: when both are
