@@ -565,10 +565,10 @@ namespace Principal
             if (txbValorPesquisa.Text != "")
                 if (decimal.Parse(txbValorPesquisa.Text) > 0)
                 {
-                    // An empty "up to" amount is written back to the box as 0,00 before it is used
-                    // as the upper bound.
+                    // An empty "up to" amount leaves the search without an upper bound.
+                    string sqlAte = " and TotalVenda <= @ValorAte ";
                     if (txbValorPesquisaAte.Text == "")
-                        txbValorPesquisaAte.Text = "0,00";
+                        sqlAte = " ";
                     string valor1 = txbValorPesquisa.Text;
                     // Turns Brazilian notation into a dot decimal for SQL. Example: "1.234,56"
                     // becomes "1234.56".
@@ -579,7 +579,7 @@ namespace Principal
                     valor2 = valor2.Replace(".", "");
                     valor2 = valor2.Replace(',', '.');
 
-                    sql6 = " and TotalVenda >= @ValorDe and TotalVenda <= @ValorAte ";
+                    sql6 = " and TotalVenda >= @ValorDe" + sqlAte;
                     filtros.Add(new SqlParameter("@ValorDe", valor1));
                     filtros.Add(new SqlParameter("@ValorAte", valor2));
                 }
@@ -708,7 +708,7 @@ namespace Principal
 
             // Lists every pending NFC-e of the company, with no date, client or terminal filter.
             // The surcharge is worked out from total minus subtotal only.
-            string sql = "SELECT Codigo, NomeCliente,  FormaPagamento, CONVERT(VARCHAR(10), DataHora, 103) + ' '  + convert(VARCHAR(8), DataHora, 14) as DataMovimento, REPLACE(TotalVenda, '.', ',') as TotalVenda, case when StatusSAT is null then 'NÃO GERADO' when StatusSAT <> '' then StatusSAT end as StatusSAT, REPLACE(Desconto, '.', ',') as Desconto, isnull(TipoFiscal,0) as TipoFiscal, isnull(REPLACE(SubTotal, '.', ','),0) as SubTotal, CodCliente, CodOrdemServicoC, isnull(Troco, 0) as Troco,"+
+            string sql = "SELECT Codigo, NomeCliente,  FormaPagamento, CONVERT(VARCHAR(10), DataHora, 103) + ' '  + convert(VARCHAR(8), DataHora, 14) as DataMovimento, REPLACE(TotalVenda, '.', ',') as TotalVenda, case when StatusSAT is null then 'NÃO GERADO' when StatusSAT <> '' then StatusSAT end as StatusSAT, isnull(REPLACE(Desconto, '.', ','),0) as Desconto, isnull(TipoFiscal,0) as TipoFiscal, isnull(REPLACE(SubTotal, '.', ','),0) as SubTotal, CodCliente, CodOrdemServicoC, isnull(Troco, 0) as Troco,"+
                          "isnull(Terminal,1) Terminal, isnull(Delivery,'N') Delivery, Usuario FROM VendaC where Status <> 'A' and  CodEmp = '" + codigoempresa + "' and StatusSAT = 'PENDENTE' and TipoFiscal = 'NFCE' ";
 
             SqlCommand comando = new SqlCommand(sql, conn.conectar());
