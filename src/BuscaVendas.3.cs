@@ -361,6 +361,8 @@ namespace Principal
                 if (bngf.buscaNFEpelavenda(codigovenda) == 0)
                 {
                     insereNotaFiscalC(0, "SAT", int.Parse(codigocliente), nomecliente);
+                    if (bngf.buscaNFEpelavenda(codigovenda) == 0)
+                        return;
                     buscaCodigoNotaFiscal();
                     InsereNotaFiscalD();
                 }
@@ -400,23 +402,27 @@ namespace Principal
                                 else
                                 {
                                     MessageBox.Show("Não foi possível reconhecer o XML, não foi possível localizar a tag <nCFe>.");
+                                    return;
                                 }
                             }
                             else
                             {
                                 MessageBox.Show("Não foi possível reconhecer o XML, não foi possível localizar a tag <ide>.");
+                                return;
                             }
                         }
                         else
                         {
                             MessageBox.Show("Não foi possível reconhecer o XML, não foi possível localizar a tag <infCFe>.");
+                            return;
                         }
                     }
                     else
                     {
-                        // When a tag is missing, a message is shown but the updates below still
-                        // run, with empty key or number values.
+                        // When a tag is missing, a message is shown and nothing below is
+                        // updated.
                         MessageBox.Show("XML selecionado não é um SAT!");
+                        return;
                     }
 
                     string xml = "";
