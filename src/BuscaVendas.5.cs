@@ -284,11 +284,9 @@ namespace Principal
                                 }
                                 conn.desconectar();
 
-                                // All the deletions, the log and the stock return below run only
-                                // when the sale has at least one ContaReceber row. A sale with no
-                                // receivables has its fiscal document cancelled, but nothing else
-                                // is done.
-                                if (com.Count > 0)
+                                // All the deletions, the log and the stock return below run
+                                // whether or not the sale has ContaReceber rows.
+                                if (cancelou)
                                 {
                                     // Payment rows are grouped by POS NSU so that each card or PIX
                                     // transaction is cancelled once. The amount sent is the sum of
@@ -684,7 +682,7 @@ namespace Principal
                                                             conn.desconectar();
                                                             conn.conectar();
                                                             comando.Parameters.Clear();
-                                                            comando.CommandText = "INSERT INTO CAIXAD(CodCaixaC, Tipo, DIN, Terminal, NomeCli, DataHora, CodVenda, Historico) VALUES (@codcaixa, 'ACRESCIMO', @din, @terminal, @nomecli, getdate(), @codvenda, 'CANCELAMENTO')";
+                                                            comando.CommandText = "INSERT INTO CAIXAD(CodCaixaC, Tipo, DIN, Terminal, NomeCli, DataHora, CodVenda, Historico) VALUES (@codcaixa, 'RETIRADA', @din, @terminal, @nomecli, getdate(), @codvenda, 'CANCELAMENTO')";
                                                             comando.Parameters.AddWithValue("@codcaixa", Convert.ToString(CodigoCaixa) ?? "");
                                                             comando.Parameters.AddWithValue("@din", tot_val ?? "");
                                                             comando.Parameters.AddWithValue("@terminal", txbTerminal.Text ?? "");
