@@ -44,8 +44,7 @@ namespace Principal
 
             using (IDataReader dr = comm2.ExecuteReader())
             {
-                dr.Read();
-                string tipo = dr["Tipo"].ToString();
+                string tipo = dr.Read() ? dr["Tipo"].ToString() : "";
                 if (tipo == "B")
                     imprimirBalcao = true;
                 else if (tipo == "D")
@@ -221,13 +220,14 @@ namespace Principal
                     {
                         try
                         {
-                            codigo = int.Parse(txbBuscaProduto.Text);
-                            // A nonzero result from the barcode lookup replaces the typed number.
+                            // A nonzero result from the barcode lookup is used as the product code.
                             // A zero result leaves the typed text to be used as the internal
                             // product code.
                             int tem = buscaProd.buscaProdutoEAN(txbBuscaProduto.Text);
                             if (tem != 0)
                                 codigo = tem;
+                            else
+                                codigo = int.Parse(txbBuscaProduto.Text);
                             conn.desconectar();
                             // Prices come back with '.' turned into ',' so that decimal.Parse,
                             // which uses the current culture, reads them under a comma-decimal
@@ -260,10 +260,10 @@ namespace Principal
                         VerificaPrecoPromocaoProduto promocao = new VerificaPrecoPromocaoProduto();
                         // A nonzero promotional price replaces both the sale and the cost price,
                         // and precomedio is set to "S".
-                        if (promocao.buscaPrecoPromocao(int.Parse(txbBuscaProduto.Text), parametros.CodEmpresa) != 0)
+                        if (promocao.buscaPrecoPromocao(codigo, parametros.CodEmpresa) != 0)
                         {
-                            preco = promocao.buscaPrecoPromocao(int.Parse(txbBuscaProduto.Text), parametros.CodEmpresa);
-                            precocusto = promocao.buscaPrecoPromocao(int.Parse(txbBuscaProduto.Text), parametros.CodEmpresa);
+                            preco = promocao.buscaPrecoPromocao(codigo, parametros.CodEmpresa);
+                            precocusto = promocao.buscaPrecoPromocao(codigo, parametros.CodEmpresa);
                             precomedio = "S";
                         }
                         txbNomeProduto.Text = nome;
