@@ -21,7 +21,7 @@ namespace Principal
         System.Data.SqlClient.SqlCommand comando = new System.Data.SqlClient.SqlCommand();
 
         /// <summary>
-        /// Holds the code of the service just inserted. buscaCodProduto fills it, and the save loop
+        /// Holds the code of the service just inserted. The insert returns it, and the save loop
         /// writes it as CodServico on every price row.
         /// </summary>
         int codigoproduto = 0;
@@ -186,15 +186,13 @@ namespace Principal
                     // The timestamp comes from getdate() on the database server, not from the
                     // client clock.
                     comando.CommandText = "INSERT INTO Servico(Descricao, Inativo, UsuarioUltimaGravacao, DataHoraUltimaGravacao, DiasAlerta, ServicoTerceiro, CodTributacaoServico, CodigoTributacaoNacional, CodigoNBS) VALUES " +
-                        "(@Descricao, @Inativo, @Usuario, getdate(), @DiasAlerta, @ServicoTerceiro, @CodTributacaoServico, @CodigoTributacaoNacional, @CodigoNBS)";
+                        "(@Descricao, @Inativo, @Usuario, getdate(), @DiasAlerta, @ServicoTerceiro, @CodTributacaoServico, @CodigoTributacaoNacional, @CodigoNBS); " +
+                        "SELECT SCOPE_IDENTITY()";
 
-                    comando.ExecuteNonQuery();
+                    // The new code is returned by the same batch as the insert.
+                    codigoproduto = System.Convert.ToInt32(comando.ExecuteScalar());
 
                     conn.desconectar();
-
-                    // The new code is taken as the highest Codigo in Servico, so this must run
-                    // right after the insert above.
-                    buscaCodProduto();
 
                     int quantidade = buscaQuantidadeEmpresa();
 
@@ -570,7 +568,7 @@ namespace Principal
                         if (precoCusto1 == 0 && precoVenda2 > 0)
                             margem = 100;
 
-                        if (precoVenda2 > 0 && precoCusto1 == 0)
+                        if (precoVenda2 == 0 && precoCusto1 > 0)
                             margem = 0;
 
                         txbMargem.Text = margem.ToString("N2");
@@ -749,7 +747,7 @@ namespace Principal
 
         private void validapreco(string preco, TextBox texto)
         {
-            if (float.Parse(preco) < 0)
+            if (float.TryParse(preco, out float valorPreco) && valorPreco < 0)
             {
                 MessageBox.Show("Valor não pode ser negativo");
                 texto.Focus();
