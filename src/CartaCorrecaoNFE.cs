@@ -158,6 +158,8 @@ namespace Principal
                     return;
                 }
 
+                int seqEvento = ProximaSequenciaCCe();
+
                 EnvEvento envio = new EnvEvento
                 {
                     Versao = "1.00",
@@ -181,7 +183,7 @@ namespace Principal
                                 CNPJ = cnpjemitente,
                                 DhEvento = DateTime.Now,
                                 TpEvento = TipoEventoNFe.CartaCorrecao,
-                                NSeqEvento = 1,
+                                NSeqEvento = seqEvento,
                                 VerEvento = "1.00",
                                 TpAmb = buscaAmbiente()
                             }
@@ -274,6 +276,33 @@ namespace Principal
                 btnEnviar.Enabled = dadosCarregados && !autorizada;
                 btnSair.Enabled = true;
                 txbCorrecao.ReadOnly = autorizada;
+            }
+        }
+
+        private int ProximaSequenciaCCe()
+        {
+            try
+            {
+                using (SqlCommand comm = new SqlCommand(
+                    "SELECT XMLCartaCorrecao FROM NotaFiscalC " +
+                    "WHERE NumeroNota = @NumeroNota AND ModeloNota = 'NFE' AND CodEmp = @CodEmp",
+                    conn.conectar()))
+                {
+                    comm.Parameters.AddWithValue("@NumeroNota", txbNumeroNota.Text);
+                    comm.Parameters.AddWithValue("@CodEmp", parametros.CodEmpresa);
+                    string xml = Convert.ToString(comm.ExecuteScalar());
+                    if (string.IsNullOrWhiteSpace(xml)) return 1;
+                    XmlDocument doc = new XmlDocument();
+                    doc.LoadXml(xml);
+                    XmlNodeList nos = doc.GetElementsByTagName("nSeqEvento");
+                    int seq;
+                    if (nos.Count > 0 && int.TryParse(nos[0].InnerText, out seq)) return seq + 1;
+                    return 1;
+                }
+            }
+            finally
+            {
+                conn.desconectar();
             }
         }
 
