@@ -116,8 +116,10 @@ namespace Principal
 				// When the fee is not zero, it must be booked, so the plan of accounts, the cost
 				// centre and the supplier all become required. The code boxes are disabled and are
 				// only filled by the lookups on the description boxes, so focus goes to the
-				// description box instead. An empty fee never reaches this point as "" because
-				// txbTaxa_Leave and limpaTela put "0,00" in its place.
+				// description box instead. An empty fee is first replaced with "0,00", as
+				// txbTaxa_Leave and limpaTela also do.
+				if (txbTaxa.Text == "")
+					txbTaxa.Text = "0,00";
 				if (float.Parse(txbTaxa.Text) != 0)
 				{
 					if (txbCodPlanoContas.Text == "")
@@ -161,9 +163,8 @@ namespace Principal
 					{
 						string cartao = "";
 
-						// The card type is stored as one letter. The combo only lists Crédito and
-						// Débito. Alimentação and Refeição reach it only through BuscaCartao
-						// loading a stored A or R. Any other text leaves the code as "".
+						// The card type is stored as one letter. The combo lists Crédito, Débito,
+						// Alimentação and Refeição. Any other text leaves the code as "".
 						if (cmbTipoCartao.Text == "Crédito")
 							cartao = "C";
 						else if (cmbTipoCartao.Text == "Débito")
@@ -349,7 +350,7 @@ namespace Principal
 
 					conn.conectar();
 					comando.Parameters.Clear();
-					comando.CommandText = "delete from Cliente where Codigo = @codigo";
+					comando.CommandText = "delete from Cliente where Codigo = @codigo and TipoCliente = 'CARTAO'";
 					comando.Parameters.AddWithValue("@codigo", txbCodigo.Text);
 					comando.ExecuteNonQuery();
 					conn.desconectar();
@@ -1602,7 +1603,9 @@ namespace Principal
 			this.cmbTipoCartao.FormattingEnabled = true;
 			this.cmbTipoCartao.Items.AddRange(new object[] {
 			"Crédito",
-			"Débito"});
+			"Débito",
+			"Alimentação",
+			"Refeição"});
 			this.cmbTipoCartao.Location = new Point(96, 91);
 			this.cmbTipoCartao.Name = "cmbTipoCartao";
 			this.cmbTipoCartao.RightToLeft = RightToLeft.No;
