@@ -1273,7 +1273,7 @@ namespace Principal.Classes
             X509Certificate2 certificado = new X509Certificate2(
                 caminhoPFX,
                 senhaPFX,
-                X509KeyStorageFlags.MachineKeySet | X509KeyStorageFlags.Exportable | X509KeyStorageFlags.PersistKeySet
+                X509KeyStorageFlags.MachineKeySet | X509KeyStorageFlags.Exportable
             );
 
             if (!certificado.HasPrivateKey)
@@ -1314,8 +1314,7 @@ namespace Principal.Classes
                         caminhoPFX,
                         senhaPFX,
                         X509KeyStorageFlags.MachineKeySet |
-                        X509KeyStorageFlags.Exportable |
-                        X509KeyStorageFlags.PersistKeySet
+                        X509KeyStorageFlags.Exportable
                     );
 
                     bool certificadoValido =
@@ -1954,8 +1953,11 @@ namespace Principal.Classes
             return "";
         }
 
+        private string chaveIdempotenciaMercadoPago = "";
+
         private EmitirBoletoMercadoPagoResponse EmitirBoletoMercadoPagoComTentativas(EmitirBoletoMercadoPagoRequest request, string codigoTitulo)
         {
+            chaveIdempotenciaMercadoPago = "boleto-" + codigoTitulo + "-" + Guid.NewGuid().ToString("N");
             int tentativas = 5;
             int pausaMs = 3000;
             string ultimoErro = "";
@@ -2022,10 +2024,12 @@ namespace Principal.Classes
             using (HttpRequestMessage httpRequest = new HttpRequestMessage(HttpMethod.Post, UrlEmitirMercadoPago))
             {
                 httpRequest.Headers.TryAddWithoutValidation("Authorization", "Bearer " + accessToken);
-                // The key is built from the title code plus a new GUID on every call. So each
-                // attempt made by EmitirBoletoMercadoPagoComTentativas goes out with a different
-                // idempotency key.
-                httpRequest.Headers.TryAddWithoutValidation("X-Idempotency-Key", "boleto-" + codigoTitulo + "-" + Guid.NewGuid().ToString("N"));
+                // The key is built once per emission by EmitirBoletoMercadoPagoComTentativas, so
+                // every attempt for the same title goes out with the same idempotency key.
+                string chaveIdempotencia = string.IsNullOrWhiteSpace(chaveIdempotenciaMercadoPago)
+                    ? "boleto-" + codigoTitulo + "-" + Guid.NewGuid().ToString("N")
+                    : chaveIdempotenciaMercadoPago;
+                httpRequest.Headers.TryAddWithoutValidation("X-Idempotency-Key", chaveIdempotencia);
                 httpRequest.Headers.Accept.Clear();
                 httpRequest.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
                 httpRequest.Content = new StringContent(json, Encoding.UTF8, "application/json");
