@@ -43,7 +43,12 @@ namespace Principal.Classes
             string inserirSql = @"
         INSERT INTO ParametroDinamico
         (CodEmp, Parametro, Grupo, Descricao, Valor, ValorPadrao, DataHoraUltimaGravacao, UsuarioUltimaGravacao)
-        VALUES (@cod, @param, @grupo, @descr, @valor, @valor, GETDATE(), 'MILAFEN')";
+        SELECT @cod, @param, @grupo, @descr, @valor, @valor, GETDATE(), 'MILAFEN'
+        WHERE NOT EXISTS (
+            SELECT 1 FROM ParametroDinamico WITH (UPDLOCK, HOLDLOCK)
+            WHERE CodEmp = @cod 
+              AND Parametro = @param 
+              AND Grupo = @grupo)";
 
             using (SqlConnection conn = conexao.Nova())
             using (SqlCommand cmd = new SqlCommand(inserirSql, conn))
