@@ -130,7 +130,11 @@ namespace Principal.Classes
                 var request = new HttpRequestMessage(new HttpMethod("PATCH"), BasePixUrl + "/cob/" + txId);
                 request.Content = content;
 
-                await client.SendAsync(request);
+                var response = await client.SendAsync(request);
+                var retorno = await response.Content.ReadAsStringAsync();
+
+                if (!response.IsSuccessStatusCode)
+                    throw new Exception("Erro ao cancelar cobrança PIX C6:\n" + retorno);
             }
         }
 
@@ -289,10 +293,10 @@ namespace Principal.Classes
         {
             decimal numero;
 
-            // The value is tried first as Brazilian format, so "1.234,5" becomes 1234.5. If that
-            // fails, commas are turned into points and it is parsed as invariant. If both parses
-            // fail, numero stays 0 and "0.00" is sent.
-            if (!decimal.TryParse(valor, NumberStyles.Any, new CultureInfo("pt-BR"), out numero))
+            // A value with a comma is tried first as Brazilian format, so "1.234,5" becomes 1234.5.
+            // Otherwise, or if that fails, commas are turned into points and it is parsed as
+            // invariant. If both parses fail, numero stays 0 and "0.00" is sent.
+            if (valor.IndexOf(',') < 0 || !decimal.TryParse(valor, NumberStyles.Any, new CultureInfo("pt-BR"), out numero))
                 decimal.TryParse(valor.Replace(",", "."), NumberStyles.Any, CultureInfo.InvariantCulture, out numero);
 
             // The amount is always sent with two decimals and a point separator, so 1234.5 becomes
