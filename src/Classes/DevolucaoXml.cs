@@ -239,7 +239,7 @@ namespace Principal.Classes
                 // Every leaf whose name starts with "v" is treated as a monetary value and scaled
                 // by the returned share. Unit prices and the per-unit rate are excluded because
                 // they stay the same whatever quantity is returned.
-                if (nome.StartsWith("v", StringComparison.Ordinal) && nome != "vUnCom" && nome != "vUnTrib" && nome != "vAliqProd")
+                if (nome.StartsWith("v", StringComparison.Ordinal) && nome != "vUnCom" && nome != "vUnTrib" && nome != "vAliqProd" && nome != "vUnid")
                 {
                     var original = decimal.Parse(campo.Value, CultureInfo.InvariantCulture);
                     var caminho = Caminho(campo);
@@ -258,7 +258,7 @@ namespace Principal.Classes
                     DevolucaoXml.Exigir(novo >= 0 && novo + jaDevolvido <= original + 0.01m, "Valores anteriores excedem o valor original: " + nome);
                     campo.Value = DevolucaoXml.Formatar(novo, 2);
                 }
-                else if (nome == "qBCProd") campo.Value = DevolucaoXml.Formatar(decimal.Parse(campo.Value, CultureInfo.InvariantCulture) * fator, 4);
+                else if (nome == "qBCProd" || nome == "qUnid") campo.Value = DevolucaoXml.Formatar(decimal.Parse(campo.Value, CultureInfo.InvariantCulture) * fator, 4);
             }
             // pDevol is written as 100.00 when the group is created and replaced here by the real
             // percentage. It must be above zero and at most 100 once rounded to two places.
