@@ -17,9 +17,11 @@ namespace Principal.Classes
         {
             if (string.IsNullOrWhiteSpace(codigoCadastrado)) return;
             string v = DevolucaoXml.Digitos(codigoCadastrado);
-            // The membership of this list alone decides whether the code is treated as a CSOSN or
-            // a CST.
-            bool sn = new[] { "101","102","103","201","202","203","300","400","500","900" }.Contains(v);
+            // The membership of this list decides whether the code is treated as a CSOSN or a CST,
+            // except that 300, 400 or 500 under a source group with CST is read as origin plus CST 00.
+            XElement grupoOrigem = DevolucaoXml.GrupoICMS(det);
+            bool sn = new[] { "101","102","103","201","202","203","300","400","500","900" }.Contains(v)
+                && !(new[] { "300","400","500" }.Contains(v) && grupoOrigem != null && grupoOrigem.Element(DevolucaoXml.Ns + "CST") != null);
             // A three-digit CST carries the origin in its first digit; the last two digits are the
             // code. A shorter value is padded to two digits, e.g. "0" becomes "00" and "260"
             // becomes "60".
