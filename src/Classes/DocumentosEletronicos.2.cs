@@ -23,10 +23,9 @@ namespace Principal.Classes
             if (this.devolucaoXmlEmissao != null)
                 return new List<Xml.NFe.Det>();
 
-            // Note-level approximate tax totals are reset on each call.
-            // totalQuatidadeProdutoNotaMono is not reset here: it keeps adding item quantities and
-            // is zeroed only in listaCombustivel when an item has no ANP code.
-            totaltributacaoestadual = 0; totaltributacaonacional = 0; tributacaototalnota = 0; totalTributacaEstadualNF = 0; totalTributacaoNacionalNF = 0;
+            // Note-level approximate tax totals and the fuel quantity total are reset on each call.
+            // totalQuatidadeProdutoNotaMono adds only the quantities of items with an ANP code.
+            totaltributacaoestadual = 0; totaltributacaonacional = 0; tributacaototalnota = 0; totalTributacaEstadualNF = 0; totalTributacaoNacionalNF = 0; totalQuatidadeProdutoNotaMono = 0;
 
             List<Xml.NFe.Det> listaDet = new List<Xml.NFe.Det>();
             decimal totalProdutosNota = decimal.Parse(totalProdutos);
@@ -82,7 +81,6 @@ namespace Principal.Classes
                     itemProdutoNF.percIPIDevolvido = decimal.Parse(dataReaderD["PercIPIDevolvido"].ToString());
                     itemProdutoNF.valorIPIDevolvido = decimal.Parse(dataReaderD["ValorIPIDevolvido"].ToString());
                     itemProdutoNF.valorIPI = decimal.Parse(dataReaderD["ValorIPI"].ToString());
-                    totalQuatidadeProdutoNotaMono = totalQuatidadeProdutoNotaMono + decimal.Parse(dataReaderD["Quantidade"].ToString());
                     itemProdutoNF.origemCST = dataReaderD["OrigemCST"].ToString();
                     itemProdutoNF.baseIPI = decimal.Parse(dataReaderD["BaseIPI"].ToString());
                     itemProdutoNF.codCSTIBSCBS = dataReaderD["CodCSTIBSCBC"].ToString();
@@ -131,7 +129,7 @@ namespace Principal.Classes
                 conn.desconectar();
                 // The tax rule is looked up for the recipient's state, contributor type 1 and note
                 // type 1, and only for active products.
-                string sqlC = "select n.AliqNacIBPTax, n.AliqEstIBPTax, CodProdutoANP, DescricaoProdutoANP, isnull(b.AliquotaIBSUF, 0) AliquotaIBSUF, isnull(b.CodigoBeneficioFiscal,'') CodigoBeneficioFiscal, a.DescricaoCompleta from Produto a inner join TributacaoD b on a.CodTributacao = b.CodTributacaoC inner join CFOP c on b.CFOP = c.CFOP inner join NCM n on a.NCM = n.NCM where b.UF = @UF and b.CodTipoContribuinte = 1  and b.CodTipoNotaFiscal = 1  and a.Ativo = 'S' and a.Codigo = @CodProduto";
+                string sqlC = "select isnull(n.AliqNacIBPTax, 0) AliqNacIBPTax, isnull(n.AliqEstIBPTax, 0) AliqEstIBPTax, CodProdutoANP, DescricaoProdutoANP, isnull(b.AliquotaIBSUF, 0) AliquotaIBSUF, isnull(b.CodigoBeneficioFiscal,'') CodigoBeneficioFiscal, a.DescricaoCompleta from Produto a inner join TributacaoD b on a.CodTributacao = b.CodTributacaoC inner join CFOP c on b.CFOP = c.CFOP inner join NCM n on a.NCM = n.NCM where b.UF = @UF and b.CodTipoContribuinte = 1  and b.CodTipoNotaFiscal = 1  and a.Ativo = 'S' and a.Codigo = @CodProduto";
                 SqlCommand cmdC = new SqlCommand(sqlC, conn.conectar());
                 cmdC.Parameters.AddWithValue("@UF", ufDestinatario ?? "");
                 cmdC.Parameters.AddWithValue("@CodProduto", this.listaProdutosNF[a].codigoProduto ?? "");
@@ -151,6 +149,7 @@ namespace Principal.Classes
                     descricaoProduto = dataReaderC["DescricaoCompleta"].ToString();
                 }
                 conn.desconectar();
+                if (codigoEspecificadorANP != "") totalQuatidadeProdutoNotaMono = totalQuatidadeProdutoNotaMono + this.listaProdutosNF[a].quantidade;
 
                 // N2 formats with the current culture. Removing '.' and turning ',' into '.' gives
                 // an invariant number only when the culture uses '.' for grouping and ',' for
@@ -233,11 +232,12 @@ namespace Principal.Classes
                 decimal vOutroIBSCBS = valorOutrasDespesasItem;
                 decimal vFreteIBSCBS = valorFreteItem;
                 decimal vICMSIBSCBS = this.listaProdutosNF[a].valorICMS;
-                // PIS and COFINS for the IBS/CBS base are taken on the full item price. The PIS
-                // and COFINS groups below use a base reduced by ICMS, so the two values may
-                // differ.
-                decimal vPISIBSCBS = Math.Round((valorBaseCalculoIBSCBS * percentualPIS) / 100, 2, MidpointRounding.AwayFromZero);
-                decimal vCOFINSIBSCBS = Math.Round((valorBaseCalculoIBSCBS * percentualCOFINS) / 100, 2, MidpointRounding.AwayFromZero);
+                // PIS and COFINS for the IBS/CBS base are the same values the PIS and COFINS
+                // groups below charge: only CST 01 and 02, on the base reduced by ICMS and ICMS ST.
+                bool pisCofinsTributado = this.listaProdutosNF[a].CSTPisCofins == "01" || this.listaProdutosNF[a].CSTPisCofins == "02";
+                decimal basePisCofinsIBSCBS = BasePisCofins(Math.Round(this.listaProdutosNF[a].precoTotal, 2, MidpointRounding.AwayFromZero), Math.Round(this.listaProdutosNF[a].valorICMS, 2, MidpointRounding.AwayFromZero), Math.Round(this.listaProdutosNF[a].valorICMSST, 2, MidpointRounding.AwayFromZero));
+                decimal vPISIBSCBS = pisCofinsTributado ? Math.Round((basePisCofinsIBSCBS * Math.Round(percentualPIS, 2, MidpointRounding.AwayFromZero)) / 100, 2, MidpointRounding.AwayFromZero) : 0;
+                decimal vCOFINSIBSCBS = pisCofinsTributado ? Math.Round((basePisCofinsIBSCBS * Math.Round(percentualCOFINS, 2, MidpointRounding.AwayFromZero)) / 100, 2, MidpointRounding.AwayFromZero) : 0;
 
                 // IBS/CBS base equals price plus freight plus other charges minus discount, ICMS,
                 // PIS and COFINS, floored at zero and rounded to cents. Example: 200 + 10 + 5 − 20
@@ -681,7 +681,6 @@ END
             }
             else
             {
-                totalQuatidadeProdutoNotaMono = 0;
                 return null;
             }
         }
