@@ -361,7 +361,11 @@ namespace Principal.Classes
                         VBC = valorbaseicms,
                         PICMS = pericms,
                         VICMS = valoricms,
+                        ModBCST = ModalidadeBaseCalculoICMSST.PrecoTabelado,
+                        PMVAST = periva,
+                        PRedBCST = perreducaoicmsst,
                         VBCST = valorbaseicmsst,
+                        PICMSST = pericmsst,
                         VICMSST = valoricmsst,
                     };
                     break;
