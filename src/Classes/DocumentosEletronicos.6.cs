@@ -34,7 +34,8 @@ namespace Principal.Classes
     {
         /// <summary>
         /// Monthly send through exported files and ACBrMail. It requires fiscal issuing to be
-        /// enabled and DataUltimoEnvioEmailContador to parse. It returns false with an empty
+        /// enabled, and uses the previous month when DataUltimoEnvioEmailContador is missing or
+        /// does not parse. It returns false with an empty
         /// retorno when already sent this month, returns false with the message in retorno on any
         /// step failing, and returns true with "OK" on success.
         /// </summary>
@@ -44,8 +45,10 @@ namespace Principal.Classes
             retorno = "";
             if (parametroempresa.buscaParamentrosEmpresa("isnull(EmiteSAT,0)", codigoempresa) || parametroempresa.buscaParamentrosEmpresa("isnull(EmiteNFE,0)", codigoempresa) || parametroempresa.buscaParamentrosEmpresa("isnull(EmiteNFCE,0)", codigoempresa))
             {
-                // DateTime.Parse uses the machine culture, and style 103 gives dd/MM/yyyy.
-                DateTime dataultimoenvio = DateTime.Parse(parametroempresa.buscaParamentrosEmpresaString("convert(varchar, DataUltimoEnvioEmailContador, 103)", codigoempresa));
+                // DateTime.TryParse uses the machine culture, and style 103 gives dd/MM/yyyy.
+                DateTime dataultimoenvio;
+                if (!DateTime.TryParse(parametroempresa.buscaParamentrosEmpresaString("convert(varchar, DataUltimoEnvioEmailContador, 103)", codigoempresa), out dataultimoenvio))
+                    dataultimoenvio = DateTime.Now.AddMonths(-1);
 
                 string mesatual = DateTime.Now.ToString("MM");
                 string anoatual = DateTime.Now.ToString("yyyy");
