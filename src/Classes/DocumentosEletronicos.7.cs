@@ -481,7 +481,11 @@ Action<string, string> logCallback)
             conn.conectar();
             using (IDataReader dr = comando.ExecuteReader())
             {
-                dr.Read();
+                if (!dr.Read())
+                {
+                    conn.desconectar();
+                    return "MDF-e não encontrado";
+                }
                 {
                     xmlnfe = dr["XML"].ToString();
                     xmlcancelamento = dr["XMLCancelamento"].ToString();
@@ -582,8 +586,8 @@ Action<string, string> logCallback)
                 ACBrNFe.Config.Email.Usuario = usuarioEmail;
                 ACBrNFe.Config.Email.Senha = senhaEmail;
                 ACBrNFe.Config.Email.Servidor = SMTPDanfe;
-                // The port is fixed at 465 here, whatever portaEmail holds.
-                ACBrNFe.Config.Email.Porta = "465";
+                // The port comes from the company's portaEmail setting.
+                ACBrNFe.Config.Email.Porta = portaEmail;
                 ACBrNFe.Config.Email.SSL = SSL;
                 ACBrNFe.Config.Email.TLS = TSL;
                 ACBrNFe.ConfigGravar();
@@ -736,6 +740,7 @@ Action<string, string> logCallback)
                                     comando.Parameters.AddWithValue("@CodEmp", codigoempresa.ToString());
                                     comando.ExecuteNonQuery();
                                     conn.desconectar();
+                                    retorno = "OK";
                                 }
                                 catch (Exception ex)
                                 {
@@ -743,7 +748,6 @@ Action<string, string> logCallback)
                                 }
 
                                 string servidor = ini.IniReadValue("CONEXAO", "Servidor");
-                                retorno = "OK";
                                 break;
 
                             default:
