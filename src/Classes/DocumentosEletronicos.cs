@@ -109,9 +109,10 @@ namespace Principal.Classes
             DevolucaoXml.Exigir(DevolucaoXml.Texto(ide, "finNFe") == "4" && DevolucaoXml.Texto(ide, "tpNF") == "1", "Finalidade ou tipo da devolucao incorretos.");
             DevolucaoXml.Exigir(DevolucaoXml.Texto(infNFe, "dest/CNPJ") == contexto.CnpjFornecedor && DevolucaoXml.Texto(infNFe, "emit/CNPJ") == contexto.CnpjEmpresa, "Participantes da devolucao divergentes.");
 
-            // Generated NFref entries are removed; the validation afterwards requires the header
-            // to have none.
-            ide.Elements(DevolucaoXml.Ns + "NFref").Remove();
+            // Repeated generated NFref entries are removed; the validation afterwards requires the
+            // header to keep at least one reference and no duplicates.
+            foreach (IGrouping<string, XElement> grupoRef in ide.Elements(DevolucaoXml.Ns + "NFref").GroupBy(r => r.ToString(SaveOptions.DisableFormatting)).ToList())
+                foreach (XElement repetida in grupoRef.Skip(1).ToList()) repetida.Remove();
             XElement indFinal = ide.Element(DevolucaoXml.Ns + "indFinal");
             if (indFinal != null) indFinal.Value = "0";
             XElement indPres = ide.Element(DevolucaoXml.Ns + "indPres");
@@ -170,7 +171,9 @@ namespace Principal.Classes
             }
             ConferirCamposDevolucaoXml(totais.GerarTotal(), inf.Element(DevolucaoXml.Ns + "total"));
             // Valida apenas o cabecalho.
-            DevolucaoXml.Exigir(inf.Element(DevolucaoXml.Ns + "ide").Elements(DevolucaoXml.Ns + "NFref").Count() == 0, "Referencia duplicada no cabecalho.");
+            List<XElement> referencias = inf.Element(DevolucaoXml.Ns + "ide").Elements(DevolucaoXml.Ns + "NFref").ToList();
+            DevolucaoXml.Exigir(referencias.Count > 0, "Referencia ausente no cabecalho.");
+            DevolucaoXml.Exigir(referencias.Select(r => r.ToString(SaveOptions.DisableFormatting)).Distinct().Count() == referencias.Count, "Referencia duplicada no cabecalho.");
         }
 
         private static void ConferirCamposDevolucaoXml(XElement esperado, XElement atual)
