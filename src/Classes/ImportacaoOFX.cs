@@ -265,7 +265,7 @@ namespace Principal.Classes
                         // The closing tag is optional, so "<TRNAMT>-10.50" becomes
                         // "<TRNAMT>-10.50</TRNAMT>". With IgnoreCase a lower-case tag is rewritten
                         // in the upper-case form from the list.
-                        string padrao = @"^<" + tag + @">(.*)(</" + tag + @">)?$";
+                        string padrao = @"^<" + tag + @">(.*?)(</" + tag + @">)?$";
                         Match match = Regex.Match(linhaLimpa, padrao, RegexOptions.IgnoreCase);
                         
                         if (match.Success)
