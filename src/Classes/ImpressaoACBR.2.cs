@@ -54,7 +54,7 @@ namespace Principal.Classes
                 // The same CASE pattern is used for every per-method total below. The column
                 // letters (DIN, CRD, CHV, CHP, CRC, PIX, TKT) pick the payment method, and Tipo
                 // picks the kind of movement.
-                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD where CodCaixaC = " +
+                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) >= 0 then sum(DIN)end as Valor from CaixaD where CodCaixaC = " +
                                         "@codigoCaixaC and Tipo = 'VENDA'";
                 SqlDataReader vendaDIN001 = comando.ExecuteReader();
                 vendaDIN001.Read();
@@ -64,7 +64,7 @@ namespace Principal.Classes
 
                 #region Reservar Valores vendas em Crediario
                 conn.conectar();
-                comando.CommandText = "select case when sum(CRD) is null then 0 when sum(CRD) > 0 then sum(CRD)end as Valor from CaixaD where CodCaixaC = " +
+                comando.CommandText = "select case when sum(CRD) is null then 0 when sum(CRD) >= 0 then sum(CRD)end as Valor from CaixaD where CodCaixaC = " +
                                         "@codigoCaixaC and Tipo = 'VENDA'";
                 SqlDataReader vendaCrediario001 = comando.ExecuteReader();
                 vendaCrediario001.Read();
@@ -74,7 +74,7 @@ namespace Principal.Classes
 
                 #region Reservar Valores vendas em cheque vista
                 conn.conectar();
-                comando.CommandText = "select case when sum(CHV) is null then 0 when sum(CHV) > 0 then sum(CHV)end as Valor from CaixaD where CodCaixaC = " +
+                comando.CommandText = "select case when sum(CHV) is null then 0 when sum(CHV) >= 0 then sum(CHV)end as Valor from CaixaD where CodCaixaC = " +
                                       "@codigoCaixaC and Tipo = 'VENDA'";
                 SqlDataReader VendaChequeVista001 = comando.ExecuteReader();
                 VendaChequeVista001.Read();
@@ -84,7 +84,7 @@ namespace Principal.Classes
 
                 #region Reservar valores em retiradas cheque vista
                 conn.conectar();
-                comando.CommandText = "select case when sum(CHV) is null then 0 when sum(CHV) > 0 then sum(CHV)end as Valor from CaixaD where CodCaixaC = " +
+                comando.CommandText = "select case when sum(CHV) is null then 0 when sum(CHV) >= 0 then sum(CHV)end as Valor from CaixaD where CodCaixaC = " +
                                       "@codigoCaixaC and Tipo = 'RETIRADA'";
                 SqlDataReader retirada1ChequeVista = comando.ExecuteReader();
                 retirada1ChequeVista.Read();
@@ -94,7 +94,7 @@ namespace Principal.Classes
 
                 #region Resevar valores venda em cheque a prazo
                 conn.conectar();
-                comando.CommandText = "select case when sum(CHP) is null then 0 when sum(CHP) > 0 then sum(CHP)end as Valor from CaixaD where CodCaixaC = " +
+                comando.CommandText = "select case when sum(CHP) is null then 0 when sum(CHP) >= 0 then sum(CHP)end as Valor from CaixaD where CodCaixaC = " +
                                       "@codigoCaixaC and Tipo = 'VENDA'";
                 SqlDataReader venda1ChequePrazo = comando.ExecuteReader();
                 venda1ChequePrazo.Read();
@@ -104,7 +104,7 @@ namespace Principal.Classes
 
                 #region Reservar valores em retiradas cheque prazo
                 conn.conectar();
-                comando.CommandText = "select case when sum(CHP) is null then 0 when sum(CHP) > 0 then sum(CHP)end as Valor from CaixaD where CodCaixaC = " +
+                comando.CommandText = "select case when sum(CHP) is null then 0 when sum(CHP) >= 0 then sum(CHP)end as Valor from CaixaD where CodCaixaC = " +
                                       "@codigoCaixaC and Tipo = 'RETIRADA'";
                 SqlDataReader retirada1ChequePrazo = comando.ExecuteReader();
                 retirada1ChequePrazo.Read();
@@ -114,7 +114,7 @@ namespace Principal.Classes
 
                 #region Reservar cartao de credito em vendas
                 conn.conectar();
-                comando.CommandText = "select case when sum(CRC) is null then 0 when sum(CRC) > 0 then sum(CRC)end as Valor from CaixaD where CodCaixaC = " +
+                comando.CommandText = "select case when sum(CRC) is null then 0 when sum(CRC) >= 0 then sum(CRC)end as Valor from CaixaD where CodCaixaC = " +
                                      "@codigoCaixaC and Tipo = 'VENDA'";
                 SqlDataReader vendaCartaoCred00 = comando.ExecuteReader();
                 vendaCartaoCred00.Read();
@@ -124,7 +124,7 @@ namespace Principal.Classes
 
                 #region reservar valores pix em vendas
                 conn.conectar();
-                comando.CommandText = "select case when sum(PIX) is null then 0 when sum(PIX) > 0 then sum(PIX)end as Valor from CaixaD where CodCaixaC = " +
+                comando.CommandText = "select case when sum(PIX) is null then 0 when sum(PIX) >= 0 then sum(PIX)end as Valor from CaixaD where CodCaixaC = " +
                                       "@codigoCaixaC and Tipo = 'VENDA'";
                 SqlDataReader VendaPIX00 = comando.ExecuteReader();
                 VendaPIX00.Read();
@@ -134,7 +134,7 @@ namespace Principal.Classes
 
                 #region reservar valores ticket em vendas
                 conn.conectar();
-                comando.CommandText = "select case when sum(TKT) is null then 0 when sum(TKT) > 0 then sum(TKT)end as Valor from CaixaD where CodCaixaC = " +
+                comando.CommandText = "select case when sum(TKT) is null then 0 when sum(TKT) >= 0 then sum(TKT)end as Valor from CaixaD where CodCaixaC = " +
                                       "@codigoCaixaC and Tipo = 'VENDA'";
                 SqlDataReader VendaTicket00 = comando.ExecuteReader();
                 VendaTicket00.Read();
@@ -144,42 +144,42 @@ namespace Principal.Classes
 
                 #region reservar valores em recebimento
                 conn.conectar();
-                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD where CodCaixaC = " +
+                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) >= 0 then sum(DIN)end as Valor from CaixaD where CodCaixaC = " +
                                       "@codigoCaixaC and Tipo = 'RECEBIMENTO'";
                 SqlDataReader recebimentoDIN001 = comando.ExecuteReader();
                 recebimentoDIN001.Read();
                 var recebimentoEmDinheiro = decimal.Parse(recebimentoDIN001["Valor"].ToString());
                 conn.desconectar();
                 conn.conectar();
-                comando.CommandText = "select case when sum(CHV) is null then 0 when sum(CHV) > 0 then sum(CHV)end as Valor from CaixaD where CodCaixaC = " +
+                comando.CommandText = "select case when sum(CHV) is null then 0 when sum(CHV) >= 0 then sum(CHV)end as Valor from CaixaD where CodCaixaC = " +
                                       "@codigoCaixaC and Tipo = 'RECEBIMENTO'";
                 SqlDataReader recebimentoCHV001 = comando.ExecuteReader();
                 recebimentoCHV001.Read();
                 var recebimento2ChequeVista = decimal.Parse(recebimentoCHV001["Valor"].ToString());
                 conn.desconectar();
                 conn.conectar();
-                comando.CommandText = "select case when sum(CHP) is null then 0 when sum(CHP) > 0 then sum(CHP)end as Valor from CaixaD where CodCaixaC = " +
+                comando.CommandText = "select case when sum(CHP) is null then 0 when sum(CHP) >= 0 then sum(CHP)end as Valor from CaixaD where CodCaixaC = " +
                                       "@codigoCaixaC and Tipo = 'RECEBIMENTO'";
                 SqlDataReader recebimentoCHP001 = comando.ExecuteReader();
                 recebimentoCHP001.Read();
                 var recebimentoChequePrazo = decimal.Parse(recebimentoCHP001["Valor"].ToString());
                 conn.desconectar();
                 conn.conectar();
-                comando.CommandText = "select case when sum(CRC) is null then 0 when sum(CRC) > 0 then sum(CRC)end as Valor from CaixaD where CodCaixaC = " +
+                comando.CommandText = "select case when sum(CRC) is null then 0 when sum(CRC) >= 0 then sum(CRC)end as Valor from CaixaD where CodCaixaC = " +
                                       "@codigoCaixaC and Tipo = 'RECEBIMENTO'";
                 SqlDataReader recebimentoCRC001 = comando.ExecuteReader();
                 recebimentoCRC001.Read();
                 var recebimentoCartao = decimal.Parse(recebimentoCRC001["Valor"].ToString());
                 conn.desconectar();
                 conn.conectar();
-                comando.CommandText = "select case when sum(PIX) is null then 0 when sum(PIX) > 0 then sum(PIX)end as Valor from CaixaD where CodCaixaC = " +
+                comando.CommandText = "select case when sum(PIX) is null then 0 when sum(PIX) >= 0 then sum(PIX)end as Valor from CaixaD where CodCaixaC = " +
                                          "@codigoCaixaC and Tipo = 'RECEBIMENTO'";
                 SqlDataReader recebimentoPIX001 = comando.ExecuteReader();
                 recebimentoPIX001.Read();
                 var recebimentoPIX = decimal.Parse(recebimentoPIX001["Valor"].ToString());
                 conn.desconectar();
                 conn.conectar();
-                comando.CommandText = "select case when sum(TKT) is null then 0 when sum(TKT) > 0 then sum(TKT)end as Valor from CaixaD where CodCaixaC = " +
+                comando.CommandText = "select case when sum(TKT) is null then 0 when sum(TKT) >= 0 then sum(TKT)end as Valor from CaixaD where CodCaixaC = " +
                                          "@codigoCaixaC and Tipo = 'RECEBIMENTO'";
                 SqlDataReader recebimentoTicket001 = comando.ExecuteReader();
                 recebimentoTicket001.Read();
@@ -201,7 +201,7 @@ namespace Principal.Classes
 
                 #region reservar valores envelope para conferencia
                 conn.conectar();
-                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD where CodCaixaC = " +
+                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) >= 0 then sum(DIN)end as Valor from CaixaD where CodCaixaC = " +
                                       "@codigoCaixaC and Tipo = 'RETIRADA'";
                 SqlDataReader RetiradaDIN = comando.ExecuteReader();
                 RetiradaDIN.Read();
@@ -211,7 +211,7 @@ namespace Principal.Classes
 
                 #region reservar valores acrescimo para conferencia
                 conn.conectar();
-                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD where CodCaixaC = " +
+                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) >= 0 then sum(DIN)end as Valor from CaixaD where CodCaixaC = " +
                                       "@codigoCaixaC and Tipo = 'ACRESCIMO'";
                 SqlDataReader AcrescimoDIN = comando.ExecuteReader();
                 AcrescimoDIN.Read();
