@@ -656,7 +656,7 @@ namespace Principal.Classes
                         {
                             str += "</fn> " + listaPagamento[i].dataVencimento;
                             str += "</fn>    " + listaPagamento[i].valorPago;
-                            str += "</fn>      " + quantidadeTotal.ToString("N2");
+                            str += "</fn>      " + listaPagamento[i].troco;
                             str += "</fn>      DIN\n";
                         }
                         if (listaPagamento[i].tipoPagamento == "CHV")
