@@ -346,7 +346,14 @@ namespace Principal
             if (impressao == "GRÁFICA_PDF")
             {
                 Classes.ImpressaoACBR imprimirvendaA4 = new Classes.ImpressaoACBR();
-                imprimirvendaA4.GerarPDFImpressaoVenda(pedido);
+                try
+                {
+                    imprimirvendaA4.GerarPDFImpressaoVenda(pedido);
+                }
+                catch (Exception erro)
+                {
+                    MessageBox.Show("Não foi possível imprimir a venda: " + erro.Message);
+                }
 
             }
             if (impressao == "CUPOM")

@@ -208,8 +208,8 @@ namespace Principal.Classes
 
         /// <summary>
         /// Builds the A4 sales PDF for codigoVenda at a fixed path and opens it in the default
-        /// viewer. All exceptions are swallowed, so a failure leaves the caller with no signal and
-        /// possibly no file or a partial one.
+        /// viewer. A failure to open the viewer is ignored; any other failure is thrown to the
+        /// caller.
         /// </summary>
         public void GerarPDFImpressaoVenda(string codigoVenda)
         {
@@ -229,7 +229,7 @@ namespace Principal.Classes
                 iTextSharp.text.Document doc = new iTextSharp.text.Document(PageSize.A4, 25, 25, 20, 20);
 
                 // FileMode.Create overwrites the previous PDF. If a viewer still has the file
-                // locked, the constructor throws and the outer catch ends the method silently.
+                // locked, the constructor throws and the outer catch passes it to the caller.
                 using (FileStream fs = new FileStream(caminhoPDF, FileMode.Create))
                 {
                     PdfWriter writer = PdfWriter.GetInstance(doc, fs);
@@ -748,7 +748,7 @@ namespace Principal.Classes
             }
             catch (Exception)
             {
-
+                throw;
             }
         }
     }
