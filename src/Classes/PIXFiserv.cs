@@ -18,6 +18,7 @@ namespace Principal.Classes
         private readonly string _certificadoPath;
         private readonly string _baseUrl;
         private string _accessToken;
+        private DateTime _accessTokenExpiraEm;
 
         public PIXFiserv(string clientId, string clientSecret, string certificadoPath, bool sandbox = false)
         {
@@ -75,8 +76,9 @@ namespace Principal.Classes
                             result.Success = true;
                             // The token is kept on the instance, so later create and query calls
                             // on this object send it as a Bearer token without requesting a new
-                            // one while the field is set.
+                            // one until it expires.
                             _accessToken = result.Result.access_token;
+                            _accessTokenExpiraEm = DateTime.UtcNow.AddSeconds(result.Result.expires_in);
                         }
                         else
                         {
@@ -107,9 +109,9 @@ namespace Principal.Classes
 
             try
             {
-                // A token is requested only when none is cached. If that request fails, creation
-                // stops here and no charge request is sent.
-                if (string.IsNullOrEmpty(_accessToken))
+                // A token is requested only when none is cached or it has expired. If that request
+                // fails, creation stops here and no charge request is sent.
+                if (string.IsNullOrEmpty(_accessToken) || DateTime.UtcNow >= _accessTokenExpiraEm)
                 {
                     var tokenResult = await GerarTokenAsync();
                     if (!tokenResult.Success)
@@ -134,7 +136,7 @@ namespace Principal.Classes
                         client.DefaultRequestHeaders.Add("Authorization", $"Bearer {_accessToken}");
 
                         // Gerar txid se não fornecido
-                        txid = txid ?? Guid.NewGuid().ToString("N").Substring(0, 25);
+                        txid = txid ?? Guid.NewGuid().ToString("N").Substring(0, 26);
 
                         // valor.ToString("F2") follows the current culture, so under pt-BR 10.5m
                         // becomes "10,50". Replace turns that into "10.50", the dot-decimal form
@@ -152,7 +154,7 @@ namespace Principal.Classes
 
                         // The charge is created by PUT to a path keyed by txid. When no txid is
                         // given, one is made from a GUID's 32 hex digits ("N" format) cut to the
-                        // first 25.
+                        // first 26.
                         var response = await client.PutAsync($"/pix/v2/cob/{txid}", content);
                         var jsonResponse = await response.Content.ReadAsStringAsync();
 
@@ -187,7 +189,7 @@ namespace Principal.Classes
 
             try
             {
-                if (string.IsNullOrEmpty(_accessToken))
+                if (string.IsNullOrEmpty(_accessToken) || DateTime.UtcNow >= _accessTokenExpiraEm)
                 {
                     // The token result is not inspected here. The query goes ahead with whatever
                     // token is cached after the call.
