@@ -25,7 +25,7 @@ namespace Principal.Classes
     {
         /// <summary>
         /// The amount is text. It is parsed as pt-BR first (for example "12,34"), then as
-        /// invariant.
+        /// invariant. A value without a comma (for example "10.50") is tried as invariant first.
         /// </summary>
         public string Valor { get; set; }
         public string ChavePix { get; set; }
@@ -293,8 +293,9 @@ namespace Principal.Classes
         /// </summary>
         private static int ConverterValorParaCentavos(string valor)
         {
-            decimal decimalValor;
-            if (!decimal.TryParse(valor, NumberStyles.Any, new CultureInfo("pt-BR"), out decimalValor))
+            decimal decimalValor = 0;
+            bool lidoInvariante = !valor.Contains(",") && decimal.TryParse(valor, NumberStyles.Any, CultureInfo.InvariantCulture, out decimalValor);
+            if (!lidoInvariante && !decimal.TryParse(valor, NumberStyles.Any, new CultureInfo("pt-BR"), out decimalValor))
                 decimal.TryParse(valor.Replace(",", "."), NumberStyles.Any, CultureInfo.InvariantCulture, out decimalValor);
 
             return Convert.ToInt32(Math.Round(decimalValor * 100, 0, MidpointRounding.AwayFromZero));
