@@ -883,9 +883,9 @@ namespace Principal.Classes
                 conn.desconectar();
                 if (listaVendaC.Count > 0)
                 {
-                    // Sales totals are added up as float, so large daily totals can lose cents
+                    // Sales totals are added up as decimal, so large daily totals keep their cents
                     // before the Math.Round below.
-                    float auxTotalVenda = 0;
+                    decimal auxTotalVenda = 0;
 
                     for (int i = 0; i < listaVendaC.Count; i++)
                     {
@@ -900,7 +900,7 @@ namespace Principal.Classes
                         {
                             while (Dt1.Read())
                             {
-                                auxTotalVenda = auxTotalVenda + float.Parse(Dt1["TotalVenda"].ToString());
+                                auxTotalVenda = auxTotalVenda + decimal.Parse(Dt1["TotalVenda"].ToString());
 
                             }
                         }
@@ -909,7 +909,7 @@ namespace Principal.Classes
 
                     }
 
-                    totalVendasBrutoDecimal = auxTotalVenda;
+                    totalVendasBrutoDecimal = Convert.ToDouble(auxTotalVenda);
                     cantidadMovimentosDecimal = listaVendaC.Count;
 
                     conn.desconectar();
