@@ -30,6 +30,7 @@ namespace Principal.Classes
                                    string status, string terminal, string codigoVendaIntegracaoC, string codigoVendedor)
         {
             comando.Connection = conn.conectar();
+            string codigoNovo = "0";
             try
             {
                 conn.desconectar();
@@ -42,7 +43,8 @@ namespace Principal.Classes
                     "VALUES (@CodCliente, @NomeCliente, @FormaPagamento, @TotalVenda, " +
                     "getdate(), getdate(), " +
                     "@CodEmp, @SubTotal, @Desconto, getdate(), " + "@Usuario, @Observacao, @CodIncentivoC, @Divergencia, @Status, " +
-                    "@Terminal, @CodVendaIntegracaoC, @CodVendedor, 1, 'VENDA', 1, '1 - Operação Interna')";
+                    "@Terminal, @CodVendaIntegracaoC, @CodVendedor, 1, 'VENDA', 1, '1 - Operação Interna'); " +
+                    "SELECT CAST(SCOPE_IDENTITY() AS int)";
                 adicionaParametro(comando, "@CodCliente", codigocliente);
                 // A trailing space is always appended to the customer name.
                 adicionaParametro(comando, "@NomeCliente", nomecliente + " ");
@@ -59,7 +61,7 @@ namespace Principal.Classes
                 adicionaParametro(comando, "@Terminal", terminal);
                 adicionaParametro(comando, "@CodVendaIntegracaoC", codigoVendaIntegracaoC);
                 adicionaParametro(comando, "@CodVendedor", codigoVendedor);
-                comando.ExecuteNonQuery();
+                codigoNovo = Convert.ToString(comando.ExecuteScalar());
                 conn.desconectar();
             }
             catch (Exception e)
@@ -70,10 +72,10 @@ namespace Principal.Classes
             }
             conn.desconectar();
             conn.conectar();
-            // The new sale's code is taken as the highest Codigo in VendaC after the insert, not
-            // as an identity returned by the insert itself. It is read on the same shared command,
-            // so the parameters of the insert are still attached.
-            comando.CommandText = "select max(Codigo) as Codigo from VendaC";
+            // The new sale's code is the identity returned by the insert itself. It is read back
+            // on the same shared command, so the parameters of the insert are still attached.
+            adicionaParametro(comando, "@CodigoNovo", codigoNovo);
+            comando.CommandText = "select Codigo from VendaC where Codigo = @CodigoNovo";
             var dr = comando.ExecuteReader();
             dr.Read();
             if (dr.HasRows)
@@ -81,8 +83,7 @@ namespace Principal.Classes
                 return dr["Codigo"].ToString();
             }
 
-            // Reached only when the max query returns no row. On an empty table max returns NULL,
-            // which becomes an empty string above, not "0".
+            // Reached only when no sale with the returned code is found.
             return "0";
         }
 
@@ -481,13 +482,12 @@ namespace Principal.Classes
                         comando.CommandText = "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, " +
                                               "Observacao, DataPagamento, ValorPago, TipoPagamento, CodEmp, CodVendaC, DataHoraUltimaGravacao, UsuarioUltimaGravacao, AutorizacaoCartao, Troco) " +
                                               "VALUES ('1','VENDA', @DataMovimento, @DataVencimento, @CodClienteCartao, @NomeClienteCartao, @Valor, '1', '1', @Observacao, " +
-                                              " @DataVencimento, @Valor ,'CRC', @CodEmp, @CodVendaC, getdate(), @Usuario, '', 0)";
-                        comando.ExecuteNonQuery();
+                                              " @DataVencimento, @Valor ,'CRC', @CodEmp, @CodVendaC, getdate(), @Usuario, '', 0); " +
+                                              "SELECT CAST(SCOPE_IDENTITY() AS int)";
+                        // The receivable just inserted is identified by the identity returned by
+                        // the insert above.
+                        int codReceber = Convert.ToInt32(comando.ExecuteScalar());
                         conn.desconectar();
-
-                        // The receivable just inserted is identified as the highest Codigo in
-                        // ContaReceber, so this must run directly after the insert above.
-                        int codReceber = buscaCodigoReceber();
 
                         Financeiro fn = new Financeiro();
                         // The original comma-decimal valor is passed here, not the converted
@@ -551,19 +551,15 @@ namespace Principal.Classes
                     comando.CommandText = "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, " +
                                           "Observacao, TipoPagamento, CodEmp, CodVendaC, DataHoraUltimaGravacao, UsuarioUltimaGravacao, ValorPago, DataPagamento, Troco) " +
                                           "VALUES ('1','VENDA', @DataMovimento, @DataVencimento, @CodClientePix, @NomeClientePix, @Valor, '1', '1', @Observacao, " +
-                                          "'PIX', @CodEmp, @CodVendaC, getdate(), @Usuario, @Valor, @DataVencimento, 0)";
-                    comando.ExecuteNonQuery();
+                                          "'PIX', @CodEmp, @CodVendaC, getdate(), @Usuario, @Valor, @DataVencimento, 0); " +
+                                          "SELECT CAST(SCOPE_IDENTITY() AS int)";
+                    // As with the card payment, the new receivable is identified by the identity
+                    // returned by the insert itself.
+                    int codigoContaReceber = Convert.ToInt32(comando.ExecuteScalar());
                     conn.desconectar();
 
-                    // As with the card payment, the new receivable is taken to be the highest code
-                    // in ContaReceber, so nothing may insert into that table between the insert
-                    // and this call.
-                    int codigoContaReceber = buscaCodigoReceber();
-
-                    // Runs whether or not the bank movement is recorded. int.Parse throws when the
-                    // PIX client row was missing and codigoContaPix stayed empty; the outer catch
-                    // then returns false, even though the receivable has already been written.
-                    string saldoAtualConta = buscaSaldoAnterior(int.Parse(codigoContaPix));
+                    // The account balance is read only when the bank movement is recorded.
+                    string saldoAtualConta = "";
 
                     // Dynamic parameter that defaults to "N", so the bank movement is written only
                     // when it is explicitly set to "S".
@@ -573,6 +569,7 @@ namespace Principal.Classes
                         "N");
                     if (registraMovimentacaoBancaria == "S")
                     {
+                        saldoAtualConta = buscaSaldoAnterior(int.Parse(codigoContaPix));
                         conn.desconectar();
                         conn.conectar();
                         adicionaParametro(comando, "@CodConta", codigoContaPix);
