@@ -244,8 +244,10 @@ namespace Principal
                 frm.ShowDialog();
             }
 
+            bool bobinaVistaPrazoImpressa = false;
             if (cmbModeloEtiqueta.Text == "GONDOLA_BOBINA_TERMICA_VISTA_PRAZO")
             {
+                bobinaVistaPrazoImpressa = true;
                 PrintDocument pd = new PrintDocument();
                 string nomeimpressora = ini.IniReadValue("IMPRESSORA", "IMPRESSORA");
                 string visualizacao = ini.IniReadValue("IMPRESSORA", "VISUALIZA");
@@ -296,7 +298,7 @@ namespace Principal
                 }
             }
 
-            if (cmbModeloEtiqueta.Text == "GONDOLA_BOBINA_TERMICA_VISTA_PRAZO")
+            if (cmbModeloEtiqueta.Text == "GONDOLA_BOBINA_TERMICA_VISTA_PRAZO" && !bobinaVistaPrazoImpressa)
             {
                 PrintDocument pd = new PrintDocument();
                 string nomeimpressora = ini.IniReadValue("IMPRESSORA", "IMPRESSORA");
