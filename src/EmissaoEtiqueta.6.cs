@@ -400,11 +400,11 @@ namespace Principal
         {
             List<Entrada> codigo = new List<Entrada>();
 
-            string dataAtual = DateTime.Now.ToString("yyyy-MM-dd");
+            string dataAtual = DateTime.Now.ToString("yyyyMMdd");
 
             conn.desconectar();
             // Both dates are inclusive, so a promotion ending today still counts. Rows with
-            // 1900-01-01 in either date are left out. The date text is in yyyy-MM-dd form, which
+            // 1900-01-01 in either date are left out. The date text is in yyyyMMdd form, which
             // SQL Server reads regardless of its language setting.
             string query = "select CodProduto from produtopreco where DataInicioPromocao <= '" + dataAtual + "' and DataFimPromocao >= '" + dataAtual + "' and DataInicioPromocao <> '1900-01-01' and DataFimPromocao <> '1900-01-01' and CodEmp = '" + parametros.CodEmpresa.ToString() + "'";
 

@@ -214,10 +214,10 @@ select cast(SCOPE_IDENTITY() as int);",
                         ExecutaEntrada(connFinanceiro, null, "update ContaPagar set CodConta = @Conta, NomeConta = @Nome where Codigo = @Codigo",
                             "@Conta", formasPagamento[i].codConta, "@Nome", nomeConta, "@Codigo", codigo);
 
-                        string movimento = dataEntrada.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+                        string movimento = dataEntrada.ToString("yyyyMMdd", CultureInfo.InvariantCulture);
                         // When a bank account is set, dataPagamento is parsed here with no empty
                         // check, so an account with no payment date throws.
-                        string pagamentoMes = DateTime.Parse(formasPagamento[i].dataPagamento).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+                        string pagamentoMes = DateTime.Parse(formasPagamento[i].dataPagamento).ToString("yyyyMMdd", CultureInfo.InvariantCulture);
                         MovimentacaoBancaria mv = new MovimentacaoBancaria();
                         // compensacoes is indexed in step with formasPagamento, so it must hold at
                         // least as many entries.

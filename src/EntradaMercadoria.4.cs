@@ -64,9 +64,9 @@ namespace Principal
                     try
                     {
                         string hoje = txbDataAtual.Text;
-                        // The form's date is reformatted as year-month-day so SQL Server reads the
-                        // day and month unambiguously.
-                        hoje = DateTime.Parse(txbDataAtual.Text).ToString("yyyy-MM-dd");
+                        // The form's date is reformatted as yyyyMMdd so SQL Server reads the day
+                        // and month unambiguously, regardless of its language setting.
+                        hoje = DateTime.Parse(txbDataAtual.Text).ToString("yyyyMMdd");
                         conn.conectar();
 
                         for (int i = 0; i < listaprodutos.Count; i++)
