@@ -499,7 +499,7 @@ namespace Principal
                 }
 
                 txbCodProduto.Text = "";
-                txbQuantidade.Text = "";
+                txbQuantidade.Text = "1";
                 txbNomeProduto.Text = "";
                 txbBuscaProduto.Focus();
             }
