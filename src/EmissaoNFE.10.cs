@@ -56,7 +56,7 @@ namespace Principal
                 localXML = of.FileName;
             }
 
-            if (xmldoc != null)
+            if (localXML != "")
             {
                 string xmlString = GetXMLAsString(xmldoc);
 
@@ -528,18 +528,18 @@ namespace Principal
 
                             if(txbStatusNFe.Text == "ENVIADA")
                             {
-                                // The writer opens in append mode, so exporting the same note
-                                // twice to one folder adds a second copy to the end of the
-                                // existing file. The file is named after the access key in
+                                // The writer overwrites any existing file of the same name, so
+                                // exporting the same note twice to one folder leaves a single
+                                // copy. The file is named after the access key in
                                 // txbChaveNFE.
-                                using (StreamWriter sw = new StreamWriter(folderPath + "\\" + txbChaveNFE.Text + ".xml", true))
+                                using (StreamWriter sw = new StreamWriter(folderPath + "\\" + txbChaveNFE.Text + ".xml", false))
                                 {
                                     sw.WriteLine(xml);
                                 }
                             }else if (txbStatusNFe.Text == "CANCELADA")
                             {
 
-                                using (StreamWriter sw = new StreamWriter(folderPath + "\\" + txbChaveNFE.Text + ".xml", true))
+                                using (StreamWriter sw = new StreamWriter(folderPath + "\\" + txbChaveNFE.Text + ".xml", false))
                                 {
                                     sw.WriteLine(xmlCan);
                                 }
