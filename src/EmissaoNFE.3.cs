@@ -502,10 +502,12 @@ namespace Principal
                         //Converte o valor do campo em Stream
                         using (MemoryStream stream = new MemoryStream((byte[])rdrlogo["Logo"]))
                         {
+                            caminhologo = @"C:\ObvaNo\LOGOEMP.png";
                             using (Bitmap bit = new Bitmap(System.Drawing.Image.FromStream(stream)))
                             {
+                                Directory.CreateDirectory(Path.GetDirectoryName(caminhologo));
+                                bit.Save(caminhologo, System.Drawing.Imaging.ImageFormat.Png);
                             }
-                            caminhologo = @"C:\ObvaNo\LOGOEMP.png";
                         }
                     }
                     else caminhologo = "";
