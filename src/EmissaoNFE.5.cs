@@ -65,9 +65,9 @@ namespace Principal
                 valorvenda = decimal.Parse(dr["PrecoTotal"].ToString());
 
                 decimal precounitario = decimal.Parse(dr["PrecoUnitario"].ToString());
-                // OutrasDespesas is added once per row, not once per note. For example, rows of
-                // 100 and 50 with 10 in other expenses give 170.
-                valortotalnota = valorvenda + valortotalnota + decimal.Parse(txbOutrasDespesas.Text);
+                // OutrasDespesas is added once per note, with the first row. For example, rows of
+                // 100 and 50 with 10 in other expenses give 160.
+                valortotalnota = valorvenda + valortotalnota + (iten == 1 ? decimal.Parse(txbOutrasDespesas.Text) : 0);
                 totalprodutos = totalprodutos + valorvenda;
                 qtdentrada = qtdentrada + quantidade;
 
@@ -626,6 +626,8 @@ private void chamaGravaNota()
         // payment and item inserts use as their parent code. Reversing this order would link the
         // children to a stale or zero code.
         int numero = InsereNotaFiscalC();
+        if (numero == 0)
+            return;
         buscaCodigoNotaFiscal();
         
         insereChaveReferenciada();
