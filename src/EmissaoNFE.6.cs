@@ -514,7 +514,7 @@ namespace Principal
                         /*CALCULOS VALOR TOTAL*/
                         valorvenda = decimal.Parse(txbPrecoVendaTotal.Text);
                         decimal precovenda = decimal.Parse(txbPrecoVenda.Text);
-                        valortotalnota = valorvenda + valortotalnota + decimal.Parse(txbOutrasDespesas.Text);
+                        valortotalnota = valorvenda + valortotalnota + (dgvProduto.RowCount == 0 ? decimal.Parse(txbOutrasDespesas.Text) : 0);
                         totalprodutos = totalprodutos + valorvenda;
                         qtdentrada = qtdentrada + quantidade;
                         /*CALCULOS VALOR TOTAL*/
@@ -523,8 +523,8 @@ namespace Principal
                         /*CALCULOS DO IPI*/
                         decimal calcularIPI = decimal.Parse(C_IVAINSERIT);  //PEGA O IVA
                         // The IVA percentage is applied to the sale value and kept as valorIPI.
-                        // The IPI percentage is kept separately as valoripi. Both feed the ICMS
-                        // and ST bases below.
+                        // The IPI percentage is kept separately as valoripi. Both feed the ST
+                        // base below, and only valoripi feeds the ICMS base.
                         decimal valorIPI = 0;
                         if (calcularIPI > 0)  //SE FOR MAIOR QUE 0 CALCULA O IPI
                             valorIPI = valorvenda * calcularIPI / 100;
@@ -570,7 +570,7 @@ namespace Principal
 
                         if (pegarICMS > 0)
                         {
-                            valorbaseicms = valorvenda + valorIPI + valoripi;  //BASE DE CALCULO = VALOR DO PROD + PORCENTAGE DE IPI
+                            valorbaseicms = valorvenda + valoripi;  //BASE DE CALCULO = VALOR DO PROD + PORCENTAGE DE IPI
                         }
                         else { valorbaseicms = 0; }
 
