@@ -343,6 +343,13 @@ namespace Principal
                         txbValorPagamento.Focus();
                         return;
                     }
+                    decimal valorDigitado;
+                    if (!decimal.TryParse(txbValorPagamento.Text, out valorDigitado))
+                    {
+                        MessageBox.Show("Valor inválido, verifique!");
+                        txbValorPagamento.Focus();
+                        return;
+                    }
                 }
                 else
                 {
