@@ -122,7 +122,10 @@ namespace Principal
                             txbCodTipoNotaFiscal.Text = parametros.codigo.ToString();
                         }
                         else
+                        {
+                            txbCodTipoNotaFiscal.Text = "";
                             txbNomeTipoNotaFiscal.Focus();
+                        }
                     }
                     else
                     {
@@ -346,6 +349,22 @@ namespace Principal
 
                         PesquisaCliente formPesquisaCliente = new PesquisaCliente(false, false);
                         formPesquisaCliente.ShowDialog();
+                        if (parametros.codigo == 0)
+                        {
+                            txbCodCliente.Text = "";
+                            txbCPF.Text = "";
+                            txbRG.Text = "";
+                            txbEndereco.Text = "";
+                            txbCidade.Text = "";
+                            txbBairro.Text = "";
+                            txbEstado.Text = "";
+                            txbContribuinteICMS.Text = "";
+                            txbCodTipoContribuinte.Text = "";
+                            txbNomeTipoContribuinte.Text = "";
+                            txbNumeroEndereco.Text = "";
+                            txbCEP.Text = "";
+                            txbEmail.Text = "";
+                        }
                         if (parametros.codigo != 0)
                         {
                             txbNomeCliente.Text = parametros.pesquisa;
@@ -566,7 +585,22 @@ namespace Principal
                             txbNomeTipoContribuinte.Text = parametros.nometipocontribuintenotafiscal;
                         }
                         else
+                        {
+                            txbCodCliente.Text = "";
+                            txbCPF.Text = "";
+                            txbRG.Text = "";
+                            txbEndereco.Text = "";
+                            txbCidade.Text = "";
+                            txbBairro.Text = "";
+                            txbEstado.Text = "";
+                            txbNumeroEndereco.Text = "";
+                            txbCEP.Text = "";
+                            txbEmail.Text = "";
+                            txbContribuinteICMS.Text = "";
+                            txbCodTipoContribuinte.Text = "";
+                            txbNomeTipoContribuinte.Text = "";
                             txbNomeCliente.Focus();
+                        }
                     }
                     else
                     {
@@ -715,7 +749,10 @@ namespace Principal
                             txbCodTransportadora.Text = parametros.codigo.ToString();
                         }
                         else
+                        {
+                            txbCodTransportadora.Text = "";
                             txbNomeTransportadora.Focus();
+                        }
                     }
                     else
                     {
