@@ -25,6 +25,13 @@ namespace Principal
                 return; 
             }
             
+            if (txbQuantidade.Text == "")
+            {
+                MessageBox.Show("Quantidade não pode ficar em branco");
+                txbQuantidade.Focus();
+                return;
+            }
+
              if (txbCodProduto.Text == "")
              {
                 MessageBox.Show("Produto não pode ficar em branco"); 
@@ -96,10 +103,10 @@ namespace Principal
                 
                 // The stored note number has dots, dashes and slashes stripped before it is
                 // compared, so a number saved as "1.234-5" matches a typed "12345" for the same
-                // supplier and company. The typed text is passed as it is.
+                // supplier and company. The typed text has the same characters stripped.
                 string existeEntrada = "select Codigo from EntradaC where REPLACE(REPLACE(REPLACE(NumeroNota, '.', ''), '-', ''), '/', '') = @NumeroNota and CodFornecedor = @CodFornecedor and CodEmp = @CodEmp";
                 SqlCommand ExisteEntrada = new SqlCommand(existeEntrada, conn.conectar());
-                ExisteEntrada.Parameters.AddWithValue("@NumeroNota", txbNumeroNota.Text);
+                ExisteEntrada.Parameters.AddWithValue("@NumeroNota", txbNumeroNota.Text.Replace(".", "").Replace("-", "").Replace("/", ""));
                 ExisteEntrada.Parameters.AddWithValue("@CodFornecedor", txbCodFornecedor.Text);
                 ExisteEntrada.Parameters.AddWithValue("@CodEmp", parametros.CodEmpresa.ToString());
                 conn.conectar();
