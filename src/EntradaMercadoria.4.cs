@@ -99,9 +99,11 @@ namespace Principal
                     }
                     catch(Exception ex)
                     {
-                        // A failed insert only shows a message. The deletes below still run, so
-                        // stock may be left partly reversed.
+                        // A failed insert shows a message and stops before the deletes below, so
+                        // the receipt is kept.
                         MessageBox.Show(ex.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        conn.desconectar();
+                        return;
                     }
 
                     //localiza movimentação bancária
@@ -204,7 +206,7 @@ namespace Principal
 
         /// <summary>
         /// Recomputes the totals when the quantity changes. It does nothing if the quantity is
-        /// empty, and throws if the cost is empty or not a number.
+        /// empty, and treats an empty or non-numeric cost as zero.
         /// </summary>
         private void Quantidade()
         {
@@ -216,7 +218,7 @@ namespace Principal
                     MessageBox.Show("Quantidade não pode ficar em brando", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 else
                     quantidade = decimal.Parse(txbQuantidade.Text);
-                decimal precoCusto = decimal.Parse(txbPrecoCusto.Text);
+                decimal.TryParse(txbPrecoCusto.Text, out decimal precoCusto);
                 decimal precoCustoTotal = quantidade * precoCusto;
                 txbPrecoCustoTotal.Text = precoCustoTotal.ToString("N2");
                 txbCustoTotal.Text = precoCustoTotal.ToString("N2");
@@ -532,14 +534,15 @@ namespace Principal
                 // Lê e desserializa o XML para um objeto do tipo NfeProc
                 using (StringReader reader = new StringReader(xmlContent))
                 {
-                    // If deserialization fails, the error is swallowed and nf stays as the empty
-                    // NfeProc created above. Since nf is not null, criaEntrada still runs with it.
+                    // If deserialization fails, the error is shown and the import stops before
+                    // criaEntrada runs.
                     nf = (Classes.Nfe.NfeProc)serializer.Deserialize(reader);
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message + Environment.NewLine + ex.InnerException?.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
             
             if (nf != null)
