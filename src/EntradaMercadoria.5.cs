@@ -775,7 +775,7 @@ namespace Principal
         {
             if(txbCodigo.Text == "")
             {
-                if (dgvProduto.RowCount > 0)
+                if (dgvProduto.SelectedRows.Count > 0)
                 {
                     btnInserir.Text = "Alterar";
                     panelAlterandoItem.Visible = true;
