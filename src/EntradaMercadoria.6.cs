@@ -716,7 +716,7 @@ namespace Principal
                 decimal precoCusto = decimal.Parse(dgvProduto.Rows[i].Cells[12].Value.ToString());
 
                 decimal rateio = (totalFrete + totalSubs + totalDespesas + totalIPI) * qtd;
-                rateio = rateio / qtd;
+                rateio = qtd != 0 ? rateio / qtd : (totalFrete + totalSubs + totalDespesas + totalIPI);
 
                 decimal novoPreco = precoCusto + rateio;
                 dgvProduto.Rows[i].Cells[4].Value = novoPreco.ToString("N2");
@@ -736,7 +736,7 @@ namespace Principal
                 // total). The shares are 5,00 and 1,00 per unit. A row with base cost 10,00 gets
                 // unit cost 14,00, and with 2 units its line total is 28,00.
                 decimal rateio = (totalFrete + totalSubs + totalDespesas + totalIPI - totalDesconto) * qtd;
-                rateio = rateio / qtd;
+                rateio = qtd != 0 ? rateio / qtd : (totalFrete + totalSubs + totalDespesas + totalIPI - totalDesconto);
 
                 decimal novoPreco = precoCusto + rateio;
                 dgvProduto.Rows[i].Cells[4].Value = novoPreco.ToString("N2");
