@@ -521,12 +521,13 @@ namespace Principal
             // empty name.
             if (arquivo == "") return;
             Classes.Nfe.NfeProc nf = new Classes.Nfe.NfeProc();
-            // The raw text is kept apart from the parsed object and passed to criaEntrada.
-            string conteudoXml = File.ReadAllText(arquivo);
+            // The raw text is kept apart from the parsed object and passed to criaEntrada. It is
+            // read inside the try block, so a missing file reaches the message box below.
+            string conteudoXml = "";
 
             try
             {
-                string xmlContent = File.ReadAllText(arquivo);
+                string xmlContent = conteudoXml = File.ReadAllText(arquivo);
 
                 // Configura o serializador para o tipo NfeProc
                 XmlSerializer serializer = new XmlSerializer(typeof(Classes.Nfe.NfeProc));

@@ -373,13 +373,13 @@ namespace Principal
                 if (xmlFileName == "") return;
 
                 Principal.Classes.Nfe.NfeProc nf = new Principal.Classes.Nfe.NfeProc();
-                // This read sits outside the try block, so a missing file throws here instead of
-                // reaching the message box below. The raw text is kept so it can be passed to
+                // The file is read inside the try block, so a missing file reaches the message
+                // box below. The raw text is kept so it can be passed to
                 // criaEntrada together with the deserialized object.
-                string conteudoXml = File.ReadAllText(xmlFileName);
+                string conteudoXml = "";
                 try
                 {
-                    String xml = File.ReadAllText(xmlFileName);
+                    String xml = conteudoXml = File.ReadAllText(xmlFileName);
                     XmlSerializer serializer = new XmlSerializer(typeof(Principal.Classes.Nfe.NfeProc));
 
                     using (StringReader reader = new StringReader(xml))
