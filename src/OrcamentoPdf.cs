@@ -673,8 +673,8 @@ public class OrcamentoPdf
 
     /// <summary>
     /// Strips "R$" and tries pt-BR first, then invariant culture, so "1.234,56" becomes 1234.56.
-    /// With NumberStyles.Any, "1.5" parses in pt-BR as 15 because "." is the group separator, so
-    /// the invariant fallback is never reached for it.
+    /// pt-BR is tried only when the text contains a comma, so "1.5" is read by the invariant
+    /// culture as 1.5.
     /// </summary>
     private decimal ConverterDecimalSeguro(object valor)
     {
@@ -685,7 +685,7 @@ public class OrcamentoPdf
             .Replace("R$", "")
             .Trim();
 
-        if (decimal.TryParse(txt, NumberStyles.Any, new CultureInfo("pt-BR"), out decimal resultado))
+        if (txt.Contains(",") && decimal.TryParse(txt, NumberStyles.Any, new CultureInfo("pt-BR"), out decimal resultado))
             return resultado;
 
         if (decimal.TryParse(txt, NumberStyles.Any, CultureInfo.InvariantCulture, out resultado))
