@@ -415,7 +415,7 @@ namespace Principal
                         // If the last discounted line is not found the base is 0, and the
                         // adjustment is then dropped because no product is updated.
                         decimal atualizaresultado = (produtos.FirstOrDefault(p => p.item == indexDesconto)?.desconto ?? 0);
-                        decimal novovalor = (atualizaresultado - (decimal.Parse(valorrestante.ToString())));
+                        decimal novovalor = (atualizaresultado + (decimal.Parse(valorrestante.ToString())));
 
 
                         var produto = produtos.FirstOrDefault(p => p.item == indexDesconto);
@@ -427,9 +427,8 @@ namespace Principal
                 }
                 else
                 {
-                    // Whether the rounded sum is above or below the exact total, the difference is
-                    // always subtracted from the last line, so only the over-rounded case is
-                    // brought back to the exact total.
+                    // When the rounded sum is above the exact total, the difference is subtracted
+                    // from the last line, bringing it back to the exact total.
                     valorrestante = (totaldescontoaplicado - (decimal.Parse(descontoTotal.ToString())));
                     if (valorrestante > 0)
                     {
@@ -572,8 +571,8 @@ namespace Principal
             {
                 string dataatual = DateTime.Now.ToString("yyyy-MM-dd");
                 List<bonificacaoC> bonificacaoC = new List<bonificacaoC>();
-                // This list is not cleared between bonuses, so required products of an earlier
-                // bonus still count toward later ones.
+                // This list is cleared for each bonus, so only that bonus's required products
+                // count toward it.
                 List<bonificacaoProduto> bonificacaoProduto = new List<bonificacaoProduto>();
 
                 //localiza bonificacao
@@ -612,6 +611,7 @@ namespace Principal
                         if (bonificacaoC[i].tipo == "Leve X e ganhe Y")
                         {
                             //localiza os produtos para bonificar
+                            bonificacaoProduto.Clear();
                             conn.desconectar();
                             string localizaProdutoBonificacao = "select CodProduto, Quantidade from BonificacaoProduto where CodBonificacaoC = @codBonificacao";
                             conn.conectar();
@@ -711,10 +711,9 @@ namespace Principal
                                         string itemprod = dgvProdutoaa.Rows[z].Cells[0].Value.ToString();
                                         var verif = dgvProdutoaa.Rows[z].Cells[12].Value;
 
-                                        // The && binds before ||, so a line with an empty text
-                                        // marker passes even when its quantity is below the bonus
-                                        // quantity.
-                                        if (quantidadeven >= bonificacaoC[i].quantidade && verif == null || verif == "")
+                                        // A line passes only when its quantity reaches the bonus
+                                        // quantity and it has no bonus marker yet.
+                                        if (quantidadeven >= bonificacaoC[i].quantidade && (verif == null || verif == ""))
                                         {
                                             // atua stops the price change after the first matching
                                             // line, so one bonus discounts only one line.
