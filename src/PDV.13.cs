@@ -880,9 +880,9 @@ SELECT ISNULL(SUM(DIN), 0)
 
             decimal numero;
 
-            // Primeiro tenta pt-BR.
+            // Primeiro tenta pt-BR quando o texto tem virgula.
             // Exemplo: 1.234,56
-            if (decimal.TryParse(
+            if (valor.Contains(",") && decimal.TryParse(
                 valor,
                 NumberStyles.Any,
                 new CultureInfo("pt-BR"),
