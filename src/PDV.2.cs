@@ -113,8 +113,8 @@ namespace Principal
         /// <summary>
         /// Polls the counter API for pending app orders. The button and its blinking timer are
         /// shown only when the response succeeds and data holds at least one entry. Any other
-        /// result hides them and stops the timer. Being async void, a network or parse exception is
-        /// raised on the UI context instead of being returned to the caller.
+        /// result hides them and stops the timer. A network or parse exception is caught and
+        /// handled the same way.
         /// </summary>
         private async void buscaIntegracoes()
         {
@@ -123,6 +123,8 @@ namespace Principal
 
             var body = new { codEmp = codEmp, codUsuario = codUsuario };
 
+            try
+            {
             using (HttpClient client = new HttpClient())
             {
                 client.BaseAddress = new Uri(parametros.EndpointBalcao);
@@ -179,6 +181,12 @@ namespace Principal
                     btnIntegracao.Visible = false;
                     timerPiscaIntegracao?.Stop();
                 }
+            }
+            }
+            catch (Exception)
+            {
+                btnIntegracao.Visible = false;
+                timerPiscaIntegracao?.Stop();
             }
         }
 
