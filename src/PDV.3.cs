@@ -517,6 +517,7 @@ namespace Principal
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message, "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
                 }
                 // The item is cancelled in the database before the screen total is checked, and
                 // the grid row is removed only when that call returns true.
