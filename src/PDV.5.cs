@@ -263,6 +263,7 @@ namespace Principal
                         if (saldoCaixa < decimal.Parse(listaPagamento[i].trocoPagamentoMaior))
                         {
                             MessageBox.Show("Saldo insuficiente para retornar troco!");
+                            panelProcessando.Visible = false;
                             return;
                         }
                     }
@@ -311,6 +312,7 @@ namespace Principal
                 if (executounofechamento == false)
                 {
                     MessageBox.Show("Não atualizou informações do cabeçalho do pedido, entre em contato com o suporte!");
+                    panelProcessando.Visible = false;
                     return;
                 }
                 else
@@ -513,14 +515,13 @@ namespace Principal
                             comando.ExecuteNonQuery();
                             conn.desconectar();
 
-                            // If change cannot be generated, the method returns at once. Rows
-                            // already inserted for this and earlier payments stay in place, and
-                            // the sale is not marked finished.
+                            // If change cannot be generated, a message is shown and the close
+                            // goes on with the remaining payments.
                             if (decimal.Parse(listaPagamento[f].trocoPagamentoMaior) > 0)
                             {
                                 bool resultado = geraTrocoPagamentos("CHV", codigovenda.ToString(), listaPagamento[f].trocoPagamentoMaior);
                                 if (resultado == false)
-                                    return;
+                                    MessageBox.Show("Não gravou o troco do pagamento, entre em contato com o suporte!");
                             }
 
                             try
@@ -576,7 +577,7 @@ namespace Principal
                             {
                                 bool resultado = geraTrocoPagamentos("CHP", codigovenda.ToString(), listaPagamento[f].trocoPagamentoMaior);
                                 if (resultado == false)
-                                    return;
+                                    MessageBox.Show("Não gravou o troco do pagamento, entre em contato com o suporte!");
                             }
 
                             try
@@ -631,7 +632,7 @@ namespace Principal
                                 // With automatic settlement, the card receivable is stored as paid
                                 // on its due date, not on today's date.
                                 comando.CommandText =
-                                    "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, DataPagamento, ValorPago, TipoPagamento, CodEmp, CodVendaC, DataHoraUltimaGravacao, UsuarioUltimaGravacao, AutorizacaoCartao, Troco, DebitoCredito, NSUHost, NSUPos, Bandeira) VALUES ('1','VENDA', getdate(), @DataVencimento, @CodCliente, @NomeCliente, @Valor, '1', '1', 'VENDA PDV', @DataVencimento, @Valor, 'CRC', @CodEmp, @CodVendaC, getdate(), @Usuario, @AutorizacaoCartao, @Troco, @DebitoCredito, @NSUHost, @NSUPos, @Bandeira)";
+                                    "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, DataPagamento, ValorPago, TipoPagamento, CodEmp, CodVendaC, DataHoraUltimaGravacao, UsuarioUltimaGravacao, AutorizacaoCartao, Troco, DebitoCredito, NSUHost, NSUPos, Bandeira) VALUES ('1','VENDA', getdate(), @DataVencimento, @CodCliente, @NomeCliente, @Valor, '1', '1', 'VENDA PDV', @DataVencimento, @Valor, 'CRC', @CodEmp, @CodVendaC, getdate(), @Usuario, @AutorizacaoCartao, @Troco, @DebitoCredito, @NSUHost, @NSUPos, @Bandeira); SELECT CAST(SCOPE_IDENTITY() AS int)";
                                 adicionaParametroSql(comando, "@DataVencimento", dataVenc);
                                 adicionaParametroSql(comando, "@CodCliente", int.Parse(listaPagamento[f].codCliente).ToString());
                                 adicionaParametroSql(comando, "@NomeCliente", listaPagamento[f].nomeCliente);
@@ -645,13 +646,10 @@ namespace Principal
                                 adicionaParametroSql(comando, "@NSUHost", listaPagamento[f].NSUHost);
                                 adicionaParametroSql(comando, "@NSUPos", listaPagamento[f].NSUTef);
                                 adicionaParametroSql(comando, "@Bandeira", listaPagamento[f].bandeira);
-                                comando.ExecuteNonQuery();
+                                // The receivable to settle is the identity returned by the insert.
+                                int codReceber = Convert.ToInt32(comando.ExecuteScalar());
                                 conn.desconectar();
 
-                                // The code is read right after the insert, so it refers to the row
-                                // just written. Another insert in between would change which code
-                                // is settled.
-                                int codReceber = buscaCodigoReceber();
                                 Classes.Financeiro fin = new Classes.Financeiro();
                                 fin.baixaCartaoAutomatico(listaPagamento[f].codCliente, codigovenda.ToString(), listaPagamento[f].valorPago, parametros.CodEmpresa, parametros.usuario, codReceber.ToString());
 
@@ -700,7 +698,7 @@ namespace Principal
                             {
                                 bool resultado = geraTrocoPagamentos("CRC", codigovenda.ToString(), listaPagamento[f].trocoPagamentoMaior);
                                 if (resultado == false)
-                                    return;
+                                    MessageBox.Show("Não gravou o troco do pagamento, entre em contato com o suporte!");
                             }
 
                             try
@@ -781,7 +779,7 @@ namespace Principal
                             comando.Parameters.Clear();
                             // A PIX receivable is stored as paid on its due date.
                             comando.CommandText =
-                                "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, TipoPagamento, CodEmp, CodVendaC, DataHoraUltimaGravacao, UsuarioUltimaGravacao, ValorPago, DataPagamento, Troco, NSUHost, NSUPos, Bandeira) VALUES ('1','VENDA', getdate(), @DataVencimento, @CodCliente, @NomeCliente, @Valor, '1', '1', 'VENDA PDV', 'PIX', @CodEmp, @CodVendaC, getdate(), @Usuario, @Valor, @DataVencimento, @Troco, @NSUHost, @NSUPos, @Bandeira)";
+                                "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, TipoPagamento, CodEmp, CodVendaC, DataHoraUltimaGravacao, UsuarioUltimaGravacao, ValorPago, DataPagamento, Troco, NSUHost, NSUPos, Bandeira) VALUES ('1','VENDA', getdate(), @DataVencimento, @CodCliente, @NomeCliente, @Valor, '1', '1', 'VENDA PDV', 'PIX', @CodEmp, @CodVendaC, getdate(), @Usuario, @Valor, @DataVencimento, @Troco, @NSUHost, @NSUPos, @Bandeira); SELECT CAST(SCOPE_IDENTITY() AS int)";
                             adicionaParametroSql(comando, "@DataVencimento", dataVenc);
                             adicionaParametroSql(comando, "@CodCliente", int.Parse(listaPagamento[f].codCliente).ToString());
                             adicionaParametroSql(comando, "@NomeCliente", listaPagamento[f].nomeCliente);
@@ -793,12 +791,11 @@ namespace Principal
                             adicionaParametroSql(comando, "@NSUHost", listaPagamento[f].NSUHost);
                             adicionaParametroSql(comando, "@NSUPos", listaPagamento[f].NSUTef);
                             adicionaParametroSql(comando, "@Bandeira", listaPagamento[f].bandeira);
-                            comando.ExecuteNonQuery();
+                            // The identity returned by the PIX insert is recorded on the bank
+                            // movements as the settled receivable.
+                            int codigocr = Convert.ToInt32(comando.ExecuteScalar());
                             conn.desconectar();
 
-                            // This must come directly after the PIX insert. The code found here is
-                            // recorded on the bank movements as the settled receivable.
-                            int codigocr = buscaCodigoReceber();
                             string movimentacaobanacaria = "0";
                             // Recording PIX in the bank account is optional. The accounting data
                             // and fee rate are taken from the customer row, which stands for the
@@ -912,7 +909,7 @@ namespace Principal
                             {
                                 bool resultado = geraTrocoPagamentos("PIX", codigovenda.ToString(), listaPagamento[f].trocoPagamentoMaior);
                                 if (resultado == false)
-                                    return;
+                                    MessageBox.Show("Não gravou o troco do pagamento, entre em contato com o suporte!");
                             }
 
                             try
@@ -1387,8 +1384,8 @@ namespace Principal
                     }
 
 
-                    // The processing panel is hidden and the screen cleared only on this path.
-                    // Early returns leave the panel showing.
+                    // The processing panel is hidden and the screen cleared once the header is
+                    // saved and every step above has run.
                     panelProcessando.Visible = false;
                     LimpaTela();
                 }
