@@ -41,9 +41,8 @@ namespace Principal
 
                         conn.desconectar();
 
-                        // If the product has no ProdutoPreco row for this company, the grid keeps
-                        // its old price, but precoVenda and precoTotal stay 0 and the update below
-                        // writes 0 to VendaD.
+                        // If the product has no ProdutoPreco row for this company, the line is
+                        // skipped, so the grid and VendaD keep their old price.
                         string selectPreco = "SELECT isnull(PrecoVenda,0) PrecoVenda from ProdutoPreco where CodProduto = @codProduto and CodEmp = @codEmp";
                         SqlCommand comandoPreco = new SqlCommand(selectPreco, conn.conectar());
                         comandoPreco.Parameters.AddWithValue("@codProduto", codigoProduto);
@@ -60,6 +59,11 @@ namespace Principal
                                 dgvProdutoaa.Rows[i].Cells[4].Value = precoVenda.ToString("N2");
                                 dgvProdutoaa.Rows[i].Cells[6].Value = precoTotal.ToString("N2");
                             }
+                        }
+                        else
+                        {
+                            conn.desconectar();
+                            continue;
                         }
 
                         conn.desconectar();
@@ -127,6 +131,11 @@ namespace Principal
                                 dgvProdutoaa.Rows[i].Cells[4].Value = precoVenda.ToString("N2");
                                 dgvProdutoaa.Rows[i].Cells[6].Value = precoTotal.ToString("N2");
                             }
+                        }
+                        else
+                        {
+                            conn.desconectar();
+                            continue;
                         }
 
                         conn.desconectar();
