@@ -109,7 +109,7 @@ namespace Principal
                             decimal precoTotal = decimal.Parse(produtosV["PrecoTotal"].ToString());
                             string iten = produtosV["Iten"].ToString();
                             string codBarras = produtosV["CodigoBarras"].ToString();
-                            decimal desconto = decimal.Parse(produtosV["DescontoTotal"].ToString());
+                            decimal desconto = produtosV["DescontoTotal"] == DBNull.Value ? 0 : decimal.Parse(produtosV["DescontoTotal"].ToString());
                             string codProduto = produtosV["CodProduto"].ToString();
                             temp.precounitario = precoUnitario;
                             temp.qtd = qtd;
@@ -218,10 +218,8 @@ namespace Principal
                                                 if (produtosVenda[p].codigoBarras == produtosProsmocao[o].EAN)
                                                 {
                                                     qtdPromocao += produtosVenda[p].qtd;
-                                                    // The promotion code is recorded on each matching
-                                                    // item now, before the threshold check. It stays on
-                                                    // the item even when the threshold is not met.
-                                                    produtosVenda[p].codigoPromocaoScanntechC = promocaoScanntechLista[i].codigo;
+                                                    // The promotion code is recorded on matching items
+                                                    // only once the threshold below is met.
                                                 }
                                             }
                                         }
@@ -239,6 +237,12 @@ namespace Principal
                                                 for (int q = 0; q < produtosProsmocao.Count; q++)
                                                 {
                                                     listaEan.Add(produtosProsmocao[q].EAN);
+                                                }
+
+                                                for (int k = 0; k < produtosVenda.Count; k++)
+                                                {
+                                                    if (listaEan.Contains(produtosVenda[k].codigoBarras))
+                                                        produtosVenda[k].codigoPromocaoScanntechC = promocaoScanntechLista[i].codigo;
                                                 }
 
                                                 // The required quantity is passed on as an int by
@@ -329,7 +333,6 @@ namespace Principal
                                                 if (produtosVenda[p].codigoBarras == produtosProsmocao[o].EAN)
                                                 {
                                                     qtdPromocao += produtosVenda[p].qtd;
-                                                    produtosVenda[p].codigoPromocaoScanntechC = promocaoScanntechLista[i].codigo;
                                                 }
                                             }
                                         }
@@ -344,6 +347,12 @@ namespace Principal
                                                 for (int q = 0; q < produtosProsmocao.Count; q++)
                                                 {
                                                     listaEan.Add(produtosProsmocao[q].EAN);
+                                                }
+
+                                                for (int k = 0; k < produtosVenda.Count; k++)
+                                                {
+                                                    if (listaEan.Contains(produtosVenda[k].codigoBarras))
+                                                        produtosVenda[k].codigoPromocaoScanntechC = promocaoScanntechLista[i].codigo;
                                                 }
 
                                                 // The "pay" count stored on the promotion (paga) is
@@ -420,7 +429,6 @@ namespace Principal
                                                 if (produtosVenda[p].codigoBarras == produtosProsmocao[o].EAN)
                                                 {
                                                     qtdPromocao += produtosVenda[p].qtd;
-                                                    produtosVenda[p].codigoPromocaoScanntechC = promocaoScanntechLista[i].codigo;
                                                 }
                                             }
                                         }
@@ -436,6 +444,12 @@ namespace Principal
                                                     listaEan.Add(produtosProsmocao[q].EAN);
                                                 }
 
+
+                                                for (int k = 0; k < produtosVenda.Count; k++)
+                                                {
+                                                    if (listaEan.Contains(produtosVenda[k].codigoBarras))
+                                                        produtosVenda[k].codigoPromocaoScanntechC = promocaoScanntechLista[i].codigo;
+                                                }
 
                                                 AplicarDescontoDescontoVariavelPercentual(produtosVenda, listaEan, int.Parse(produtosProsmocao[0].quantidade.ToString()), promocaoScanntechLista[i].limite, promocaoScanntechLista[i].desconto);
 
@@ -537,14 +551,13 @@ namespace Principal
                                                 if (produtosVenda[p].codigoBarras == produtosProsmocao[o].EAN)
                                                 {
                                                     qtdPromocao += produtosVenda[p].qtd;
-                                                    produtosVenda[p].codigoPromocaoScanntechC = promocaoScanntechLista[i].codigo;
                                                 }
                                             }
                                         }
 
-                                        // Gift items are counted separately. Any sale line
-                                        // matching a benefit EAN is also tagged with this
-                                        // promotion's code.
+                                        // Gift items are counted separately. Sale lines
+                                        // matching a benefit EAN are tagged with this promotion's
+                                        // code only once the conditions below are met.
                                         for (int x = 0; x < produtosVenda.Count; x++)
                                         {
                                             for (int c = 0; c < produtosPresente.Count; c++)
@@ -552,7 +565,6 @@ namespace Principal
                                                 if (produtosVenda[x].codigoBarras == produtosPresente[c].EAN)
                                                 {
                                                     qtdPromocaoPresente += produtosVenda[x].qtd;
-                                                    produtosVenda[x].codigoPromocaoScanntechC = promocaoScanntechLista[i].codigo;
                                                 }
                                             }
                                         }
@@ -581,6 +593,12 @@ namespace Principal
                                                     for (int w = 0; w < produtosPresente.Count; w++)
                                                     {
                                                         listaEanPresente.Add(produtosPresente[w].EAN);
+                                                    }
+
+                                                    for (int k = 0; k < produtosVenda.Count; k++)
+                                                    {
+                                                        if (listaEan.Contains(produtosVenda[k].codigoBarras) || listaEanPresente.Contains(produtosVenda[k].codigoBarras))
+                                                            produtosVenda[k].codigoPromocaoScanntechC = promocaoScanntechLista[i].codigo;
                                                     }
 
                                                     AplicarDescontoDescontoPresente(produtosVenda, listaEan, int.Parse(produtosProsmocao[0].quantidade.ToString()), promocaoScanntechLista[i].limite, promocaoScanntechLista[i].desconto, listaEanPresente);
@@ -680,7 +698,6 @@ namespace Principal
                                                 if (produtosVenda[p].codigoBarras == produtosProsmocao[o].EAN)
                                                 {
                                                     qtdPromocao += produtosVenda[p].qtd;
-                                                    produtosVenda[p].codigoPromocaoScanntechC = promocaoScanntechLista[i].codigo;
                                                 }
                                             }
                                         }
@@ -692,7 +709,6 @@ namespace Principal
                                                 if (produtosVenda[x].codigoBarras == produtosPresente[c].EAN)
                                                 {
                                                     qtdPromocaoPresente += produtosVenda[x].qtd;
-                                                    produtosVenda[x].codigoPromocaoScanntechC = promocaoScanntechLista[i].codigo;
                                                 }
                                             }
                                         }
@@ -717,6 +733,12 @@ namespace Principal
                                                     for (int w = 0; w < produtosPresente.Count; w++)
                                                     {
                                                         listaEanPresente.Add(produtosPresente[w].EAN);
+                                                    }
+
+                                                    for (int k = 0; k < produtosVenda.Count; k++)
+                                                    {
+                                                        if (listaEan.Contains(produtosVenda[k].codigoBarras) || listaEanPresente.Contains(produtosVenda[k].codigoBarras))
+                                                            produtosVenda[k].codigoPromocaoScanntechC = promocaoScanntechLista[i].codigo;
                                                     }
 
                                                     AplicarDescontoDescontoPercentual(produtosVenda, listaEan, int.Parse(produtosProsmocao[0].quantidade.ToString()), promocaoScanntechLista[i].limite, promocaoScanntechLista[i].desconto, listaEanPresente);
@@ -788,7 +810,6 @@ namespace Principal
                                                 if (produtosVenda[p].codigoBarras == produtosProsmocao[o].EAN)
                                                 {
                                                     qtdPromocao += produtosVenda[p].qtd;
-                                                    produtosVenda[p].codigoPromocaoScanntechC = promocaoScanntechLista[i].codigo;
                                                 }
                                             }
                                         }
@@ -803,6 +824,12 @@ namespace Principal
                                                 for (int q = 0; q < produtosProsmocao.Count; q++)
                                                 {
                                                     listaEan.Add(produtosProsmocao[q].EAN);
+                                                }
+
+                                                for (int k = 0; k < produtosVenda.Count; k++)
+                                                {
+                                                    if (listaEan.Contains(produtosVenda[k].codigoBarras))
+                                                        produtosVenda[k].codigoPromocaoScanntechC = promocaoScanntechLista[i].codigo;
                                                 }
 
                                                 AplicarDescontoDescontoFixo(produtosVenda, listaEan, int.Parse(produtosProsmocao[0].quantidade.ToString()), promocaoScanntechLista[i].limite, promocaoScanntechLista[i].desconto);
