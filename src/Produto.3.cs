@@ -80,7 +80,10 @@ namespace Principal
                             return;
                         }
 
-                        if (dr.FieldCount != 1)
+                        dr.Read();
+                        string ncmUnico = Convert.ToString(dr[0]);
+                        string descricaoUnica = dr[1].ToString();
+                        if (dr.Read())
                         {
                             conn.desconectar();
                             parametros.pesquisa = txbNCM.Text;
@@ -98,8 +101,8 @@ namespace Principal
                         }
                         else
                         {
-                            txbDescricaoNCM.Text = dr[1].ToString();
-                            txbNCM.Text = Convert.ToString(dr[0]);
+                            txbDescricaoNCM.Text = descricaoUnica;
+                            txbNCM.Text = ncmUnico;
                         }
                     }
                 }
