@@ -905,12 +905,10 @@ namespace Principal
         {
             if (picImagemProduto.Image != null)
             {
-                // Replacing an image asks for confirmation first. The old image is disposed before
-                // the new one loads, so its resources are not held after the swap. With no image
-                // present, it loads without asking.
+                // Replacing an image asks for confirmation first. The old image is disposed only
+                // once the new one has loaded. With no image present, it loads without asking.
                 if (MessageBox.Show("Confirma substituição da imagem:", "Produto", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1).ToString().ToUpper() == "YES")
                 {
-                    picImagemProduto.Image.Dispose();
                     CarregarImagem();
                 }
             }

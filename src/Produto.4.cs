@@ -19,17 +19,6 @@ namespace Principal
             // has at most one stored image, named after its code.
             string arquivo = @"\\" + Servidor + @"\\ObvaNo\\ImagensProdutos\\" + txbCodigo.Text + ".jpg";
 
-            // The stored file is removed before the URL is checked. An empty URL therefore still
-            // leaves the product without its previous image.
-            if (System.IO.File.Exists(arquivo))
-            {
-
-                // The picture box is cleared first so it no longer shows the image whose file is
-                // about to be deleted.
-                picImagemProduto.Image = null;
-                System.IO.File.Delete(arquivo);
-            }
-
             // The text box is expected to hold a direct link to an image file, because the
             // downloaded bytes are decoded as an image.
             string url = txbLinkImagem.Text; // aqui você digita o link aí
@@ -55,14 +44,23 @@ namespace Principal
 
                     using (MemoryStream ms = new MemoryStream(imageBytes))
                     {
-                        picImagemProduto.Image = Image.FromStream(ms);
+                        Image novaImagem = Image.FromStream(ms);
+
+                        // The old image and its stored file are released only after the new image
+                        // has been downloaded and decoded. The old image is disposed before its
+                        // file is deleted.
+                        Image imagemAnterior = picImagemProduto.Image;
+                        picImagemProduto.Image = novaImagem;
+                        imagemAnterior?.Dispose();
+                        if (System.IO.File.Exists(arquivo))
+                            System.IO.File.Delete(arquivo);
                     }
                 }
             }
             catch (Exception ex)
             {
                 // Network errors and bytes that are not a valid image both end here. The old file
-                // has already been deleted by this point, so the picture stays empty.
+                // is kept in that case.
                 MessageBox.Show("Erro ao carregar imagem: " + ex.Message);
             }
         }
