@@ -623,7 +623,7 @@ public partial class Produto : Form
                     if (rdrFornecedor.HasRows)
                         while (rdrFornecedor.Read())
                         {
-                            // The package quantity is shown with N2. insereProdutoFornecedor
+                            // The package quantity is shown with N3. insereProdutoFornecedor
                             // strips '.' and swaps ',' for '.', so this format round-trips on
                             // save.
                             var qtdEmb = float.Parse(rdrFornecedor["QuantidadeEmbalagem"].ToString());
@@ -632,7 +632,7 @@ public partial class Produto : Form
                                 rdrFornecedor["CodProdutoFornecedor"].ToString(),
                                 Convert.ToInt32(rdrFornecedor["CodFornecedor"]),
                                 rdrFornecedor["NomeFornecedor"].ToString(),
-                                qtdEmb.ToString("N2"));
+                                qtdEmb.ToString("N3"));
                             dgvProdutoFornecedor.ClearSelection();
                         }
 
