@@ -291,6 +291,8 @@ namespace Principal.Relatorios
                     y += 45;
                 }
 
+                int primeiroTituloPagina = indiceTituloAtual;
+
                 while (indiceTituloAtual < _titulos.Count)
                 {
                     TituloFaturaPreview titulo =
@@ -301,9 +303,12 @@ namespace Principal.Relatorios
 
                     // The 90 units kept free at the bottom leave room for the grand total (60
                     // high) and the footer. When a card does not fit, the same title is retried on
-                    // the next page because indiceTituloAtual is not advanced.
+                    // the next page because indiceTituloAtual is not advanced. A card that is first on
+                    // a continuation page is drawn even if it does not fit, since no page would hold it.
                     if (y + alturaCard >
-                        limiteInferior - 90)
+                        limiteInferior - 90 &&
+                        (paginaAtual == 0 ||
+                         indiceTituloAtual > primeiroTituloPagina))
                     {
                         e.HasMorePages = true;
                         paginaAtual++;
