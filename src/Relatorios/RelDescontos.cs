@@ -285,7 +285,8 @@ WHERE
                     {
                         string sql = "SELECT Codigo, Nome FROM Cliente WHERE Inativo = 'N' AND Codigo = @Codigo AND TipoCliente = 'NORMAL'";
 
-                        using (SqlCommand command = new SqlCommand(sql, conn.Abrir()))
+                        using (SqlConnection con = conn.Abrir())
+                        using (SqlCommand command = new SqlCommand(sql, con))
                         {
                             command.Parameters.AddWithValue("@Codigo", txbNomeCliente.Text);
 
@@ -319,7 +320,8 @@ WHERE Inativo = 'N'
 AND TipoCliente = 'NORMAL'
 AND (Nome LIKE @Pesquisa OR Apelido LIKE @Pesquisa)";
 
-                    using (SqlCommand command = new SqlCommand(sql, conn.Abrir()))
+                    using (SqlConnection con = conn.Abrir())
+                    using (SqlCommand command = new SqlCommand(sql, con))
                     {
                         command.Parameters.AddWithValue("@Pesquisa", "%" + txbNomeCliente.Text + "%");
 
@@ -404,7 +406,8 @@ AND (Nome LIKE @Pesquisa OR Apelido LIKE @Pesquisa)";
                     {
                         string sql = "SELECT Codigo, Descricao FROM Produto WHERE Codigo = @Codigo";
 
-                        using (SqlCommand command = new SqlCommand(sql, conn.Abrir()))
+                        using (SqlConnection con = conn.Abrir())
+                        using (SqlCommand command = new SqlCommand(sql, con))
                         {
                             command.Parameters.AddWithValue("@Codigo", txbNomeProduto.Text);
 
@@ -433,7 +436,8 @@ AND (Nome LIKE @Pesquisa OR Apelido LIKE @Pesquisa)";
                 {
                     string sql = "SELECT Codigo, Descricao FROM Produto WHERE Descricao LIKE @Pesquisa";
 
-                    using (SqlCommand command = new SqlCommand(sql, conn.Abrir()))
+                    using (SqlConnection con = conn.Abrir())
+                    using (SqlCommand command = new SqlCommand(sql, con))
                     {
                         command.Parameters.AddWithValue("@Pesquisa", "%" + txbNomeProduto.Text + "%");
 
