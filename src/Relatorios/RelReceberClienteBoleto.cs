@@ -176,8 +176,12 @@ namespace Principal.Relatorios
 
         private void btnImprimir_Click(object sender, EventArgs e)
         {
-            DateTime dataniver = Convert.ToDateTime(dateInicio.Text);
-            DateTime datafim = Convert.ToDateTime(dateFim.Text);
+            DateTime dataniver, datafim;
+            if (!DateTime.TryParse(dateInicio.Text, out dataniver) || !DateTime.TryParse(dateFim.Text, out datafim))
+            {
+                MessageBox.Show("Data inválida!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             // The start date may equal the end date, but it may not be after it.
             if (DateTime.Compare(Convert.ToDateTime(dataniver), datafim) > 0)
             {
@@ -290,8 +294,8 @@ namespace Principal.Relatorios
                 }
                 conn.desconectar();
 
-                float totalValor = 0;
-                float totalValorPago = 0;
+                decimal totalValor = 0;
+                decimal totalValorPago = 0;
 
                 // With no customers the PDF still contains the title and filter labels and is
                 // opened anyway.
@@ -300,8 +304,8 @@ namespace Principal.Relatorios
                     PdfPTable tableRom = new PdfPTable(1);
                     for (int p = 0; p < clientes.Count; p++)
                     {
-                        float subTotal = 0;
-                        float subTotalPag = 0;
+                        decimal subTotal = 0;
+                        decimal subTotalPag = 0;
 
                         conn.desconectar();
                         // This query keeps the date and status filters of the customer query and
@@ -358,8 +362,8 @@ namespace Principal.Relatorios
                         {
                             // isnull in the query makes these columns never null, so the parse
                             // always gets a number.
-                            float valor = float.Parse(dt["Valor"].ToString());
-                            float valorPago = float.Parse(dt["ValorPago"].ToString());
+                            decimal valor = decimal.Parse(dt["Valor"].ToString());
+                            decimal valorPago = decimal.Parse(dt["ValorPago"].ToString());
 
                             subTotal = subTotal + valor;
                             subTotalPag = subTotalPag + valorPago;
