@@ -275,7 +275,8 @@ WHERE
                     try
                     {
                         string consulta = "SELECT Codigo, Nome FROM Cliente WHERE Inativo = 'N' AND Codigo = @Codigo AND TipoCliente = 'NORMAL'";
-                        using (var cmd = new SqlCommand(consulta, conn.Abrir()))
+                        using (var sqlCon = conn.Abrir())
+                        using (var cmd = new SqlCommand(consulta, sqlCon))
                         {
                             cmd.Parameters.AddWithValue("@Codigo", txbNomeCliente.Text);
                             using (var dtr = cmd.ExecuteReader())
@@ -306,7 +307,8 @@ WHERE Inativo = 'N'
 AND TipoCliente = 'NORMAL'
 AND (Nome LIKE @Pesquisa OR Apelido LIKE @Pesquisa)";
 
-                    using (var cmd = new SqlCommand(consulta, conn.Abrir()))
+                    using (var sqlCon = conn.Abrir())
+                    using (var cmd = new SqlCommand(consulta, sqlCon))
                     {
                         cmd.Parameters.AddWithValue("@Pesquisa", "%" + txbNomeCliente.Text + "%");
                         using (var dtr = cmd.ExecuteReader())
@@ -391,7 +393,8 @@ AND (Nome LIKE @Pesquisa OR Apelido LIKE @Pesquisa)";
                     try
                     {
                         string consulta = "SELECT Codigo, Descricao FROM Produto WHERE Codigo = @Codigo";
-                        using (var cmd = new SqlCommand(consulta, conn.Abrir()))
+                        using (var sqlCon = conn.Abrir())
+                        using (var cmd = new SqlCommand(consulta, sqlCon))
                         {
                             cmd.Parameters.AddWithValue("@Codigo", txbNomeProduto.Text);
                             using (var dtr = cmd.ExecuteReader())
@@ -414,7 +417,8 @@ AND (Nome LIKE @Pesquisa OR Apelido LIKE @Pesquisa)";
                 else
                 {
                     string consulta = "SELECT Codigo, Descricao FROM Produto WHERE Descricao LIKE @Pesquisa";
-                    using (var cmd = new SqlCommand(consulta, conn.Abrir()))
+                    using (var sqlCon = conn.Abrir())
+                    using (var cmd = new SqlCommand(consulta, sqlCon))
                     {
                         cmd.Parameters.AddWithValue("@Pesquisa", "%" + txbNomeProduto.Text + "%");
                         using (var dtr = cmd.ExecuteReader())
