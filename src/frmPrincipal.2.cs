@@ -250,8 +250,12 @@ namespace Principal
             string pdLiberacaoPDVPorLogado = pd.buscaParametroDinamico("LIBERACAO_AUTOMATICA_POR_USUARIO", parametros.CodEmpresa, "PDV", "UTILIZA LIBERAÇÃO DE USUÁRIO AUTOMATICAMENTE PELO USUÁRIO LOGADO NO COMERCIAL, EX: SE NO PDV DER MENSAGEM DE BLOQUEIO POR INADIMPLÊNCIA, APARECE PARA O USUÁRIO QUE TEM PERMISSÃO LIBERAR. S=SIM N=NÃO PADRÃO=N", "N");
             if (pdLiberacaoPDVPorLogado == "S")
             {
-                // Runs in the background, so the Liberacao dialog opens off the UI thread.
-                _ = Task.Run(() => LiberacaoAutomaticaAsync());
+                // Runs on its own STA thread with its own message loop, so the Liberacao window
+                // leaves the main window usable.
+                Thread threadLiberacao = new Thread(() => { _ = LiberacaoAutomaticaAsync(); });
+                threadLiberacao.SetApartmentState(ApartmentState.STA);
+                threadLiberacao.IsBackground = true;
+                threadLiberacao.Start();
             }
 
             // This loop never ends (see enviaNFCEContingencia), so it holds a thread-pool thread
