@@ -363,5 +363,64 @@ namespace Principal.Tests
                 finally { chat.Close(); }
             }
         }
+
+        // Backup para C:\Backup, pasta que o servidor não alcança: o erro do servidor aparece e o último backup não é anotado.
+        [Fact]
+        public void BackupQueOServidorRecusaNaoEAnotado()
+        {
+            using (var banco = new BancoTeste())
+            {
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mkdir", @"'C:\Backup'") { UseShellExecute = false }).WaitForExit();   // a pasta como o Mono acha C:\Backup
+                Consultar("update Parametros_tb set DataCienteBackup = @p0", DateTime.Today.AddDays(10));
+
+                var backup = new Backup();
+                var d = Dialogos.Executar(() =>
+                {
+                    backup.Show();
+                    Campo<TextBox>(backup, "txbPastabkp").Text = @"C:\Backup";
+                    Campo<Button>(backup, "btnEfetuarbkp").PerformClick();
+                    Esperar(() => !Campo<bool>(backup, "backupEmExecucao"));
+                });
+                backup.Close();
+
+                Assert.True(d.Contem("Erro ao realizar o backup"), string.Join("\n", d.Textos));
+                Assert.False(d.Contem("Backup realizado com sucesso"));
+                Assert.Equal(DBNull.Value, Consultar("select UltimoBackup from Parametros_tb"));
+            }
+        }
+
+        // J138: a value with a line break (a description typed on two lines) stays on its record's line in the CSV and TXT files.
+        [Fact]
+        public void J138_QuebraDeLinhaNoValorFicaNaLinhaDoRegistro()
+        {
+            using (var banco = new BancoTeste())
+            {
+                Inserir("insert into Secao (Descricao, Inativo) values (@p0, 'N')", "LIMPEZA\r\nCASA");
+                var exportar = new ExportarDados();
+                Dialogos.Executar(() => exportar.Show());
+                try
+                {
+                    ComboBox tabelas = Campo<ComboBox>(exportar, "cmbTabela");
+                    tabelas.SelectedItem = "[TABELA] Secao";
+                    string[] Exportar(string botao, string arquivo)
+                    {
+                        string caminho = Path.Combine(banco.Caminho, arquivo);
+                        Dialogos.Executar(() =>
+                        {
+                            Campo<Button>(exportar, botao).PerformClick();
+                            Esperar(() => tabelas.Enabled && File.Exists(caminho));
+                        }, SalvarComo(caminho));
+                        return File.ReadAllLines(caminho);
+                    }
+
+                    Assert.Equal(new[] { "1;LIMPEZA  CASA;N;;" }, Exportar("btnExportarCSV", "secao.csv").Skip(1));
+                    Assert.Equal(new[] { "1|LIMPEZA  CASA|N||" }, Exportar("btnExportarTXT", "secao.txt").Skip(2));
+                }
+                finally
+                {
+                    exportar.Close();
+                }
+            }
+        }
     }
 }

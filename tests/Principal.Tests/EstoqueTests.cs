@@ -636,5 +636,25 @@ namespace Principal.Tests
                 finally { form.Close(); }
             }
         }
+
+        // A service with no cost and a sale price loads with the 100% margin the screen computes for it, not 0.
+        [Fact]
+        public void CadServico_SemCustoCarregaMargemDeCem()
+        {
+            using (new BancoTeste())
+            {
+                var form = new CadServico();
+                form.Show();
+                Campo<TextBox>(form, "txbDescricao").Text = "LAVAGEM";
+                Campo<TextBox>(form, "txbPrecoCusto").Text = "0,00";
+                Campo<TextBox>(form, "txbPrecoVenda").Text = "50,00";
+                Campo<TextBox>(form, "txbMargem").Text = "100,00";
+                Assert.True(Dialogos.Executar(() => Chamar(form, "salvarToolStripMenuItem_Click")).Contem("Sucesso"));
+                Campo<TextBox>(form, "txbCodigo").Text = Escalar("SELECT Codigo FROM Servico WHERE Descricao = 'LAVAGEM'").ToString();
+                Assert.Empty(Dialogos.Executar(() => Chamar(form, "txbCodigo_Leave")).Textos);
+                Assert.Equal("100,00", Campo<TextBox>(form, "txbMargem").Text);
+                form.Close();
+            }
+        }
     }
 }

@@ -842,5 +842,115 @@ namespace Principal.Tests
                 Assert.Contains("Linha digitavel: " + linha, pdf);
             }
         }
+
+        // Dois títulos de 100,00 pagos com 150,00 em dinheiro: um fica pago, o outro só com os 50,00 que sobram e o resto em aberto.
+        [Fact]
+        public void BaixaEmDinheiroDeDoisTitulosPagaOSegundoSoComOQueSobra()
+        {
+            using (var banco = new BancoTeste())
+            {
+                AbreCaixa();
+                SemeiaTitulo(-5);
+                SemeiaTitulo(-6);
+
+                BaixaReceber tela = null;
+                Dialogos.Executar(() => tela = AbreBaixaReceber(banco));
+                Marca(tela, 0);
+                Marca(tela, 1);
+                Dialogos.Executar(() => Invocar(tela, "dinheiroToolStripMenuItem_Click"), Responder(new List<string>(), "150,00"));
+                tela.Close();
+
+                Assert.Equal(1, Conta("ContaReceber", "Valor = 100 AND ValorPago = 100 AND DataPagamento IS NOT NULL"));
+                Assert.Equal(1, Conta("ContaReceber", "Valor = 50 AND ValorPago = 50 AND DataPagamento IS NOT NULL"));
+                Assert.Equal(50m, Valor("SELECT Valor FROM ContaReceber WHERE CodCliente = 1 AND DataPagamento IS NULL"));
+            }
+        }
+
+        // Dois títulos de 100,00 com 20,00 de desconto pagos com 100,00 em ticket: um fica pago com 90,00, o outro com os 10,00 que sobram e restam 80,00.
+        [Fact]
+        public void BaixaEmTicketComDescontoLevaOQueSobraAoSegundoTitulo()
+        {
+            using (var banco = new BancoTeste())
+            {
+                AbreCaixa();
+                SemeiaTitulo(-5);
+                SemeiaTitulo(-6);
+                Executar("INSERT INTO TicketC (CodCliente, CodEmp, Saldo, Status) VALUES (1, 1, 500, 'A')");
+
+                BaixaReceber tela = null;
+                Dialogos.Executar(() => tela = AbreBaixaReceber(banco));
+                Marca(tela, 0);
+                Marca(tela, 1);
+                Dialogos.Executar(() => Invocar(tela, "ticketToolStripMenuItem_Click"), Responder(new List<string>(), "100,00",
+                    f => Campo<TextBox>(f, "txbDesconto").Text = "20,00"));
+                tela.Close();
+
+                Assert.Equal(1, Conta("ContaReceber", "Valor = 100 AND ValorPago = 90 AND DataPagamento IS NOT NULL"));
+                Assert.Equal(1, Conta("ContaReceber", "Valor = 10 AND ValorPago = 10 AND DataPagamento IS NOT NULL"));
+                Assert.Equal(80m, Valor("SELECT Valor FROM ContaReceber WHERE CodCliente = 1 AND DataPagamento IS NULL"));
+            }
+        }
+
+        // OFX em SGML com a tag de fechamento na mesma linha do valor.
+        [Fact]
+        public void OfxComTagDeFechamentoNaLinhaLido()
+        {
+            using (var pasta = new PastaTeste())
+            {
+                string arquivo = Path.Combine(pasta.Caminho, "extrato.ofx");
+                File.WriteAllText(arquivo, OfxSgml.Replace("<TRNAMT>-10.50\r\n", "<TRNAMT>-10.50</TRNAMT>\r\n"));
+
+                var transacoes = new ImportacaoOFX().LerArquivoOFX(arquivo);
+
+                Assert.Equal(new[] { -10.50m, 1234.56m }, transacoes.Select(t => t.Valor));
+            }
+        }
+
+        // Um cartão de alimentação alterado continua de alimentação.
+        [Fact]
+        public void CartaoDeAlimentacaoAlteradoMantemOTipo()
+        {
+            using (new BancoTeste())
+            {
+                object codigo = Valor("INSERT INTO Cliente (Nome, TipoCliente, TipoCartao, TaxaCartao, Dias, Inativo) VALUES ('VR ALIMENTACAO', 'CARTAO', 'A', 0, 30, 'N'); SELECT CAST(SCOPE_IDENTITY() AS int)");
+                var tela = new Cartao();
+                tela.Show();
+                Campo<TextBox>(tela, "txbCodigo").Text = codigo.ToString();
+                var gravar = Dialogos.Executar(() =>
+                {
+                    Invocar(tela, "txbCodigo_Leave");
+                    Campo<TextBox>(tela, "txbDiasVencimento").Text = "15";
+                    Invocar(tela, "salvarToolStripMenuItem_Click");
+                });
+                tela.Close();
+                Assert.True(gravar.Contem("Atualização Realizada com Sucesso"), string.Join("\n", gravar.Textos));
+                Assert.Equal("A", Valor("SELECT TipoCartao FROM Cliente WHERE Codigo = @c AND Dias = 15", "@c", codigo));
+            }
+        }
+
+        // Payables at the end of a goods entry, its supplier since made inactive: 100,05 in two instalments gives
+        // 50,03 + 50,02, which add up to the entry total, so they are saved.
+        [Fact]
+        public void ContaPagarDaEntradaDivideOTotalEmParcelasQueSomamOTotal()
+        {
+            using (new BancoTeste())
+            {
+                object fornecedor = Valor("INSERT INTO Fornecedor (Nome, Inativo) VALUES ('DISTRIBUIDORA ANTIGA', 'S'); SELECT CAST(SCOPE_IDENTITY() AS int)");
+                ContaPagarEntradaMercadoria tela = null;
+                var d = Dialogos.Executar(() =>
+                {
+                    tela = new ContaPagarEntradaMercadoria("100,05", fornecedor.ToString(), new List<parametros.contasPagar>(), "77");
+                    tela.Show();
+                    Campo<TextBox>(tela, "txbVencimentoEntrada").Text = DateTime.Today.AddDays(30).ToString("dd/MM/yyyy");
+                    Campo<TextBox>(tela, "txbParcela").Text = "2";
+                    Invocar(tela, "btnGerar_Click");
+                    Invocar(tela, "btnGravar_Click");
+                });
+
+                Assert.Empty(d.Textos);
+                Assert.False(tela.fechouTela);
+                Assert.Equal(new[] { "50,03", "50,02" }, tela.FormasPagamentos.Select(p => p.valorparcela));
+            }
+        }
     }
 }

@@ -219,7 +219,7 @@ namespace Principal.Tests
             Tela.Executa("INSERT INTO UsuarioPermissao (CodUsuario, Permissao, Valor) SELECT Codigo, 'LiberaInadiplencia', 'S' FROM Usuario WHERE Usuario = 'CAIXA'");
             string pedido = new LiberacaoAutomatica().insereLiberacaoAutomatica("INADIMPLÊNCIA", parametros.CodEmpresa, "CLIENTE EM ATRASO", "1", "OPERADOR");
             int listados = -1;
-            // Started as abreMenu starts it: Task.Run, off the window's thread.
+            // Off the window's thread, as abreMenu starts it (there on an STA thread of its own).
             var tarefa = System.Threading.Tasks.Task.Run(() => Chama(aberto.Form, "LiberacaoAutomaticaAsync"));
             Liberacao liberacao = null;
             // the waits don't pump this thread's windows, so only Liberacao's thread runs a message loop meanwhile (Mono's X11
@@ -505,6 +505,29 @@ namespace Principal.Tests
                 return false;
             sim.PerformClick();
             return true;
+        }
+
+        [Fact]
+        public void FechamentoCegoImprimeComVendaEmDinheiroDeValorZero()
+        {
+            using (var banco = new BancoTeste())
+            {
+                string spool = Path.Combine(banco.Caminho, "posprinter.txt");
+                new IniFile(Path.Combine(banco.Caminho, "Centralizador.ini")).IniWriteValue("PDV", "PORTA", spool);
+                var posPrinter = new ACBrLib.PosPrinter.ACBrPosPrinter("", "");
+                new ImpressaoACBR().salvarConfiguracaoImpressora(posPrinter);
+                int caixa = (int)Tela.Executa("INSERT INTO CaixaC (CodEmp, data, DataHoraAbertura, DataHoraFechamento, Status, Terminal) VALUES (1, getdate(), getdate(), getdate(), 'F', 1); SELECT CAST(SCOPE_IDENTITY() AS int)");
+                Tela.Executa("INSERT INTO CaixaD (CodCaixaC, Tipo, DIN, Terminal, DataHora) VALUES (@c, 'ABERTURA', 50, 1, getdate())", ("@c", caixa));
+                // a cash sale of 0,00 (an even exchange) is the only cash sale of the register
+                Tela.Executa("INSERT INTO CaixaD (CodCaixaC, Tipo, DIN, Terminal, CodVenda, DataHora) VALUES (@c, 'VENDA', 0, 1, 1, getdate())", ("@c", caixa));
+
+                var d = Dialogos.Executar(() => new ImpressaoACBR().impressaoCaixaCego(caixa.ToString(), posPrinter, "1", parametros.CodEmpresa));
+
+                Assert.True(File.Exists(spool), string.Join("\n", d.Textos));
+                string texto = File.ReadAllText(spool);
+                Assert.Contains("Real :                 50,00", texto);
+                Assert.Contains("Qtd Vendas:            1", texto);
+            }
         }
     }
 }

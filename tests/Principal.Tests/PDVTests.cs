@@ -1002,5 +1002,23 @@ namespace Principal.Tests
                 }
             }
         }
+
+        [Fact]
+        public void LevaTresPagaDoisDaScanntechDescontaUmaUnidadeInteira()
+        {
+            using (var banco = new BancoTeste())
+            {
+                using (var pdv = AbrePDV(banco))
+                {
+                    // three lines of R$ 10,00 in a "take 3, pay 2" promotion: one unit, 10,00, comes off in all
+                    var itens = Enumerable.Range(1, 3).Select(i => new PDV.produtosVenda
+                    {
+                        item = i.ToString(), qtd = 1, precounitario = 10m, precototal = 10m, codigoBarras = "7891000000028", codigoPromocaoScanntechC = "1"
+                    }).ToList();
+                    pdv.AplicarDescontoLevaPaga(itens, new System.Collections.Generic.List<string> { "7891000000028" }, 3, 0);
+                    Assert.Equal(10.00m, itens.Sum(p => Math.Round(p.desconto, 2, MidpointRounding.AwayFromZero)));
+                }
+            }
+        }
     }
 }

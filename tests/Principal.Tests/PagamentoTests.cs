@@ -419,5 +419,51 @@ namespace Principal.Tests
                 Assert.Equal("PAGA", (string)Newtonsoft.Json.Linq.JArray.Parse(Servicos("GET", "/_cobrancas?servico=c6")).Single(c => (string)c["id"] == txid)["status"]);
             }
         }
+
+        [Fact]
+        public void TrocaPagaComChequeMaiorSemDinheiroParaOTrocoAindaFechaATroca()
+        {
+            using (var banco = new BancoTeste())
+            {
+                File.AppendAllText(Path.Combine(banco.Caminho, "Parametros.ini"), "[CAIXA]\r\nTerminal=1\r\n");
+                Banco("INSERT INTO CaixaC (CodEmp, Terminal, Status, data, DataHoraAbertura) VALUES (1, '1', 'A', getdate(), getdate())");
+                foreach (var (descricao, preco) in new[] { ("CAMISA AZUL", 30m), ("BONE PRETO", 25m) })
+                {
+                    int codigo = Insere("INSERT INTO Produto (Descricao, Unidade, Ativo) OUTPUT INSERTED.codigo VALUES (@p0, 'UN', 'S')", descricao);
+                    Banco("INSERT INTO ProdutoPreco (CodProduto, CodEmp, PrecoVenda, PrecoCusto) VALUES (@p0, 1, @p1, 10)", codigo, preco);
+                }
+
+                var troca = new TrocaPDV("ADMIN", null, null, false);
+                var avisos = new Dialogos();
+                Dialogos.Executar(() => troca.ShowDialog(), f =>
+                {
+                    if (f == troca)
+                    {
+                        Texto(f, "txbProdutoDevolucao", "CAMISA AZUL");
+                        Texto(f, "txbQuantidadeDevolucao", "1");
+                        Aciona(f, "btnInserirDevolucao_Click");
+                        Texto(f, "txbProdutoVenda", "BONE PRETO");
+                        Texto(f, "txbQuantidadeVenda", "2");
+                        Aciona(f, "btnInserirVenda_Click");
+                        // 20,00 to pay, with a cheque of 50,00: 30,00 change, and the till holds no cash
+                        avisos = Dialogos.Executar(() => Aciona(f, "btnFinalizar_Click"), g =>
+                        {
+                            if (!(g is FormaPagamentoPDV)) return false;
+                            g.BeginInvoke(new Action(() =>
+                            {
+                                Texto(g, "txbValorPagoCHV", "50,00");
+                                Texto(g, "txbNumeroChequeVista", "000123");
+                                Aciona(g, "btnCHV_Click");
+                            }));
+                            return true;
+                        });
+                    }
+                    return false;
+                });
+
+                Assert.True(avisos.Contem("Saldo insuficiente para troco"), string.Join("\n", avisos.Textos));
+                Assert.Equal(Banco("SELECT MAX(Codigo) FROM VendaC"), Banco("SELECT CodVendaC FROM TrocaC"));
+            }
+        }
 }
 }

@@ -304,5 +304,92 @@ namespace Principal.Tests
                 finally { tela.Close(); }
             }
         }
+
+        [Fact]
+        public void PagamentoPixSemContaBancariaGravaUmRecebimentoEDaCerto()
+        {
+            using (new BancoTeste())
+            {
+                // the PIX client has no bank account, and no bank movement is asked for (INSERE_MOVIMENTACAO_BANCARIA_PIX = N)
+                escalar("INSERT INTO Cliente (Nome, TipoCliente, Inativo) VALUES ('PIX LOJA', 'PIX', 'N')");
+                var vendas = new Principal.Classes.Vendas();
+                string codigo = vendas.insereVendaC("1", "ANA", "PIX", "30,00", "30,00", "0", "1", "ADMIN", "", "0", "N", "F", "1", "0", "0");
+                Assert.True(vendas.insereVendaPagamento(codigo, "PIX", DateTime.Now, DateTime.Now, "30,00", 1, "ADMIN", 1, "ANA", ""));
+                Assert.Equal(1, Convert.ToInt32(escalar("SELECT COUNT(*) FROM ContaReceber WHERE CodVendaC = @p0 AND TipoPagamento = 'PIX'", codigo)));
+            }
+        }
+
+        public void CancelamentoDaVendaSemContasAReceberExcluiAVendaEDevolveOEstoque()
+        {
+            using (var banco = new BancoTeste())
+            {
+                new IniFile(Path.Combine(banco.Caminho, "Parametros.ini")).IniWriteValue("CAIXA", "Terminal", "1");
+                var vendas = new Principal.Classes.Vendas();
+                string venda = vendas.insereVendaC("1", "CLIENTE SEM RECEBER", "DIN", "10,00", "10,00", "0", "1", "ADMIN", "", "0", "N", "F", "1", "0", "0");
+                Assert.True(vendas.insereVendaD(venda, "9", "PRODUTO 9", "2,000", "5,00", "UN", "1", "1", "10,00", "3,00", "0", "0", ""));
+
+                var tela = abreBusca();
+                try
+                {
+                    busca(tela, "1", DateTime.Today);
+                    chama(tela, "dgvVendas_CellClick", tela, new DataGridViewCellEventArgs(0, 0));
+                    var d = Dialogos.Executar(() => chama(tela, "excluirVendaSelecionadaToolStripMenuItem_Click", tela, EventArgs.Empty),
+                        f => respondeUsuarioSenha(f) || respondeSim(f));
+
+                    Assert.True(0 == (int)escalar("SELECT COUNT(*) FROM VendaC WHERE Codigo = @p0", int.Parse(venda)), string.Join("\n", d.Textos));
+                    Assert.Equal(0, (int)escalar("SELECT COUNT(*) FROM VendaD WHERE CodigoVendaC = @p0", int.Parse(venda)));
+                    Assert.Equal(2m, Convert.ToDecimal(escalar("SELECT SUM(Quantidade) FROM Estoque WHERE CodProduto = 9 AND TipoMovimento = 'E' AND Observacao = @p0", "EXCLUSÃO VENDA: " + venda)));
+                }
+                finally { tela.Close(); }
+            }
+        }
+
+        [Fact]
+        public void CancelamentoDaVendaDaOSComCaixaFechadoRetiraODinheiroDoCaixaAberto()
+        {
+            using (var banco = new BancoTeste())
+            {
+                new IniFile(Path.Combine(banco.Caminho, "Parametros.ini")).IniWriteValue("CAIXA", "Terminal", "1");
+                string venda = criaVenda("1", "CLIENTE OS", "10,00", 9);
+                escalar("UPDATE VendaC SET CodOrdemServicoC = 77 WHERE Codigo = @p0", int.Parse(venda));
+                escalar("UPDATE ContaReceber SET CodOrdemServicoC = 77 WHERE CodVendaC = @p0", int.Parse(venda));
+                // the OS was paid in cash in a register already closed; another register is open on this terminal
+                int fechado = Convert.ToInt32(escalar("INSERT INTO CaixaC (CodEmp, data, DataHoraAbertura, DataHoraFechamento, Status, Terminal) VALUES (1, @p0, @p0, @p0, 'F', 1); SELECT SCOPE_IDENTITY()", DateTime.Now.AddDays(-1)));
+                escalar("INSERT INTO CaixaD (CodCaixaC, CodOrdemServicoC, DIN, Tipo, Terminal, DataHora) VALUES (@p0, 77, 10, 'VENDA', 1, @p1)", fechado, DateTime.Now.AddDays(-1));
+                int aberto = Convert.ToInt32(escalar("INSERT INTO CaixaC (CodEmp, data, DataHoraAbertura, Status, Terminal) VALUES (1, @p0, @p0, 'A', 1); SELECT SCOPE_IDENTITY()", DateTime.Now));
+
+                var tela = abreBusca();
+                try
+                {
+                    busca(tela, "1", DateTime.Today);
+                    chama(tela, "dgvVendas_CellClick", tela, new DataGridViewCellEventArgs(0, 0));
+                    var d = Dialogos.Executar(() => chama(tela, "excluirVendaSelecionadaToolStripMenuItem_Click", tela, EventArgs.Empty),
+                        f => respondeUsuarioSenha(f) || respondeSim(f));
+
+                    Assert.True(0 == (int)escalar("SELECT COUNT(*) FROM VendaC WHERE Codigo = @p0", int.Parse(venda)), string.Join("\n", d.Textos));
+                    Assert.Equal(10m, Convert.ToDecimal(escalar("SELECT SUM(DIN) FROM CaixaD WHERE CodCaixaC = @p0 AND Tipo = 'RETIRADA'", aberto)));
+                    Assert.Equal(0, (int)escalar("SELECT COUNT(*) FROM CaixaD WHERE CodCaixaC = @p0 AND Tipo = 'ACRESCIMO'", aberto));
+                }
+                finally { tela.Close(); }
+            }
+        }
+
+        [Fact]
+        public void ListaDeNFCePendentesMostraAVendaSemDesconto()
+        {
+            using (new BancoTeste())
+            {
+                string venda = criaVenda("1", "CLIENTE PENDENTE", "10,00", 7);
+                escalar("UPDATE VendaC SET Desconto = NULL, StatusSAT = 'PENDENTE', TipoFiscal = 'NFCE' WHERE Codigo = @p0", int.Parse(venda));
+
+                var tela = abreBusca();
+                try
+                {
+                    var d = Dialogos.Executar(() => campo<Button>(tela, "btnNFCEPendente").PerformClick());
+                    Assert.True(codigosNaGrade(tela).SequenceEqual(new[] { int.Parse(venda) }), string.Join("\n", d.Textos));
+                }
+                finally { tela.Close(); }
+            }
+        }
     }
 }
