@@ -433,7 +433,7 @@ namespace Principal
                     comando.CommandText =
                        "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, DataPagamento, ValorPago, TipoPagamento, CPFCNPJ, Agencia, Conta, NumeroCheque, NomeCheque, CodEmp, CodVendaC, DataHoraUltimaGravacao, UsuarioUltimaGravacao, Troco) VALUES ('1','VENDA', getdate(), getdate(), @codcliente, @nomecliente" +
                        ", @valor, '1', '1', 'BAIXA RECEBER', getdate(), @valor, 'CHV', @cpf, @agencia, @conta, @numerocheque, @nomecheque , @codemp , @codvenda" +
-                       ", getdate(), @usuario, 0)";
+                       ", getdate(), @usuario, 0); SELECT CAST(SCOPE_IDENTITY() AS int)";
                 }
                 else
                 {
@@ -442,7 +442,7 @@ namespace Principal
                     comando.CommandText =
                        "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, TipoPagamento, CPFCNPJ, Agencia, Conta, NumeroCheque, NomeCheque, CodEmp, CodVendaC, DataHoraUltimaGravacao, UsuarioUltimaGravacao, Troco) VALUES ('1','VENDA', getdate(), getdate(), @codcliente, @nomecliente" +
                        ", @valor, '1', '1', 'BAIXA RECEBER','CHV', @cpf, @agencia, @conta, @numerocheque, @nomecheque , @codemp , @codvenda" +
-                       ", getdate(), @usuario, 0)";
+                       ", getdate(), @usuario, 0); SELECT CAST(SCOPE_IDENTITY() AS int)";
                 }
                 comando.Parameters.Clear();
                 comando.Parameters.AddWithValue("@codcliente", txbCodCliente.Text);
@@ -456,12 +456,9 @@ namespace Principal
                 comando.Parameters.AddWithValue("@codemp", valorParametro(codigoempresa));
                 comando.Parameters.AddWithValue("@codvenda", valorParametro(codigovenda));
                 comando.Parameters.AddWithValue("@usuario", valorParametro(baixa.usuarioBaixa));
-                comando.ExecuteNonQuery();
+                // The insert returns the title just created, so that the settlement row can point to it.
+                int tituloCHVGerado = Convert.ToInt32(comando.ExecuteScalar());
                 conn.desconectar();
-
-                // Must run right after the cheque insert, so that the settlement row can point to
-                // the title just created.
-                int tituloCHVGerado = buscaTituloCHVGerado();
 
                 // Trims the trailing comma, so "12,15," becomes "12,15". At least one title code
                 // must have been collected, or Remove throws.
@@ -898,7 +895,7 @@ namespace Principal
                     "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, TipoPagamento, CPFCNPJ, Agencia, Conta, NumeroCheque, NomeCheque, CodEmp, CodVendaC, DataHoraUltimaGravacao, UsuarioUltimaGravacao, Troco)" +
                     " VALUES ('1','VENDA', getdate(), @datavencimento, @codcliente, @nomecliente, @valor, '1', '1', 'BAIXA RECEBIMENTO', 'CHP', @cpf" +
                     ", @agencia, @conta, @numerocheque, @nomecheque" +
-                    ", @codemp, @codvenda, getdate(), @usuario, 0)";
+                    ", @codemp, @codvenda, getdate(), @usuario, 0); SELECT CAST(SCOPE_IDENTITY() AS int)";
                 comando.Parameters.Clear();
                 comando.Parameters.AddWithValue("@codcliente", txbCodCliente.Text);
                 comando.Parameters.AddWithValue("@nomecliente", txbNomeCliente.Text);
@@ -912,12 +909,9 @@ namespace Principal
                 comando.Parameters.AddWithValue("@codemp", valorParametro(codigoempresa));
                 comando.Parameters.AddWithValue("@codvenda", valorParametro(codigovenda));
                 comando.Parameters.AddWithValue("@usuario", valorParametro(baixa.usuarioBaixa));
-                comando.ExecuteNonQuery();
+                // The insert returns the new title, so that the settlement row can point to it.
+                int tituloCHVGerado = Convert.ToInt32(comando.ExecuteScalar());
                 conn.desconectar();
-
-                // Must follow the cheque insert, so that the settlement row can point to the new
-                // title.
-                int tituloCHVGerado = buscaTituloCHVGerado();
 
                 string acrescimo1 = acrescimo.ToString();
                 acrescimo1 = acrescimo1.Replace(".", "");

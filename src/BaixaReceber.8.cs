@@ -460,19 +460,16 @@ namespace Principal
                 comando.Parameters.Clear();
                 // The PIX receipt is recorded as an already paid title of the PIX account client,
                 // with due date and payment date set to the PIX credit date.
-                comando.CommandText = "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, TipoPagamento, CodEmp, CodVendaC, DataHoraUltimaGravacao, UsuarioUltimaGravacao, DataPagamento, ValorPago, NSUHost, NSUPos, Bandeira) VALUES ('1','VENDA', getdate(), '" + DataVencimento + "', @CodPix, @NomeConta, '" + val + "', '1', '1', 'BAIXA RECEBER COM PIX', 'PIX', '" + parametros.CodEmpresa.ToString() + "', '" + codigovenda.ToString() + "', getdate(), @Usuario, '" + DataVencimento + "', '" + val + "', @NSUHost, @NSUPos, @Bandeira)";
+                comando.CommandText = "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, TipoPagamento, CodEmp, CodVendaC, DataHoraUltimaGravacao, UsuarioUltimaGravacao, DataPagamento, ValorPago, NSUHost, NSUPos, Bandeira) VALUES ('1','VENDA', getdate(), '" + DataVencimento + "', @CodPix, @NomeConta, '" + val + "', '1', '1', 'BAIXA RECEBER COM PIX', 'PIX', '" + parametros.CodEmpresa.ToString() + "', '" + codigovenda.ToString() + "', getdate(), @Usuario, '" + DataVencimento + "', '" + val + "', @NSUHost, @NSUPos, @Bandeira); SELECT CAST(SCOPE_IDENTITY() AS int)";
                 comando.Parameters.AddWithValue("@CodPix", ValorSql(baixa.CodPix));
                 comando.Parameters.AddWithValue("@NomeConta", nomeconta);
                 comando.Parameters.AddWithValue("@Usuario", ValorSql(parametros.usuario));
                 comando.Parameters.AddWithValue("@NSUHost", ValorSql(NSUHOST));
                 comando.Parameters.AddWithValue("@NSUPos", ValorSql(NSUSiTEF));
                 comando.Parameters.AddWithValue("@Bandeira", ValorSql(Bandeira));
-                comando.ExecuteNonQuery();
-                conn.desconectar();
-
-
                 // The returned code links the bank movement and the settlement record below.
-                int codigotitulocrdpix = buscaTituloPIXGerado();
+                int codigotitulocrdpix = Convert.ToInt32(comando.ExecuteScalar());
+                conn.desconectar();
 
 
                 if(inserepixmovimentacaobancaria == "S")
