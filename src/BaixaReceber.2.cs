@@ -454,7 +454,7 @@ namespace Principal
                         {
                             conn.desconectar();
                             conn.conectar();
-                            comando.CommandText = "insert into BaixaReceber(DataHoraBaixa, CodCaixaC, ValorBaixa, FormaPagamento, Acrescimo, Desconto, CodCliente, NomeCliente, Estornado, Titulos, UsuarioBaixa, CodEmp, CodContaBancaria, DataBaixa) values (getdate(), @CodCaixaC, @ValorBaixa, 'DIN', @Acrescimo, @Desconto, @CodCliente, @NomeCliente, 'N', @Titulos, @UsuarioBaixa, @CodEmp, @CodContaBancaria, getdate())";
+                            comando.CommandText = "insert into BaixaReceber(DataHoraBaixa, CodCaixaC, ValorBaixa, FormaPagamento, Acrescimo, Desconto, CodCliente, NomeCliente, Estornado, Titulos, UsuarioBaixa, CodEmp, CodContaBancaria, DataBaixa) values (getdate(), @CodCaixaC, @ValorBaixa, 'DIN', @Acrescimo, @Desconto, @CodCliente, @NomeCliente, 'N', @Titulos, @UsuarioBaixa, @CodEmp, @CodContaBancaria, getdate()); SELECT CAST(SCOPE_IDENTITY() AS int)";
                             comando.Parameters.Clear();
                             comando.Parameters.AddWithValue("@CodCaixaC", (object)CodigoCaixa ?? DBNull.Value);
                             comando.Parameters.AddWithValue("@ValorBaixa", totalcvendadin2);
@@ -466,7 +466,7 @@ namespace Principal
                             comando.Parameters.AddWithValue("@UsuarioBaixa", (object)baixa.usuarioBaixa ?? DBNull.Value);
                             comando.Parameters.AddWithValue("@CodEmp", codigoempresa.ToString());
                             comando.Parameters.AddWithValue("@CodContaBancaria", baixa.CodConta);
-                            comando.ExecuteNonQuery();
+                            codigobaixareceber = Convert.ToInt32(comando.ExecuteScalar());
 
                             conn.desconectar();
 
@@ -495,7 +495,7 @@ namespace Principal
                                 conn.desconectar();
                                 conn.conectar();
 
-                                comando.CommandText = "insert into BaixaReceber(DataHoraBaixa, CodCaixaC, ValorBaixa, FormaPagamento, Acrescimo, Desconto, CodCliente, NomeCliente, Estornado, Titulos, UsuarioBaixa, CodEmp, DataBaixa) values (getdate(), @CodCaixaC, @ValorBaixa, 'DIN', @Acrescimo, @Desconto, @CodCliente, @NomeCliente, 'N', @Titulos, @UsuarioBaixa, @CodEmp, getdate())";
+                                comando.CommandText = "insert into BaixaReceber(DataHoraBaixa, CodCaixaC, ValorBaixa, FormaPagamento, Acrescimo, Desconto, CodCliente, NomeCliente, Estornado, Titulos, UsuarioBaixa, CodEmp, DataBaixa) values (getdate(), @CodCaixaC, @ValorBaixa, 'DIN', @Acrescimo, @Desconto, @CodCliente, @NomeCliente, 'N', @Titulos, @UsuarioBaixa, @CodEmp, getdate()); SELECT CAST(SCOPE_IDENTITY() AS int)";
                                 comando.Parameters.Clear();
                                 comando.Parameters.AddWithValue("@CodCaixaC", (object)CodigoCaixa ?? DBNull.Value);
                                 comando.Parameters.AddWithValue("@ValorBaixa", totalcvendadin2);
@@ -506,7 +506,7 @@ namespace Principal
                                 comando.Parameters.AddWithValue("@Titulos", codigoselecionado);
                                 comando.Parameters.AddWithValue("@UsuarioBaixa", (object)baixa.usuarioBaixa ?? DBNull.Value);
                                 comando.Parameters.AddWithValue("@CodEmp", codigoempresa.ToString());
-                                comando.ExecuteNonQuery();
+                                codigobaixareceber = Convert.ToInt32(comando.ExecuteScalar());
 
                                 conn.desconectar();
                             }
@@ -519,9 +519,8 @@ namespace Principal
 
                         comando.Parameters.Clear();
 
-                        // The settlement code is fetched after the insert so the receipt can print
+                        // The settlement code was returned by the insert so the receipt can print
                         // the new settlement.
-                        buscaCodigoBaixaReceber();
 
                         parametros.formapagamentopdv2 = "DIN";
                         impressaobaixa(selecionados, codigobaixareceber);

@@ -490,7 +490,7 @@ namespace Principal
                     "Estornado, Titulos, UsuarioBaixa, CodEmp, DataBaixa, TituloCHVGerado) values (getdate(), @codcaixa, @valor" +
                     ", 'CHV', @acrescimo, @desconto" +
 
-                    ", @codcliente, @nomecliente, 'N', @titulos, @usuario, @codemp, getdate(), @titulogerado)";
+                    ", @codcliente, @nomecliente, 'N', @titulos, @usuario, @codemp, getdate(), @titulogerado); SELECT CAST(SCOPE_IDENTITY() AS int)";
                 comando.Parameters.Clear();
                 comando.Parameters.AddWithValue("@codcaixa", valorParametro(CodigoCaixa));
                 comando.Parameters.AddWithValue("@valor", chv01);
@@ -502,12 +502,10 @@ namespace Principal
                 comando.Parameters.AddWithValue("@codcliente", txbCodCliente.Text);
                 comando.Parameters.AddWithValue("@nomecliente", txbNomeCliente.Text);
                 comando.Parameters.AddWithValue("@usuario", valorParametro(baixa.usuarioBaixa));
-                comando.ExecuteNonQuery();
+                // Sets codigobaixareceber, which the receipt print uses next.
+                codigobaixareceber = Convert.ToInt32(comando.ExecuteScalar());
                 comando.Parameters.Clear();
                 conn.desconectar();
-
-                // Sets codigobaixareceber, which the receipt print uses next.
-                buscaCodigoBaixaReceber();
 
                 // Tells the receipt which payment form to show.
                 parametros.formapagamentopdv2 = "CHV";
@@ -944,7 +942,7 @@ namespace Principal
                     "insert into BaixaReceber(DataHoraBaixa, CodCaixaC, ValorBaixa, FormaPagamento, Acrescimo, Desconto, CodCliente, NomeCliente, " +
                     "Estornado, Titulos, UsuarioBaixa, CodEmp, DataBaixa, TituloCHPGerado) values (getdate(), @codcaixa, @valor" +
                     ", 'CHP', @acrescimo, @desconto" +
-                    ", @codcliente, @nomecliente, 'N', @titulos, @usuario, @codemp, getdate(), @titulogerado)";
+                    ", @codcliente, @nomecliente, 'N', @titulos, @usuario, @codemp, getdate(), @titulogerado); SELECT CAST(SCOPE_IDENTITY() AS int)";
                 comando.Parameters.Clear();
                 comando.Parameters.AddWithValue("@codcaixa", valorParametro(CodigoCaixa));
                 comando.Parameters.AddWithValue("@valor", chv01);
@@ -957,12 +955,10 @@ namespace Principal
                 comando.Parameters.AddWithValue("@codcliente", txbCodCliente.Text);
                 comando.Parameters.AddWithValue("@nomecliente", txbNomeCliente.Text);
                 comando.Parameters.AddWithValue("@usuario", valorParametro(baixa.usuarioBaixa));
-                comando.ExecuteNonQuery();
+                // Sets codigobaixareceber for the receipt.
+                codigobaixareceber = Convert.ToInt32(comando.ExecuteScalar());
                 comando.Parameters.Clear();
                 conn.desconectar();
-
-                // Sets codigobaixareceber for the receipt.
-                buscaCodigoBaixaReceber();
 
                 parametros.formapagamentopdv2 = "CHP";
 

@@ -480,7 +480,7 @@ namespace Principal
                         conn.conectar();
                         // Each settlement is logged with Estornado 'N', together with the increase
                         // and discount given in the dialog.
-                        comando.CommandText = "insert into BaixaReceber(DataHoraBaixa, CodCaixaC, ValorBaixa, FormaPagamento, Acrescimo, Desconto, CodCliente, NomeCliente, Estornado, Titulos, UsuarioBaixa, CodEmp, DataBaixa, TituloCartaoGerado, CodigoVendaTEF) values (getdate(), @codCaixa, '" + valor + "', 'CRC', '" + pdAcres + "', '" + pdDesc + "', @codCliente, @nomeCliente, 'N', @titulos, @usuarioBaixa, '" + codigoempresa.ToString() + "', getdate(), '" + codigoTituloCartaoGerado.ToString() + "', @codigoVendaTEF)";
+                        comando.CommandText = "insert into BaixaReceber(DataHoraBaixa, CodCaixaC, ValorBaixa, FormaPagamento, Acrescimo, Desconto, CodCliente, NomeCliente, Estornado, Titulos, UsuarioBaixa, CodEmp, DataBaixa, TituloCartaoGerado, CodigoVendaTEF) values (getdate(), @codCaixa, '" + valor + "', 'CRC', '" + pdAcres + "', '" + pdDesc + "', @codCliente, @nomeCliente, 'N', @titulos, @usuarioBaixa, '" + codigoempresa.ToString() + "', getdate(), '" + codigoTituloCartaoGerado.ToString() + "', @codigoVendaTEF); SELECT CAST(SCOPE_IDENTITY() AS int)";
                         comando.Parameters.Clear();
                         adicionaParametro(comando, "@codCaixa", CodigoCaixa);
                         adicionaParametro(comando, "@codCliente", txbCodCliente.Text);
@@ -488,11 +488,9 @@ namespace Principal
                         adicionaParametro(comando, "@titulos", codigoselecionado);
                         adicionaParametro(comando, "@usuarioBaixa", baixa.usuarioBaixa);
                         adicionaParametro(comando, "@codigoVendaTEF", pdOperadoraX);
-                        comando.ExecuteNonQuery();
-                        conn.desconectar();
-
                         //codigobaixareceber
-                        buscaCodigoBaixaReceber();
+                        codigobaixareceber = Convert.ToInt32(comando.ExecuteScalar());
+                        conn.desconectar();
                         parametros.formapagamentopdv2 = "CRC";
 
                         // Receipts are printed only when the card transaction returned one: first

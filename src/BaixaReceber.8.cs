@@ -498,17 +498,15 @@ namespace Principal
                 conn.desconectar();
                 conn.conectar();
                 comando.Parameters.Clear();
-                comando.CommandText = "insert into BaixaReceber(DataHoraBaixa, CodCaixaC, ValorBaixa, FormaPagamento, Acrescimo, Desconto, CodCliente, NomeCliente, Estornado, Titulos, UsuarioBaixa, CodEmp, DataBaixa, TituloPIXGerado, CodigoVendaTEF) values (getdate(), @CodCaixaC, '" + val + "', 'PIX', '" + acrescimo + "', '" + desconto + "', @CodCliente, @NomeCliente, 'N', @Titulos, @UsuarioBaixa, '" + codigoempresa.ToString() + "', getdate(), '" + codigotitulocrdpix.ToString() + "', @CodigoVendaTEF)";
+                comando.CommandText = "insert into BaixaReceber(DataHoraBaixa, CodCaixaC, ValorBaixa, FormaPagamento, Acrescimo, Desconto, CodCliente, NomeCliente, Estornado, Titulos, UsuarioBaixa, CodEmp, DataBaixa, TituloPIXGerado, CodigoVendaTEF) values (getdate(), @CodCaixaC, '" + val + "', 'PIX', '" + acrescimo + "', '" + desconto + "', @CodCliente, @NomeCliente, 'N', @Titulos, @UsuarioBaixa, '" + codigoempresa.ToString() + "', getdate(), '" + codigotitulocrdpix.ToString() + "', @CodigoVendaTEF); SELECT CAST(SCOPE_IDENTITY() AS int)";
                 comando.Parameters.AddWithValue("@CodCaixaC", ValorSql(CodigoCaixa));
                 comando.Parameters.AddWithValue("@CodCliente", txbCodCliente.Text);
                 comando.Parameters.AddWithValue("@NomeCliente", txbNomeCliente.Text);
                 comando.Parameters.AddWithValue("@Titulos", codigoselecionado);
                 comando.Parameters.AddWithValue("@UsuarioBaixa", ValorSql(baixa.usuarioBaixa));
                 comando.Parameters.AddWithValue("@CodigoVendaTEF", ValorSql(codigovendaTEF));
-                comando.ExecuteNonQuery();
+                codigobaixareceber = Convert.ToInt32(comando.ExecuteScalar());
                 conn.desconectar();
-
-                buscaCodigoBaixaReceber();
 
                 //verifica tipo forma de pagamento no PDV
                 parametros.formapagamentopdv2 = "PIX";

@@ -359,18 +359,17 @@ namespace Principal {
                     //criando a BAIXA
 
                     conn.conectar();
-                    comando.CommandText = "insert into BaixaReceber(DataHoraBaixa, CodCaixaC, ValorBaixa, FormaPagamento, Acrescimo, Desconto, CodCliente, NomeCliente, Estornado, Titulos, UsuarioBaixa, CodEmp, DataBaixa) values (getdate(), @codCaixaC, '" + caracteres + "', 'TKT', '" + caracteres2 + "', '" + caracteres3 + "', @codCliente, @nomeCliente, 'N', @titulos, @usuarioBaixa, '" + this.codigoempresa + "', getdate())";
+                    comando.CommandText = "insert into BaixaReceber(DataHoraBaixa, CodCaixaC, ValorBaixa, FormaPagamento, Acrescimo, Desconto, CodCliente, NomeCliente, Estornado, Titulos, UsuarioBaixa, CodEmp, DataBaixa) values (getdate(), @codCaixaC, '" + caracteres + "', 'TKT', '" + caracteres2 + "', '" + caracteres3 + "', @codCliente, @nomeCliente, 'N', @titulos, @usuarioBaixa, '" + this.codigoempresa + "', getdate()); SELECT CAST(SCOPE_IDENTITY() AS int)";
                     comando.Parameters.Clear();
                     comando.Parameters.AddWithValue("@codCaixaC", CodigoCaixa ?? "");
                     comando.Parameters.AddWithValue("@titulos", codigoselecionado);
                     comando.Parameters.AddWithValue("@usuarioBaixa", baixa.usuarioBaixa);
                     comando.Parameters.AddWithValue("@codCliente", this.txbCodCliente.Text);
                     comando.Parameters.AddWithValue("@nomeCliente", this.txbNomeCliente.Text);
-                    comando.ExecuteNonQuery();
+                    //destinar codigo de baixareceber
+                    codigobaixareceber = Convert.ToInt32(comando.ExecuteScalar());
                     comando.Parameters.Clear();
                     conn.desconectar();
-                    //destinar codigo de baixareceber
-                    buscaCodigoBaixaReceber();
 
 
                     // This is only a warning: the ticket debit below is still inserted, with an
@@ -395,8 +394,8 @@ namespace Principal {
 
                     parametros.formapagamentopdv2 = "TKT";
 
-                    // The receipt relies on codigobaixareceber, which buscaCodigoBaixaReceber set
-                    // after the settlement insert. It runs before buscaReceber reloads the grid
+                    // The receipt relies on codigobaixareceber, which the settlement insert
+                    // returned. It runs before buscaReceber reloads the grid
                     // and limpatela clears the screen.
                     impressaobaixa(ctdornaoselecionado, codigobaixareceber);
 

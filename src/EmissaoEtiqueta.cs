@@ -616,16 +616,14 @@ namespace Principal
                         conn.desconectar();
                         conn.conectar();
 
-                        comando.CommandText = "INSERT INTO EtiquetaC(Descricao, DataMovimento, DataHoraUltimaGravacao, UsuarioUltimaGravacao, CodEmp) VALUES (@Descricao,getdate(), getdate(), @Usuario, @CodEmp)";
+                        comando.CommandText = "INSERT INTO EtiquetaC(Descricao, DataMovimento, DataHoraUltimaGravacao, UsuarioUltimaGravacao, CodEmp) VALUES (@Descricao,getdate(), getdate(), @Usuario, @CodEmp); SELECT CAST(SCOPE_IDENTITY() AS int)";
                         comando.Parameters.Clear();
                         comando.Parameters.AddWithValue("@Descricao", txbDescricaoEtiqueta.Text);
                         comando.Parameters.AddWithValue("@Usuario", parametros.usuario ?? "");
                         comando.Parameters.AddWithValue("@CodEmp", parametros.CodEmpresa.ToString());
-                        comando.ExecuteNonQuery();
-                        conn.desconectar();
-
                         //pegando codigo etiqueta inserida
-                        int buscacodigo = buscaCodigoEtiqueta();
+                        int buscacodigo = Convert.ToInt32(comando.ExecuteScalar());
+                        conn.desconectar();
                         codetiqueta = buscacodigo;
 
                         //gravando itens da etiqueta dgv

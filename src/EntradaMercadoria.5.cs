@@ -306,10 +306,8 @@ namespace Principal
                             if (parametros.cadastrouproduto)
                             {
 
-                                // The new product's code is taken as the highest code in Produto.
-                                // This assumes nothing else inserted a product between the form
-                                // saving and this query.
-                                int codprod = buscaCodProduto();
+                                // The new product's code is the one the product form's insert returned.
+                                int codprod = cadastrarProd.codigoproduto;
 
                                 string tiraponto = qtdEmbalagem.ToString("N2");
                                 tiraponto = tiraponto.Replace(".", "");

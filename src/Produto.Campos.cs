@@ -34,8 +34,8 @@ namespace Principal
         /// <summary>Empresa cujos preços e estoque a tela mostra e grava.</summary>
         int codigoempresa = parametros.CodEmpresa;
 
-        /// <summary>Código do produto recém-incluído (buscaCodProduto).</summary>
-        int codigoproduto = 0;
+        /// <summary>Código do produto recém-incluído (devolvido pelo INSERT).</summary>
+        internal int codigoproduto = 0;
 
         /// <summary>Linha (coluna 0) da grade de fornecedores escolhida para excluir.</summary>
         int linhaprodutofornecedor = 0;

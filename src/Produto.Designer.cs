@@ -313,7 +313,8 @@ namespace Principal
                             "@DescricaoBalanca, @PermiteDecimal, '0', @DescricaoResumida, @BotaoConsumer, @DescricaoConsumer, @CodFabricante, @UsoContinuo, " +
                             "@DiasUsoContinuo, @CodFamilia, @DescricaoCompleta, @CSTPisCofins, @CodPontoImpressao, @CodVasilhame, " +
                             "@QuantidadeEmbalagem, @EnviaForcaVendas, @CodProdutoANP, @DescricaoProdutoANP, @TipoProduto, " +
-                            "@ValidadeBalanca, @Corredor, @Prateleira, @CodCSTIBSCBC, @CodClassificacaoTributaria, @ImprimirFicha, @CEST)";
+                            "@ValidadeBalanca, @Corredor, @Prateleira, @CodCSTIBSCBC, @CodClassificacaoTributaria, @ImprimirFicha, @CEST); " +
+                            "SELECT CAST(SCOPE_IDENTITY() AS int)";
                         comando.Parameters.AddWithValue("@Descricao", txbDescricao.Text);
                         comando.Parameters.AddWithValue("@CodSecao", txbCodSecao.Text);
                         comando.Parameters.AddWithValue("@NomeSecao", txbSecao.Text);
@@ -352,7 +353,7 @@ namespace Principal
                         comando.Parameters.AddWithValue("@CodClassificacaoTributaria", txbCodClassTrib.Text);
                         comando.Parameters.AddWithValue("@ImprimirFicha", chkImprimirFicha.Checked ? "S" : "N");
                         comando.Parameters.AddWithValue("@CEST", txbCEST.Text);
-                        comando.ExecuteNonQuery();
+                        codigoproduto = Convert.ToInt32(comando.ExecuteScalar());
                         conn.desconectar();
                     }
                     catch (Exception t)
@@ -362,7 +363,6 @@ namespace Principal
                     }
 
                     parametros.cadastrouproduto = true;
-                    buscaCodProduto();
 
                     int qtdemp = buscaQuantidadeEmpresa();
                     string pCodPro = txbCodPromocao.Text;
