@@ -222,13 +222,13 @@ namespace Principal
                     conn.conectar();
                     comando.Parameters.Clear();
                     comando.CommandText = "insert into NotaFiscalC(NumeroNota, CPF, Status, TotalProdutos, Desconto, TotalNota, ModeloNota, CodEmp, DataHora, Usuario, CodVendaC, DataEmissao, DataHoraEmissao, CodCliente, NomeCliente, EntradaSaida) " +
-                      "values ('" + numeronota + "', @CPF , 'PENDENTE','" + totalprodutos + "', '" + desconto + "', '" + totalnota + "', '" + satnfce + "', '" + codigoempresa + "', getdate(), @Usuario, '" + codigovenda + "', getdate(), getdate(), '" + codigocliente + "', @NomeCliente, 'S')";
+                      "values ('" + numeronota + "', @CPF , 'PENDENTE','" + totalprodutos + "', '" + desconto + "', '" + totalnota + "', '" + satnfce + "', '" + codigoempresa + "', getdate(), @Usuario, '" + codigovenda + "', getdate(), getdate(), '" + codigocliente + "', @NomeCliente, 'S'); SELECT CAST(SCOPE_IDENTITY() AS int)";
                     // CPF, user and customer name may be null. They are sent as DBNull so the
                     // insert still runs without them.
                     comando.Parameters.AddWithValue("@CPF", (object)parametros.cpfnanota ?? DBNull.Value);
                     comando.Parameters.AddWithValue("@Usuario", (object)usuario ?? DBNull.Value);
                     comando.Parameters.AddWithValue("@NomeCliente", (object)nomecliente ?? DBNull.Value);
-                    comando.ExecuteNonQuery();
+                    codigonota = Convert.ToInt32(comando.ExecuteScalar());
                     conn.desconectar();
                 }
                 catch (Exception ex)
@@ -271,8 +271,8 @@ namespace Principal
 
         /// <summary>
         /// Copies every row shown in dgvProdutos into NotaFiscalD under codigonota. It depends on
-        /// buscaProdutos having filled the grid for the same sale and on buscaCodigoNotaFiscal
-        /// having run first.
+        /// buscaProdutos having filled the grid for the same sale and on insereNotaFiscalC
+        /// having set codigonota first.
         /// </summary>
         public void InsereNotaFiscalD()
         {
@@ -363,7 +363,6 @@ namespace Principal
                     insereNotaFiscalC(0, "SAT", int.Parse(codigocliente), nomecliente);
                     if (bngf.buscaNFEpelavenda(codigovenda) == 0)
                         return;
-                    buscaCodigoNotaFiscal();
                     InsereNotaFiscalD();
                 }
 

@@ -350,7 +350,7 @@ namespace Principal
                 ", @NumeroPedidoCliente" +
                 ", @Serie" +
                 ", @ValorFrete" +
-                ")";
+                "); SELECT CAST(SCOPE_IDENTITY() AS int)";
 
                 SqlCommand cmdNota = new SqlCommand(sqlInsert, conn.conectar());
                 cmdNota.Parameters.AddWithValue("@NumeroNota", numero.ToString());
@@ -413,7 +413,7 @@ namespace Principal
                 cmdNota.Parameters.AddWithValue("@Serie", serieemitente.ToString());
                 cmdNota.Parameters.AddWithValue("@ValorFrete", ValorFrete);
 
-                cmdNota.ExecuteNonQuery();
+                codigonota = Convert.ToInt32(cmdNota.ExecuteScalar());
                 conn.desconectar();
             }
             catch (Exception e)
@@ -622,13 +622,12 @@ private void chamaGravaNota()
         codigonota = 0;
         numeronota = 0;
 
-        // The header comes first. buscaCodigoNotaFiscal then fills codigonota, which the key,
+        // The header comes first. Its insert fills codigonota, which the key,
         // payment and item inserts use as their parent code. Reversing this order would link the
         // children to a stale or zero code.
         int numero = InsereNotaFiscalC();
         if (numero == 0)
             return;
-        buscaCodigoNotaFiscal();
         
         insereChaveReferenciada();
         

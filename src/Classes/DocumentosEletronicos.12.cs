@@ -287,12 +287,13 @@ namespace Principal.Classes
         }
 
         /// <summary>Grava o cabeçalho da nota (NFC-e ou SAT) da venda como PENDENTE.</summary>
-        private bool insereNotaFiscalC(int numeroNota, string modelo, int codigoCliente, string nomeCliente, string valorVenda, string subTotal, string descontoVenda, string codigovenda, int codigoempresa, string usuario, string cpfCliente, string entradaSaida, string serie)
+        private bool insereNotaFiscalC(int numeroNota, string modelo, int codigoCliente, string nomeCliente, string valorVenda, string subTotal, string descontoVenda, string codigovenda, int codigoempresa, string usuario, string cpfCliente, string entradaSaida, string serie, out int codigonota)
         {
+            codigonota = 0;
             try
             {
                 conn.desconectar();
-                SqlCommand cmd = new SqlCommand("insert into NotaFiscalC (NumeroNota, ModeloNota, CodCliente, NomeCliente, TotalNota, TotalProdutos, Desconto, CodVendaC, CodEmp, Usuario, CPF, EntradaSaida, Serie, Status, ClienteFornecedor, Finalidade, DataHora, DataEmissao, DataHoraEmissao) values (@NumeroNota, @ModeloNota, @CodCliente, @NomeCliente, @TotalNota, @TotalProdutos, @Desconto, @CodVendaC, @CodEmp, @Usuario, @CPF, @EntradaSaida, @Serie, 'PENDENTE', 'C', 'NORMAL', getdate(), getdate(), getdate())", conn.conectar());
+                SqlCommand cmd = new SqlCommand("insert into NotaFiscalC (NumeroNota, ModeloNota, CodCliente, NomeCliente, TotalNota, TotalProdutos, Desconto, CodVendaC, CodEmp, Usuario, CPF, EntradaSaida, Serie, Status, ClienteFornecedor, Finalidade, DataHora, DataEmissao, DataHoraEmissao) values (@NumeroNota, @ModeloNota, @CodCliente, @NomeCliente, @TotalNota, @TotalProdutos, @Desconto, @CodVendaC, @CodEmp, @Usuario, @CPF, @EntradaSaida, @Serie, 'PENDENTE', 'C', 'NORMAL', getdate(), getdate(), getdate()); select cast(SCOPE_IDENTITY() as int)", conn.conectar());
                 cmd.Parameters.AddWithValue("@NumeroNota", numeroNota);
                 cmd.Parameters.AddWithValue("@ModeloNota", modelo ?? "");
                 cmd.Parameters.AddWithValue("@CodCliente", codigoCliente);
@@ -306,7 +307,7 @@ namespace Principal.Classes
                 cmd.Parameters.AddWithValue("@CPF", cpfCliente ?? "");
                 cmd.Parameters.AddWithValue("@EntradaSaida", entradaSaida ?? "S");
                 cmd.Parameters.AddWithValue("@Serie", int.TryParse(serie, out int s) ? s : 1);
-                cmd.ExecuteNonQuery();
+                codigonota = Convert.ToInt32(cmd.ExecuteScalar());
                 conn.desconectar();
                 return true;
             }

@@ -38,9 +38,8 @@ namespace Principal.Classes
                 int codigonota = CodigoNotaSAT(codigoempresa, codigovenda);
                 if (codigonota == 0)
                 {
-                    if (!insereNotaFiscalC(0, "SAT", codigocliente, nomecliente, valorvenda, subtotal, desconto, codigovenda, codigoempresa, usuario, cpf, "S", "1"))
+                    if (!insereNotaFiscalC(0, "SAT", codigocliente, nomecliente, valorvenda, subtotal, desconto, codigovenda, codigoempresa, usuario, cpf, "S", "1", out codigonota))
                     { retorno = "Não inseriou nota fiscal cabeçalho"; return; }
-                    codigonota = buscaCodigoNotaFiscal(codigoempresa);
                     if (!InsereNotaFiscalD(listaProdutos, codigonota, codigoempresa, codigovenda))
                     { retorno = "Não inseriu a tabela de itens da nota fiscal!"; return; }
                 }

@@ -305,16 +305,15 @@ namespace Principal.Classes
                 if (!japossuinota)
                 {
                     atualizarProgresso?.Invoke("Inserindo nota fiscal...", 30);
-                    if (!insereNotaFiscalC(numeroNota, "NFCE", codigocliente, nomecliente, valorvenda, subtotal, desconto, codigovenda, codigoempresa, usuario, cpfCliente, "S", serieNFCe))
+                    if (!insereNotaFiscalC(numeroNota, "NFCE", codigocliente, nomecliente, valorvenda, subtotal, desconto, codigovenda, codigoempresa, usuario, cpfCliente, "S", serieNFCe, out codigonota))
                     {
                         retorno = "Não inseriou nota fiscal cabeçalho";
                         return;
                     }
 
 
-                    // The new header's code is read back per company right after the insert. The
+                    // The new header's code is returned by its insert. The
                     // item rows must be linked to that code.
-                    codigonota = buscaCodigoNotaFiscal(codigoempresa);
                     if (codigonota == 0)
                     {
                         retorno = "Codigo da nota não encontrado";
