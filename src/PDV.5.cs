@@ -857,7 +857,7 @@ namespace Principal
                                     //inserir conta a pagar aqui
                                     conn.conectar();
                                     comando.Parameters.Clear();
-                                    comando.CommandText = "INSERT INTO ContaPagar(DataMovimento, DataVencimento, CodFornecedor, NomeFornecedor, Valor, Parcela, TotalParcela, Observacao, CodEmp, DataHoraUltimaGravacao, UsuarioUltimaGravacao, CodCentroCusto, CodPlanoContas, CodConta, NomeConta, DataPagamento, ValorPago) VALUES (@DataVencimento, @DataVencimento, @CodFornecedor, @NomeFornecedor, @Valor, 1, 1, @Observacao, @CodEmp, getdate(), @Usuario, @CodCentroCusto, @CodPlanoContas, @CodConta, @NomeConta, @DataVencimento, @Valor)";
+                                    comando.CommandText = "INSERT INTO ContaPagar(DataMovimento, DataVencimento, CodFornecedor, NomeFornecedor, Valor, Parcela, TotalParcela, Observacao, CodEmp, DataHoraUltimaGravacao, UsuarioUltimaGravacao, CodCentroCusto, CodPlanoContas, CodConta, NomeConta, DataPagamento, ValorPago) VALUES (@DataVencimento, @DataVencimento, @CodFornecedor, @NomeFornecedor, @Valor, 1, 1, @Observacao, @CodEmp, getdate(), @Usuario, @CodCentroCusto, @CodPlanoContas, @CodConta, @NomeConta, @DataVencimento, @Valor); SELECT CAST(SCOPE_IDENTITY() AS int)";
                                     adicionaParametroSql(comando, "@DataVencimento", dataVenc);
                                     adicionaParametroSql(comando, "@CodFornecedor", codForn);
                                     adicionaParametroSql(comando, "@NomeFornecedor", nomeForn);
@@ -869,11 +869,10 @@ namespace Principal
                                     adicionaParametroSql(comando, "@CodPlanoContas", planoContas);
                                     adicionaParametroSql(comando, "@CodConta", listaPagamento[f].codContaPIX);
                                     adicionaParametroSql(comando, "@NomeConta", listaPagamento[f].nomeCliente);
-                                    comando.ExecuteNonQuery();
-                                    conn.desconectar();
-                                    // Read immediately after the payable insert, so it is the code
+                                    // Returned by the payable insert, so it is the code
                                     // the debit movement links to.
-                                    int idContapagar = buscaCodigoPagar();
+                                    int idContapagar = Convert.ToInt32(comando.ExecuteScalar());
+                                    conn.desconectar();
                                     //fazer mov  bancaria pagar aqui
                                     conn.desconectar();
                                     conn.conectar();
