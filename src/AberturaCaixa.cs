@@ -1,4 +1,4 @@
-// Written from its callers (frmPrincipal.3.cs): the cash-register opening dialog, missing from the
+// Written from its callers (frmPrincipal.Telas.cs): the cash-register opening dialog, missing from the
 // first commit. It opens the terminal's register (CaixaC, Status 'A') with the opening cash as a
 // CaixaD row of Tipo 'ABERTURA', which the PDV and the closing report read back.
 using System;

@@ -1,4 +1,4 @@
-// Written from its caller (frmPrincipal.3.cs, "Buscar Caixa", behind the ABRIR_CAIXA permission):
+// Written from its caller (frmPrincipal.Telas.cs, "Buscar Caixa", behind the ABRIR_CAIXA permission):
 // the cash-register search, missing from the first commit. It lists the company's registers
 // (CaixaC) by opening date and terminal, reprints a register's report on the receipt printer and
 // reopens a closed register when its terminal has none open.

@@ -1,4 +1,4 @@
-// Written from its caller (EmissaoEtiqueta.2.cs, buscarVendaToolStripMenuItem_Click): the picker
+// Written from its caller (EmissaoEtiqueta.ModeloPersonalizado.cs, buscarVendaToolStripMenuItem_Click): the picker
 // of saved label batches.
 using System;
 using System.Data;

@@ -1,4 +1,4 @@
-// Written from its callers (frmPrincipal.3.cs, Cartao.cs, Aplicacoes/ContaPagarEntradaMercadoria.cs): the cost-centre register, missing from the first commit.
+// Written from its callers (frmPrincipal.Telas.cs, Cartao.cs, Aplicacoes/ContaPagarEntradaMercadoria.cs): the cost-centre register, missing from the first commit.
 using System;
 using System.Data;
 using System.Data.SqlClient;

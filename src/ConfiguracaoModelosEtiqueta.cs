@@ -1,4 +1,4 @@
-// Written from its caller (EmissaoEtiqueta.6.cs, escolherEtiquetaToolStripMenuItem_Click): the
+// Written from its caller (EmissaoEtiqueta.SelecaoProdutos.cs, escolherEtiquetaToolStripMenuItem_Click): the
 // screen that chooses which label models the label screen offers.
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace Principal
 {
-    // Declarations of the controls that EmissaoEtiqueta.7.cs (InitializeComponent) creates, missing
+    // Declarations of the controls that EmissaoEtiqueta.Controles.cs (InitializeComponent) creates, missing
     // from the first commit. The grid column field Produto shadows the class Principal.Produto here.
     public partial class EmissaoEtiqueta
     {

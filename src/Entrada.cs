@@ -1,4 +1,4 @@
-// Written from its callers (EmissaoEtiqueta.6.cs): one product code and quantity of a goods
+// Written from its callers (EmissaoEtiqueta.SelecaoProdutos.cs): one product code and quantity of a goods
 // entry or product list that becomes label rows.
 namespace Principal
 {

@@ -1,4 +1,4 @@
-// Written from its callers (EntradaMercadoria.7.cs, importação do XML; Cartao.cs): the supplier
+// Written from its callers (EntradaMercadoria.ImportacaoXml.cs, importação do XML; Cartao.cs): the supplier
 // register, missing from the first commit.
 using System;
 using System.Data.SqlClient;

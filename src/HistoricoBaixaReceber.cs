@@ -1,4 +1,4 @@
-// Written from its caller (BaixaReceber.7.cs, botão de histórico): the list of a customer's
+// Written from its caller (BaixaReceber.Titulos.cs, botão de histórico): the list of a customer's
 // settlements with the reprint of their receipt, missing from the first commit.
 using System;
 using System.Data;

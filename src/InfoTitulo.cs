@@ -1,4 +1,4 @@
-// Written from its caller (BaixaReceber.7.cs, botão Informações do Título): the read-only view
+// Written from its caller (BaixaReceber.Titulos.cs, botão Informações do Título): the read-only view
 // of one receivable title and the items of its sale, missing from the first commit.
 using System;
 using System.Data;

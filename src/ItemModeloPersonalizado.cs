@@ -1,4 +1,4 @@
-// Written from its callers (EmissaoEtiqueta.2.cs): one item of a custom label model
+// Written from its callers (EmissaoEtiqueta.ModeloPersonalizado.cs): one item of a custom label model
 // (table EtiquetaModeloItem), drawn on every label of the model.
 namespace Principal
 {

@@ -1,4 +1,4 @@
-// Written from its callers (frmPrincipal.2.cs, LIBERACAO_AUTOMATICA_POR_USUARIO): the screen that
+// Written from its callers (frmPrincipal.Inicio.cs, LIBERACAO_AUTOMATICA_POR_USUARIO): the screen that
 // stays open for the logged user and lists the release requests the PDVs raise
 // (LiberacaoAutomatica, Status 'P'); a user who holds the permission for the request's kind
 // releases ('L') or denies ('N') it.

@@ -1,4 +1,4 @@
-// Written from its caller (frmPrincipal.2.cs, ENVIA_RECEBE_TRANSFERENCIA_PRODUTOS = R): the list of
+// Written from its caller (frmPrincipal.Inicio.cs, ENVIA_RECEBE_TRANSFERENCIA_PRODUTOS = R): the list of
 // the products that another company left in the transfer database (ConexaoTransferencia) and this
 // company has not received yet (its control column, INDENTIFICADORA_EMPRESA_RECEBEDORA_CONTROLE,
 // still 'N'). Receber copies them into this company's Produto (by EAN: updated when it exists,

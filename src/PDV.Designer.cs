@@ -1,5 +1,5 @@
 // Designer part of the form, missing from the first commit: creates and lays out the controls
-// that the pieces (PDV*.cs, pdv.6.cs) declare and wires their existing handlers by name.
+// that the pieces (PDV.*.cs) declare and wires their existing handlers by name.
 namespace Principal
 {
     partial class PDV

@@ -1,5 +1,5 @@
 // ProdutoReceitaPdv: one raw-material line of a recipe (ReceitaD) as the PDV's recipe production
-// (PDV.14.cs) reads it.
+// (PDV.ProducaoReceita.cs) reads it.
 namespace Principal
 {
     public class ProdutoReceitaPdv

@@ -1,6 +1,6 @@
 // Receita: production of a recipe when its finished product is sold (raw materials of ReceitaD
 // leave stock, the finished product of ReceitaC enters), and its reversal when the sale is
-// deleted; the same quantities as the PDV's in-transaction production (PDV.14.cs).
+// deleted; the same quantities as the PDV's in-transaction production (PDV.ProducaoReceita.cs).
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;

@@ -1,4 +1,4 @@
-// Written from its callers (BaixaReceber.6.cs, Relatorios/FrmPreviewFatura.cs): one title of the
+// Written from its callers (BaixaReceber.Fatura.cs, Relatorios/FrmPreviewFatura.cs): one title of the
 // on-screen invoice, missing from the first commit.
 using System.Collections.Generic;
 

@@ -1,4 +1,4 @@
-// Written from its callers (BaixaReceber.4.cs, EmissaoNFE.3.cs): the customer search those
+// Written from its callers (BaixaReceber.PagamentoCartao.cs, EmissaoNFE.EditorItem.cs): the customer search those
 // screens open when the customer code is blank, missing from the first commit. It is the
 // program's customer picker (Aplicacoes/PesquisaCliente) opened with the whole list, inactive
 // customers included, so it has no designer part of its own.

@@ -1,5 +1,5 @@
 // Menu handlers of frmPrincipal that the first commit lacks: the items for abrepdv, buscaVendas and
-// abrebaixareceber (frmPrincipal.3.cs), and one item for each screen of the files that nothing
+// abrebaixareceber (frmPrincipal.Telas.cs), and one item for each screen of the files that nothing
 // opened. Each screen opens as the existing handlers open theirs: inside the main window
 // (MdiParent), and an open one is brought to the front instead of opening a second.
 using System;

@@ -1,4 +1,4 @@
-// Written from its caller (BaixaReceber.7.cs, abatimento de crédito): an open credit title of the
+// Written from its caller (BaixaReceber.Titulos.cs, abatimento de crédito): an open credit title of the
 // customer, missing from the first commit.
 namespace Principal
 {

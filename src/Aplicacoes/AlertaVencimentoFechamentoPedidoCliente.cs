@@ -1,4 +1,4 @@
-// Written from its caller (frmPrincipal.2.cs, application permission "ALERTA VENCIMENTO"): the
+// Written from its caller (frmPrincipal.Inicio.cs, application permission "ALERTA VENCIMENTO"): the
 // start-up alert of the customer order closings (FechamentoPedidoC) that are due today or overdue
 // and not paid. With none, it closes by itself.
 using System;

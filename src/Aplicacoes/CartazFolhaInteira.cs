@@ -1,4 +1,4 @@
-// Written from its caller (EmissaoEtiqueta.4.cs, model "CARTAZ_OFERTA_A4_FOLHA_INTEIRA"): offer
+// Written from its caller (EmissaoEtiqueta.ImpressaoModelos.cs, model "CARTAZ_OFERTA_A4_FOLHA_INTEIRA"): offer
 // posters, one product per A4 page.
 using System.Collections.Generic;
 using System.Drawing;

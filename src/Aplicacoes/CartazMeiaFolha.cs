@@ -1,4 +1,4 @@
-// Written from its caller (EmissaoEtiqueta.4.cs, model "CARTAZ_OFERTA_A4_MEIA_FOLHA"): the offer
+// Written from its caller (EmissaoEtiqueta.ImpressaoModelos.cs, model "CARTAZ_OFERTA_A4_MEIA_FOLHA"): the offer
 // posters of CartazFolhaInteira at half size, two products per A4 page.
 using System.Collections.Generic;
 

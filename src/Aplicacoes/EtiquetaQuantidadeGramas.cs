@@ -1,4 +1,4 @@
-// Written from its caller (EmissaoEtiqueta.4.cs, model "GONDOLA-9X3_GRAMAS"): asks, for each
+// Written from its caller (EmissaoEtiqueta.ImpressaoModelos.cs, model "GONDOLA-9X3_GRAMAS"): asks, for each
 // product, the portion in grams that its label prices.
 using System;
 using System.Windows.Forms;

@@ -1,4 +1,4 @@
-// Written from its caller (frmPrincipal.2.cs, application permission "EXCLUIR"): the second
+// Written from its caller (frmPrincipal.Inicio.cs, application permission "EXCLUIR"): the second
 // approval of a customer order closing's deletion. A closing that one user marked for deletion
 // (FechamentoPedidoC.status 'EXCLUINDO', UsuarioExclusao1) is deleted ('EXCLUIDO') only when
 // another user confirms it here; refusing returns it to 'ABERTO'.

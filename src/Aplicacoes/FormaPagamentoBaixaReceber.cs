@@ -1,4 +1,4 @@
-// Written from its callers (BaixaReceber.2/.3/.4/.8/.9.cs): the payment dialog of the receivables
+// Written from its callers (BaixaReceber.Pagamento*.cs): the payment dialog of the receivables
 // screen, missing from the first commit. It only collects the values; BaixaReceber writes the
 // settlement.
 using System;

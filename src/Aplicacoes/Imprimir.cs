@@ -1,4 +1,4 @@
-// Written from its caller (BaixaReceber.4.cs, recibo da baixa no PDV): the "print the receipt?"
+// Written from its caller (BaixaReceber.PagamentoCartao.cs, recibo da baixa no PDV): the "print the receipt?"
 // prompt, missing from the first commit.
 using System;
 using System.Windows.Forms;

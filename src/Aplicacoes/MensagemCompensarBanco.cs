@@ -1,4 +1,4 @@
-// Written from its callers (BaixaReceber.2.cs, EntradaMercadoria.2.cs): the "clear it in the bank
+// Written from its callers (BaixaReceber.PagamentoDinheiro.cs, EntradaMercadoria.Gravacao.cs): the "clear it in the bank
 // later?" question asked before a bank movement is written, missing from the first commit.
 using System;
 using System.Windows.Forms;

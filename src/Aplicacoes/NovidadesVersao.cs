@@ -1,4 +1,4 @@
-// Written from its caller (frmPrincipal.2.cs): the window that tells the user the system was
+// Written from its caller (frmPrincipal.Inicio.cs): the window that tells the user the system was
 // updated to a new version, shown while Usuario.VersaoNovidade differs from the running version.
 // Closing it records the running version for the user (Usuario.VersaoNovidade), so it is not shown
 // again until the next version.

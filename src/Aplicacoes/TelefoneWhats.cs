@@ -1,4 +1,4 @@
-// Written from its caller (Classes/ImpressaoACBR.3.cs): asks the WhatsApp number a quote is sent to.
+// Written from its caller (Classes/ImpressaoACBR.ReciboTroca.cs): asks the WhatsApp number a quote is sent to.
 using System;
 using System.Linq;
 using System.Windows.Forms;

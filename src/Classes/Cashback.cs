@@ -1,5 +1,5 @@
 // Cashback: writes the customer's cashback credits (C) and debits (D) of a sale into table
-// Cashback, the same rows PDV.13.cs writes inside the sale's transaction.
+// Cashback, the same rows PDV.Finalizacao.cs writes inside the sale's transaction.
 using System;
 using System.Data.SqlClient;
 using System.Globalization;

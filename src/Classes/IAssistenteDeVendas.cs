@@ -1,4 +1,4 @@
-// Written from its callers (Aplicacoes/ChatIAVendas.cs, Produto.3.cs, Produto.4.cs): the sales
+// Written from its callers (Aplicacoes/ChatIAVendas.cs, Produto.Classificacao.cs, Produto.Vinculos.cs): the sales
 // assistant that asks an AI service (an OpenAI-style HTTP API: chat/completions and
 // images/generations) for sales suggestions, answers, tax data of a product and promo images.
 using System;

@@ -1,4 +1,4 @@
-// ImpressaoACBR.5: the receipts the PDV, the sales search and the receivables call and the other
+// ImpressaoACBR.Venda: the receipts the PDV, the sales search and the receivables call and the other
 // pieces lack: the sale receipt, its cancellation, the customer statement, the invoice of open
 // titles, the product slips, and the items of a return. Same layout tags, ini keys and shared
 // lists as the impressao* methods of the other pieces.

@@ -1,5 +1,5 @@
 // Written from its callers (BaixaReceber*.cs, Aplicacoes/FormaPagamentoBaixaReceber.cs,
-// EmissaoEtiqueta.4.cs): the settlement values of the receivables screen, missing from the first
+// EmissaoEtiqueta.ImpressaoModelos.cs): the settlement values of the receivables screen, missing from the first
 // commit. Kept under Classes/ so its file name does not collide with BaixaReceber.cs on a
 // case-insensitive file system; the namespace is Principal, where the callers name it.
 namespace Principal

@@ -1,4 +1,4 @@
-// Written from its caller (EmissaoEtiqueta.4.cs, btnImprimir_Click): the dialog that asks the
+// Written from its caller (EmissaoEtiqueta.ImpressaoModelos.cs, btnImprimir_Click): the dialog that asks the
 // print settings of a label batch before it is printed.
 using System;
 using System.Windows.Forms;

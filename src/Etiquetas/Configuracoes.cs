@@ -1,5 +1,6 @@
-// Written from its callers (EmissaoEtiqueta.2/.4/.5.cs): the print settings chosen in
-// ConfiguracaoEtiqueta, read while the labels are drawn.
+// Written from its callers (EmissaoEtiqueta.ModeloPersonalizado.cs, EmissaoEtiqueta.ImpressaoModelos.cs
+// and EmissaoEtiqueta.PaginasImpressao.cs): the print settings chosen in ConfiguracaoEtiqueta, read
+// while the labels are drawn.
 namespace Principal.Etiquetas
 {
     /// <summary>

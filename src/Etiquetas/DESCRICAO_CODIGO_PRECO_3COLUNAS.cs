@@ -1,4 +1,4 @@
-// Written from its caller (EmissaoEtiqueta.4.cs, model "DESCRICAO_CODIGO_PRECO_3COLUNAS"): A4
+// Written from its caller (EmissaoEtiqueta.ImpressaoModelos.cs, model "DESCRICAO_CODIGO_PRECO_3COLUNAS"): A4
 // sheet of 3 x 11 labels (63.5 x 25.4 mm) with description, code with barcode, and price.
 using System.Data;
 using System.Drawing;

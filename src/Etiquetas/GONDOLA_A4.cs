@@ -1,4 +1,4 @@
-// Written from its caller (EmissaoEtiqueta.4.cs, model "GONDOLA-A4"): shelf labels on an A4
+// Written from its caller (EmissaoEtiqueta.ImpressaoModelos.cs, model "GONDOLA-A4"): shelf labels on an A4
 // sheet, 2 x 8 labels of 100 x 35 mm with a border, name, large price and barcode.
 using System.Data;
 using System.Drawing;

@@ -1,4 +1,4 @@
-// Written from its caller (EmissaoEtiqueta.4.cs, model "PESO_FANTASIA_VALIDADE"): A4 sheet of
+// Written from its caller (EmissaoEtiqueta.ImpressaoModelos.cs, model "PESO_FANTASIA_VALIDADE"): A4 sheet of
 // 3 x 8 labels (66 x 34 mm) with the shop's trade name and phone, product, weight, manufacture
 // and expiry dates, price and barcode.
 using System;

@@ -1,4 +1,4 @@
-// Written from its caller (EmissaoEtiqueta.4.cs, model "PIMACO-A4351"): the A4 sheet of 65
+// Written from its caller (EmissaoEtiqueta.ImpressaoModelos.cs, model "PIMACO-A4351"): the A4 sheet of 65
 // Pimaco A4351 labels (5 x 13, 38.2 x 21.2 mm) with name, price and barcode.
 using System.Data;
 using System.Drawing;

@@ -1,4 +1,4 @@
-// Written from its caller (Classes/ImpressaoACBR.2.cs): the A4 receipt of a settlement of
+// Written from its caller (Classes/ImpressaoACBR.ComprovantesCaixa.cs): the A4 receipt of a settlement of
 // receivables (baixa), with the settled titles and the amounts.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Written from its caller (EmissaoEtiqueta.4.cs, model "PIMACO-6180"): the Letter sheet of 30
+// Written from its caller (EmissaoEtiqueta.ImpressaoModelos.cs, model "PIMACO-6180"): the Letter sheet of 30
 // Pimaco 6180 labels (3 x 10, 66.7 x 25.4 mm) with name, price and barcode.
 using System.Data;
 using System.Drawing;

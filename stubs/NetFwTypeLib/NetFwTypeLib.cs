@@ -1,5 +1,5 @@
 // Stand-in for the NetFwTypeLib COM interop assembly (Windows Firewall, FirewallAPI.dll):
-// the interfaces and enums that frmPrincipal.2.cs (OpenPort, IsPortOpen) uses. Types only:
+// the interfaces and enums that frmPrincipal.Inicio.cs (OpenPort, IsPortOpen) uses. Types only:
 // the program gets the objects from Type.GetTypeFromProgID("HNetCfg.FwPolicy2" / "HNetCfg.FWRule")
 // + Activator.CreateInstance, which has no COM server behind it outside Windows; that
 // failure goes to the program's own catch.

@@ -1,5 +1,5 @@
 // Stand-in for Microsoft.Toolkit.Uwp.Notifications (ToastContentBuilder), whose toasts need
-// Windows 10. Classes/DocumentosEletronicos.4.cs builds one with AddArgument/AddText and calls
+// Windows 10. Classes/DocumentosEletronicos.NFCe.cs builds one with AddArgument/AddText and calls
 // Show(). Here Show() writes the texts to Trace and, when the program has a form open, shows
 // them in a small window at the bottom right of the screen that closes by itself. It never
 // waits and never throws.

@@ -1,4 +1,4 @@
-// Stand-in for the pix payload generator library: PDV.10.cs and PDV.15.cs name these
+// Stand-in for the pix payload generator library: PDV.Promocoes.cs and PDV.Tipos.cs name these
 // namespaces in `using` lines only; nothing in them is used. An internal type in each is
 // enough for those lines to compile.
 namespace Pix_Payload_Generator.Net

@@ -1,5 +1,5 @@
 // Stand-in for PresentationFramework.dll (WPF), which Mono does not have: System.Windows.MessageBox
-// with the one overload the program calls (Classes/DocumentosEletronicos.4.cs,
+// with the one overload the program calls (Classes/DocumentosEletronicos.NFCe.cs,
 // System.Windows.MessageBox.Show(string)), shown through the WinForms MessageBox.
 namespace System.Windows
 {

@@ -1,5 +1,5 @@
 /* Stand-in for the SAT-CF-e device library (SAT.dll): EnviarDadosVenda, as
- * src/Classes/DocumentosEletronicos.14.cs imports it. No device: the CF-e is made here from the sale's
+ * src/Classes/DocumentosEletronicos.SAT.cs imports it. No device: the CF-e is made here from the sale's
  * XML. An empty activation code is refused (06001), a sale without items (06010); otherwise the CF-e
  * number follows the last one (kept in SAT.txt in the current folder), the 44-digit key is computed
  * (cUF 35, year and month, issuer CNPJ, model 59, device serial, CF-e number, a code from the session,

@@ -1,4 +1,4 @@
-// Stand-in for System.Speech.dll: PDV.10.cs names System.Speech.Recognition in a `using` line
+// Stand-in for System.Speech.dll: PDV.Promocoes.cs names System.Speech.Recognition in a `using` line
 // only; nothing in it is used. An internal type is enough for that line to compile.
 namespace System.Speech.Recognition
 {
