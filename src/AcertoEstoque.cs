@@ -303,9 +303,9 @@ namespace Principal
                     try
                     {
                         string strValor = txbProduto.Text;
-                        int cdp = buscaProd.buscaProdutoEAN(txbProduto.Text);
-                        if (cdp != 0)
-                            strValor = cdp.ToString();
+                        int codigoProduto = buscaProd.buscaProdutoEAN(txbProduto.Text);
+                        if (codigoProduto != 0)
+                            strValor = codigoProduto.ToString();
                         conn.desconectar();
                         string queryLimite = @"SELECT Codigo, Descricao " +
                                               "FROM Produto WHERE " +

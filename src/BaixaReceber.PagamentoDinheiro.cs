@@ -212,7 +212,7 @@ namespace Principal
                                             String vr = valorrestante.ToString();
                                             vr = vr.Replace(".", "");
                                             vr = vr.Replace(',', '.');
-                                            float vrn = float.Parse(vr);
+                                            float valorRestanteConvertido = float.Parse(vr);
 
                                             // The shared command is reused for each statement, so
                                             // the connection is closed and reopened around every

@@ -37,8 +37,8 @@ namespace Principal
             bool imprimirManual = false;
 
             conn.desconectar();
-            string queryy = "SELECT Tipo from ComandaC where Codigo = @codigo";
-            SqlCommand comm2 = new SqlCommand(queryy, conn.conectar());
+            string sqlTipoComanda = "SELECT Tipo from ComandaC where Codigo = @codigo";
+            SqlCommand comm2 = new SqlCommand(sqlTipoComanda, conn.conectar());
             comm2.Parameters.AddWithValue("@codigo", (object)codComandaC ?? "");
             conn.conectar();
 

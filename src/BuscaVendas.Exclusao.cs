@@ -44,16 +44,16 @@ namespace Principal
                 UsuarioSenha us = new UsuarioSenha("Excluir Venda");
                 us.ShowDialog();
                 string usr = Principal.parametros.permissaousuario;
-                string pss = Principal.parametros.permissaosenha;
+                string senhaPermissao = Principal.parametros.permissaosenha;
 
                 // An empty user and password means the credentials dialog was closed without
                 // entering anything, so nothing is attempted. The permission fields are cleared
                 // first so that values from an earlier dialog cannot carry over.
-                if (usr == "" && pss == "")
+                if (usr == "" && senhaPermissao == "")
                     return;
 
                 buscaPermissaoUsuario perm = new buscaPermissaoUsuario();
-                string liberado = perm.permissaoUsuario("PermCancelarVenda", "PERMISSAO", "CANCELAR_VENDA", usr, pss, "VENDAS", "PERMITE CANCELAR (EXCLUIR) DEFINITIVAMENTE UMA VENDA");
+                string liberado = perm.permissaoUsuario("PermCancelarVenda", "PERMISSAO", "CANCELAR_VENDA", usr, senhaPermissao, "VENDAS", "PERMITE CANCELAR (EXCLUIR) DEFINITIVAMENTE UMA VENDA");
                 // Only "N" blocks the action. Any other return value is taken as permission
                 // granted.
                 if (liberado == "N")
@@ -200,7 +200,7 @@ namespace Principal
                                 // Only the last TicketD row's Codigo and CodTicketC survive the
                                 // loop, but Valor is added up over every row. So one reversal of
                                 // type 'E' is written for the full total against that last ticket.
-                                bool tem = false; string codt = ""; string codvt = "";
+                                bool tem = false; string codigoTicketD = ""; string codigoTicketC = "";
                                 decimal valortic = 0;
                                 string consultaticket = "SELECT Codigo, CodTicketC, Valor, CodEmp, CodVendaC from TicketD where CodVendaC = '" + codigovenda.ToString() + "'";
                                 SqlCommand cm2 = new SqlCommand(consultaticket, conn.conectar());
@@ -211,8 +211,8 @@ namespace Principal
                                     while (dt9.Read())
                                     {
                                         tem = true;
-                                        codt = dt9["Codigo"].ToString();
-                                        codvt = dt9["CodTicketC"].ToString();
+                                        codigoTicketD = dt9["Codigo"].ToString();
+                                        codigoTicketC = dt9["CodTicketC"].ToString();
                                         valortic = valortic + decimal.Parse(dt9["Valor"].ToString());
                                     }
                                     // The connection is closed only when rows were found. The next
@@ -239,7 +239,7 @@ namespace Principal
                                     conn.conectar();
                                     comando.Parameters.Clear();
                                     comando.CommandText = "insert into TicketD(CodTicketC, Tipo, Valor, DataHora, Usuario, CodEmp, CodVendaC, Data, Observacao) values (@codticket, 'E', @valor, getdate(), @usuario, @codemp, @codvenda, getdate(), @observacao)";
-                                    comando.Parameters.AddWithValue("@codticket", codvt);
+                                    comando.Parameters.AddWithValue("@codticket", codigoTicketC);
                                     comando.Parameters.AddWithValue("@valor", valor_ticket2);
                                     comando.Parameters.AddWithValue("@usuario", Principal.parametros.usuario ?? "");
                                     comando.Parameters.AddWithValue("@codemp", Principal.parametros.CodEmpresa.ToString());

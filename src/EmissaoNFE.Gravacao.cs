@@ -72,8 +72,8 @@ namespace Principal
                 qtdentrada = qtdentrada + quantidade;
 
 
-                decimal impestun = decimal.Parse(dr["ImpEstUn"].ToString());
-                decimal impnaciun = decimal.Parse(dr["ImpNaciUn"].ToString());
+                decimal impostoEstadualUnitario = decimal.Parse(dr["ImpEstUn"].ToString());
+                decimal impostoNacionalUnitario = decimal.Parse(dr["ImpNaciUn"].ToString());
                 decimal percipidevolvido = decimal.Parse(dr["PercIPIDevolvido"].ToString());
                 decimal valoripidevolvido = decimal.Parse(dr["ValorIPIDevolvido"].ToString());
                 decimal valoripi = decimal.Parse(dr["ValorIPI"].ToString());
@@ -86,7 +86,7 @@ namespace Principal
                 string numeroformatado = numeroformat.ToString("N3");
 
 
-                dgvProduto.Rows.Add(iten, Convert.ToInt32(dr["CodProduto"]), dr["NomeProduto"].ToString(), dr["Unidade"].ToString(), precounitario.ToString("N4"), numeroformatado, valorvenda.ToString("N4"), dr["CSOSN"].ToString(), ICMS, RedICMS, ICMSST, RedICMSST, IVA, dr["CSTPisCofins"].ToString(), dr["CSTIPI"].ToString(), IPI, dr["NCM"].ToString(), dr["CFOP"].ToString(), dr["DescricaoCFOP"].ToString(), BaseICMS, ValorICMS, BaseICMSST, ValorICMSST, impestun.ToString("N2"), impnaciun.ToString("N2"), dr["CEST"].ToString(), dr["EAN"].ToString(), valoripidevolvido.ToString("N2"), percipidevolvido.ToString("N2"), valoripi.ToString("N2"), dr["OrigemCST"].ToString(), BaseIPI.ToString("N2"), dr["CodCSTIBSCBC"].ToString(), dr["CodClassificacaoTributaria"].ToString(), AliquotaDiferido.ToString("N2"));
+                dgvProduto.Rows.Add(iten, Convert.ToInt32(dr["CodProduto"]), dr["NomeProduto"].ToString(), dr["Unidade"].ToString(), precounitario.ToString("N4"), numeroformatado, valorvenda.ToString("N4"), dr["CSOSN"].ToString(), ICMS, RedICMS, ICMSST, RedICMSST, IVA, dr["CSTPisCofins"].ToString(), dr["CSTIPI"].ToString(), IPI, dr["NCM"].ToString(), dr["CFOP"].ToString(), dr["DescricaoCFOP"].ToString(), BaseICMS, ValorICMS, BaseICMSST, ValorICMSST, impostoEstadualUnitario.ToString("N2"), impostoNacionalUnitario.ToString("N2"), dr["CEST"].ToString(), dr["EAN"].ToString(), valoripidevolvido.ToString("N2"), percipidevolvido.ToString("N2"), valoripi.ToString("N2"), dr["OrigemCST"].ToString(), BaseIPI.ToString("N2"), dr["CodCSTIBSCBC"].ToString(), dr["CodClassificacaoTributaria"].ToString(), AliquotaDiferido.ToString("N2"));
                 itenrodape = itenrodape + 1;
                 lblQuantidade.Text = Convert.ToString(itenrodape);
                 lblQntEntrada.Text = Convert.ToString(qtdentrada);

@@ -111,8 +111,8 @@ namespace Principal
             try
             {
                 conn.conectar();
-                int des = dgvProdutoaa.RowCount;
-                for (int i = 0; i < des; i++)
+                int quantidadeLinhas = dgvProdutoaa.RowCount;
+                for (int i = 0; i < quantidadeLinhas; i++)
                 {
                     SqlCommand coman = new SqlCommand(Concomando, conn.conectar());
                     string Ainicio = Convert.ToString(dgvProdutoaa.Rows[i].Cells[5].Value);
@@ -169,29 +169,29 @@ namespace Principal
             {
 
                 conn.conectar();
-                int des = dgvProdutoaa.RowCount;
-                for (int i = 0; i < des; i++)
+                int quantidadeLinhas = dgvProdutoaa.RowCount;
+                for (int i = 0; i < quantidadeLinhas; i++)
                 {
-                    string Aresto = Convert.ToString(dgvProdutoaa.Rows[i].Cells[6].Value);// precoTotal
+                    string precoTotalTexto = Convert.ToString(dgvProdutoaa.Rows[i].Cells[6].Value);// precoTotal
                     // "1.234,56" becomes "1234.56". Thousands dots go first, then the decimal
                     // comma becomes a dot, so the string parses under InvariantCulture and suits
                     // SQL. Reversing the two steps would remove the decimal point.
-                    Aresto = Aresto.Replace(".", "");
-                    Aresto = Aresto.Replace(',', '.');
+                    precoTotalTexto = precoTotalTexto.Replace(".", "");
+                    precoTotalTexto = precoTotalTexto.Replace(',', '.');
                     string precoUnit = Convert.ToString(dgvProdutoaa.Rows[i].Cells[4].Value);
                     precoUnit = precoUnit.Replace(".", "");
                     precoUnit = precoUnit.Replace(',', '.');
 
-                    decimal Aesto = decimal.Parse(Aresto, CultureInfo.InvariantCulture.NumberFormat);
+                    decimal precoTotalOriginal = decimal.Parse(precoTotalTexto, CultureInfo.InvariantCulture.NumberFormat);
                     // This row's share of the whole-sale discount is its weight in the subtotal.
                     // For example, a row total of 30,00 with a 10,00 discount on a 100,00 subtotal
                     // gets 3,00. A zero subtotal throws DivideByZeroException, and the catch below
                     // reports it.
-                    decimal porc = (Aesto * descontoCapa) / total; // precoTotal * desconto / total 
+                    decimal porc = (precoTotalOriginal * descontoCapa) / total; // precoTotal * desconto / total 
 
                     decimal porc2 = decimal.Round(porc, 2);
 
-                    // These parses use the current culture on the raw cell text, unlike Aresto
+                    // These parses use the current culture on the raw cell text, unlike precoTotalTexto
                     // above. The unrounded share is taken off here, and rounding happens only
                     // afterwards.
                     decimal descPrecoTotal = decimal.Parse(Convert.ToString(dgvProdutoaa.Rows[i].Cells[6].Value)) - porc;  // precoTotal - porc
@@ -226,7 +226,7 @@ namespace Principal
                     // The unit and total prices are stored as they appear in the grid, converted
                     // to dot-decimal. The proportional discount is stored only in DescontoTotal.
                     comando.Parameters.AddWithValue("@PrecoVenda", precoUnit);
-                    comando.Parameters.AddWithValue("@PrecoTotal", Aresto);
+                    comando.Parameters.AddWithValue("@PrecoTotal", precoTotalTexto);
                     comando.Parameters.AddWithValue("@DescontoTotal", ATotal);
                     comando.Parameters.AddWithValue("@CodVendedor", codigoVendedor.ToString());
                     comando.Parameters.AddWithValue("@CodigoVendaC", txbVenda.Text);
@@ -402,8 +402,8 @@ namespace Principal
         public void fechaComanda() {
 
             try {
-                int roder = dgvProdutoaa.RowCount;
-                for (int i = 0; i < roder; i++)
+                int quantidadeLinhas = dgvProdutoaa.RowCount;
+                for (int i = 0; i < quantidadeLinhas; i++)
                 {
                     string codigocomanda = dgvProdutoaa.Rows[i].Cells[9].Value.ToString();
                     conn.desconectar();

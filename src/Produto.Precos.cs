@@ -355,15 +355,15 @@ namespace Principal
                 if (txbDescricaoResumida.Text == "")
                     if (txbDescricao.Text != "")
                     {
-                        var remover = Abreviatte(txbDescricao.Text);
-                        var tamanho = remover.Length;
+                        var abreviado = Abreviatte(txbDescricao.Text);
+                        var tamanho = abreviado.Length;
                         if (tamanho > 21)
                         {
                             var restante = tamanho - 21;
-                            remover = remover.Remove(21, restante);
+                            abreviado = abreviado.Remove(21, restante);
                         }
 
-                        txbDescricaoResumida.Text = remover;
+                        txbDescricaoResumida.Text = abreviado;
                     }
 
                 #endregion
@@ -373,15 +373,15 @@ namespace Principal
                 if (txbDescricaoBalanca.Text == "")
                     if (txbDescricao.Text != "")
                     {
-                        var remover = Abreviatte(txbDescricao.Text);
-                        var tamanho = remover.Length;
+                        var abreviado = Abreviatte(txbDescricao.Text);
+                        var tamanho = abreviado.Length;
                         if (tamanho > 21)
                         {
                             var restante = tamanho - 21;
-                            remover = remover.Remove(21, restante);
+                            abreviado = abreviado.Remove(21, restante);
                         }
 
-                        txbDescricaoBalanca.Text = remover;
+                        txbDescricaoBalanca.Text = abreviado;
                     }
 
                     #endregion

@@ -81,12 +81,12 @@ namespace Principal.Classes
 
                     // The sale is marked as sent only inside the same transaction as its invoice,
                     // so the two statuses move together.
-                    using (var upv = new SqlCommand(
+                    using (var atualizaVenda = new SqlCommand(
                         @"UPDATE VendaC SET StatusSAT = 'ENVIADA', TipoFiscal = 'NFCE'
                   WHERE Codigo = @Venda", conexao, trans))
                     {
-                        upv.Parameters.AddWithValue("@Venda", codigovenda);
-                        if (upv.ExecuteNonQuery() != 1)
+                        atualizaVenda.Parameters.AddWithValue("@Venda", codigovenda);
+                        if (atualizaVenda.ExecuteNonQuery() != 1)
                             throw new InvalidOperationException(
                                 "Venda nao encontrada ou codigo nao e unico.");
                     }
@@ -117,23 +117,23 @@ namespace Principal.Classes
 
                 conn.desconectar();
 
-                string Mysql4 = "select Codigo, NumeroNota, Status from NotaFiscalC where CodVendaC = @CodVendaC";
-                SqlCommand cmd4 = new SqlCommand(Mysql4, conn.conectar());
-                cmd4.Parameters.AddWithValue("@CodVendaC", (object)codigoVendaC ?? DBNull.Value);
+                string sqlNota = "select Codigo, NumeroNota, Status from NotaFiscalC where CodVendaC = @CodVendaC";
+                SqlCommand cmdNota = new SqlCommand(sqlNota, conn.conectar());
+                cmdNota.Parameters.AddWithValue("@CodVendaC", (object)codigoVendaC ?? DBNull.Value);
                 conn.conectar();
-                SqlDataReader reader4 = cmd4.ExecuteReader();
-                if (reader4.HasRows)
+                SqlDataReader leitorNota = cmdNota.ExecuteReader();
+                if (leitorNota.HasRows)
                 {
 
-                    while (reader4.Read())
+                    while (leitorNota.Read())
                     {
                         // If the sale has several invoices, the loop keeps the last row read. The
                         // start and end of the range are always the same number, so one number is
                         // voided. With no rows, both stay 0 and status stays empty.
-                        sequenciaInicio = int.Parse(reader4["NumeroNota"].ToString());
-                        sequenciaFinal = int.Parse(reader4["NumeroNota"].ToString());
-                        status = reader4["Status"].ToString();
-                        codigoNotaFiscalC = reader4["Codigo"].ToString();
+                        sequenciaInicio = int.Parse(leitorNota["NumeroNota"].ToString());
+                        sequenciaFinal = int.Parse(leitorNota["NumeroNota"].ToString());
+                        status = leitorNota["Status"].ToString();
+                        codigoNotaFiscalC = leitorNota["Codigo"].ToString();
 
                     }
                 }
