@@ -29,7 +29,7 @@ namespace Principal
         /// Builds the rows for the settlement receipt: code, movement date, due date and the amount
         /// paid for each title linked to the current settlement record.
         /// </summary>
-        private DataTable buscaDadosImpessaoRecibo()
+        private DataTable buscaDadosImpressaoRecibo()
         {
             DataTable tabela = new DataTable();
             tabela.Columns.Add("Codigo");
@@ -169,7 +169,7 @@ namespace Principal
 
 
             // The title list is read again here because this handler runs on its own while
-            // printing, separate from buscaDadosImpessaoRecibo.
+            // printing, separate from buscaDadosImpressaoRecibo.
             SqlCommand comandoBaixa = new SqlCommand("select Titulos from BaixaReceber where Codigo = @codigo", conn.conectar());
             comandoBaixa.Parameters.AddWithValue("@codigo", codigobaixareceber);
 

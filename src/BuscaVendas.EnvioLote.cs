@@ -93,7 +93,7 @@ namespace Principal
             // no message. "OK" means sent, and any other returned text is shown as the error.
             if (pdEmiteBoletoVenda == "S")
             {
-                string rtnBol = boleto.enviarBoletoEmial(codigovenda.ToString(), codigoempresa, "");
+                string rtnBol = boleto.enviarBoletoEmail(codigovenda.ToString(), codigoempresa, "");
                 if (rtnBol != "OK")
                     MessageBox.Show(rtnBol);
                 else

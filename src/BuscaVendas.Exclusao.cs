@@ -763,7 +763,7 @@ namespace Principal
                                                 {
                                                     decimal qtd = decimal.Parse(dgvProdutos.Rows[i].Cells[2].Value.ToString());
                                                     Receita rec = new Receita();
-                                                    string prod = rec.cancelarReita(idreceita, codigoempresa, float.Parse(qtd.ToString()), dgvProdutos.Rows[i].Cells[0].Value.ToString());
+                                                    string prod = rec.cancelarReceita(idreceita, codigoempresa, float.Parse(qtd.ToString()), dgvProdutos.Rows[i].Cells[0].Value.ToString());
                                                 }
                                             }
                                         }

@@ -150,7 +150,7 @@ namespace Principal
         /// Resultado do mês: o total vendido no mês (lblVendasMes, já preenchido) menos as contas a
         /// pagar que vencem no mês. Negativo aparece em vermelho.
         /// </summary>
-        private void buscaResultadoMensagel()
+        private void buscaResultadoMensal()
         {
             try
             {

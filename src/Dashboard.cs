@@ -247,7 +247,7 @@ FROM (
                 // lblTotalVendasMes label that buscaTicketMedio also uses is set just above.
                 buscaQuantidadeVendas();
                 buscaTicketMedio();
-                buscaResultadoMensagel();
+                buscaResultadoMensal();
                 buscaSaldoBancario();
                 buscaResultadoFinanceiro();
                 buscaPrevisao();

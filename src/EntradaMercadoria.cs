@@ -220,10 +220,10 @@ namespace Principal
         private ToolStripButton toolExcluir;
         private ToolStripButton toolLimpar;
 
-        public EntradaMercadoria(bool etradaPorXML, string chavexml)
+        public EntradaMercadoria(bool entradaPorXml, string chavexml)
         {
             InitializeComponent();
-            entradaPorXML = etradaPorXML;
+            entradaPorXML = entradaPorXml;
             chaveXML = chavexml;
         }
         /// <summary>

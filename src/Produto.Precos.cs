@@ -355,7 +355,7 @@ namespace Principal
                 if (txbDescricaoResumida.Text == "")
                     if (txbDescricao.Text != "")
                     {
-                        var abreviado = Abreviatte(txbDescricao.Text);
+                        var abreviado = Abreviar(txbDescricao.Text);
                         var tamanho = abreviado.Length;
                         if (tamanho > 21)
                         {
@@ -373,7 +373,7 @@ namespace Principal
                 if (txbDescricaoBalanca.Text == "")
                     if (txbDescricao.Text != "")
                     {
-                        var abreviado = Abreviatte(txbDescricao.Text);
+                        var abreviado = Abreviar(txbDescricao.Text);
                         var tamanho = abreviado.Length;
                         if (tamanho > 21)
                         {
@@ -415,7 +415,7 @@ namespace Principal
         /// that to "Sabonete G. N. Infant". The result can still be longer than 21, which is why
         /// the callers truncate again.
         /// </summary>
-        public string Abreviatte(string nome)
+        public string Abreviar(string nome)
         {
             if (nome.Length > 21)
             {

@@ -25,7 +25,7 @@ namespace Principal
         /// Desfaz a produção da receita (matéria-prima volta ao estoque, produto final sai).
         /// Devolve "" quando desfez, senão a mensagem do erro.
         /// </summary>
-        public string cancelarReita(int codigoReceita, int codigoEmpresa, float quantidade, string codigoProduto)
+        public string cancelarReceita(int codigoReceita, int codigoEmpresa, float quantidade, string codigoProduto)
         {
             return movimentaReceita(codigoReceita, codigoEmpresa, quantidade, "E", "S", "CANCELAMENTO DA RECEITA: " + codigoReceita.ToString() + " PRODUTO: " + codigoProduto);
         }

@@ -154,7 +154,7 @@ namespace Principal.Aplicacoes
                     }
 
                     // 3. SUGESTÕES DE COMBOS
-                    string segmento = dados.ObterSegmentoEmpesa();
+                    string segmento = dados.ObterSegmentoEmpresa();
                     if (!string.IsNullOrEmpty(segmento))
                     {
                         string respostaCombo = await ia.GerarSugestaoCombo(segmento);

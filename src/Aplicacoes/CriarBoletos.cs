@@ -552,7 +552,7 @@ namespace Principal.Aplicacoes
                 else
                 {
 
-                    string retorno = boleto.enviarBoletoEmial(codigovenda.ToString(), parametros.CodEmpresa, "");
+                    string retorno = boleto.enviarBoletoEmail(codigovenda.ToString(), parametros.CodEmpresa, "");
                     if (retorno != "OK")
                     {
                         System.Windows.Forms.MessageBox.Show(retorno);

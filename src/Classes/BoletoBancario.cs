@@ -86,7 +86,7 @@ namespace Principal.Classes
         /// Envia os boletos por e-mail ao cliente pelo SMTP do cadastro da empresa. Devolve "OK" ou
         /// a mensagem de erro.
         /// </summary>
-        public string enviarBoletoEmial(string codigoVendaC, int codigoEmpresa, string codigoOrdemC)
+        public string enviarBoletoEmail(string codigoVendaC, int codigoEmpresa, string codigoOrdemC)
         {
             try
             {

@@ -107,7 +107,7 @@ ORDER BY
 
         }
 
-        public string ObterSegmentoEmpesa()
+        public string ObterSegmentoEmpresa()
         {
             var resumo = new StringBuilder();
             conn.desconectar();

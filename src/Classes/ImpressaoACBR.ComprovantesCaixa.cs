@@ -556,7 +556,7 @@ namespace Principal.Classes
             } conn.desconectar();
 
             //Busca os titulos para o Relatório
-            DataTable dt = buscaDadosImpessaoRecibo(codigoTitulos);
+            DataTable dt = buscaDadosImpressaoRecibo(codigoTitulos);
             conn.desconectar();
 
             string cpf = "";
@@ -577,7 +577,7 @@ namespace Principal.Classes
                         frmComprovanteBaixa.ShowDialog();
                     }
         }
-        private DataTable buscaDadosImpessaoRecibo(string titulos)
+        private DataTable buscaDadosImpressaoRecibo(string titulos)
         {
             DataTable dt = new DataTable();
             dt.Columns.Add("Codigo");
