@@ -78,7 +78,7 @@ namespace Principal
 
                     // The sale total on screen excludes the credit surcharge. The surcharge is
                     // added on top of it below, before the comparison.
-                    decimal totalVendaBase = aam(converteValor(txbValorTotalVenda.Text));
+                    decimal totalVendaBase = ArredondarMoeda(converteValor(txbValorTotalVenda.Text));
 
                     decimal acrescimoCartaoCrediario = 0;
 
@@ -152,7 +152,7 @@ namespace Principal
                         if (perAccCrediario <= 0)
                             continue;
 
-                        decimal valorCrediarioComAcc = aam(converteValor(pgAcc.valorPago));
+                        decimal valorCrediarioComAcc = ArredondarMoeda(converteValor(pgAcc.valorPago));
                         // The amount paid on credit already includes the surcharge, so the base is
                         // recovered by dividing it back out rather than by subtracting a
                         // percentage. For example, 110.00 paid at 10% gives 110.00 / 1.10 = 100.00
@@ -160,28 +160,28 @@ namespace Principal
                         // 11.00, which is wrong.
                         decimal valorBaseCrediario = valorCrediarioComAcc / (1 + (perAccCrediario / 100));
 
-                        valorBaseCrediario = aam(valorBaseCrediario);
+                        valorBaseCrediario = ArredondarMoeda(valorBaseCrediario);
 
                         // The surcharge is taken as the difference between the rounded values.
                         // Together, base plus surcharge then add back exactly to the amount paid
                         // on credit, with no lost cent.
                         decimal valorAccCrediario = valorCrediarioComAcc - valorBaseCrediario;
-                        valorAccCrediario = aam(valorAccCrediario);
+                        valorAccCrediario = ArredondarMoeda(valorAccCrediario);
 
                         acrescimoCartaoCrediario += valorAccCrediario;
                     }
 
                     // The sum is rounded once more so the comparison below works on two-decimal
                     // values only.
-                    acrescimoCartaoCrediario = aam(acrescimoCartaoCrediario);
+                    acrescimoCartaoCrediario = ArredondarMoeda(acrescimoCartaoCrediario);
 
-                    decimal totalVendaComAcc = aam(totalVendaBase + acrescimoCartaoCrediario);
+                    decimal totalVendaComAcc = ArredondarMoeda(totalVendaBase + acrescimoCartaoCrediario);
 
                     // Change is handed back to the customer, so the payment total is compared net
                     // of change. For example, 50.00 paid with 8.00 change settles a 42.00 sale.
-                    decimal totalLiquidoPago = aam(totalPago - totalTroco);
+                    decimal totalLiquidoPago = ArredondarMoeda(totalPago - totalTroco);
 
-                    decimal diferenca = aam(totalLiquidoPago - totalVendaComAcc);
+                    decimal diferenca = ArredondarMoeda(totalLiquidoPago - totalVendaComAcc);
 
                     // A gap of up to one cent either way is accepted, which absorbs rounding from
                     // the surcharge split. Anything larger stops the close before any row is

@@ -29,13 +29,6 @@ namespace Principal
 {
     public partial class PDV : Form
     {
-        /// <summary>
-        /// Rounds to cents with halves away from zero, e.g. 2.345 becomes 2.35 and -2.345 becomes
-        /// -2.35, unlike the default banker's rounding that gives 2.34.
-        /// </summary>
-        internal static decimal aam(decimal valor) =>
-            Math.Round(valor, 2, MidpointRounding.AwayFromZero);
-
         private class produtosVendaDesconto
         {
             public int iten { get; set; }
