@@ -674,7 +674,7 @@ namespace Principal
                                                     {
                                                         if (dgvPagamentos.Rows[i].Cells[1].Value.ToString() == "DIN")
                                                         {
-                                                            string tot_val = System.Convert.ToString(dgvPagamentos.Rows[i].Cells[2].Value.ToString());
+                                                            string tot_val = dgvPagamentos.Rows[i].Cells[2].Value.ToString();
                                                             tot_val = tot_val.Replace(".", "");
                                                             tot_val = tot_val.Replace(',', '.');
 

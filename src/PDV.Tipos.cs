@@ -203,14 +203,10 @@ namespace Principal
                             }));
                         }
                         conn.desconectar();
-                        sql = null;
-                        cmd = null;
-                        rd = null;
                     }
                     catch (Exception ex)
                     {
-                        Exception Ex = ex;
-                        Console.WriteLine("Erro na busca de integração: " + Ex.Message);
+                        Console.WriteLine("Erro na busca de integração: " + ex.Message);
                     }
                 }
                 // The delay sits outside the try, so a failed query still waits 15 seconds before

@@ -746,8 +746,7 @@ namespace Principal.Classes
             {
                 // The message is returned to the caller instead of being shown, so the caller
                 // decides how to report it.
-                string erroLoko = ex.Message;
-                return erroLoko;
+                return ex.Message;
             }
         }
 

@@ -197,8 +197,7 @@ namespace Principal.Classes
             catch (Exception ex)
             {
                 // Only the message is returned, and the stack trace is lost.
-                string erro1 = ex.Message;
-                return erro1;
+                return ex.Message;
             }
         }
 

@@ -168,17 +168,14 @@ namespace Principal.Classes
             try
             {
                 string usuario_Senha = Usuario + ":" + Senha;
-                byte[] bt = null;
-
-                bt = Encoding.UTF8.GetBytes(usuario_Senha);
+                byte[] bt = Encoding.UTF8.GetBytes(usuario_Senha);
                 String credenciais = Convert.ToBase64String(bt);
 
                 return "Basic " + credenciais;
             }
             catch (Exception Erro)
             {
-                string Erro_Conver = "Erro";
-                return Erro_Conver;
+                return "Erro";
             }
         }
 
