@@ -141,7 +141,7 @@ namespace Principal
                             // The marker in DadosAdicionais is what identifies a note as one
                             // written by this flow; a note without it is rejected even when
                             // Codigo, company and model match.
-                            DevolucaoXml.Exigir(d.Read()&&Convert.ToString(d["DadosAdicionais"]).Contains("[DEVOLUCAO_XML_V1]"), "Nota de devolucao nao encontrada.");
+                            DevolucaoXml.Exigir(d.Read()&&Convert.ToString(d["DadosAdicionais"]).Contains(DevolucaoXml.Marcador), "Nota de devolucao nao encontrada.");
                             status=Convert.ToString(d["Status"]); numero=Convert.ToInt32(d["NumeroNota"]);
                         }
                         // A note already in PROCESSANDO is left untouched: the transaction commits
@@ -203,7 +203,7 @@ FROM Empresa e WITH (UPDLOCK,HOLDLOCK) OUTER APPLY
             DateTime emissao=DateTime.Parse(txbDataAtual.Text, CultureInfo.CurrentCulture),saida=DateTime.Parse(txbDataSaida.Text + " " + txbHoraSaidaNFe.Text, CultureInfo.CurrentCulture);
             // The marker is removed from the user's text and put back once at the start, so it
             // never repeats across saves.
-            string obs="[DEVOLUCAO_XML_V1] "+txbObervacao.Text.Replace("[DEVOLUCAO_XML_V1]","").Trim();
+            string obs=DevolucaoXml.Marcador+" "+txbObervacao.Text.Replace(DevolucaoXml.Marcador,"").Trim();
             return new Dictionary<string,object>
             {
                 { "NumeroNota",numero },{ "CodCliente",contextoDevolucaoXml.CodigoFornecedor },{ "NomeCliente",txbNomeCliente.Text },{ "CPF",txbCPF.Text },{ "RG",txbRG.Text },{ "ContribuinteICMS",txbContribuinteICMS.Text },

@@ -431,7 +431,7 @@ namespace Principal
             // Any existing marker is removed before it is put back at the front, so saving the
             // same return twice still leaves exactly one marker. For example, "[DEVOLUCAO_XML_V1]
             // obs" stays "[DEVOLUCAO_XML_V1] obs".
-            var obs = txbObervacao.Text.Replace("[DEVOLUCAO_XML_V1]", "").Trim(); txbObervacao.Text = "[DEVOLUCAO_XML_V1] " + obs;
+            var obs = txbObervacao.Text.Replace(DevolucaoXml.Marcador, "").Trim(); txbObervacao.Text = DevolucaoXml.Marcador + " " + obs;
             BloquearControlesDevolucaoXml();
         }
         /// <summary>
@@ -468,7 +468,7 @@ namespace Principal
             // observation marker is the only sign that a saved note is a return from an imported
             // purchase; without it any leftover context and field locks are released and the
             // normal sale flow continues.
-            if (preenchendoDevolucaoXml) return false; if (!(txbObervacao.Text ?? "").Contains("[DEVOLUCAO_XML_V1]")) { LimparContextoDevolucaoXml(); return false; }
+            if (preenchendoDevolucaoXml) return false; if (!(txbObervacao.Text ?? "").Contains(DevolucaoXml.Marcador)) { LimparContextoDevolucaoXml(); return false; }
             // A note that has no positive numeric code yet has no saved return metadata to load,
             // so loading stops without touching the current context.
             if (!int.TryParse(lblCodNotaFiscalC.Text, out int nota) || nota <= 0) return false;
@@ -484,7 +484,7 @@ namespace Principal
             // released first and then Exigir is called on a condition that is false here (the
             // marker was just found), so the load ends with the warning instead of letting the
             // note be edited as an ordinary sale.
-            if (ctx == null) { LimparContextoDevolucaoXml(); DevolucaoXml.Exigir(!txbObervacao.Text.Contains("[DEVOLUCAO_XML_V1]"), "Metadados de devolucao ausentes. Nao prossiga pelo fluxo de venda."); return false; }
+            if (ctx == null) { LimparContextoDevolucaoXml(); DevolucaoXml.Exigir(!txbObervacao.Text.Contains(DevolucaoXml.Marcador), "Metadados de devolucao ausentes. Nao prossiga pelo fluxo de venda."); return false; }
             contextoDevolucaoXml = ctx; BloquearControlesDevolucaoXml(); PreencherItensDevolucaoXml(); return true;
         }
     }

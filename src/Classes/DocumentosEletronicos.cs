@@ -41,7 +41,7 @@ namespace Principal.Classes
             devolucaoXmlEmissao = null;
             // Only notes with the marker use the stored-return flow. Without it the context stays
             // null and the other methods return at once.
-            if ((observacao ?? "").Contains("[DEVOLUCAO_XML_V1]") == false) return;
+            if ((observacao ?? "").Contains(DevolucaoXml.Marcador) == false) return;
 
             DevolucaoXml.Exigir(int.TryParse(codigoNota, out int notaId) && notaId > 0, "Codigo da nota invalido.");
             DevolucaoXmlRepositorio repositorio;
@@ -61,7 +61,7 @@ namespace Principal.Classes
                 {
                     // The marker was already seen above, so a missing stored context always blocks
                     // the issue here instead of letting the normal calculation run.
-                    DevolucaoXml.Exigir((observacao ?? "").Contains("[DEVOLUCAO_XML_V1]") == false, "Metadados de devolucao ausentes. Emissao bloqueada para evitar calculo pelo fluxo normal.");
+                    DevolucaoXml.Exigir((observacao ?? "").Contains(DevolucaoXml.Marcador) == false, "Metadados de devolucao ausentes. Emissao bloqueada para evitar calculo pelo fluxo normal.");
                     return;
                 }
 
@@ -134,7 +134,7 @@ namespace Principal.Classes
                 XElement infCpl = infAdic.Element(DevolucaoXml.Ns + "infCpl");
                 if (infCpl != null)
                 {
-                    string comentario = (infCpl.Value ?? "").Replace("[DEVOLUCAO_XML_V1]", "").Trim();
+                    string comentario = (infCpl.Value ?? "").Replace(DevolucaoXml.Marcador, "").Trim();
                     // Anything from the approximate-tax sentence onward is cut, and the list of
                     // referenced invoice numbers is added once per distinct number.
                     int inicioCobranca = comentario.IndexOf("; Voce pagou aproximadamente:", StringComparison.Ordinal);
