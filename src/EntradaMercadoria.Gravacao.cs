@@ -267,12 +267,12 @@ namespace Principal
                     // qtdentrada keeps a running total of the quantity added in this session.
                     qtdentrada = qtdentrada + quantidade;
 
-                    decimal estanterior = decimal.Parse(Produto["EstoqueAtual"].ToString());
-                    decimal estanteriorver = estanterior;
+                    decimal estoqueAtualizado = decimal.Parse(Produto["EstoqueAtual"].ToString());
+                    decimal estoqueAnterior = estoqueAtualizado;
                     // Column 10 holds the stock after this entry, and column 27 holds the stock
                     // before it. For example, 10 in stock plus 5 received puts 15 in column 10 and
                     // 10 in column 27.
-                    estanterior = estanterior + decimal.Parse(txbQuantidade.Text);
+                    estoqueAtualizado = estoqueAtualizado + decimal.Parse(txbQuantidade.Text);
 
                     // Grid column layout that every later step reads: 0 item number, 1 product
                     // code, 2 description, 3 unit, 4 unit cost, 5 quantity, 6 total cost, 7 new
@@ -280,7 +280,7 @@ namespace Principal
                     // copy of the unit cost, 13 lot, 14 expiry, 15 credit price, 16-19 IPI and
                     // ICMS bases and values, 20 CFOP, 21 CST, 22 ICMS-ST, 23 FCP, 24 note unit
                     // cost, 25 pre-receipt code, 26 previous cost, 27 previous stock.
-                    dgvProduto.Rows.Add(new object[] { iten, txbCodProduto.Text, Produto["Descricao"].ToString(), Produto["Unidade"].ToString(), preco.ToString("N2"), quantidade.ToString("N3"), precototal.ToString("N2"), custototal.ToString("N2"), vendavista.ToString("N2"), margem.ToString("N2"), estanterior.ToString("N2"), "0", preco.ToString("N2"), txbLote.Text, txbDataValidade.Text, vendaprazo.ToString("N2"),  "0", "0", "0", "0", "", "" , "" , "", "", "0" , precoanterior.ToString("N2"), estanteriorver.ToString("N3") });
+                    dgvProduto.Rows.Add(new object[] { iten, txbCodProduto.Text, Produto["Descricao"].ToString(), Produto["Unidade"].ToString(), preco.ToString("N2"), quantidade.ToString("N3"), precototal.ToString("N2"), custototal.ToString("N2"), vendavista.ToString("N2"), margem.ToString("N2"), estoqueAtualizado.ToString("N2"), "0", preco.ToString("N2"), txbLote.Text, txbDataValidade.Text, vendaprazo.ToString("N2"),  "0", "0", "0", "0", "", "" , "" , "", "", "0" , precoanterior.ToString("N2"), estoqueAnterior.ToString("N3") });
 
                     dgvProduto.ClearSelection();
                     itenrodape++;
