@@ -319,6 +319,7 @@ namespace Principal.Tests
             }
         }
 
+        [Fact]
         public void CancelamentoDaVendaSemContasAReceberExcluiAVendaEDevolveOEstoque()
         {
             using (var banco = new BancoTeste())
