@@ -245,31 +245,6 @@ namespace Principal
         }
 
         /// <summary>
-        /// Reads the highest NotaFiscalC code for this company into codigonota, or 0 if the company
-        /// has none yet. InsereNotaFiscalD uses it as the parent key, so call it straight after
-        /// insereNotaFiscalC.
-        /// </summary>
-        private void buscaCodigoNotaFiscal()
-        {
-            conn.desconectar();
-            var sql = "select isnull(max(codigo),0) as Codigo from NotaFiscalC where CodEmp = '" + codigoempresa + "'";
-            SqlCommand comm = new SqlCommand(sql, conn.conectar());
-            conn.conectar();
-            SqlDataReader myReader = comm.ExecuteReader();
-            if (myReader.HasRows)
-            {
-                while (myReader.Read())
-                {
-                    // The query always returns exactly one row because of isnull(max(...)), so
-                    // this runs once.
-                    codigonota = Convert.ToInt32((myReader["Codigo"]));
-
-                }
-            }
-            conn.desconectar();
-        }
-
-        /// <summary>
         /// Copies every row shown in dgvProdutos into NotaFiscalD under codigonota. It depends on
         /// buscaProdutos having filled the grid for the same sale and on insereNotaFiscalC
         /// having set codigonota first.

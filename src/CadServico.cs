@@ -699,28 +699,6 @@ namespace Principal
             margemLucro();
         }
 
-        void buscaCodProduto()
-        {
-            conn.desconectar();
-
-            // isnull makes an empty table yield 0 instead of NULL.
-            string strsql = "select isnull(max(codigo),0) as Codigo from Servico";
-
-            System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand(strsql, conn.conectar());
-            conn.conectar();
-            System.Data.SqlClient.SqlDataReader rdr = cmd.ExecuteReader();
-
-            if (rdr.HasRows)
-            {
-                while (rdr.Read())
-                {
-                    codigoproduto = System.Convert.ToInt32(rdr["Codigo"]);
-                }
-            }
-
-            conn.desconectar();
-        }
-
         private void btnPrecosEmpresas_Click(object sender, EventArgs e)
         {
             if (txbCodigo.Text != "")

@@ -229,28 +229,6 @@ namespace Principal
 
         }
 
-        /// <summary>
-        /// Returns the highest existing EtiquetaC code, or 0 when the table is empty. The early
-        /// return inside the loop skips the disconnect below.
-        /// </summary>
-        private int buscaCodigoEtiqueta()
-        {
-            conn.desconectar();
-            string readerQuery = "select isnull(max(codigo),0) as Codigo from EtiquetaC";
-            SqlCommand cmd = new SqlCommand(readerQuery, conn.conectar());
-            conn.conectar();
-            SqlDataReader data = cmd.ExecuteReader();
-            if (data.HasRows)
-            {
-                while (data.Read())
-                {
-                    return Convert.ToInt32(data["Codigo"]);
-                }
-            }
-            conn.desconectar();
-            return 0;
-        }
-
         private void toolLimpar_Click(object sender, EventArgs e)
         {
             LimpaTela();

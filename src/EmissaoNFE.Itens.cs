@@ -382,27 +382,6 @@ namespace Principal
            
         }
 
-        /// <summary>
-        /// The highest Codigo for this company is stored in codigonota, or 0 when the company has
-        /// none.
-        /// </summary>
-        void buscaCodigoNotaFiscal()
-        {
-            conn.desconectar();
-            string cmd = "select isnull(max(codigo),0) as Codigo from NotaFiscalC where CodEmp = '" + parametros.CodEmpresa.ToString() + "'";
-            SqlCommand sql = new SqlCommand(cmd, conn.conectar());
-            conn.conectar();
-            SqlDataReader dr = sql.ExecuteReader();
-            if (dr.HasRows)
-            {
-                while (dr.Read())
-                {
-                    codigonota = Convert.ToInt32(dr["Codigo"]);
-                }
-            }
-            conn.desconectar();
-        }
-
         private void txbNomeTipoNotaFiscal_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Return)

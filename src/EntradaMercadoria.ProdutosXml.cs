@@ -515,29 +515,6 @@ namespace Principal
 
 
         /// <summary>
-        /// Returns the highest product code, or 0 when the table is empty. The reader is returned
-        /// from inside the loop, so the connection is not closed on that path.
-        /// </summary>
-        private int buscaCodProduto()
-        {
-            conn.desconectar();
-            string buscaproduto = "select isnull(max(codigo),0) as Codigo from Produto";
-            System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand(buscaproduto, conn.conectar());
-            conn.conectar();
-            var ret = cmd.ExecuteReader();
-            if (ret.HasRows)
-            {
-                while (ret.Read())
-                {
-                    return Convert.ToInt32(ret["Codigo"]);
-                }
-            }
-            conn.desconectar();
-            return 0;
-
-        }
-
-        /// <summary>
         /// An empty or unknown state code returns default(UFBrasil), not an error.
         /// </summary>
         private UFBrasil UFEmitente(string uf)

@@ -23,28 +23,6 @@ namespace Principal
 {
     public partial class PDV : Form
     {
-        /// <summary>
-        /// Returns the highest code in ContaPagar, or 0 when the table is empty because isnull
-        /// turns the empty max into 0. The return inside the loop hands back the first and only row
-        /// of the aggregate.
-        /// </summary>
-        private int buscaCodigoPagar()
-        {
-            conn.desconectar();
-            string sql = "select isnull(max(codigo),0) as Codigo from ContaPagar";
-            SqlCommand con = new SqlCommand(sql, conn.conectar());
-            conn.conectar();
-            SqlDataReader leitura = con.ExecuteReader();
-            if (leitura.HasRows == true)
-            {
-                while (leitura.Read() == true)
-                {
-                    return Convert.ToInt32(leitura["Codigo"]);
-                }
-            }
-            conn.desconectar();
-            return 0;
-        }
 
         /// <summary>
         /// Works out the cash balance of the open drawer for this terminal and company: opening

@@ -916,34 +916,6 @@ alinhamentoesquerda);
         }
 
 
-
-        /// <summary>
-        /// Returns the highest code in ContaReceber, or 0 when the table is empty because of the
-        /// isnull.
-        /// </summary>
-        private int buscaCodigoReceber()
-        {
-            conn.desconectar();
-            string select = "select isnull(max(codigo),0) as Codigo from ContaReceber";
-            SqlCommand cmd = new SqlCommand(select, conn.conectar());
-            conn.conectar();
-
-            SqlDataReader dr = cmd.ExecuteReader();
-
-            if (dr.HasRows)
-            {
-                while (dr.Read())
-                {
-                    return Convert.ToInt32(dr["Codigo"]);
-
-                }
-
-            }
-            conn.desconectar();
-
-
-            return 0;
-        }
         #endregion
 
         /// <summary>

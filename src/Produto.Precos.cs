@@ -440,27 +440,6 @@ namespace Principal
         }
 
         /// <summary>
-        /// Stores the highest existing product code in codigoproduto. ISNULL makes an empty table
-        /// return 0 instead of DBNull.
-        /// </summary>
-        private void buscaCodProduto()
-        {
-            conn.desconectar();
-            var consulta = "select isnull(max(codigo),0) as Codigo from Produto";
-            //primeiro definir a minha consulta
-            var executa = new SqlCommand(consulta, conn.conectar());
-            //segundo conectar ao banco de dados
-            conn.conectar();
-            //dar um retorno ou executar a consulta
-            var retorno = executa.ExecuteReader();
-            if (retorno.HasRows)
-                while (retorno.Read())
-                    codigoproduto = Convert.ToInt32(retorno["Codigo"]);
-
-            conn.desconectar();
-        }
-
-        /// <summary>
         /// When a barcode is typed, an EAN already on file loads its product. A new EAN triggers a
         /// fiscal lookup that fills in the description, NCM, CEST, PIS/COFINS CST, tax rule and
         /// section. An empty EAN does neither.

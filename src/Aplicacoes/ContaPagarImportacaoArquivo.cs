@@ -535,40 +535,6 @@ namespace Principal.Aplicacoes
                 this.Close();
             }
         }
-        //=======================================================================================
-        private int buscaCodigoPagar()
-        {
-            try
-            {
-                conn.desconectar();
-                // Codes are looked up only among this company's payables.
-                string selecionar = "SELECT MAX(Codigo) FROM ContaPagar WHERE CodEmp = @CodEmp"; // Adiciona filtro por CodEmp
-
-                // Cria o comando SQL
-                SqlCommand cmd = new SqlCommand(selecionar, conn.conectar());
-                cmd.Parameters.AddWithValue("@CodEmp", codigoempresa); // Passa o valor do CodEmp como parâmetro
-
-                conn.conectar();
-                object resultado = cmd.ExecuteScalar();
-                conn.desconectar();
-
-                // MAX over no rows yields DBNull, which becomes 0. Any error also returns 0 after
-                // the message.
-                if (resultado != null && resultado != DBNull.Value)
-                {
-                    return Convert.ToInt32(resultado);
-                }
-                else
-                {
-                    return 0;
-                }
-            }
-            catch (Exception erro)
-            {
-                MessageBox.Show("Erro ao buscar código: " + erro.Message);
-                return 0;
-            }
-        }
 
         protected override void Dispose(bool disposing)
         {

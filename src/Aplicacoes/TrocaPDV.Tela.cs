@@ -529,24 +529,6 @@ namespace Principal.Aplicacoes
         }
 
         /// <summary>
-        /// Último título a receber gravado desta venda (0 quando não há).
-        /// </summary>
-        private int buscaCodigoReceber()
-        {
-            conn.desconectar();
-            try
-            {
-                SqlCommand cmd = new SqlCommand("select isnull(max(Codigo),0) from ContaReceber where CodVendaC = @CodVendaC", conn.conectar());
-                cmd.Parameters.AddWithValue("@CodVendaC", codigovenda);
-                return Convert.ToInt32(cmd.ExecuteScalar());
-            }
-            finally
-            {
-                conn.desconectar();
-            }
-        }
-
-        /// <summary>
         /// Saldo da conta bancária (créditos - débitos não estornados) com ponto decimal.
         /// </summary>
         private string buscaSaldoAnterior(int codigoconta)

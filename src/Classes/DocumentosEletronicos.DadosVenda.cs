@@ -319,17 +319,6 @@ namespace Principal.Classes
             }
         }
 
-        /// <summary>Código (identidade) da última nota gravada pela empresa.</summary>
-        private int buscaCodigoNotaFiscal(int codigoempresa)
-        {
-            conn.desconectar();
-            SqlCommand cmd = new SqlCommand("select isnull(max(Codigo),0) from NotaFiscalC where CodEmp = @CodEmp", conn.conectar());
-            cmd.Parameters.AddWithValue("@CodEmp", codigoempresa);
-            int codigo = Convert.ToInt32(cmd.ExecuteScalar());
-            conn.desconectar();
-            return codigo;
-        }
-
         /// <summary>
         /// Grava os itens da venda na nota, com NCM, CFOP, CSOSN, CEST e EAN da regra fiscal do
         /// produto, e guarda em cada item o código da linha gravada.
