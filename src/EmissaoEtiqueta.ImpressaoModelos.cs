@@ -244,10 +244,8 @@ namespace Principal
                 frm.ShowDialog();
             }
 
-            bool bobinaVistaPrazoImpressa = false;
             if (cmbModeloEtiqueta.Text == "GONDOLA_BOBINA_TERMICA_VISTA_PRAZO")
             {
-                bobinaVistaPrazoImpressa = true;
                 PrintDocument pd = new PrintDocument();
                 string nomeimpressora = ini.IniReadValue("IMPRESSORA", "IMPRESSORA");
                 string visualizacao = ini.IniReadValue("IMPRESSORA", "VISUALIZA");
@@ -295,27 +293,6 @@ namespace Principal
                     // The price is column 5 parsed as decimal with the current culture. Text that
                     // does not parse throws, and the rows after it are not printed.
                     ImprimirEtiquetaGondolaTermica3(dgvProduto.Rows[i].Cells[2].Value.ToString(), decimal.Parse(dgvProduto.Rows[i].Cells[5].Value.ToString()), codigoproduto, nomeimpressora);
-                }
-            }
-
-            if (cmbModeloEtiqueta.Text == "GONDOLA_BOBINA_TERMICA_VISTA_PRAZO" && !bobinaVistaPrazoImpressa)
-            {
-                PrintDocument pd = new PrintDocument();
-                string nomeimpressora = ini.IniReadValue("IMPRESSORA", "IMPRESSORA");
-                string visualizacao = ini.IniReadValue("IMPRESSORA", "VISUALIZA");
-                pd.PrinterSettings.PrinterName = nomeimpressora;
-                pd.DocumentName = "Cupom";
-                int alturaDocumento;
-                alturaDocumento = dgvProduto.Rows.Count;
-                if (alturaDocumento > 0 & alturaDocumento <= 1000)
-                {
-                    pd.DefaultPageSettings.PaperSize = new System.Drawing.Printing.PaperSize("Cupom", 285, 390 + (alturaDocumento * 20));
-                }
-                for (int i = 0; i < dgvProduto.Rows.Count; i++)
-                {
-                    indexImpressao = i;
-                    pd.PrintPage += new PrintPageEventHandler(ImpressaoBobinaVistaPrazo);
-                    pd.Print();
                 }
             }
 

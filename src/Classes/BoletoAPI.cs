@@ -1953,11 +1953,9 @@ namespace Principal.Classes
             return "";
         }
 
-        private string chaveIdempotenciaMercadoPago = "";
-
         private EmitirBoletoMercadoPagoResponse EmitirBoletoMercadoPagoComTentativas(EmitirBoletoMercadoPagoRequest request, string codigoTitulo)
         {
-            chaveIdempotenciaMercadoPago = "boleto-" + codigoTitulo + "-" + Guid.NewGuid().ToString("N");
+            string chaveIdempotencia = "boleto-" + codigoTitulo + "-" + Guid.NewGuid().ToString("N");
             int tentativas = 5;
             int pausaMs = 3000;
             string ultimoErro = "";
@@ -1966,7 +1964,7 @@ namespace Principal.Classes
             {
                 try
                 {
-                    return EmitirBoletoMercadoPago(request, codigoTitulo);
+                    return EmitirBoletoMercadoPago(request, chaveIdempotencia);
                 }
                 catch (Exception erro)
                 {
@@ -1998,7 +1996,7 @@ namespace Principal.Classes
             );
         }
 
-        private EmitirBoletoMercadoPagoResponse EmitirBoletoMercadoPago(EmitirBoletoMercadoPagoRequest request, string codigoTitulo)
+        private EmitirBoletoMercadoPagoResponse EmitirBoletoMercadoPago(EmitirBoletoMercadoPagoRequest request, string chaveIdempotencia)
         {
             string accessToken = ObterAccessTokenMercadoPago();
 
@@ -2026,9 +2024,6 @@ namespace Principal.Classes
                 httpRequest.Headers.TryAddWithoutValidation("Authorization", "Bearer " + accessToken);
                 // The key is built once per emission by EmitirBoletoMercadoPagoComTentativas, so
                 // every attempt for the same title goes out with the same idempotency key.
-                string chaveIdempotencia = string.IsNullOrWhiteSpace(chaveIdempotenciaMercadoPago)
-                    ? "boleto-" + codigoTitulo + "-" + Guid.NewGuid().ToString("N")
-                    : chaveIdempotenciaMercadoPago;
                 httpRequest.Headers.TryAddWithoutValidation("X-Idempotency-Key", chaveIdempotencia);
                 httpRequest.Headers.Accept.Clear();
                 httpRequest.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));

@@ -71,20 +71,8 @@ namespace Principal.Classes
                 return "0";
             }
             conn.desconectar();
-            conn.conectar();
-            // The new sale's code is the identity returned by the insert itself. It is read back
-            // on the same shared command, so the parameters of the insert are still attached.
-            adicionaParametro(comando, "@CodigoNovo", codigoNovo);
-            comando.CommandText = "select Codigo from VendaC where Codigo = @CodigoNovo";
-            var dr = comando.ExecuteReader();
-            dr.Read();
-            if (dr.HasRows)
-            {
-                return dr["Codigo"].ToString();
-            }
-
-            // Reached only when no sale with the returned code is found.
-            return "0";
+            // The new sale's code is the identity returned by the insert itself.
+            return codigoNovo;
         }
 
         /// <summary>
@@ -632,29 +620,6 @@ namespace Principal.Classes
             saldo = saldo.Replace(',', '.');
 
             return saldo;
-        }
-        /// <summary>
-        /// Returns the highest code in ContaReceber, or 0 when the table is empty. The loop returns
-        /// on its first row, and the query yields at most one row.
-        /// </summary>
-        private int buscaCodigoReceber()
-        {
-            conn.desconectar();
-            var consulta = "select isnull(max(codigo),0) as Codigo from ContaReceber";
-            var retornaid = new SqlCommand(consulta, conn.conectar());
-            conn.conectar();
-
-            SqlDataReader rd = retornaid.ExecuteReader();
-
-            if (rd.HasRows)
-            {
-                while (rd.Read())
-                {
-                    return Convert.ToInt32(rd["Codigo"]);
-                }
-            }
-
-            return 0;
         }
 
 
