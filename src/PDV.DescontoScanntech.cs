@@ -239,11 +239,7 @@ namespace Principal
                                                     listaEan.Add(produtosProsmocao[q].EAN);
                                                 }
 
-                                                for (int k = 0; k < produtosVenda.Count; k++)
-                                                {
-                                                    if (listaEan.Contains(produtosVenda[k].codigoBarras))
-                                                        produtosVenda[k].codigoPromocaoScanntechC = promocaoScanntechLista[i].codigo;
-                                                }
+                                                marcaPromocaoScanntech(produtosVenda, listaEan, promocaoScanntechLista[i].codigo);
 
                                                 // The required quantity is passed on as an int by
                                                 // printing the decimal and parsing the text. It has
@@ -349,11 +345,7 @@ namespace Principal
                                                     listaEan.Add(produtosProsmocao[q].EAN);
                                                 }
 
-                                                for (int k = 0; k < produtosVenda.Count; k++)
-                                                {
-                                                    if (listaEan.Contains(produtosVenda[k].codigoBarras))
-                                                        produtosVenda[k].codigoPromocaoScanntechC = promocaoScanntechLista[i].codigo;
-                                                }
+                                                marcaPromocaoScanntech(produtosVenda, listaEan, promocaoScanntechLista[i].codigo);
 
                                                 // The "pay" count stored on the promotion (paga) is
                                                 // not passed here. Only the threshold and the limit
@@ -445,11 +437,7 @@ namespace Principal
                                                 }
 
 
-                                                for (int k = 0; k < produtosVenda.Count; k++)
-                                                {
-                                                    if (listaEan.Contains(produtosVenda[k].codigoBarras))
-                                                        produtosVenda[k].codigoPromocaoScanntechC = promocaoScanntechLista[i].codigo;
-                                                }
+                                                marcaPromocaoScanntech(produtosVenda, listaEan, promocaoScanntechLista[i].codigo);
 
                                                 AplicarDescontoDescontoVariavelPercentual(produtosVenda, listaEan, int.Parse(produtosProsmocao[0].quantidade.ToString()), promocaoScanntechLista[i].limite, promocaoScanntechLista[i].desconto);
 
@@ -595,11 +583,8 @@ namespace Principal
                                                         listaEanPresente.Add(produtosPresente[w].EAN);
                                                     }
 
-                                                    for (int k = 0; k < produtosVenda.Count; k++)
-                                                    {
-                                                        if (listaEan.Contains(produtosVenda[k].codigoBarras) || listaEanPresente.Contains(produtosVenda[k].codigoBarras))
-                                                            produtosVenda[k].codigoPromocaoScanntechC = promocaoScanntechLista[i].codigo;
-                                                    }
+                                                    marcaPromocaoScanntech(produtosVenda, listaEan, promocaoScanntechLista[i].codigo);
+                                                    marcaPromocaoScanntech(produtosVenda, listaEanPresente, promocaoScanntechLista[i].codigo);
 
                                                     AplicarDescontoDescontoPresente(produtosVenda, listaEan, int.Parse(produtosProsmocao[0].quantidade.ToString()), promocaoScanntechLista[i].limite, promocaoScanntechLista[i].desconto, listaEanPresente);
 
@@ -735,11 +720,8 @@ namespace Principal
                                                         listaEanPresente.Add(produtosPresente[w].EAN);
                                                     }
 
-                                                    for (int k = 0; k < produtosVenda.Count; k++)
-                                                    {
-                                                        if (listaEan.Contains(produtosVenda[k].codigoBarras) || listaEanPresente.Contains(produtosVenda[k].codigoBarras))
-                                                            produtosVenda[k].codigoPromocaoScanntechC = promocaoScanntechLista[i].codigo;
-                                                    }
+                                                    marcaPromocaoScanntech(produtosVenda, listaEan, promocaoScanntechLista[i].codigo);
+                                                    marcaPromocaoScanntech(produtosVenda, listaEanPresente, promocaoScanntechLista[i].codigo);
 
                                                     AplicarDescontoDescontoPercentual(produtosVenda, listaEan, int.Parse(produtosProsmocao[0].quantidade.ToString()), promocaoScanntechLista[i].limite, promocaoScanntechLista[i].desconto, listaEanPresente);
 
@@ -826,11 +808,7 @@ namespace Principal
                                                     listaEan.Add(produtosProsmocao[q].EAN);
                                                 }
 
-                                                for (int k = 0; k < produtosVenda.Count; k++)
-                                                {
-                                                    if (listaEan.Contains(produtosVenda[k].codigoBarras))
-                                                        produtosVenda[k].codigoPromocaoScanntechC = promocaoScanntechLista[i].codigo;
-                                                }
+                                                marcaPromocaoScanntech(produtosVenda, listaEan, promocaoScanntechLista[i].codigo);
 
                                                 AplicarDescontoDescontoFixo(produtosVenda, listaEan, int.Parse(produtosProsmocao[0].quantidade.ToString()), promocaoScanntechLista[i].limite, promocaoScanntechLista[i].desconto);
 
@@ -904,6 +882,17 @@ namespace Principal
             // Totals are recalculated after the grid has been updated, so they include the new
             // discounts.
             atualizaTotais();
+        }
+
+        /// <summary>
+        /// Records the promotion's code on every sale line whose barcode is one of the given EANs,
+        /// once the promotion's conditions are met.
+        /// </summary>
+        private static void marcaPromocaoScanntech(List<produtosVenda> produtosVenda, List<string> eans, string codigoPromocao)
+        {
+            foreach (produtosVenda produto in produtosVenda)
+                if (eans.Contains(produto.codigoBarras))
+                    produto.codigoPromocaoScanntechC = codigoPromocao;
         }
 
         /// <summary>
