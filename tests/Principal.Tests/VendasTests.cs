@@ -76,6 +76,19 @@ namespace Principal.Tests
             return true;
         }
 
+        // Cancels the selected sale as the menu item does, answering the user/password and the confirmation.
+        private static Dialogos cancelaVendaSelecionada(BuscaVendas tela) =>
+            Dialogos.Executar(() => chama(tela, "excluirVendaSelecionadaToolStripMenuItem_Click", tela, EventArgs.Empty),
+                f => respondeUsuarioSenha(f) || respondeSim(f));
+
+        // Lists customer 1's sales of today, selects the first and cancels it.
+        private static Dialogos cancelaPrimeiraVenda(BuscaVendas tela)
+        {
+            busca(tela, "1", DateTime.Today);
+            chama(tela, "dgvVendas_CellClick", tela, new DataGridViewCellEventArgs(0, 0));
+            return cancelaVendaSelecionada(tela);
+        }
+
         [Fact]
         public void BuscaPorDataEClienteEstreitaAsLinhas()
         {
@@ -220,10 +233,7 @@ namespace Principal.Tests
                 var tela = abreBusca(posPrinter);
                 try
                 {
-                    busca(tela, "1", DateTime.Today);
-                    chama(tela, "dgvVendas_CellClick", tela, new DataGridViewCellEventArgs(0, 0));
-                    var d = Dialogos.Executar(() => chama(tela, "excluirVendaSelecionadaToolStripMenuItem_Click", tela, EventArgs.Empty),
-                        f => respondeUsuarioSenha(f) || respondeSim(f));
+                    var d = cancelaPrimeiraVenda(tela);
 
                     Assert.True(1 == (int)escalar("SELECT COUNT(*) FROM VendaCancelamentoC WHERE CodVendaC = @p0", int.Parse(venda)), string.Join("\n", d.Textos));
                     Assert.Equal(0, (int)escalar("SELECT COUNT(*) FROM VendaC WHERE Codigo = @p0", int.Parse(venda)));
@@ -281,10 +291,7 @@ namespace Principal.Tests
                 var tela = abreBusca();
                 try
                 {
-                    busca(tela, "1", DateTime.Today);
-                    chama(tela, "dgvVendas_CellClick", tela, new DataGridViewCellEventArgs(0, 0));
-                    var d = Dialogos.Executar(() => chama(tela, "excluirVendaSelecionadaToolStripMenuItem_Click", tela, EventArgs.Empty),
-                        f => respondeUsuarioSenha(f) || respondeSim(f));
+                    var d = cancelaPrimeiraVenda(tela);
 
                     Assert.True(0 == (int)escalar("SELECT COUNT(*) FROM VendaC WHERE Codigo = @p0", int.Parse(venda)), string.Join("\n", d.Textos));
                     Assert.Equal(0, (int)escalar("SELECT COUNT(*) FROM VendaD WHERE CodigoVendaC = @p0", int.Parse(venda)));
@@ -295,8 +302,7 @@ namespace Principal.Tests
                     Assert.Empty(codigosNaGrade(tela));
 
                     // A second cancel of the same sale finds no sale selected and changes nothing.
-                    var segunda = Dialogos.Executar(() => chama(tela, "excluirVendaSelecionadaToolStripMenuItem_Click", tela, EventArgs.Empty),
-                        f => respondeUsuarioSenha(f) || respondeSim(f));
+                    var segunda = cancelaVendaSelecionada(tela);
                     Assert.True(segunda.Contem("Selecione uma venda"));
                     Assert.Equal(1, (int)escalar("SELECT COUNT(*) FROM Estoque WHERE CodProduto = 9 AND TipoMovimento = 'E'"));
                     Assert.Equal(1, (int)escalar("SELECT COUNT(*) FROM VendaCancelamentoC"));
@@ -332,10 +338,7 @@ namespace Principal.Tests
                 var tela = abreBusca();
                 try
                 {
-                    busca(tela, "1", DateTime.Today);
-                    chama(tela, "dgvVendas_CellClick", tela, new DataGridViewCellEventArgs(0, 0));
-                    var d = Dialogos.Executar(() => chama(tela, "excluirVendaSelecionadaToolStripMenuItem_Click", tela, EventArgs.Empty),
-                        f => respondeUsuarioSenha(f) || respondeSim(f));
+                    var d = cancelaPrimeiraVenda(tela);
 
                     Assert.True(0 == (int)escalar("SELECT COUNT(*) FROM VendaC WHERE Codigo = @p0", int.Parse(venda)), string.Join("\n", d.Textos));
                     Assert.Equal(0, (int)escalar("SELECT COUNT(*) FROM VendaD WHERE CodigoVendaC = @p0", int.Parse(venda)));
@@ -362,10 +365,7 @@ namespace Principal.Tests
                 var tela = abreBusca();
                 try
                 {
-                    busca(tela, "1", DateTime.Today);
-                    chama(tela, "dgvVendas_CellClick", tela, new DataGridViewCellEventArgs(0, 0));
-                    var d = Dialogos.Executar(() => chama(tela, "excluirVendaSelecionadaToolStripMenuItem_Click", tela, EventArgs.Empty),
-                        f => respondeUsuarioSenha(f) || respondeSim(f));
+                    var d = cancelaPrimeiraVenda(tela);
 
                     Assert.True(0 == (int)escalar("SELECT COUNT(*) FROM VendaC WHERE Codigo = @p0", int.Parse(venda)), string.Join("\n", d.Textos));
                     Assert.Equal(10m, Convert.ToDecimal(escalar("SELECT SUM(DIN) FROM CaixaD WHERE CodCaixaC = @p0 AND Tipo = 'RETIRADA'", aberto)));
