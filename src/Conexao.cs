@@ -24,7 +24,7 @@ namespace Principal
         private static readonly object lockBanco = new object();
 
         /// <summary>
-        /// Lê Parametros.ini [CONEXAO] da pasta atual: Servidor e Banco; com Banco=Nuvem usa
+        /// Lê Parametros.ini [CONEXAO] da pasta atual: Servidor, Banco, Usuario e Senha; com Banco=Nuvem usa
         /// ServidorNuvem, BancoNuvem, UsuarioNuvem e SenhaNuvem (cifrada), como ConexaoNova.
         /// </summary>
         public Conexao()
@@ -51,7 +51,7 @@ namespace Principal
             else
             {
                 parametros.banco = banco;
-                con.ConnectionString = "Data Source=" + servidor + ";Initial Catalog=" + banco + ";User ID=sa;Password=SUA_SENHA;Min Pool Size=5;Max Pool Size=300;Connect Timeout=120;MultipleActiveResultSets=True;";
+                con.ConnectionString = "Data Source=" + servidor + ";Initial Catalog=" + banco + ";User ID=" + ini.IniReadValue("CONEXAO", "Usuario") + ";Password=" + ini.IniReadValue("CONEXAO", "Senha") + ";Min Pool Size=5;Max Pool Size=300;Connect Timeout=120;MultipleActiveResultSets=True;";
             }
             stringConexao = con.ConnectionString;
         }

@@ -26,7 +26,7 @@ namespace Principal
             string servidor = pd.buscaParametroDinamico("SERVIDOR_TRANSFERENCIA_PRODUTOS", 0, "TRANSFERENCIA_PRODUTOS", "SERVIDOR DO BANCO DE DADOS DA TRANSFERÊNCIA DE PRODUTOS ENTRE EMPRESAS. PADRÃO: O SERVIDOR DA CONEXÃO", ini.IniReadValue("CONEXAO", "Servidor"));
             string banco = pd.buscaParametroDinamico("BANCO_TRANSFERENCIA_PRODUTOS", 0, "TRANSFERENCIA_PRODUTOS", "NOME DO BANCO DE DADOS DA TRANSFERÊNCIA DE PRODUTOS ENTRE EMPRESAS. PADRÃO: Transferencia", "Transferencia");
 
-            con.ConnectionString = "Data Source=" + servidor + ";Initial Catalog=" + banco + ";User ID=sa;Password=SUA_SENHA;Min Pool Size=5;Max Pool Size=300;Connect Timeout=120;MultipleActiveResultSets=True;";
+            con.ConnectionString = "Data Source=" + servidor + ";Initial Catalog=" + banco + ";User ID=" + ini.IniReadValue("CONEXAO", "Usuario") + ";Password=" + ini.IniReadValue("CONEXAO", "Senha") + ";Min Pool Size=5;Max Pool Size=300;Connect Timeout=120;MultipleActiveResultSets=True;";
         }
 
         /// <summary>

@@ -65,8 +65,8 @@ namespace Principal.Classes
                 _connectionString =
                     $"Data Source={servidor};" +
                     $"Initial Catalog={banco};" +
-                    $"User ID=sa;" +
-                    $"Password=SUA_SENHA;" +
+                    $"User ID={ini.IniReadValue("CONEXAO", "Usuario")};" +
+                    $"Password={ini.IniReadValue("CONEXAO", "Senha")};" +
                     $"Min Pool Size=5;" +
                     $"Max Pool Size=300;" +
                     $"Connect Timeout=120;" +

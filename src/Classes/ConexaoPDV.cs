@@ -1,5 +1,6 @@
 using System;
 using System.Data.SqlClient;
+using System.IO;
 using System.Runtime.InteropServices;
 
 namespace Principal.Classes
@@ -32,7 +33,8 @@ namespace Principal.Classes
 
             try
             {
-                con.ConnectionString = "Data Source=" + Servidor + ";Initial Catalog=" + Banco + ";User ID=sa;Password=SUA_SENHA;Min Pool Size=5;Max Pool Size=300;Connect Timeout=120;MultipleActiveResultSets=True;";
+                IniFile ini = new IniFile(Path.Combine(Environment.CurrentDirectory, "Parametros.ini"));
+                con.ConnectionString = "Data Source=" + Servidor + ";Initial Catalog=" + Banco + ";User ID=" + ini.IniReadValue("CONEXAO", "Usuario") + ";Password=" + ini.IniReadValue("CONEXAO", "Senha") + ";Min Pool Size=5;Max Pool Size=300;Connect Timeout=120;MultipleActiveResultSets=True;";
             }
             catch (Exception)
             {

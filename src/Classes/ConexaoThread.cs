@@ -36,10 +36,11 @@ namespace Principal.Classes
             }
             else
             {
-                string senhaLocal = "SUA_SENHA";
+                string usuarioLocal = iniFile.IniReadValue("CONEXAO", "Usuario");
+                string senhaLocal = iniFile.IniReadValue("CONEXAO", "Senha");
                 connectionString =
                     $"Data Source={servidor};Initial Catalog={banco};" +
-                    $"User ID=sa;Password={senhaLocal};" +
+                    $"User ID={usuarioLocal};Password={senhaLocal};" +
                     $"Min Pool Size=5;Max Pool Size=300;Connect Timeout=120;" +
                     $"MultipleActiveResultSets=True;";
             }

@@ -9,7 +9,7 @@ using System.Text.RegularExpressions;
 namespace Principal.Classes
 {
     /// <summary>
-    /// Looks on the server named in Parametros.ini ([CONEXAO] Servidor) for the catalog named in
+    /// Looks on the server named in Parametros.ini ([CONEXAO] Servidor, as Usuario with Senha) for the catalog named in
     /// [CONEXAO] Banco, and creates it, together with the BancoPDV catalog, from the scripts in the
     /// program's Sql folder.
     /// </summary>
@@ -19,12 +19,16 @@ namespace Principal.Classes
 
         private readonly string servidor;
         private readonly string banco;
+        private readonly string usuario;
+        private readonly string senha;
 
         public VerificaExisteBanco()
         {
             IniFile ini = new IniFile(Path.Combine(Environment.CurrentDirectory, "Parametros.ini"));
             servidor = ini.IniReadValue("CONEXAO", "Servidor");
             banco = ini.IniReadValue("CONEXAO", "Banco");
+            usuario = ini.IniReadValue("CONEXAO", "Usuario");
+            senha = ini.IniReadValue("CONEXAO", "Senha");
         }
 
         /// <summary>
@@ -125,7 +129,7 @@ namespace Principal.Classes
 
         private string stringConexao(string catalogo, bool pool)
         {
-            return "Data Source=" + servidor + ";Initial Catalog=" + catalogo + ";User ID=sa;Password=SUA_SENHA;Connect Timeout=120;" +
+            return "Data Source=" + servidor + ";Initial Catalog=" + catalogo + ";User ID=" + usuario + ";Password=" + senha + ";Connect Timeout=120;" +
                    (pool ? "" : "Pooling=False;");
         }
 

@@ -16,7 +16,7 @@ namespace Principal.Tests
         public BancoTeste()
         {
             string porta = Environment.GetEnvironmentVariable("PRINCIPAL_SQL_PORT") ?? "1433";
-            pasta = new PastaTeste("[CONEXAO]\r\nServidor=127.0.0.1," + porta + "\r\nBanco=" + Banco + "\r\n");
+            pasta = new PastaTeste("[CONEXAO]\r\nServidor=127.0.0.1," + porta + "\r\nBanco=" + Banco + "\r\nUsuario=sa\r\nSenha=SUA_SENHA\r\n");
             var verifica = new Principal.Classes.VerificaExisteBanco();
             if (!verifica.verificaExisteBancoDados())
                 verifica.CriaBanco();

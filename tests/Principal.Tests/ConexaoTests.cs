@@ -7,13 +7,14 @@ namespace Principal.Tests
     public class ConexaoTests
     {
         [Fact]
-        public void ConexaoNova_UsaServidorEBancoDoParametrosIni()
+        public void ConexaoNova_UsaServidorBancoUsuarioESenhaDoParametrosIni()
         {
-            using (new PastaTeste("[CONEXAO]\r\nServidor=127.0.0.1,14999\r\nBanco=LojaTeste\r\n"))
+            using (new PastaTeste("[CONEXAO]\r\nServidor=127.0.0.1,14999\r\nBanco=LojaTeste\r\nUsuario=loja\r\nSenha=s3nha\r\n"))
             {
                 string cs = new ConexaoNova().ConnectionString;
                 Assert.Contains("Data Source=127.0.0.1,14999;", cs);
                 Assert.Contains("Initial Catalog=LojaTeste;", cs);
+                Assert.Contains("User ID=loja;Password=s3nha;", cs);
             }
         }
 
