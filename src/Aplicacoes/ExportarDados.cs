@@ -41,6 +41,8 @@ namespace Principal.Aplicacoes
         private string formatoExportacao = "";
         private int totalRegistros = 0;
         private int registrosProcessados = 0;
+        // Each listed name mapped to its bracketed, schema-qualified name for the count and select.
+        private Dictionary<string, string> nomesQualificados = new Dictionary<string, string>();
 
         // LISTA DE VIEWS PERSONALIZADAS (você adiciona aqui)
         private List<string> viewsPersonalizadas = new List<string>
@@ -88,8 +90,9 @@ namespace Principal.Aplicacoes
         }
 
         /// <summary>
-        /// Fills cmbTabela with "[TABELA] name" entries from the database, then "[VIEW] name"
-        /// entries from viewsPersonalizadas. These prefixes must match the ones stripped in
+        /// Fills cmbTabela with "[TABELA] name" entries from the database (name is "schema.name"
+        /// outside the connection's default schema), then "[VIEW] name" entries from
+        /// viewsPersonalizadas. These prefixes must match the ones stripped in
         /// cmbTabela_SelectedIndexChanged.
         /// </summary>
         private void CarregarTabelasDoBanco()
@@ -111,7 +114,7 @@ namespace Principal.Aplicacoes
                     // Only base tables of the connected database are listed; views appear only if
                     // they are named in viewsPersonalizadas.
                     string sqlTabelas = @"
-                        SELECT TABLE_NAME 
+                        SELECT TABLE_SCHEMA, TABLE_NAME, SCHEMA_NAME() AS ESQUEMA_PADRAO
                         FROM INFORMATION_SCHEMA.TABLES 
                         WHERE TABLE_TYPE = 'BASE TABLE' 
                         AND TABLE_CATALOG = DB_NAME()
@@ -123,7 +126,11 @@ namespace Principal.Aplicacoes
                         {
                             while (dr.Read())
                             {
-                                todosObjetos.Add("[TABELA] " + dr["TABLE_NAME"].ToString());
+                                string esquema = dr["TABLE_SCHEMA"].ToString();
+                                string nome = dr["TABLE_NAME"].ToString();
+                                string exibido = esquema == dr["ESQUEMA_PADRAO"].ToString() ? nome : esquema + "." + nome;
+                                nomesQualificados[exibido] = $"[{esquema.Replace("]", "]]")}].[{nome.Replace("]", "]]")}]";
+                                todosObjetos.Add("[TABELA] " + exibido);
                             }
                         }
                     }
@@ -135,6 +142,7 @@ namespace Principal.Aplicacoes
                     foreach (string view in viewsPersonalizadas)
                     {
                         todosObjetos.Add("[VIEW] " + view);
+                        nomesQualificados[view] = $"[{view.Replace("]", "]]")}]";
                     }
                 }
 
@@ -184,10 +192,10 @@ namespace Principal.Aplicacoes
             {
                 using (SqlConnection con = conn.Abrir())
                 {
-                    // The name is wrapped in brackets with any "]" doubled, so "a]b" becomes
-                    // [a]]b]. No schema is given, so the name resolves against the connection's
-                    // default schema.
-                    string sql = $"SELECT COUNT(*) FROM [{tabelaSelecionada.Replace("]", "]]")}]";
+                    // Each part of the name is wrapped in brackets with any "]" doubled, so "a]b"
+                    // becomes [a]]b]. Tables carry their schema; the views resolve against the
+                    // connection's default schema.
+                    string sql = $"SELECT COUNT(*) FROM {nomesQualificados[tabelaSelecionada]}";
                     using (SqlCommand cmd = new SqlCommand(sql, con))
                     {
                         cmd.CommandTimeout = 120; // Timeout aumentado
@@ -322,7 +330,7 @@ namespace Principal.Aplicacoes
                 using (SqlConnection con = conn.Abrir())
                 {
                     // Query mais simples possível
-                    string sql = $"SELECT * FROM [{nomeTabela.Replace("]", "]]")}]";
+                    string sql = $"SELECT * FROM {nomesQualificados[nomeTabela]}";
 
                     using (SqlCommand cmd = new SqlCommand(sql, con))
                     {
