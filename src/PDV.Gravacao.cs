@@ -1191,11 +1191,11 @@ namespace Principal
                                 {
                                     try
                                     {
+                                        doctoPrint.PrintPage += impressaoVendaPagamentos;
                                         for (int i = 0; i < copias; i++)
                                         {
                                             // The receipt text fields are cleared before each
                                             // print so the page handler builds them again.
-                                            doctoPrint.PrintPage += impressaoVendaPagamentos;
                                             pagamentoImpressao = "";
                                             clienteImpressao = "";
                                             vencimentoImpressao = "";

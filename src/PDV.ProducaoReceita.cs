@@ -163,10 +163,9 @@ namespace Principal
                         {
                             try
                             {
+                                printDocument.PrintPage += new PrintPageEventHandler(impressaoVendaPagamentos);
                                 for (int i = 0; i < copias; i++)
                                 {
-                                    printDocument.PrintPage += new PrintPageEventHandler(impressaoVendaPagamentos);
-
                                 //FIRE
                                 pagamentoImpressao = "";
                                     clienteImpressao = "";

@@ -216,6 +216,42 @@ namespace Principal.Tests
         }
 
         [Fact]
+        public void DuasViasNaPreviaDoCupomDesenhamCadaUmaOCupomUmaVez()
+        {
+            using (var banco = new BancoTeste())
+            {
+                Produto("ARROZ 5KG", 25.90m);
+                File.AppendAllText(Path.Combine(banco.Caminho, "Parametros.ini"), "[IMPRESSORA]\r\nVISUALIZA=Sim\r\n");
+                using (var pdv = AbrePDV(banco))
+                {
+                    Digita(pdv, "1");
+                    // how many times the coupon's page handler runs for each page of each copy's preview
+                    var desenhos = new System.Collections.Generic.List<int>();
+                    var pagina = typeof(System.Drawing.Printing.PrintDocument).GetFields(Todos).First(c => c.FieldType == typeof(System.Drawing.Printing.PrintPageEventHandler));
+                    Fecha(pdv, "toolStripMenuItem2_Click", f =>
+                    {
+                        if (f is ImpressaoPDV)
+                        {
+                            Campo<NumericUpDown>(f, "numCopias").Value = 2;
+                            return Preenche(f, "btnImprimir_Click");
+                        }
+                        if (!(f is PrintPreviewDialog previa)) return PagaDinheiro("30,00")(f);
+                        EventHandler mostrada = (s, e) =>
+                        {
+                            if (!previa.Visible) return;
+                            desenhos.Add(((Delegate)pagina.GetValue(previa.Document)).GetInvocationList().Length);
+                            previa.BeginInvoke(new Action(previa.Close));
+                        };
+                        previa.VisibleChanged += mostrada;
+                        mostrada(previa, EventArgs.Empty);
+                        return true;
+                    });
+                    Assert.Equal(new[] { 1, 1 }, desenhos);
+                }
+            }
+        }
+
+        [Fact]
         public void J058_FechaVendaEmTicketDebitaOSaldoDoTicketPeloNumero()
         {
             using (var banco = new BancoTeste())
