@@ -534,35 +534,35 @@ namespace Principal
                     decimal valorTotal = decimal.Parse(txbValorTotalVenda.Text);
                     decimal versao = decimal.Parse(this.dgvProdutoaa.Rows[index].Cells[6].Value.ToString());
 
-                    // The row stays in the grid when removing it would bring the sale total to
-                    // zero or below.
+                    // The item is already gone from the sale, so its row goes too. When the
+                    // remaining items no longer cover the sale discount, the discount is dropped,
+                    // as changing the customer drops it.
                     if ((valorTotal - versao) <= 0)
                     {
-                        MessageBox.Show("Desconto maior que o valor da venda!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                        this.txbProduto.Focus();
+                        MessageBox.Show("Desconto maior que o valor da venda! O desconto foi retirado.", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        desconto = 0;
+                        descontoCashBack = "";
+                        lblDesconto.Text = desconto.ToString("N2");
                     }
-                    else
-                    {
-                        valorTotal = valorTotal - versao;
-                        decimal Subtotal = 0;
-                        Subtotal = Subtotal - versao;
-                        this.dgvProdutoaa.Rows.RemoveAt(index);
-                        this.dgvProdutoaa.ClearSelection();
-                        this.txbValorTotalVenda.Text = valorTotal.ToString("N2");
-                        this.lblSubTotal.Text = Subtotal.ToString("N2");
-                        itenrodape = itenrodape - 1;
-                        this.lblQuantidade.Text = Convert.ToString(itenrodape);
+                    valorTotal = valorTotal - versao;
+                    decimal Subtotal = 0;
+                    Subtotal = Subtotal - versao;
+                    this.dgvProdutoaa.Rows.RemoveAt(index);
+                    this.dgvProdutoaa.ClearSelection();
+                    this.txbValorTotalVenda.Text = valorTotal.ToString("N2");
+                    this.lblSubTotal.Text = Subtotal.ToString("N2");
+                    itenrodape = itenrodape - 1;
+                    this.lblQuantidade.Text = Convert.ToString(itenrodape);
 
-                        // Discounts spread over the products are removed after a cancel, before
-                        // the totals are recalculated, because the old split no longer matches the
-                        // remaining items.
-                        retiraDescontoProdutos(txbVenda.Text);
+                    // Discounts spread over the products are removed after a cancel, before
+                    // the totals are recalculated, because the old split no longer matches the
+                    // remaining items.
+                    retiraDescontoProdutos(txbVenda.Text);
 
-                        atualizaTotais();
+                    atualizaTotais();
 
 
-                        this.txbProduto.Focus();
-                    }
+                    this.txbProduto.Focus();
                 }
 
             }

@@ -178,6 +178,27 @@ namespace Principal.Tests
         }
 
         [Fact]
+        public void J060_CancelaItemQueDeixaODescontoMaiorQueAVendaTiraALinhaEODesconto()
+        {
+            using (var banco = new BancoTeste())
+            {
+                Produto("ARROZ 5KG", 25.90m);
+                Produto("BALA", 1.00m);
+                using (var pdv = AbrePDV(banco))
+                {
+                    Digita(pdv, "1");
+                    Digita(pdv, "2");
+                    Menu(pdv, "descontoNaVendaToolStripMenuItem_Click", Desconto("2,00"));
+                    Menu(pdv, "cancelaItenToolStripMenuItem_Click", f => f is CancelaIten && Preenche(f, "btnConfirmar_Click", "txbIten", "1"));
+                    // the item left the sale, so its line leaves the screen; the 2,00 discount no longer fits the 1,00 left
+                    Assert.Equal(1, Campo<DataGridView>(pdv, "dgvProdutoaa").Rows.Count);
+                    Assert.Equal(1.00m, Total(pdv));
+                    Assert.Equal(1.00m, Decimal("SELECT SUM(PrecoTotal) FROM VendaD WHERE CodigoVendaC = @p0", Texto(pdv, "txbVenda")));
+                }
+            }
+        }
+
+        [Fact]
         public void J061_DescontoDentroDoLimiteSemAutorizacao()
         {
             using (var banco = new BancoTeste())
