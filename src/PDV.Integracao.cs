@@ -758,15 +758,15 @@ namespace Principal
 
                         string retorno = vendas.insereVendaC(codCliente, txbNomeClienteInivioVendas.Text, "DIN", "0", "0",
                                                             "0", parametros.CodEmpresa.ToString(), parametros.usuario, "", "0", "", "A", txbTerminal.Text, "", "");
-                        txbVenda.Text = retorno;
 
-                        // A return value of "0" means the header was not created. txbVenda has
-                        // already been set to "0" at that point.
+                        // A return value of "0" means the header was not created. txbVenda stays
+                        // empty, so the next attempt creates the header again.
                         if (retorno == "0")
                         {
                             MessageBox.Show("Não foi possível inserir o pedido, verifique com o suporte!");
                             return;
                         }
+                        txbVenda.Text = retorno;
                     }
                     while (dtr.Read())
                     {

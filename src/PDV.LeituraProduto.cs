@@ -626,12 +626,12 @@ namespace Principal
                                         cod2 = txbCodClienteInicioVendas.Text;
 
                                     string codvenda = vendas.insereVendaC(cod2, txbNomeClienteInivioVendas.Text, "DIN", "0", "0", "0", parametros.CodEmpresa.ToString(), parametros.usuario, "", "0", "", "A", txbTerminal.Text, "", "");
-                                    txbVenda.Text = codvenda;
                                     if (codvenda == "0")
                                     {
                                         MessageBox.Show("Não foi possível inserir o pedido, verifique com o suporte!");
                                         return;
                                     }
+                                    txbVenda.Text = codvenda;
                                 }
 
 

@@ -446,7 +446,6 @@ namespace Principal
                                         codigoCliente = txbCodClienteInicioVendas.Text;
 
                                     string verificaDgv = vendas.insereVendaC(codigoCliente, txbNomeClienteInivioVendas.Text, "DIN", "0", "0", "0", parametros.CodEmpresa.ToString(), parametros.usuario, "", "0", "", "A", txbTerminal.Text, codigoVendasIntegracaoC, "");
-                                    txbVenda.Text = verificaDgv;
 
                                     // A returned code of "0" means the header could not be
                                     // created, and the import stops before any item is added.
@@ -455,6 +454,7 @@ namespace Principal
                                         MessageBox.Show("Não foi possível inserir o pedido, verifique com o suporte!");
                                         return;
                                     }
+                                    txbVenda.Text = verificaDgv;
                                 }
 
                                 // The line total is recomputed as unit price × quantity. The

@@ -199,6 +199,24 @@ namespace Principal.Tests
         }
 
         [Fact]
+        public void CabecalhoDaVendaQueNaoGravaNaoDeixaAVendaZeroParaOsItens()
+        {
+            using (var banco = new BancoTeste())
+            {
+                Produto("ARROZ 5KG", 25.90m);
+                using (var pdv = AbrePDV(banco))
+                {
+                    Escalar("DROP TABLE VendaC");
+                    var d = Digita(pdv, "1");
+                    Assert.True(d.Contem("Não foi possível inserir o pedido"), string.Join("\n", d.Textos));
+                    Assert.Equal("", Texto(pdv, "txbVenda"));
+                    Digita(pdv, "1");
+                    Assert.Equal(0, Convert.ToInt32(Escalar("SELECT COUNT(*) FROM VendaD")));
+                }
+            }
+        }
+
+        [Fact]
         public void J061_DescontoDentroDoLimiteSemAutorizacao()
         {
             using (var banco = new BancoTeste())
