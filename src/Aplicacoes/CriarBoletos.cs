@@ -569,7 +569,8 @@ namespace Principal.Aplicacoes
 
         /// <summary>
         /// Runs in steps: find the slip's bank, build the PDF (or the link for Safra), read the
-        /// phone, name and due date by sale code, check the PDF file, then send. If a gateway token
+        /// phone, name and due date by sale code, check the PDF file, then send. Safra's link goes
+        /// as a text message right after the phone is read, with no PDF. If a gateway token
         /// is configured it sends through the API; otherwise it opens WhatsApp and Explorer so the
         /// user can attach the file by hand. Exceptions thrown after the await still reach the
         /// outer catch here.
@@ -592,6 +593,7 @@ namespace Principal.Aplicacoes
 
                 string codigoBoleto = "";
                 string banco = "";
+                string mensagemLink = "";
 
                 conn.desconectar();
                 String query1 = "SELECT Codigo, Banco from BoletoBancario where Codigo = @Codigo";
@@ -656,7 +658,7 @@ namespace Principal.Aplicacoes
                         return;
                     }
 
-                    string mensagem =
+                    mensagemLink =
                     "Segue o boleto para pagamento:\n" + linkBoleto;
                 }
                 else
@@ -727,6 +729,40 @@ WHERE vc.Codigo = @CodigoVenda";
                 // Exemplo: 17999999999 -> 5517999999999
                 if (!celularDestino.StartsWith("55"))
                     celularDestino = "55" + celularDestino;
+
+                // Safra has no PDF: its link is sent as a text, through the API when the token is
+                // set, otherwise by opening WhatsApp with the message.
+                if (mensagemLink != "")
+                {
+                    if (!string.IsNullOrWhiteSpace(pdChaveWhatsGW))
+                    {
+                        await EnviarFormUrlEncodedGrandeWhatsGW(new Dictionary<string, string>
+                        {
+                            { "apikey", pdChaveWhatsGW },
+                            { "phone_number", pdTelefoneWhatsGW },
+                            { "contact_phone_number", celularDestino },
+                            { "message_custom_id", "BOLETO_" + codigovenda.ToString() + "_" + Guid.NewGuid().ToString("N") },
+                            { "message_type", "text" },
+                            { "message_body", mensagemLink },
+                            { "check_status", "1" },
+                            { "message_to_group", "0" },
+                            { "message_chat_type", "user" }
+                        }, "mensagem");
+
+                        aguarde.Close();
+                        MessageBox.Show("Boleto enviado com sucesso pelo WhatsApp!");
+                    }
+                    else
+                    {
+                        aguarde.Close();
+                        Process.Start(new ProcessStartInfo
+                        {
+                            FileName = "whatsapp://send?phone=" + celularDestino + "&text=" + Uri.EscapeDataString(mensagemLink),
+                            UseShellExecute = true
+                        });
+                    }
+                    return;
+                }
 
                 // ---------------------------------------------------------
                 // 3. DEFINIR PDF JÁ GERADO

@@ -687,6 +687,49 @@ namespace Principal.Tests
             }
         }
 
+        // A Safra (Mercado Pago) boleto has no PDF here: with the WhatsGW key set, its link goes to the customer's mobile as a text message.
+        [Fact]
+        public void BoletoSafraEnviadoPeloWhatsGwComOLink()
+        {
+            using (new BancoTeste())
+            {
+                string dados = Environment.GetEnvironmentVariable("PRINCIPAL_SERVICOS_DADOS");
+                var pd = new BuscaParametroDinamico();
+                pd.buscaParametroDinamico("CHAVE_TOKEN_WHATS_GW", 1, "API_WHATSGW", "", File.ReadAllText(Path.Combine(dados, "whatsgw", "chave.txt")).Trim());
+                pd.buscaParametroDinamico("NUMERO_TELEFONE_WHATS_GW", 1, "API_WHATSGW", "", "5511900000000");
+                var saida = Directory.CreateDirectory(Path.Combine(dados, "whatsgw", "saida"));
+                var antes = new HashSet<string>(saida.GetFiles("*.json").Select(f => f.FullName));
+                int cliente = Convert.ToInt32(Valor("INSERT INTO Cliente (Nome, cpf, Celular) VALUES ('ANA SOUZA', '12345678909', '(019) 99876-5432'); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+                int conta = Apoio.Inserir("INSERT INTO ContaBancaria (Descricao, Inativo) VALUES ('MERCADO PAGO', 'N')");
+                int boleto = Apoio.Inserir("INSERT INTO BoletoBancario (Descricao, Banco, CodConta) VALUES ('MERCADO PAGO', 'cobBancoSafra', @p0)", conta);
+                int venda = Convert.ToInt32(Valor("INSERT INTO VendaC (CodCliente, Status, CodEmp, DataMovimento, TotalVenda) VALUES (@c, 'F', 1, @h, 100); SELECT CAST(SCOPE_IDENTITY() AS int)", "@c", cliente, "@h", DateTime.Today));
+                string link = "https://www.mercadopago.com.br/payments/12345678901/ticket";
+                Executar("INSERT INTO ContaReceber (CodCliente, CodVendaC, DataMovimento, DataVencimento, Valor, TipoPagamento, CodEmp, CodBoletoBancario, NossoNumero, PixCopiaECola) " +
+                    "VALUES (@c, @v, @h, @h, 100, 'CRD', 1, @b, '12345678901', @l)", "@c", cliente, "@v", venda, "@h", DateTime.Today, "@b", boleto, "@l", link);
+
+                var tela = new CriarBoletos();
+                try
+                {
+                    Dialogos.Executar(() => tela.Show());
+                    Campo<ComboBox>(tela, "cmbStatus").Text = "EMITIDOS";
+                    Dialogos.Executar(() => Invocar(tela, "btnBuscar_Click"));
+                    var grade = Campo<DataGridView>(tela, "dgvVendas");
+                    tela.GetType().GetMethod("dgvVendas_CellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tela, new object[] { grade, new DataGridViewCellEventArgs(0, 0) });
+                    var d = Dialogos.Executar(() => { Invocar(tela, "btnBoletoWhatsApp_Click"); Apoio.Esperar(() => !Application.OpenForms.OfType<AguardeCarregando>().Any()); });
+                    Assert.True(d.Contem("Boleto enviado com sucesso pelo WhatsApp"), string.Join("\n", d.Textos));
+
+                    FileInfo enviada = saida.GetFiles("*.json").Single(f => !antes.Contains(f.FullName));
+                    var campos = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(enviada.FullName));
+                    // the other WhatsGW test finds its message by the sale code, the same in every new database
+                    enviada.Delete();
+                    Assert.Equal("5519998765432", (string)campos["contact_phone_number"]);
+                    Assert.Equal("text", (string)campos["message_type"]);
+                    Assert.Contains(link, (string)campos["message_body"]);
+                }
+                finally { tela.Close(); }
+            }
+        }
+
         // J116: a C6 boleto the bank already registered is drawn here and e-mailed to the customer through the company's SMTP (the stand-in's), PDF attached.
         [Fact]
         public void BoletoRegistradoEnviadoPorEmailAoClienteComOPdf()
