@@ -625,7 +625,9 @@ namespace Principal.Aplicacoes
 
                     if (!File.Exists(caminhoPdf))
                     {
+                        aguarde.Close();
                         MessageBox.Show(caminhoPdf);
+                        return;
                     }
                 }
                 else if(banco == "cobSicred")

@@ -730,6 +730,41 @@ namespace Principal.Tests
             }
         }
 
+        // An Inter boleto whose PDF the bank does not give: the error is shown and nothing is sent, not the customer's earlier PDF left in C:\ObvaNo.
+        [Fact]
+        public void BoletoInterSemPdfNaoEnviaOPdfAnteriorPeloWhatsGw()
+        {
+            using (new BancoTeste())
+            {
+                string dados = Environment.GetEnvironmentVariable("PRINCIPAL_SERVICOS_DADOS");
+                var pd = new BuscaParametroDinamico();
+                pd.buscaParametroDinamico("CHAVE_TOKEN_WHATS_GW", 1, "API_WHATSGW", "", File.ReadAllText(Path.Combine(dados, "whatsgw", "chave.txt")).Trim());
+                pd.buscaParametroDinamico("NUMERO_TELEFONE_WHATS_GW", 1, "API_WHATSGW", "", "5511900000000");
+                var saida = Directory.CreateDirectory(Path.Combine(dados, "whatsgw", "saida"));
+                var antes = new HashSet<string>(saida.GetFiles("*.json").Select(f => f.FullName));
+                string venda = VendaComBoleto("cobBancoInter", "1234567-inter");
+                Executar("UPDATE Cliente SET Celular = '(019) 99876-5432' WHERE Nome = 'ANA'");
+                Executar("UPDATE VendaC SET CodBoletoBancario = (SELECT MAX(Codigo) FROM BoletoBancario) WHERE Codigo = @v", "@v", venda);
+                Executar("UPDATE ContaReceber SET CodBoletoBancario = (SELECT MAX(Codigo) FROM BoletoBancario), NossoNumero = @n WHERE CodVendaC = @v", "@n", Guid.NewGuid().ToString(), "@v", venda);
+                File.WriteAllText(Path.Combine(Apoio.PastaObvaNo(), "ANA.pdf"), "%PDF-1.4 boleto anterior");
+
+                var tela = new CriarBoletos();
+                try
+                {
+                    Dialogos.Executar(() => tela.Show());
+                    Campo<ComboBox>(tela, "cmbStatus").Text = "EMITIDOS";
+                    Campo<TextBox>(tela, "dateFim").Text = DateTime.Today.AddDays(30).ToShortDateString();
+                    Dialogos.Executar(() => Invocar(tela, "btnBuscar_Click"));
+                    var grade = Campo<DataGridView>(tela, "dgvVendas");
+                    tela.GetType().GetMethod("dgvVendas_CellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tela, new object[] { grade, new DataGridViewCellEventArgs(0, 0) });
+                    var d = Dialogos.Executar(() => { Invocar(tela, "btnBoletoWhatsApp_Click"); Apoio.Esperar(() => !Application.OpenForms.OfType<AguardeCarregando>().Any()); });
+                    Assert.False(d.Contem("Boleto enviado com sucesso"), string.Join("\n", d.Textos));
+                    Assert.Empty(saida.GetFiles("*.json").Where(f => !antes.Contains(f.FullName)));
+                }
+                finally { tela.Close(); }
+            }
+        }
+
         // J116: a C6 boleto the bank already registered is drawn here and e-mailed to the customer through the company's SMTP (the stand-in's), PDF attached.
         [Fact]
         public void BoletoRegistradoEnviadoPorEmailAoClienteComOPdf()
