@@ -278,8 +278,9 @@ namespace Principal
 
                                         // The full title value leaves the remaining amount, even
                                         // when the recorded ValorPago below is reduced or
-                                        // increased.
-                                        troco = troco - float.Parse(dgvCliente.Rows[current.RowIndex].Cells[6].Value.ToString());
+                                        // increased. It is rounded to cents so paying the exact sum
+                                        // leaves zero.
+                                        troco = (float)Math.Round(troco - float.Parse(dgvCliente.Rows[current.RowIndex].Cells[6].Value.ToString()), 2);
 
                                         String valor2 = "";
 

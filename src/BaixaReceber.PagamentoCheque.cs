@@ -264,9 +264,10 @@ namespace Principal
                                 }
                             }
 
-                            // The full title value is subtracted. restante can go negative, and
-                            // that stops later titles unless the discount covers them.
-                            restante = restante - float.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString());
+                            // The full title value is subtracted, rounded to cents so paying the
+                            // exact sum leaves zero. restante can go negative, and that stops later
+                            // titles unless the discount covers them.
+                            restante = (float)Math.Round(restante - float.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString()), 2);
 
                             string valorfinalduplicata = "";
 
@@ -745,8 +746,9 @@ namespace Principal
                                 }
                             }
 
-                            // restante may go negative after a title larger than what is left.
-                            restante = restante - float.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString());
+                            // restante may go negative after a title larger than what is left. It
+                            // is rounded to cents so paying the exact sum leaves zero.
+                            restante = (float)Math.Round(restante - float.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString()), 2);
 
                             string valorfinalduplicata = "";
 

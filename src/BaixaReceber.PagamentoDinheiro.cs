@@ -274,8 +274,9 @@ namespace Principal
                                     }
                                     
                                    // The full face value of the title is taken from the cash still
-                                   // unallocated. The next row compares against what is left.
-                                   trocoDin2 = (trocoDin2 - float.Parse(dgvCliente.Rows[cb.RowIndex].Cells[6].Value.ToString()));
+                                   // unallocated, rounded to cents. The next row compares against
+                                   // what is left.
+                                   trocoDin2 = (float)Math.Round(trocoDin2 - float.Parse(dgvCliente.Rows[cb.RowIndex].Cells[6].Value.ToString()), 2);
                                     
                                     // Calcular a proporção do desconto para o valor atual
                                     String valordupoldDesconto = "";

@@ -308,7 +308,7 @@ namespace Principal
 
 
                             //subtrair o valor atual e enviar o restante para baixa
-                            valorselencionado = valorselencionado - float.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString());
+                            valorselencionado = (float)Math.Round(valorselencionado - float.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString()), 2);
 
                             //Obtem novo valor da baixa rateado
                             string NovoValor = "";

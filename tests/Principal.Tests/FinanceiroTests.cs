@@ -969,6 +969,32 @@ namespace Principal.Tests
             }
         }
 
+        // Três títulos marcados e pago em cheque o valor exato dos dois primeiros (12,34 + 56,78): o terceiro fica em aberto, inteiro.
+        [Fact]
+        public void BaixaEmChequeDoValorExatoDeDoisTitulosNaoTocaOTerceiro()
+        {
+            using (var banco = new BancoTeste())
+            {
+                AbreCaixa();
+                SemeiaTitulo(-5, 12.34m);
+                SemeiaTitulo(-6, 56.78m);
+                int terceiro = SemeiaTitulo(-7);
+
+                BaixaReceber tela = null;
+                Dialogos.Executar(() => tela = AbreBaixaReceber(banco));
+                Marca(tela, 0);
+                Marca(tela, 1);
+                Marca(tela, 2);
+                Dialogos.Executar(() => Invocar(tela, "chequeAVistaToolStripMenuItem_Click"), Responder(new List<string>(), "69,12",
+                    f => Campo<TextBox>(f, "txbNumeroCheque").Text = "000123"));
+                tela.Close();
+
+                Assert.Equal(2, Conta("ContaReceber", "TipoPagamento = 'CRD' AND DataPagamento IS NOT NULL"));
+                Assert.Equal(100m, Valor("SELECT Valor FROM ContaReceber WHERE Codigo = @c AND DataPagamento IS NULL", "@c", terceiro));
+                Assert.Equal(0, Conta("ContaReceber", "Observacao LIKE 'RESTANTE%'"));
+            }
+        }
+
         // OFX em SGML com a tag de fechamento na mesma linha do valor.
         [Fact]
         public void OfxComTagDeFechamentoNaLinhaLido()
