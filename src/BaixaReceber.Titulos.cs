@@ -498,151 +498,165 @@ namespace Principal
                 return;
             }
 
-            string codigosReceber = "";
-            //ATUALIZA OS TITULOS CREDITO
-            for (int i = 0; i < titulos.Count; i++)
+            // The offset is written in one transaction on the shared connection, so a failure
+            // midway leaves every title as it was.
+            SqlTransaction transacao = null;
+            try
             {
-                // N2 text is turned into a SQL decimal literal, assuming ',' is the decimal
-                // separator and '.' groups thousands. Example: "1.234,56" becomes "1234.56".
-                string val = titulos[i].valor.ToString("N2");
-                val = val.Replace(".", "");
-                val = val.Replace(',', '.');
-
                 conn.desconectar();
-                conn.conectar();
-                comando.Parameters.Clear();
-                comando.Parameters.AddWithValue("@Usuario", parametros.usuario ?? "");
-                // The credit title is closed at its own stored value, with type 'CRE', so it
-                // cannot be offset a second time.
-                comando.CommandText = "update ContaReceber set DataPagamento = getdate(), ValorPago = '" + val + "', TipoPagamento = 'CRE', DataHoraUltimaGravacao = getdate(), UsuarioUltimaGravacao = @Usuario where codigo =   " + titulos[i].codigoReceber;
-                comando.ExecuteNonQuery();
-                conn.desconectar();
-                codigosReceber += titulos[i].codigoReceber + ",";
-            }
+                SqlConnection conexao = conn.conectar();
+                transacao = conexao.BeginTransaction();
+                comando.Connection = conexao;
+                comando.Transaction = transacao;
 
-            //ABATE O VALOR DOS DEBITOS
-            total = Math.Abs(total);
-            float soma = 0;
-            float v = 0;
-            float resto = 0;
-            float virt = 0;
-            // Debits arrive oldest due date first, so they are settled in that order. soma is the
-            // running total of debit values, and once it passes the credit total it only grows, so
-            // no later debit is ever paid in full.
-            for (int i = 0; i < titulosdebito.Count; i++)
-            {
-                soma += titulosdebito[i].valor;
-                if (soma <= total)
+                string codigosReceber = "";
+                //ATUALIZA OS TITULOS CREDITO
+                for (int i = 0; i < titulos.Count; i++)
                 {
-                    // A fully covered debit is closed at its full value, with type 'CRD'.
-                    string val = titulosdebito[i].valor.ToString("N2");
+                    // N2 text is turned into a SQL decimal literal, assuming ',' is the decimal
+                    // separator and '.' groups thousands. Example: "1.234,56" becomes "1234.56".
+                    string val = titulos[i].valor.ToString("N2");
                     val = val.Replace(".", "");
                     val = val.Replace(',', '.');
-                    
-                    v += titulosdebito[i].valor;
 
-                    conn.desconectar();
                     conn.conectar();
                     comando.Parameters.Clear();
                     comando.Parameters.AddWithValue("@Usuario", parametros.usuario ?? "");
-                    comando.CommandText = "update ContaReceber set DataPagamento = getdate(), ValorPago = '" + val + "', TipoPagamento = 'CRD', DataHoraUltimaGravacao = getdate(), UsuarioUltimaGravacao = @Usuario where codigo =   " + titulosdebito[i].codigoReceber;
+                    // The credit title is closed at its own stored value, with type 'CRE', so it
+                    // cannot be offset a second time.
+                    comando.CommandText = "update ContaReceber set DataPagamento = getdate(), ValorPago = '" + val + "', TipoPagamento = 'CRE', DataHoraUltimaGravacao = getdate(), UsuarioUltimaGravacao = @Usuario where codigo =   " + titulos[i].codigoReceber;
                     comando.ExecuteNonQuery();
-                    conn.desconectar();
-                    codigosReceber += titulosdebito[i].codigoReceber + ",";
+                    codigosReceber += titulos[i].codigoReceber + ",";
                 }
-                else
+
+                //ABATE O VALOR DOS DEBITOS
+                total = Math.Abs(total);
+                float soma = 0;
+                float v = 0;
+                float resto = 0;
+                float virt = 0;
+                // Debits arrive oldest due date first, so they are settled in that order. soma is the
+                // running total of debit values, and once it passes the credit total it only grows, so
+                // no later debit is ever paid in full.
+                for (int i = 0; i < titulosdebito.Count; i++)
                 {
-                    // This branch handles the first debit the credit cannot fully cover. Example:
-                    // credit 100 and debits 60, 70, 30. The 60 is paid in full. At the 70, resto =
-                    // 100 - 60 = 40, so that title is cut to Valor 40 and paid, and a new open
-                    // title of virt = 30 is inserted. v then reaches 100, so the 30 gets resto 0
-                    // and stays open.
-                    if (v >= 0)
+                    soma += titulosdebito[i].valor;
+                    if (soma <= total)
                     {
-                        resto = total - v;
-                        string val2 = resto.ToString("N2");
-                        val2 = val2.Replace(".", "");
-                        val2 = val2.Replace(',', '.');
-                        virt = titulosdebito[i].valor - resto;
-                        if (resto > 0)
+                        // A fully covered debit is closed at its full value, with type 'CRD'.
+                        string val = titulosdebito[i].valor.ToString("N2");
+                        val = val.Replace(".", "");
+                        val = val.Replace(',', '.');
+                    
+                        v += titulosdebito[i].valor;
+
+                        conn.conectar();
+                        comando.Parameters.Clear();
+                        comando.Parameters.AddWithValue("@Usuario", parametros.usuario ?? "");
+                        comando.CommandText = "update ContaReceber set DataPagamento = getdate(), ValorPago = '" + val + "', TipoPagamento = 'CRD', DataHoraUltimaGravacao = getdate(), UsuarioUltimaGravacao = @Usuario where codigo =   " + titulosdebito[i].codigoReceber;
+                        comando.ExecuteNonQuery();
+                        codigosReceber += titulosdebito[i].codigoReceber + ",";
+                    }
+                    else
+                    {
+                        // This branch handles the first debit the credit cannot fully cover. Example:
+                        // credit 100 and debits 60, 70, 30. The 60 is paid in full. At the 70, resto =
+                        // 100 - 60 = 40, so that title is cut to Valor 40 and paid, and a new open
+                        // title of virt = 30 is inserted. v then reaches 100, so the 30 gets resto 0
+                        // and stays open.
+                        if (v >= 0)
                         {
-                            conn.desconectar();
-                            conn.conectar();
-                            comando.Parameters.Clear();
-                            comando.Parameters.AddWithValue("@Usuario", parametros.usuario ?? "");
-                            // Valor is overwritten as well as ValorPago, so the original title now
-                            // records only the covered part. The uncovered part lives in the title
-                            // inserted below.
-                            comando.CommandText = "update ContaReceber set DataPagamento = getdate(), Valor = '" + val2 + "', ValorPago = '" + val2 + "', TipoPagamento = 'CRD', DataHoraUltimaGravacao = getdate(), UsuarioUltimaGravacao = @Usuario where codigo =   " + titulosdebito[i].codigoReceber;
-                            comando.ExecuteNonQuery();
-                            conn.desconectar();
-                            codigosReceber += titulosdebito[i].codigoReceber + ",";
-
-                            if (virt > 0)
+                            resto = total - v;
+                            string val2 = resto.ToString("N2");
+                            val2 = val2.Replace(".", "");
+                            val2 = val2.Replace(',', '.');
+                            virt = titulosdebito[i].valor - resto;
+                            if (resto > 0)
                             {
-                                string virt1 = virt.ToString("N2");
-                                virt1 = virt1.Replace(".", "");
-                                virt1 = virt1.Replace(',', '.');
                                 conn.conectar();
                                 comando.Parameters.Clear();
-                                // The remainder title copies type, dates, installment numbers and
-                                // sale code from the split title, so it stays in the same place in
-                                // the due-date order and the installment plan.
-                                comando.CommandText = "select CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodVendaC , Parcela, TotalParcela from ContaReceber where Codigo = '" + titulosdebito[i].codigoReceber + "'";
-                                
-                                SqlDataReader r1 = comando.ExecuteReader();
-                                r1.Read();
-
-                                int codtipoconta = int.Parse(r1["CodTipoConta"].ToString());
-                                string nometipoconta = r1["NomeTipoConta"].ToString();
-                                string dtMovimento = r1["DataMovimento"].ToString();
-                                string dtVencimento = r1["DataVencimento"].ToString();
-                                string CodVendaC = r1["CodVendaC"].ToString();
-                                string parcela = r1["Parcela"].ToString();
-                                string totalParcela = r1["TotalParcela"].ToString();
-                                
-                                conn.desconectar();
-
-                                conn.desconectar();
-
-                                conn.conectar();
-                                comando.Parameters.Clear();
-                                comando.Parameters.AddWithValue("@NomeTipoConta", nometipoconta);
-                                comando.Parameters.AddWithValue("@CodCliente", txbCodCliente.Text);
-                                comando.Parameters.AddWithValue("@NomeCliente", txbNomeCliente.Text);
                                 comando.Parameters.AddWithValue("@Usuario", parametros.usuario ?? "");
-                                comando.CommandText = "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, TipoPagamento, CodEmp, DataHoraUltimaGravacao, UsuarioUltimaGravacao, CodVendaC) VALUES ('" + codtipoconta + "', @NomeTipoConta, '" + dtMovimento + "', '" + dtVencimento + "', @CodCliente, @NomeCliente, '" + virt1 + "', '" + parcela + "', '" + totalParcela + "', 'RESTANTE DO TÍTULO " + titulosdebito[i].codigoReceber + "','CRD' , '" + codigoempresa.ToString() + "', getdate(), @Usuario, '" + CodVendaC + "')";
+                                // Valor is overwritten as well as ValorPago, so the original title now
+                                // records only the covered part. The uncovered part lives in the title
+                                // inserted below.
+                                comando.CommandText = "update ContaReceber set DataPagamento = getdate(), Valor = '" + val2 + "', ValorPago = '" + val2 + "', TipoPagamento = 'CRD', DataHoraUltimaGravacao = getdate(), UsuarioUltimaGravacao = @Usuario where codigo =   " + titulosdebito[i].codigoReceber;
                                 comando.ExecuteNonQuery();
-                                conn.desconectar();
-                                // After this, v equals total, so every later debit gets resto 0
-                                // and is left untouched.
-                                v += resto;
+                                codigosReceber += titulosdebito[i].codigoReceber + ",";
+
+                                if (virt > 0)
+                                {
+                                    string virt1 = virt.ToString("N2");
+                                    virt1 = virt1.Replace(".", "");
+                                    virt1 = virt1.Replace(',', '.');
+                                    conn.conectar();
+                                    comando.Parameters.Clear();
+                                    // The remainder title copies type, dates, installment numbers and
+                                    // sale code from the split title, so it stays in the same place in
+                                    // the due-date order and the installment plan.
+                                    comando.CommandText = "select CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodVendaC , Parcela, TotalParcela from ContaReceber where Codigo = '" + titulosdebito[i].codigoReceber + "'";
+                                
+                                    SqlDataReader r1 = comando.ExecuteReader();
+                                    r1.Read();
+
+                                    int codtipoconta = int.Parse(r1["CodTipoConta"].ToString());
+                                    string nometipoconta = r1["NomeTipoConta"].ToString();
+                                    string dtMovimento = r1["DataMovimento"].ToString();
+                                    string dtVencimento = r1["DataVencimento"].ToString();
+                                    string CodVendaC = r1["CodVendaC"].ToString();
+                                    string parcela = r1["Parcela"].ToString();
+                                    string totalParcela = r1["TotalParcela"].ToString();
+                                    r1.Close();
+
+                                    conn.conectar();
+                                    comando.Parameters.Clear();
+                                    comando.Parameters.AddWithValue("@NomeTipoConta", nometipoconta);
+                                    comando.Parameters.AddWithValue("@CodCliente", txbCodCliente.Text);
+                                    comando.Parameters.AddWithValue("@NomeCliente", txbNomeCliente.Text);
+                                    comando.Parameters.AddWithValue("@Usuario", parametros.usuario ?? "");
+                                    comando.CommandText = "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, TipoPagamento, CodEmp, DataHoraUltimaGravacao, UsuarioUltimaGravacao, CodVendaC) VALUES ('" + codtipoconta + "', @NomeTipoConta, '" + dtMovimento + "', '" + dtVencimento + "', @CodCliente, @NomeCliente, '" + virt1 + "', '" + parcela + "', '" + totalParcela + "', 'RESTANTE DO TÍTULO " + titulosdebito[i].codigoReceber + "','CRD' , '" + codigoempresa.ToString() + "', getdate(), @Usuario, '" + CodVendaC + "')";
+                                    comando.ExecuteNonQuery();
+                                    // After this, v equals total, so every later debit gets resto 0
+                                    // and is left untouched.
+                                    v += resto;
+                                }
                             }
                         }
-                    }
                     
+                    }
                 }
+
+                // This drops the trailing comma. The list is never empty here, because at least one
+                // credit was closed above.
+                codigosReceber = codigosReceber.Remove(codigosReceber.Length - 1);
+
+                string abateu = total.ToString("N2");
+                abateu = abateu.Replace(".", "");
+                abateu = abateu.Replace(',', '.');
+
+                conn.conectar();
+                comando.Parameters.Clear();
+                comando.Parameters.AddWithValue("@CodCliente", txbCodCliente.Text);
+                comando.Parameters.AddWithValue("@NomeCliente", txbNomeCliente.Text);
+                comando.Parameters.AddWithValue("@Usuario", parametros.usuario ?? "");
+                // The settlement is recorded with no cash register (CodCaixaC 0) and a value equal to
+                // the credit magnitude. It lists every title closed or split by this run.
+                comando.CommandText = "insert into BaixaReceber(DataHoraBaixa, CodCaixaC, ValorBaixa, FormaPagamento, Acrescimo, Desconto, CodCliente, NomeCliente, Estornado, Titulos, UsuarioBaixa, CodEmp, DataBaixa) values (getdate(), 0, '" + abateu + "', 'DIN', 0, 0, @CodCliente, @NomeCliente, 'N', '" + codigosReceber + "', @Usuario, '" + codigoempresa.ToString() + "', getdate())";
+                comando.ExecuteNonQuery();
+
+                transacao.Commit();
+                transacao = null;
             }
-
-            // This drops the trailing comma. The list is never empty here, because at least one
-            // credit was closed above.
-            codigosReceber = codigosReceber.Remove(codigosReceber.Length - 1);
-
-            string abateu = total.ToString("N2");
-            abateu = abateu.Replace(".", "");
-            abateu = abateu.Replace(',', '.');
-
-            conn.desconectar();
-            conn.conectar();
-            comando.Parameters.Clear();
-            comando.Parameters.AddWithValue("@CodCliente", txbCodCliente.Text);
-            comando.Parameters.AddWithValue("@NomeCliente", txbNomeCliente.Text);
-            comando.Parameters.AddWithValue("@Usuario", parametros.usuario ?? "");
-            // The settlement is recorded with no cash register (CodCaixaC 0) and a value equal to
-            // the credit magnitude. It lists every title closed or split by this run.
-            comando.CommandText = "insert into BaixaReceber(DataHoraBaixa, CodCaixaC, ValorBaixa, FormaPagamento, Acrescimo, Desconto, CodCliente, NomeCliente, Estornado, Titulos, UsuarioBaixa, CodEmp, DataBaixa) values (getdate(), 0, '" + abateu + "', 'DIN', 0, 0, @CodCliente, @NomeCliente, 'N', '" + codigosReceber + "', @Usuario, '" + codigoempresa.ToString() + "', getdate())";
-            comando.ExecuteNonQuery();
-            conn.desconectar();
+            catch
+            {
+                if (transacao != null)
+                    transacao.Rollback();
+                throw;
+            }
+            finally
+            {
+                comando.Transaction = null;
+                conn.desconectar();
+            }
 
             // The list is reloaded so the closed and split titles show their new state.
             buscaReceber();

@@ -995,6 +995,34 @@ namespace Principal.Tests
             }
         }
 
+        // Um crédito de 30,00 abatido num débito de 100,00 sem tipo de conta: o título do restante não se grava, e nada fica baixado.
+        [Fact]
+        public void AbaterCreditoQueFalhaNoMeioNaoBaixaNada()
+        {
+            using (var banco = new BancoTeste())
+            {
+                int debito = SemeiaTitulo(-5);
+                Executar("UPDATE ContaReceber SET CodTipoConta = NULL WHERE Codigo = @c", "@c", debito);
+                int credito = SemeiaTitulo(-6, 30m);
+                Executar("UPDATE ContaReceber SET DebitoCredito = 'C' WHERE Codigo = @c", "@c", credito);
+
+                BaixaReceber tela = null;
+                Dialogos.Executar(() => tela = AbreBaixaReceber(banco));
+                Assert.ThrowsAny<Exception>(() => Dialogos.Executar(() => Invocar(tela, "btnAbaterCredito_Click"), f =>
+                {
+                    if (!(f is UsuarioSenha)) return false;
+                    Campo<TextBox>(f, "txbUsuario").Text = "ADMIN";
+                    Campo<TextBox>(f, "txbSenha").Text = "123";
+                    Campo<Button>(f, "btnConfirmar").PerformClick();
+                    return true;
+                }));
+                tela.Close();
+
+                Assert.Equal(2, Conta("ContaReceber", "DataPagamento IS NULL AND ValorPago IS NULL"));
+                Assert.Equal(100m, Valor("SELECT Valor FROM ContaReceber WHERE Codigo = @c", "@c", debito));
+            }
+        }
+
         // OFX em SGML com a tag de fechamento na mesma linha do valor.
         [Fact]
         public void OfxComTagDeFechamentoNaLinhaLido()
