@@ -481,13 +481,13 @@ namespace Principal
             float total = 0;
             for (int i = 0; i < titulos.Count; i++)
             {
-                total += titulos[i].valor;
+                total = (float)Math.Round(total + titulos[i].valor, 2);
             }
 
             float totalDebitos = 0;
             for (int i = 0; i < titulosdebito.Count; i++)
             {
-                totalDebitos += titulosdebito[i].valor;
+                totalDebitos = (float)Math.Round(totalDebitos + titulosdebito[i].valor, 2);
             }
 
             // Credits may be stored with either sign, so their magnitude is compared. The check
@@ -536,11 +536,11 @@ namespace Principal
                 float resto = 0;
                 float virt = 0;
                 // Debits arrive oldest due date first, so they are settled in that order. soma is the
-                // running total of debit values, and once it passes the credit total it only grows, so
-                // no later debit is ever paid in full.
+                // running total of debit values, rounded to cents like the totals above, and once it
+                // passes the credit total it only grows, so no later debit is ever paid in full.
                 for (int i = 0; i < titulosdebito.Count; i++)
                 {
-                    soma += titulosdebito[i].valor;
+                    soma = (float)Math.Round(soma + titulosdebito[i].valor, 2);
                     if (soma <= total)
                     {
                         // A fully covered debit is closed at its full value, with type 'CRD'.
@@ -566,7 +566,7 @@ namespace Principal
                         // and stays open.
                         if (v >= 0)
                         {
-                            resto = total - v;
+                            resto = (float)Math.Round(total - v, 2);
                             string val2 = resto.ToString("N2");
                             val2 = val2.Replace(".", "");
                             val2 = val2.Replace(',', '.');

@@ -1023,6 +1023,35 @@ namespace Principal.Tests
             }
         }
 
+        // Um crédito de 36,51 abatido em débitos de 19,51 e 17,00, que somam o mesmo: os dois ficam pagos inteiros e nada fica em aberto.
+        [Fact]
+        public void AbaterCreditoIgualASomaDosDebitosPagaTodosSemRestante()
+        {
+            using (var banco = new BancoTeste())
+            {
+                SemeiaTitulo(-5, 19.51m);
+                SemeiaTitulo(-6, 17m);
+                int credito = SemeiaTitulo(-7, 36.51m);
+                Executar("UPDATE ContaReceber SET DebitoCredito = 'C' WHERE Codigo = @c", "@c", credito);
+
+                BaixaReceber tela = null;
+                Dialogos.Executar(() => tela = AbreBaixaReceber(banco));
+                Dialogos.Executar(() => Invocar(tela, "btnAbaterCredito_Click"), f =>
+                {
+                    if (!(f is UsuarioSenha)) return false;
+                    Campo<TextBox>(f, "txbUsuario").Text = "ADMIN";
+                    Campo<TextBox>(f, "txbSenha").Text = "123";
+                    Campo<Button>(f, "btnConfirmar").PerformClick();
+                    return true;
+                });
+                tela.Close();
+
+                Assert.Equal(2, Conta("ContaReceber", "TipoPagamento = 'CRD' AND Valor = ValorPago AND DataPagamento IS NOT NULL"));
+                Assert.Equal(0, Conta("ContaReceber", "DataPagamento IS NULL"));
+                Assert.Equal(1, Conta("BaixaReceber", "ValorBaixa = 36.51"));
+            }
+        }
+
         // OFX em SGML com a tag de fechamento na mesma linha do valor.
         [Fact]
         public void OfxComTagDeFechamentoNaLinhaLido()
