@@ -63,6 +63,8 @@ namespace Principal.Aplicacoes
                     MessageBox.Show("Ticket não encontrado!");
                     txbClienteTKT.Text = "";
                     txbCPFClienteTKT.Text = "";
+                    txbSaldoAtual.Text = "0,00";
+                    btnTKT.Enabled = false;
                     txbTicket.Focus();
                     return;
                 }
@@ -89,6 +91,8 @@ namespace Principal.Aplicacoes
             {
                 txbClienteTKT.Text = "";
                 txbCPFClienteTKT.Text = "";
+                txbSaldoAtual.Text = "0,00";
+                btnTKT.Enabled = false;
                 txbTicket.Focus();
                 MessageBox.Show("Ticket não encontrado!");
             }

@@ -223,6 +223,28 @@ namespace Principal.Tests
         }
 
         [Fact]
+        public void TicketNaoEncontradoApagaOSaldoDoTicketAnterior()
+        {
+            using (new BancoTeste())
+            {
+                Banco("INSERT INTO TicketC (CodCliente, CodEmp, NomeCliente, NumeroTicket, Saldo, Status, DataHoraUltimaGravacao) VALUES (1, 1, 'MARIA TICKET', '777', 30, 'A', getdate())");
+                bool liberado = true;
+
+                Paga("TKT", "27,50", p =>
+                {
+                    Texto(p, "txbTicket", "777");
+                    Aciona(p, "txbTicket_Leave");
+                    Texto(p, "txbTicket", "999");
+                    Aciona(p, "txbTicket_Leave");
+                    liberado = Campo<Button>(p, "btnTKT").Enabled || Campo<Control>(p, "txbSaldoAtual").Text == "30,00";
+                    return false;
+                });
+
+                Assert.False(liberado, Avisos);
+            }
+        }
+
+        [Fact]
         public void CrediarioDentroDoLimiteFechaForaDoLimiteFicaParaLiberacao()
         {
             using (new BancoTeste())
