@@ -160,9 +160,7 @@ namespace Principal.Aplicacoes
                     }
                     else
                     {
-                        // AND binds tighter than OR, so the Apelido branch is checked without the
-                        // Inativo filter and the name branch without the type and credit filters.
-                        String clienteBusca = "SELECT Codigo, Nome FROM Cliente WHERE Inativo = 'N' and nome like  @Nome or Apelido like  @Nome and TipoCliente = 'NORMAL' and BloqueiaVendaCrediario = 'N'";
+                        String clienteBusca = "SELECT Codigo, Nome FROM Cliente WHERE Inativo = 'N' and (nome like  @Nome or Apelido like  @Nome) and TipoCliente = 'NORMAL' and BloqueiaVendaCrediario = 'N'";
                         SqlCommand cmdCliente = new SqlCommand(clienteBusca, conn.conectar());
                         cmdCliente.Parameters.AddWithValue("@Nome", "%" + txbNomeClienteTicket.Text + "%");
                         conn.conectar();

@@ -245,6 +245,26 @@ namespace Principal.Tests
         }
 
         [Fact]
+        public void TicketNaoAceitaClienteBloqueadoPeloNome()
+        {
+            using (new BancoTeste())
+            {
+                Insere("INSERT INTO Cliente (Nome, TipoCliente, Inativo, BloqueiaVendaCrediario) OUTPUT INSERTED.Codigo VALUES ('JOAO BLOQUEADO', 'NORMAL', 'N', 'S')");
+                string codigo = null;
+
+                Paga("TKT", "27,50", p =>
+                {
+                    Texto(p, "txbNomeClienteTicket", "JOAO BLOQUEADO");
+                    Aciona(p, "txbNomeClienteTicket_Leave");
+                    codigo = Campo<Control>(p, "txbCodClienteTicket").Text;
+                    return false;
+                });
+
+                Assert.Equal("", codigo);
+            }
+        }
+
+        [Fact]
         public void CrediarioDentroDoLimiteFechaForaDoLimiteFicaParaLiberacao()
         {
             using (new BancoTeste())
