@@ -807,7 +807,8 @@ order by d.Codigo";
                 if (!produtoBalanca)
                 {
                     produto = localizarProdutoNovoPedido(pesquisa);
-                    qtd = converterDecimal(txbQuantidade.Text);
+                    // The quantity box always holds pt-BR text ("1,000"), whatever the machine culture.
+                    decimal.TryParse(txbQuantidade.Text, NumberStyles.Number, new CultureInfo("pt-BR"), out qtd);
                 }
 
                 if (produto == null)
@@ -1011,7 +1012,7 @@ where p.CodigoBalanca = @CodigoBalanca
                     };
                     // Shown with three decimals, while the caller keeps the four-decimal value for
                     // the insert.
-                    txbQuantidade.Text = quantidade.ToString("N3");
+                    txbQuantidade.Text = formatarQuantidadePdv(quantidade);
                     return true;
                 }
             }
@@ -1034,7 +1035,7 @@ where p.CodigoBalanca = @CodigoBalanca
                 return;
             }
 
-            txbQuantidade.Text = quantidade.ToString("N3");
+            txbQuantidade.Text = formatarQuantidadePdv(quantidade);
             txbProduto.Clear();
             e.Handled = true;
         }

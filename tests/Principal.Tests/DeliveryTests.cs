@@ -170,6 +170,31 @@ namespace Principal.Tests
         }
 
         [Fact]
+        public void NovoPedidoNumaMaquinaComPontoDecimalIncluiUmaUnidade()
+        {
+            using (new BancoTeste())
+            {
+                int pizza = Pizza();
+                var pedido = new OpcaoPedidoPDV("1", (ACBrLib.PosPrinter.ACBrPosPrinter)null, null);
+                Dialogos.Executar(() => pedido.Show(), f => { f.DialogResult = DialogResult.OK; return true; });
+                var cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+                try
+                {
+                    Campo<TextBox>(pedido, "txbProduto").Text = pizza.ToString();
+                    Executa(() => Aciona(pedido, "txbProduto_KeyDown", null, new KeyEventArgs(Keys.Return)));
+                }
+                finally
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = cultura;
+                    pedido.Close();
+                }
+
+                Assert.Equal(1m, Convert.ToDecimal(Banco("SELECT Quantidade FROM VendaIntegracaoD WHERE CodProduto = @p0", pizza)));
+            }
+        }
+
+        [Fact]
         public void PainelListaOsPedidosDoPeriodoFiltraPelaSituacaoEExportaOExcel()
         {
             using (var banco = new BancoTeste())
