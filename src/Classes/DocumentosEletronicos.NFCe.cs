@@ -520,7 +520,7 @@ namespace Principal.Classes
                                                        Nro = numeroenderecoemitente,
                                                        XBairro = bairroemitente,
                                                        CMun = int.Parse(ibgeemitente),
-                                                       XMun = bairroemitente,
+                                                       XMun = CidadeEmitente(codigoempresa),
                                                        UF = UFEmitente(ufemitente),
                                                        CEP = cepemitente,
                                                        Fone = telefoneemitente
@@ -840,7 +840,7 @@ namespace Principal.Classes
                                                        Nro = numeroenderecoemitente,
                                                        XBairro = bairroemitente,
                                                        CMun = int.Parse(ibgeemitente),
-                                                       XMun = bairroemitente,
+                                                       XMun = CidadeEmitente(codigoempresa),
                                                        UF = UFEmitente(ufemitente),
                                                        CEP = cepemitente,
                                                        Fone = telefoneemitente

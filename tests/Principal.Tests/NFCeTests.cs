@@ -231,6 +231,21 @@ namespace Principal.Tests
             }
         }
 
+        [Fact]
+        public void NFCeLevaACidadeDaEmpresaComoMunicipioDoEmitente()
+        {
+            using (var banco = new BancoTeste())
+            {
+                PrepararEmpresa(banco);
+                string venda = Venda();
+                string retorno = null;
+                Dialogos.Executar(() => new DocumentosEletronicos().emitirNFCE(1, venda, "ADMIN", "", false, false, out retorno));
+                Assert.Equal("OK", retorno);
+                XElement xml = XElement.Parse(Convert.ToString(Ler("SELECT XMLNFE FROM NotaFiscalC WHERE CodVendaC = @p0", venda)));
+                Assert.Equal("SAO PAULO", xml.Descendants(ns + "enderEmit").Single().Element(ns + "xMun").Value);
+            }
+        }
+
         // ---------- regras ----------
 
         [Fact]
