@@ -373,15 +373,17 @@ namespace Principal
         }
         /// <summary>
         /// Writes one NotaFiscalD row per product grid row. Cell positions are fixed: moving or
-        /// inserting a grid column changes what is stored in each field. The loop stops at the
-        /// first row that fails, and the error is only shown in a message box.
+        /// inserting a grid column changes what is stored in each field. The rows go in one
+        /// transaction: if a row fails, the rows before it are rolled back, the error is shown and
+        /// false is returned so the save stops.
         /// </summary>
-        public void InsereNotaFiscalD() {
+        public bool InsereNotaFiscalD() {
             string consulta = "insert into NotaFiscalD (CodNotaFiscalC, CodProduto, NomeProduto, Quantidade, PrecoUnitario, PrecoTotal, CSOSN, ICMS, ICMSST, CSTPisCofins, IPI, NCM, CFOP, DescricaoCFOP, CodEmp, Unidade, RedICMS, RedICMSST, IVA, CSTIPI, BaseICMS, ValorICMS, BaseICMSST, ValorICMSST, ImpEstUn, ImpNaciUN, CEST, EAN, NumeroNota, PercIPIDevolvido, ValorIPIDevolvido, ValorIPI, OrigemCST, BaseIPI, CodCSTIBSCBC, CodClassificacaoTributaria, AliquotaDiferido) values (@CodNotaFiscalC, @CodProduto, @NomeProduto, @Quantidade, @PrecoUnitario, @PrecoTotal, @CSOSN, @ICMS, @ICMSST, @CSTPisCofins, @IPI, @NCM, @CFOP, @DescricaoCFOP, @CodEmp, @Unidade, @RedICMS, @RedICMSST, @IVA, @CSTIPI, @BaseICMS, @ValorICMS, @BaseICMSST, @ValorICMSST, @ImpEstUn, @ImpNaciUN, @CEST, @EAN, @NumeroNota, @PercIPIDevolvido, @ValorIPIDevolvido, @ValorIPI, @OrigemCST, @BaseIPI, @CodCSTIBSCBC, @CodClassificacaoTributaria, @AliquotaDiferido)";
+            SqlTransaction transacao = null;
             try {
-                conn.conectar();
+                transacao = conn.conectar().BeginTransaction();
                 for (int c = 0; c < dgvProduto.RowCount; c++) {
-                    SqlCommand cmd = new SqlCommand(consulta, conn.conectar());
+                    SqlCommand cmd = new SqlCommand(consulta, conn.conectar(), transacao);
                     // Numeric cells are converted from display text: thousands dots are dropped
                     // and the decimal comma becomes a point. So "1.234,56" is sent as "1234.56". A
                     // null cell becomes "" through Convert.ToString.
@@ -471,7 +473,7 @@ namespace Principal
                         cmd.Parameters.AddWithValue("@CSTPisCofins", dgvProduto.Rows[c].Cells[13].Value);
                         cmd.Parameters.AddWithValue("@IPI", ipisf);
                         // ToString is called on the cell itself, so an empty NCM cell throws
-                        // NullReferenceException and aborts the remaining rows.
+                        // NullReferenceException and no row of the note is saved.
                         cmd.Parameters.AddWithValue("@NCM", dgvProduto.Rows[c].Cells[16].Value.ToString());
                         cmd.Parameters.AddWithValue("@CFOP", dgvProduto.Rows[c].Cells[17].Value);
                         cmd.Parameters.AddWithValue("@DescricaoCFOP", dgvProduto.Rows[c].Cells[18].Value);
@@ -501,11 +503,15 @@ namespace Principal
                         cmd.CommandText = consulta;
                         cmd.ExecuteNonQuery();
                 } 
+                transacao.Commit();
 
             } catch (Exception er) {
+                transacao?.Rollback();
                 MessageBox.Show(er.Message, "Mensagem", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
             tabDados.SelectedTab = tabDadosNFE;
+            return true;
         }
         
 

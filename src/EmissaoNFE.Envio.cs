@@ -280,8 +280,9 @@ namespace Principal
                 }
 
                 // The note is saved first because emission works from the stored record, not from
-                // the screen.
-                chamaGravaNota();
+                // the screen. A note that could not be saved is not sent.
+                if (!chamaGravaNota())
+                    return;
 
                 string ret = doc.emitirNFE(parametros.CodEmpresa, txbCodigo.Text, previa, ACBrNFe, false);
                 // The note is reloaded so txbStatusNFe shows the status after sending, which the

@@ -464,12 +464,13 @@ namespace Principal
 /// <summary>
 /// Validates the screen, then either creates a new note (empty txbCodigo) or replaces the items,
 /// keys and payments of an existing one. After that it reloads everything from the database.
+/// False when the note was not saved: a check failed or a step's insert failed.
 /// </summary>
-private void chamaGravaNota()
+private bool chamaGravaNota()
 {
     if (!PodeProsseguirComNotaDuranteEdicao())
     {
-        return;
+        return false;
     }
 
     // This check repeats the one in the menu handler, so callers that come here directly still
@@ -477,7 +478,7 @@ private void chamaGravaNota()
     if (contextoDevolucaoXml != null)
     {
         GravarDevolucaoXml();
-        return;
+        return true;
     }
 
     // "  :" is what the time mask shows when nothing was typed.
@@ -485,7 +486,7 @@ private void chamaGravaNota()
     {
         MessageBox.Show("Hora de sáída não pode ficar em branco");
         txbHoraSaidaNFe.Focus();
-        return;
+        return false;
     }
     // Notes already sent, cancelled or voided are read only here. Only other statuses may be
     // saved.
@@ -493,26 +494,26 @@ private void chamaGravaNota()
     {
         MessageBox.Show("Não pode gravar uma nota enviada!");
         txbCodigo.Focus();
-        return;
+        return false;
     }
     if (txbStatusNFe.Text == "CANCELADA")
     {
         MessageBox.Show("Não pode gravar uma nota cancelada!");
         txbCodigo.Focus();
-        return;
+        return false;
     }
     if (txbStatusNFe.Text == "INUTILIZADA")
     {
         MessageBox.Show("Não pode gravar uma nota inutilizada!");
         txbCodigo.Focus();
-        return;
+        return false;
     }
     if (dgvProduto.RowCount < 1)
     {
         MessageBox.Show("Deve ser inserido pelo menos um produto");
         tabDados.SelectedTab = tabProdutos;
         txbNomeProduto.Focus();
-        return;
+        return false;
     }
 
     if (txbNaturezaOperacao.Text == "")
@@ -544,13 +545,13 @@ private void chamaGravaNota()
         if (DateTime.Compare(Convert.ToDateTime(d1), dataHoraSaidaDate) > 0)
         {
             MessageBox.Show("Data de emissão maior que a data de saída!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            return;
+            return false;
         }
     }
     catch
     {
         MessageBox.Show("Verifique a data e hora de saída para continuar!");
-        return;
+        return false;
     }
 
     try
@@ -574,7 +575,7 @@ private void chamaGravaNota()
     catch
     {
         MessageBox.Show("Verifique a data e hora de saída para continuar!");
-        return;
+        return false;
     }
 
     // The payment difference must be exactly "0,00". Only returns (DEVOLUÇÃO) may be saved with an
@@ -586,7 +587,7 @@ private void chamaGravaNota()
             MessageBox.Show("Deve ser inserido pelo menos um pagamento");
             tabDados.SelectedTab = tabPagamento;
             cmbMeioPagamento.Focus();
-            return;
+            return false;
         }
     }
 
@@ -614,7 +615,7 @@ private void chamaGravaNota()
                 MessageBox.Show("Deve ser informado pelo menos uma chave de referência!");
                 tabDados.SelectedTab = tabReferencia;
                 txbChaveReferenciada.Focus();
-                return;
+                return false;
             }
         }
 
@@ -627,13 +628,14 @@ private void chamaGravaNota()
         // children to a stale or zero code.
         int numero = InsereNotaFiscalC();
         if (numero == 0)
-            return;
+            return false;
         
         insereChaveReferenciada();
         
         insereNotaFiscalPagamento();
         
-        InsereNotaFiscalD();
+        if (!InsereNotaFiscalD())
+            return false;
         
         // Reloading from the database shows what was actually saved, including the new number.
         buscaNotaFiscalC(numero);
@@ -652,7 +654,7 @@ private void chamaGravaNota()
                     MessageBox.Show("Deve ser informado pelo menos uma chave de referência!");
                     tabDados.SelectedTab = tabReferencia;
                     txbChaveReferenciada.Focus();
-                    return;
+                    return false;
                 }
             }
 
@@ -701,7 +703,8 @@ private void chamaGravaNota()
             
             insereChaveReferenciada();
             
-            InsereNotaFiscalD();
+            if (!InsereNotaFiscalD())
+                return false;
             
             // txbCodigo is parsed as an integer, so it must hold a numeric note number at this
             // point.
@@ -711,6 +714,7 @@ private void chamaGravaNota()
             
             buscaNotaFiscalChaveReferenciada();
         }
+        return true;
     }
 
         /// <summary>
