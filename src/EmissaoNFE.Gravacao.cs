@@ -632,7 +632,8 @@ private bool chamaGravaNota()
         
         insereChaveReferenciada();
         
-        insereNotaFiscalPagamento();
+        if (!insereNotaFiscalPagamento())
+            return false;
         
         if (!InsereNotaFiscalD())
             return false;
@@ -699,7 +700,8 @@ private bool chamaGravaNota()
             comando.ExecuteNonQuery();
             conn.desconectar();
 
-            insereNotaFiscalPagamento();
+            if (!insereNotaFiscalPagamento())
+                return false;
             
             insereChaveReferenciada();
             
@@ -795,20 +797,22 @@ private bool chamaGravaNota()
 
         /// <summary>
         /// Writes one row per payment with the same parent rule as the keys. Cell 3 holds the
-        /// amount in pt-BR format, and cell 4 holds a date that must parse. A bad date throws into
-        /// the catch and stops the remaining rows.
+        /// amount in pt-BR format, and cell 4 holds a date that must parse. The rows go in one
+        /// transaction: a bad date or an insert error rolls back the rows before it, the error is
+        /// shown and false is returned so the save stops.
         /// </summary>
-        private void insereNotaFiscalPagamento()
+        private bool insereNotaFiscalPagamento()
         {
             string sSQL = "insert into NotaFiscalPagamento (CodNotaFiscalC, NumeroNota, MeioPagamento, IndicadorPagamento, Valor, DataVencimento, CodEmp)values (@CodNotaFiscalC, @NumeroNota, @MeioPagamento, @IndicadorPagamento, @Valor, @DataVencimento, @CodEmp)";
 
+            SqlTransaction transacao = null;
             try
             {
-                conn.conectar();
+                transacao = conn.conectar().BeginTransaction();
 
                 for (int i = 0; i < dgvPagamento.RowCount; i++)
                 {
-                    SqlCommand command = new SqlCommand(sSQL, conn.conectar());
+                    SqlCommand command = new SqlCommand(sSQL, conn.conectar(), transacao);
 
                     string Valor = System.Convert.ToString(dgvPagamento.Rows[i].Cells[3].Value);
                     // For example, "1.500,00" is stored as "1500.00".
@@ -835,15 +839,19 @@ private bool chamaGravaNota()
 
                     command.ExecuteNonQuery();
                 }
+                transacao.Commit();
 
             }
             catch (Exception ez)
             {
+                transacao?.Rollback();
                 MessageBox.Show(ez.Message, "Mensagem", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
 
             tabDados.SelectedTab = tabDadosNFE;
             txbCodigo.Focus();
+            return true;
         }
     }
 }
