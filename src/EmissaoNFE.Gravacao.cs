@@ -630,7 +630,8 @@ private bool chamaGravaNota()
         if (numero == 0)
             return false;
         
-        insereChaveReferenciada();
+        if (!insereChaveReferenciada())
+            return false;
         
         if (!insereNotaFiscalPagamento())
             return false;
@@ -703,7 +704,8 @@ private bool chamaGravaNota()
             if (!insereNotaFiscalPagamento())
                 return false;
             
-            insereChaveReferenciada();
+            if (!insereChaveReferenciada())
+                return false;
             
             if (!InsereNotaFiscalD())
                 return false;
@@ -749,22 +751,24 @@ private bool chamaGravaNota()
 
         /// <summary>
         /// Writes one row per referenced key. A new note uses codigonota and txbNumeroNota; an
-        /// existing one uses the code label and txbCodigo. An insert error is shown, and the rows
-        /// written before it stay saved.
+        /// existing one uses the code label and txbCodigo. The rows go in one transaction: on an
+        /// insert error the rows before it are rolled back, the error is shown and false is
+        /// returned so the save stops.
         /// </summary>
-        private void insereChaveReferenciada()
+        private bool insereChaveReferenciada()
         {
             if (dgvChaveReferenciada.RowCount > 0)
             {
                 string sSQL = "insert into NotaFiscalChaveReferenciada(CodNotaFiscalC, NumeroNota, ChaveReferenciada, CodEmp)values (@CodNotaFiscalC, @NumeroNota, @ChaveReferenciada, @CodEmp)";
 
+                SqlTransaction transacao = null;
                 try
                 {
-                    conn.conectar();
+                    transacao = conn.conectar().BeginTransaction();
 
                     for (int i = 0; i < dgvChaveReferenciada.RowCount; i++)
                     {
-                        SqlCommand command = new SqlCommand(sSQL, conn.conectar());
+                        SqlCommand command = new SqlCommand(sSQL, conn.conectar(), transacao);
                         if (txbCodigo.Text == "")
                         {
                             command.Parameters.AddWithValue("@CodNotaFiscalC", codigonota);
@@ -783,16 +787,20 @@ private bool chamaGravaNota()
 
                         command.ExecuteNonQuery();
                     }
+                    transacao.Commit();
 
                 }
                 catch (Exception ez)
                 {
+                    transacao?.Rollback();
                     MessageBox.Show(ez.Message, "Mensagem", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return false;
                 }
 
                 tabDados.SelectedTab = tabDadosNFE;
                 txbCodigo.Focus();
             }
+            return true;
         }
 
         /// <summary>
