@@ -651,39 +651,23 @@ namespace Principal.Tests
             using (new BancoTeste())
             {
                 Apoio.PastaObvaNo();
-                string dados = Environment.GetEnvironmentVariable("PRINCIPAL_SERVICOS_DADOS");
-                var pd = new BuscaParametroDinamico();
-                pd.buscaParametroDinamico("CHAVE_TOKEN_WHATS_GW", 1, "API_WHATSGW", "", File.ReadAllText(Path.Combine(dados, "whatsgw", "chave.txt")).Trim());
-                pd.buscaParametroDinamico("NUMERO_TELEFONE_WHATS_GW", 1, "API_WHATSGW", "", "5511900000000");
+                string saida = WhatsGw();
                 int cliente = Convert.ToInt32(Valor("INSERT INTO Cliente (Nome, cpf, Celular) VALUES ('ANA SOUZA', '12345678909', '(019) 99876-5432'); SELECT CAST(SCOPE_IDENTITY() AS int)"));
                 Executar("INSERT INTO BoletoBancario (Descricao, Instrucao, Multa, Mora) VALUES ('CARTEIRA PROPRIA', 'NAO RECEBER APOS 30 DIAS', 2, '1')");
                 int venda = Convert.ToInt32(Valor("INSERT INTO VendaC (CodCliente, Status, CodEmp, DataMovimento, TotalVenda) VALUES (@c, 'F', 1, @h, 100); SELECT CAST(SCOPE_IDENTITY() AS int)", "@c", cliente, "@h", DateTime.Today));
                 Executar("INSERT INTO ContaReceber (CodCliente, CodVendaC, DataMovimento, DataVencimento, Valor, TipoPagamento, CodEmp, CodBoletoBancario, NossoNumero, CodigoBarras, LinhaDigitavel) " +
                     "VALUES (@c, @v, @h, @h, 100, 'CRD', 1, 1, '12345670000000123', '00194165900000100000000001234567000000012317', '00190000090123456700400000123174416590000010000')", "@c", cliente, "@v", venda, "@h", DateTime.Today);
 
-                var tela = new CriarBoletos();
-                try
-                {
-                    Dialogos.Executar(() => tela.Show());
-                    Campo<ComboBox>(tela, "cmbStatus").Text = "EMITIDOS";
-                    Dialogos.Executar(() => Invocar(tela, "btnBuscar_Click"));
-                    var grade = Campo<DataGridView>(tela, "dgvVendas");
-                    tela.GetType().GetMethod("dgvVendas_CellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tela, new object[] { grade, new DataGridViewCellEventArgs(0, 0) });
-                    // the send is awaited behind the wait window, closed just before the message
-                    var d = Dialogos.Executar(() => { Invocar(tela, "btnBoletoWhatsApp_Click"); Apoio.Esperar(() => !Application.OpenForms.OfType<AguardeCarregando>().Any()); });
-                    Assert.True(d.Contem("Boleto enviado com sucesso pelo WhatsApp"), string.Join("\n", d.Textos));
-
-                    string saida = Path.Combine(dados, "whatsgw", "saida");
-                    string mensagem = Directory.GetFiles(saida, "*.json").Select(File.ReadAllText).Single(m => m.Contains("BOLETO_" + venda + "_"));
-                    var campos = Newtonsoft.Json.Linq.JObject.Parse(mensagem);
-                    Assert.Equal("5519998765432", (string)campos["contact_phone_number"]);
-                    Assert.Equal("5511900000000", (string)campos["phone_number"]);
-                    Assert.Contains("Olá, ANA SOUZA", (string)campos["message_caption"]);
-                    Assert.Equal("ANA SOUZA.pdf", (string)campos["message_body_filename"]);
-                    byte[] pdf = File.ReadAllBytes(Path.Combine(saida, (string)campos["arquivo"]));
-                    Assert.Equal("%PDF", System.Text.Encoding.ASCII.GetString(pdf, 0, 4));
-                }
-                finally { tela.Close(); }
+                var d = BotaoDoBoleto("btnBoletoWhatsApp_Click");
+                Assert.True(d.Contem("Boleto enviado com sucesso pelo WhatsApp"), string.Join("\n", d.Textos));
+                string mensagem = Directory.GetFiles(saida, "*.json").Select(File.ReadAllText).Single(m => m.Contains("BOLETO_" + venda + "_"));
+                var campos = Newtonsoft.Json.Linq.JObject.Parse(mensagem);
+                Assert.Equal("5519998765432", (string)campos["contact_phone_number"]);
+                Assert.Equal("5511900000000", (string)campos["phone_number"]);
+                Assert.Contains("Olá, ANA SOUZA", (string)campos["message_caption"]);
+                Assert.Equal("ANA SOUZA.pdf", (string)campos["message_body_filename"]);
+                byte[] pdf = File.ReadAllBytes(Path.Combine(saida, (string)campos["arquivo"]));
+                Assert.Equal("%PDF", System.Text.Encoding.ASCII.GetString(pdf, 0, 4));
             }
         }
 
@@ -693,11 +677,7 @@ namespace Principal.Tests
         {
             using (new BancoTeste())
             {
-                string dados = Environment.GetEnvironmentVariable("PRINCIPAL_SERVICOS_DADOS");
-                var pd = new BuscaParametroDinamico();
-                pd.buscaParametroDinamico("CHAVE_TOKEN_WHATS_GW", 1, "API_WHATSGW", "", File.ReadAllText(Path.Combine(dados, "whatsgw", "chave.txt")).Trim());
-                pd.buscaParametroDinamico("NUMERO_TELEFONE_WHATS_GW", 1, "API_WHATSGW", "", "5511900000000");
-                var saida = Directory.CreateDirectory(Path.Combine(dados, "whatsgw", "saida"));
+                var saida = new DirectoryInfo(WhatsGw());
                 var antes = new HashSet<string>(saida.GetFiles("*.json").Select(f => f.FullName));
                 int cliente = Convert.ToInt32(Valor("INSERT INTO Cliente (Nome, cpf, Celular) VALUES ('ANA SOUZA', '12345678909', '(019) 99876-5432'); SELECT CAST(SCOPE_IDENTITY() AS int)"));
                 int conta = Apoio.Inserir("INSERT INTO ContaBancaria (Descricao, Inativo) VALUES ('MERCADO PAGO', 'N')");
@@ -707,26 +687,16 @@ namespace Principal.Tests
                 Executar("INSERT INTO ContaReceber (CodCliente, CodVendaC, DataMovimento, DataVencimento, Valor, TipoPagamento, CodEmp, CodBoletoBancario, NossoNumero, PixCopiaECola) " +
                     "VALUES (@c, @v, @h, @h, 100, 'CRD', 1, @b, '12345678901', @l)", "@c", cliente, "@v", venda, "@h", DateTime.Today, "@b", boleto, "@l", link);
 
-                var tela = new CriarBoletos();
-                try
-                {
-                    Dialogos.Executar(() => tela.Show());
-                    Campo<ComboBox>(tela, "cmbStatus").Text = "EMITIDOS";
-                    Dialogos.Executar(() => Invocar(tela, "btnBuscar_Click"));
-                    var grade = Campo<DataGridView>(tela, "dgvVendas");
-                    tela.GetType().GetMethod("dgvVendas_CellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tela, new object[] { grade, new DataGridViewCellEventArgs(0, 0) });
-                    var d = Dialogos.Executar(() => { Invocar(tela, "btnBoletoWhatsApp_Click"); Apoio.Esperar(() => !Application.OpenForms.OfType<AguardeCarregando>().Any()); });
-                    Assert.True(d.Contem("Boleto enviado com sucesso pelo WhatsApp"), string.Join("\n", d.Textos));
+                var d = BotaoDoBoleto("btnBoletoWhatsApp_Click");
+                Assert.True(d.Contem("Boleto enviado com sucesso pelo WhatsApp"), string.Join("\n", d.Textos));
 
-                    FileInfo enviada = saida.GetFiles("*.json").Single(f => !antes.Contains(f.FullName));
-                    var campos = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(enviada.FullName));
-                    // the other WhatsGW test finds its message by the sale code, the same in every new database
-                    enviada.Delete();
-                    Assert.Equal("5519998765432", (string)campos["contact_phone_number"]);
-                    Assert.Equal("text", (string)campos["message_type"]);
-                    Assert.Contains(link, (string)campos["message_body"]);
-                }
-                finally { tela.Close(); }
+                FileInfo enviada = saida.GetFiles("*.json").Single(f => !antes.Contains(f.FullName));
+                var campos = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(enviada.FullName));
+                // the other WhatsGW test finds its message by the sale code, the same in every new database
+                enviada.Delete();
+                Assert.Equal("5519998765432", (string)campos["contact_phone_number"]);
+                Assert.Equal("text", (string)campos["message_type"]);
+                Assert.Contains(link, (string)campos["message_body"]);
             }
         }
 
@@ -736,11 +706,7 @@ namespace Principal.Tests
         {
             using (new BancoTeste())
             {
-                string dados = Environment.GetEnvironmentVariable("PRINCIPAL_SERVICOS_DADOS");
-                var pd = new BuscaParametroDinamico();
-                pd.buscaParametroDinamico("CHAVE_TOKEN_WHATS_GW", 1, "API_WHATSGW", "", File.ReadAllText(Path.Combine(dados, "whatsgw", "chave.txt")).Trim());
-                pd.buscaParametroDinamico("NUMERO_TELEFONE_WHATS_GW", 1, "API_WHATSGW", "", "5511900000000");
-                var saida = Directory.CreateDirectory(Path.Combine(dados, "whatsgw", "saida"));
+                var saida = new DirectoryInfo(WhatsGw());
                 var antes = new HashSet<string>(saida.GetFiles("*.json").Select(f => f.FullName));
                 string venda = VendaComBoleto("cobBancoInter", "1234567-inter");
                 Executar("UPDATE Cliente SET Celular = '(019) 99876-5432' WHERE Nome = 'ANA'");
@@ -748,20 +714,9 @@ namespace Principal.Tests
                 Executar("UPDATE ContaReceber SET CodBoletoBancario = (SELECT MAX(Codigo) FROM BoletoBancario), NossoNumero = @n WHERE CodVendaC = @v", "@n", Guid.NewGuid().ToString(), "@v", venda);
                 File.WriteAllText(Path.Combine(Apoio.PastaObvaNo(), "ANA.pdf"), "%PDF-1.4 boleto anterior");
 
-                var tela = new CriarBoletos();
-                try
-                {
-                    Dialogos.Executar(() => tela.Show());
-                    Campo<ComboBox>(tela, "cmbStatus").Text = "EMITIDOS";
-                    Campo<TextBox>(tela, "dateFim").Text = DateTime.Today.AddDays(30).ToShortDateString();
-                    Dialogos.Executar(() => Invocar(tela, "btnBuscar_Click"));
-                    var grade = Campo<DataGridView>(tela, "dgvVendas");
-                    tela.GetType().GetMethod("dgvVendas_CellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tela, new object[] { grade, new DataGridViewCellEventArgs(0, 0) });
-                    var d = Dialogos.Executar(() => { Invocar(tela, "btnBoletoWhatsApp_Click"); Apoio.Esperar(() => !Application.OpenForms.OfType<AguardeCarregando>().Any()); });
-                    Assert.False(d.Contem("Boleto enviado com sucesso"), string.Join("\n", d.Textos));
-                    Assert.Empty(saida.GetFiles("*.json").Where(f => !antes.Contains(f.FullName)));
-                }
-                finally { tela.Close(); }
+                var d = BotaoDoBoleto("btnBoletoWhatsApp_Click");
+                Assert.False(d.Contem("Boleto enviado com sucesso"), string.Join("\n", d.Textos));
+                Assert.Empty(saida.GetFiles("*.json").Where(f => !antes.Contains(f.FullName)));
             }
         }
 
@@ -835,14 +790,10 @@ namespace Principal.Tests
                 EnviaBoletoPorEmail(EmiteBoleto(VendaSicredi(out _).ToString()), "Email enviado com sucesso!", "ana@exemplo.com", "\"ANA SILVA.pdf\"");
         }
 
-        // Criar Boletos sends the issued boleto of the listed sale (titles due up to 30 days ahead) by e-mail through the company's SMTP (the
-        // stand-in's): shows mensagem and the new mail goes to destinatario with the PDF attached as anexo (Mono quotes a name with a space).
-        private static void EnviaBoletoPorEmail(Dialogos emissao, string mensagem, string destinatario, string anexo)
+        // Criar Boletos with the issued boletos of titles due up to 30 days ahead: the first listed sale's boleto and the button botao
+        // pressed; what it showed (a WhatsApp send is awaited behind the wait window, closed just before its message).
+        private static Dialogos BotaoDoBoleto(string botao)
         {
-            Executar("UPDATE Empresa SET SMTPEmail = 'localhost', PortaEmail = @p, SSLEmail = 'N', UsuarioEmail = 'cobranca@empresa.example', SenhaEmail = 'senha' WHERE Codigo = 1",
-                "@p", Environment.GetEnvironmentVariable("PRINCIPAL_SMTP_PORT"));
-            var pasta = Directory.CreateDirectory(Path.Combine(Environment.GetEnvironmentVariable("PRINCIPAL_SERVICOS_DADOS"), "smtp"));
-            var antes = new HashSet<string>(pasta.GetFiles("*.eml").Select(f => f.FullName));
             var tela = new CriarBoletos();
             try
             {
@@ -852,10 +803,31 @@ namespace Principal.Tests
                 Dialogos.Executar(() => Invocar(tela, "btnBuscar_Click"));
                 var grade = Campo<DataGridView>(tela, "dgvVendas");
                 tela.GetType().GetMethod("dgvVendas_CellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tela, new object[] { grade, new DataGridViewCellEventArgs(0, 0) });
-                var d = Dialogos.Executar(() => Invocar(tela, "btnEnviarBoletoEmail_Click"));
-                Assert.True(d.Contem(mensagem), string.Join("\n", (emissao?.Textos ?? Enumerable.Empty<string>()).Concat(d.Textos)));
+                return Dialogos.Executar(() => { Invocar(tela, botao); Apoio.Esperar(() => !Application.OpenForms.OfType<AguardeCarregando>().Any()); });
             }
             finally { tela.Close(); }
+        }
+
+        // The WhatsGW key (the stand-in's) and the company's sending number set; returns the stand-in's outbox folder.
+        private static string WhatsGw()
+        {
+            string dados = Environment.GetEnvironmentVariable("PRINCIPAL_SERVICOS_DADOS");
+            var pd = new BuscaParametroDinamico();
+            pd.buscaParametroDinamico("CHAVE_TOKEN_WHATS_GW", 1, "API_WHATSGW", "", File.ReadAllText(Path.Combine(dados, "whatsgw", "chave.txt")).Trim());
+            pd.buscaParametroDinamico("NUMERO_TELEFONE_WHATS_GW", 1, "API_WHATSGW", "", "5511900000000");
+            return Directory.CreateDirectory(Path.Combine(dados, "whatsgw", "saida")).FullName;
+        }
+
+        // Criar Boletos sends the issued boleto of the listed sale (titles due up to 30 days ahead) by e-mail through the company's SMTP (the
+        // stand-in's): shows mensagem and the new mail goes to destinatario with the PDF attached as anexo (Mono quotes a name with a space).
+        private static void EnviaBoletoPorEmail(Dialogos emissao, string mensagem, string destinatario, string anexo)
+        {
+            Executar("UPDATE Empresa SET SMTPEmail = 'localhost', PortaEmail = @p, SSLEmail = 'N', UsuarioEmail = 'cobranca@empresa.example', SenhaEmail = 'senha' WHERE Codigo = 1",
+                "@p", Environment.GetEnvironmentVariable("PRINCIPAL_SMTP_PORT"));
+            var pasta = Directory.CreateDirectory(Path.Combine(Environment.GetEnvironmentVariable("PRINCIPAL_SERVICOS_DADOS"), "smtp"));
+            var antes = new HashSet<string>(pasta.GetFiles("*.eml").Select(f => f.FullName));
+            var d = BotaoDoBoleto("btnEnviarBoletoEmail_Click");
+            Assert.True(d.Contem(mensagem), string.Join("\n", (emissao?.Textos ?? Enumerable.Empty<string>()).Concat(d.Textos)));
             string eml = File.ReadAllText(pasta.GetFiles("*.eml").Single(f => !antes.Contains(f.FullName)).FullName);
             Assert.Contains("To: " + destinatario, eml);
             Assert.Contains("filename=" + anexo, eml);
